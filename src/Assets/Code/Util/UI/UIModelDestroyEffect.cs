@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class UIModelDestroyEffect : MonoBehaviour
+{
+    public GameObject[] effectObj;
+    public void DestroyEffect()
+    {
+        Destroy(this);
+    }
+}

@@ -1,0 +1,5 @@
+using UnityEngine;
+using ICSharpCode.SharpZipLib.Zip;
+
+public class UnZipFloClass{
+}

@@ -1,0 +1,6 @@
+public enum ArmyCaiJiType
+{
+	None = -1,	
+	DiGong = 0,
+	HuangMo
+}

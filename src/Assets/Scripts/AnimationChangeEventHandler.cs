@@ -1,0 +1,3 @@
+using System;
+
+public delegate void AnimationChangeEventHandler(object sender, EventArgs args);

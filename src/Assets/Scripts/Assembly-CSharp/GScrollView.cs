@@ -1,0 +1,31 @@
+using System.Runtime.CompilerServices;
+using AldaRix.GameEngine.SilverLight;
+
+public class GScrollView : AldaRix.GameEngine.SilverLight.UserControl, AldaRix.GameEngine.SilverLight.ISilverLight
+{
+   public GScrollView(int x = 0, int y = 0, int z = 0) {}
+
+   public void ResetScrollView() {}
+
+   public int HorizontalScrollBarVisibility
+   {
+      get { return horizontalScrollBarVisibility; }
+      set { horizontalScrollBarVisibility = value; }
+   }
+
+   public int VerticalScrollBarVisibility
+   {
+      get { return verticalScrollBarVisibility; }
+      set { verticalScrollBarVisibility = value; }
+   }
+
+   public object Viewer
+   {
+      get { return viewer; }
+      set { viewer = value; }
+   }
+
+   private int verticalScrollBarVisibility;
+   private int horizontalScrollBarVisibility;
+   private object viewer;
+}

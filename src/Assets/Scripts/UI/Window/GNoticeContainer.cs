@@ -1,0 +1,18 @@
+using DG.Tweening;
+using AldaRix.GameEngine.SilverLight;
+using SPacket;
+
+public class GNoticeContainer : UserControl
+{
+    public double _LeftPos = 0;
+
+    public void resetPosition(double pos = 0)
+    {
+       
+    }
+
+    public void AddNotice(Canvas canvas, string text, uint color = 0xFFFF0000)
+    {
+        
+    }
+}

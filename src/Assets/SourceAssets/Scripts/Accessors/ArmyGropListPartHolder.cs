@@ -1,0 +1,7 @@
+namespace Accessors
+{
+    sealed class ArmyGropListPartHolder
+    {
+        internal static ArmyGropListPart Instance;
+    }
+}

@@ -1,0 +1,7 @@
+namespace Accessors
+{
+    sealed class ArmyTeQuanPartBuShuArrayHolder
+    {
+        internal static ArmyTeQuanpartBuShu[] Items;
+    }
+}

@@ -1,0 +1,7 @@
+namespace Accessors
+{
+    sealed class AutoPartHolder
+    {
+        internal static AutoPart Instance;
+    }
+}

@@ -1,0 +1,7 @@
+namespace Accessors
+{
+    sealed class CompeteCityPartTishiHolder
+    {
+        internal static CompeteCityPartTishi Instance;
+    }
+}

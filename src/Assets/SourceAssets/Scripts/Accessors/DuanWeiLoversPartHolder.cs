@@ -1,0 +1,7 @@
+namespace Accessors
+{
+    sealed class DuanWeiLoversPartHolder
+    {
+        internal static DuanWeiLoversPart Instance;
+    }
+}

@@ -1,0 +1,7 @@
+namespace Accessors
+{
+    sealed class FamilyFlagPartHolder
+    {
+        internal static FamilyFlagPart Instance;
+    }
+}

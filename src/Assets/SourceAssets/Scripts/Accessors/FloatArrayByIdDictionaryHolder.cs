@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace Accessors
+{
+    sealed class FloatArrayByIdDictionaryHolder
+    {
+        internal static Dictionary<int, float[]> Items;
+    }
+}

@@ -1,0 +1,7 @@
+namespace Accessors
+{
+    sealed class FloatArrayHolder
+    {
+        internal static float[] Items;
+    }
+}

@@ -1,0 +1,7 @@
+namespace Accessors
+{
+    sealed class FortressTaskPetItemHolder
+    {
+        internal static FortressTaskPetItem Instance;
+    }
+}

@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace Accessors
+{
+    sealed class FriendDataList
+    {
+        internal static List<Server.Data.FriendData> Items;
+    }
+}

@@ -1,0 +1,7 @@
+namespace Accessors
+{
+    sealed class GFyingImageExHolder
+    {
+        internal static GFyingImageEx Instance;
+    }
+}

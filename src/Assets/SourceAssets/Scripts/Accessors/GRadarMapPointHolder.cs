@@ -1,0 +1,7 @@
+namespace Accessors
+{
+    sealed class GRadarMapPointHolder
+    {
+        internal static GRadarMapPoint Instance;
+    }
+}

@@ -1,0 +1,7 @@
+namespace Accessors
+{
+    sealed class GameManagerHolder
+    {
+        internal static GameManager Instance;
+    }
+}

@@ -1,0 +1,7 @@
+namespace Accessors
+{
+    sealed class GoodsItemHolder
+    {
+        internal static GoodsItem Instance;
+    }
+}

@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace Accessors
+{
+    sealed class GuanZhanRoleMiniDataList
+    {
+        internal static List<GuanZhanRoleMiniData> Items;
+    }
+}

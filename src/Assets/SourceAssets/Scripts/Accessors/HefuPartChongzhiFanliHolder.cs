@@ -1,0 +1,7 @@
+namespace Accessors
+{
+    sealed class HefuPartChongzhiFanliHolder
+    {
+        internal static HefuPartChongzhiFanli Instance;
+    }
+}

@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace Accessors
+{
+    sealed class HongBaoTipDataList
+    {
+        internal static List<HongBaoTipData> Items;
+    }
+}

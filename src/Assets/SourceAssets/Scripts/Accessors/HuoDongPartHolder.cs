@@ -1,0 +1,7 @@
+namespace Accessors
+{
+    sealed class HuoDongPartHolder
+    {
+        internal static HuoDongPart Instance;
+    }
+}

@@ -1,0 +1,7 @@
+namespace Accessors
+{
+    sealed class HuodongChongzhiPartHolder
+    {
+        internal static HuodongPartChongzhiHuikuiPartFirstChongzhiPart Instance;
+    }
+}

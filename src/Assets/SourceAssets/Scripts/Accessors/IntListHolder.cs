@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace Accessors
+{
+    sealed class IntListHolder
+    {
+        internal static List<int> Items;
+    }
+}

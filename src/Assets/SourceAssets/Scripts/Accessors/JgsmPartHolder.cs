@@ -1,0 +1,7 @@
+namespace Accessors
+{
+    sealed class JgsmPartHolder
+    {
+        internal static JgsmPart Instance;
+    }
+}

@@ -1,0 +1,7 @@
+namespace Accessors
+{
+    sealed class JinglingSystemPartHolder
+    {
+        internal static jinglingSystemPart Instance;
+    }
+}

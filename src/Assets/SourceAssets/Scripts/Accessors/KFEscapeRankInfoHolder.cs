@@ -1,0 +1,7 @@
+namespace Accessors
+{
+    sealed class KFEscapeRankInfoHolder
+    {
+        internal static Server.Data.KFEscapeRankInfo Instance;
+    }
+}

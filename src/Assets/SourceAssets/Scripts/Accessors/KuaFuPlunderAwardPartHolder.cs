@@ -1,0 +1,7 @@
+namespace Accessors
+{
+    sealed class KuaFuPlunderAwardPartHolder
+    {
+        internal static KuaFuPlunderAwardPart Instance;
+    }
+}

@@ -1,0 +1,7 @@
+namespace Accessors
+{
+    sealed class KuafuJoinPartHolder
+    {
+        internal static KuafuJoinPart Instance;
+    }
+}

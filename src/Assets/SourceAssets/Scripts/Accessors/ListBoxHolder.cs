@@ -1,0 +1,7 @@
+namespace Accessors
+{
+    sealed class ListBoxHolder
+    {
+        internal static ListBox Instance;
+    }
+}

@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace Accessors
+{
+    sealed class MUHuiGuiStoreList
+    {
+        internal static List<XMLCreater.MUHuiGuiStore> Items;
+    }
+}

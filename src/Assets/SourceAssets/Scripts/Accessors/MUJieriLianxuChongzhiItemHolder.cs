@@ -1,0 +1,7 @@
+namespace Accessors
+{
+    sealed class MUJieriLianxuChongzhiItemHolder
+    {
+        internal static MUJieriLianxuChongzhiItem Instance;
+    }
+}

@@ -1,0 +1,7 @@
+namespace Accessors
+{
+    sealed class MUJieriPartmeiriChongzhiItemHolder
+    {
+        internal static MUJieriPartmeiriChongzhiItem Instance;
+    }
+}

@@ -1,0 +1,7 @@
+namespace Accessors
+{
+    sealed class MUQiRiKuangHuanPartChongZhiItemHolder
+    {
+        internal static MUQiRiKuangHuanPartChongZhiItem Instance;
+    }
+}

@@ -1,0 +1,7 @@
+namespace Accessors
+{
+    sealed class MUQiRiKuangHuanPartGoalHolder
+    {
+        internal static MUQiRiKuangHuanPartGoal Instance;
+    }
+}

@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace Accessors
+{
+    sealed class MagicItemVODictionaryHolder
+    {
+        internal static Dictionary<int, MagicItemVO> Items;
+    }
+}

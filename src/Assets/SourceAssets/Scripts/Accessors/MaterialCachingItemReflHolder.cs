@@ -1,0 +1,7 @@
+namespace Accessors
+{
+    sealed class MaterialCachingItemReflHolder
+    {
+        internal static AldaRix.GameEngine.Logic.MaterialCachingItemRefl Instance;
+    }
+}

@@ -1,0 +1,7 @@
+namespace Accessors
+{
+    sealed class NPCDialogMobaiPartHolder
+    {
+        internal static NPCDialogMobaiPart Instance;
+    }
+}

@@ -1,0 +1,10 @@
+using System.Diagnostics;
+
+namespace Accessors
+{
+    sealed class NPCInfoVOCast
+    {
+        [DebuggerNonUserCode, DebuggerStepThrough]
+        internal static NPCInfoVO AsNpcInfoVO(object value) { return value as NPCInfoVO; }
+    }
+}

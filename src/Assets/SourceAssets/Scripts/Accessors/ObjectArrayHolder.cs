@@ -1,0 +1,7 @@
+namespace Accessors
+{
+    sealed class ObjectArrayHolder
+    {
+        internal static object[] Items;
+    }
+}

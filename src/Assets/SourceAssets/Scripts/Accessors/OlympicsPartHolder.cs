@@ -1,0 +1,7 @@
+namespace Accessors
+{
+    sealed class OlympicsPartHolder
+    {
+        internal static OlympicsPart Instance;
+    }
+}

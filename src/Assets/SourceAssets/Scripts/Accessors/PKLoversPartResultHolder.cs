@@ -1,0 +1,7 @@
+namespace Accessors
+{
+    sealed class PKLoversPartResultHolder
+    {
+        internal static PKLoversPartResult Instance;
+    }
+}

@@ -1,0 +1,7 @@
+namespace Accessors
+{
+    sealed class RebornBossAwardHolder
+    {
+        internal static RebornBossAwardVO Instance;
+    }
+}

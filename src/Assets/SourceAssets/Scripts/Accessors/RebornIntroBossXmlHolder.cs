@@ -1,0 +1,7 @@
+namespace Accessors
+{
+    sealed class RebornIntroBossXmlHolder
+    {
+        internal static RebornIntroBossXML Instance;
+    }
+}

@@ -1,0 +1,7 @@
+namespace Accessors
+{
+    sealed class RecallShopHolder
+    {
+        internal static RecallShop Instance;
+    }
+}

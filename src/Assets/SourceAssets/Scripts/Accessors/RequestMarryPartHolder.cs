@@ -1,0 +1,7 @@
+namespace Accessors
+{
+    sealed class RequestMarryPartHolder
+    {
+        internal static RequestMarryPart Instance;
+    }
+}

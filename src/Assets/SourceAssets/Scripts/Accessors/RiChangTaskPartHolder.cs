@@ -1,0 +1,7 @@
+namespace Accessors
+{
+    sealed class RiChangTaskPartHolder
+    {
+        internal static RiChangTaskPart Instance;
+    }
+}

@@ -1,0 +1,7 @@
+namespace Accessors
+{
+    sealed class ServerBufferZhaoHuiHolder
+    {
+        internal static ServerBufferZhaoHui Instance;
+    }
+}

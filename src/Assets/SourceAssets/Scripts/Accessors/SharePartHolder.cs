@@ -1,0 +1,7 @@
+namespace Accessors
+{
+    sealed class SharePartHolder
+    {
+        internal static SharePart Instance;
+    }
+}

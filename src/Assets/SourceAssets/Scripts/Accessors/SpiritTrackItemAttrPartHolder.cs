@@ -1,0 +1,7 @@
+namespace Accessors
+{
+    sealed class SpiritTrackItemAttrPartHolder
+    {
+        internal static SpiritTrackItemAttrPart Instance;
+    }
+}

@@ -1,0 +1,7 @@
+namespace Accessors
+{
+    sealed class SpiritTrackPartHolder
+    {
+        internal static SpiritTrackPart Instance;
+    }
+}

@@ -1,0 +1,7 @@
+namespace Accessors
+{
+    sealed class SpriteStateBaseHolder
+    {
+        internal static SpriteStateBase Instance;
+    }
+}

@@ -1,0 +1,7 @@
+namespace Accessors
+{
+    sealed class StoryBoardHolder
+    {
+        internal static AldaRix.GameEngine.Logic.StoryBoard Instance;
+    }
+}

@@ -1,0 +1,7 @@
+namespace Accessors
+{
+    sealed class TaLuoPaiJiHuoPartHolder
+    {
+        internal static TaLuoPaiJiHuoPart Instance;
+    }
+}

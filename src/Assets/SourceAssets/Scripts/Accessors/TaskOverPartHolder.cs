@@ -1,0 +1,7 @@
+namespace Accessors
+{
+    sealed class TaskOverPartHolder
+    {
+        internal static TaskOverPart Instance;
+    }
+}

@@ -1,0 +1,7 @@
+namespace Accessors
+{
+    sealed class TeamDataHolder
+    {
+        internal static Server.Data.TeamData Instance;
+    }
+}

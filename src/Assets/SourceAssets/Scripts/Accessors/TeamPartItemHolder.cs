@@ -1,0 +1,7 @@
+namespace Accessors
+{
+    sealed class TeamPartItemHolder
+    {
+        internal static TeamPartItem Instance;
+    }
+}

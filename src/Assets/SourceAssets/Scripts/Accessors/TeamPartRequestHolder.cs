@@ -1,0 +1,7 @@
+namespace Accessors
+{
+    sealed class TeamPartRequestHolder
+    {
+        internal static Team_Part_Request Instance;
+    }
+}

@@ -1,0 +1,7 @@
+namespace Accessors
+{
+    sealed class UISpriteHolder
+    {
+        internal static UISprite Instance;
+    }
+}

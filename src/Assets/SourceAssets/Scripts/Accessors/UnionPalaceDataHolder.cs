@@ -1,0 +1,7 @@
+namespace Accessors
+{
+    sealed class UnionPalaceDataHolder
+    {
+        internal static Server.Data.UnionPalaceData Instance;
+    }
+}

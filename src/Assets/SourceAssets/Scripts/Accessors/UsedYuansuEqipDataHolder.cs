@@ -1,0 +1,7 @@
+namespace Accessors
+{
+    sealed class UsedYuansuEqipDataHolder
+    {
+        internal static UsedYuansuEqipData Instance;
+    }
+}

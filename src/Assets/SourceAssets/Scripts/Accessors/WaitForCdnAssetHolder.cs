@@ -1,0 +1,7 @@
+namespace Accessors
+{
+    sealed class WaitForCdnAssetHolder
+    {
+        internal static WaitForCDNAsset Instance;
+    }
+}

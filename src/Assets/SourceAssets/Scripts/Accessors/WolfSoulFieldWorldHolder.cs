@@ -1,0 +1,7 @@
+namespace Accessors
+{
+    sealed class WolfSoulFieldWorldHolder
+    {
+        internal static WolfSoulField_World Instance;
+    }
+}

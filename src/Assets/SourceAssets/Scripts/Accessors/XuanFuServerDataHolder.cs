@@ -1,0 +1,7 @@
+namespace Accessors
+{
+    sealed class XuanFuServerDataHolder
+    {
+        internal static AldaRix.GameFramework.Logic.XuanFuServerData Instance;
+    }
+}

@@ -1,0 +1,7 @@
+namespace Accessors
+{
+    sealed class ZhongShenZhengBaPartChaKanPlayerHolder
+    {
+        internal static ZhongShenZhengBaPartChaKanPlayer Instance;
+    }
+}

@@ -1,0 +1,7 @@
+namespace Accessors
+{
+    sealed class ZhuYinJiCfgDataHolder
+    {
+        internal static ZhuYinJiCfgData Instance;
+    }
+}

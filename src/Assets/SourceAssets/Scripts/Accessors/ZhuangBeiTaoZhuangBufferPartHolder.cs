@@ -1,0 +1,7 @@
+namespace Accessors
+{
+    sealed class ZhuangBeiTaoZhuangBufferPartHolder
+    {
+        internal static ZhuangBeiTaoZhuangBufferPart Instance;
+    }
+}

@@ -1,0 +1,7 @@
+namespace Accessors
+{
+    sealed class ZhuhunPartHolder
+    {
+        internal static Zhuhun_Part Instance;
+    }
+}

@@ -1,0 +1,7 @@
+namespace Accessors { 
+    using System;
+
+    internal sealed class TypeCache {
+        internal static Type CachedType;
+    }
+}

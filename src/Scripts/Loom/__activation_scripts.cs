@@ -1,0 +1,6 @@
+namespace Accessors { 
+
+    internal sealed class TujianXmlCache {
+        internal static TujianXmlData CachedXmlData;
+    }
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+namespace Accessors {
+internal sealed class ClientVerifyGiftHolder {
+		internal static Server.Data.ClientVerifyGift Value; 
+}
+}

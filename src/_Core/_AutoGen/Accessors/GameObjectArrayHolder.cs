@@ -1,0 +1,7 @@
+using UnityEngine;
+
+namespace Accessors {
+internal sealed class GameObjectArrayHolder {
+		internal static UnityEngine.GameObject[] Value; 
+}
+}

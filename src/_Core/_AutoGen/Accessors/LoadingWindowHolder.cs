@@ -1,0 +1,7 @@
+using UnityEngine;
+
+namespace Accessors {
+internal sealed class LoadingWindowHolder {
+		internal static LoadingWindow Value; 
+}
+}

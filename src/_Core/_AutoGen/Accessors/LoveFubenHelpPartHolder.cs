@@ -1,0 +1,7 @@
+using UnityEngine;
+
+namespace Accessors {
+internal sealed class LoveFubenHelpPartHolder {
+		internal static LoveFubenHelpPart Value; 
+}
+}

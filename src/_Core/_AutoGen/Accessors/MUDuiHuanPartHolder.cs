@@ -1,0 +1,7 @@
+using UnityEngine;
+
+namespace Accessors {
+internal sealed class MUDuiHuanPartHolder {
+		internal static MUDuiHuanPart Value; 
+}
+}

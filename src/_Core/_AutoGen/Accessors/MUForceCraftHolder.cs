@@ -1,0 +1,7 @@
+using UnityEngine;
+
+namespace Accessors {
+internal sealed class MUForceCraftHolder {
+		internal static XMLCreater.MUForceCraft Value; 
+}
+}

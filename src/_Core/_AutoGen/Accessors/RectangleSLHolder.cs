@@ -1,0 +1,7 @@
+using UnityEngine;
+
+namespace Accessors {
+internal sealed class RectangleSLHolder {
+		internal static AldaRix.GameEngine.SilverLight.RectangleSL Value; 
+}
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+namespace Accessors {
+internal sealed class StoneStrengtheningMapHolder {
+		internal static System.Collections.Generic.Dictionary<int, StoneStrengtheningAttribute> Value; 
+}
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+namespace Accessors {
+internal sealed class ZhanDuiZhengBaZhanDuiDataListHolder {
+		internal static System.Collections.Generic.List<Server.Data.ZhanDuiZhengBaZhanDuiData> Value; 
+}
+}
