@@ -1,6 +1,5 @@
 using System.Diagnostics;
 using UnityEngine;
-using ClientTools;
 
 
 public static class Program

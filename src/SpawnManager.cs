@@ -1,7 +1,6 @@
 using System;
 using System.Diagnostics;
 using UnityEngine;
-using ClientTools;
 
 public class SpawnManager
 {

@@ -1,5 +1,3 @@
-using ClientTools;
-using DebugExpend;
 using System.Diagnostics;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;

@@ -1,30 +1,5 @@
 using UnityEngine;
-using GameClient.Geom;
-using GameClient.Resource.BufferMng;
-using Client.Utilities;
-using Client.Configuration;
 using AldaRix.GameFramework.Logic;
-using Client.Loader;
-using GameClient.RenderSystem;
-using Client.Utilities.Logic;
-using GameClient.Utils;
-using Client.RenderSystem;
-using ClientAPI.Resource;
-using GameClient.Domain;
-using GameClient.Resource.ResMng;
-using GameClient.Template;
-using GameClient.UI;
-using CommonResou = ClientAPI.Resource.CommonResou;
-using ClientAPI.ResourceSystem;
-using GameClient.Logic;
-using GameClient.RenderSystem.UIParticle;
-using GameClient.Domain.NPC;
-using GameClient.RenderUI;
-#if LINUX_AGENT
-using AGenterMgr = ClientAPI.Platform.LinuxAgentMgr;
-#else
-using AGenterMgr = ClientAPI.Platform.AgentMgr;
-#endif
 
 namespace AldaRix.GameFramework.Logic
 {

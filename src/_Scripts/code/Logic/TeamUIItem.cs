@@ -1,4 +1,3 @@
-using GameClient.Template;
 
 namespace AldaRix.GameFramework.Logic
 {

@@ -1,5 +1,4 @@
 using System;
-using GameClient.Domain;
 
 namespace AldaRix.GameFramework.Logic {
     public class NextStepEventArgs:EventArgs

@@ -1,5 +1,4 @@
 using UnityEngine;
-using LuaInterface;
 using System.Collections.Generic;
 
 /*控制被玩家站立的位置隐藏的游戏物体*/ 

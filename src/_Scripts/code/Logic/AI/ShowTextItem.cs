@@ -1,5 +1,3 @@
-using GameClient.Geom;
-using GameClient.Template;
 
 namespace AldaRix.GameFramework.Logic
 {

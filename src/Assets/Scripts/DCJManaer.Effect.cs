@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public partial class DCJManaer
+{
+	// An arrow's effect belongs to the owner of this one.
+	private void ModifyEffectManager(GameObject go)
+	{
+		EffectManager em = go.GetComponent<EffectManager>();
+		if (em != null)
+		{
+			em.OwnerName = EffectMgr.OwnerName;
+		}
+	}
+}

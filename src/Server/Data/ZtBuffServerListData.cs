@@ -1,0 +1,9 @@
+namespace Server.Data
+{
+    /// <summary>
+    /// The server list.
+    /// </summary>
+    public class ZtBuffServerListData
+    {
+    }
+}

@@ -1,0 +1,138 @@
+using System;
+using System.Linq;
+using AldaRix.GameFramework.Logic;
+using UnityEngine;
+using Xunit;
+
+public class SceneScriptTests : EngineTest
+{
+    [Fact]
+    public void QiPaoLoader_hangs_the_chat_bubble_under_the_main_camera()
+    {
+        StartScene();
+        Transform bubble = Camera.main.transform.GetChild(0);
+        Assert.Equal("mode_chat_qipao00(Clone)", bubble.name);
+        Assert.Equal(Vector3.zero.ToString(), bubble.localPosition.ToString());
+        Assert.Same(Find("QiPaoLoader").GetComponent<QiPaoLoader>(), QiPaoLoader.singleton);
+    }
+
+    static float[] ArrowTurns()
+    {
+        return Engine.Roots.Where(o => o.name == "JianTou(Clone)").Select(o => (float)Math.Round(o.transform.localRotation.eulerAngles.y)).ToArray();
+    }
+
+    [Fact]
+    public void DCJManaer_sets_three_arrows_at_the_owner_turned_by_15_degrees()
+    {
+        UnityHost.Scene.Build();
+        Find("Role").transform.localPosition = new Vector3(1, 0, 2);
+        Find("Role").transform.localRotation = Quaternion.Euler(0, 30, 0);
+        Engine.Frame();
+
+        Assert.Equal(new float[] { 15, 30, 45 }, ArrowTurns());
+        foreach (GameObject arrow in Engine.Roots.Where(o => o.name == "JianTou(Clone)"))
+        {
+            Assert.Equal("(1.0, 0.0, 2.0)", arrow.transform.localPosition.ToString());
+            Assert.NotNull(arrow.GetComponent<EffectRoot>());
+        }
+    }
+
+    [Fact]
+    public void DCJManaer_without_its_owner_sets_the_arrows_at_the_origin()
+    {
+        GameObject go = new GameObject("DCJ");
+        go.AddComponent<EffectManager>().OwnerName = "Nobody";
+        go.AddComponent<DCJManaer>().JianTouPrefab = (GameObject)Resources.Load("JianTou");
+        Engine.Frame();
+
+        Assert.Equal(new float[] { 345, 0, 15 }, ArrowTurns());
+        Assert.All(Engine.Roots.Where(o => o.name == "JianTou(Clone)"), a => Assert.Equal("(0.0, 0.0, 0.0)", a.transform.localPosition.ToString()));
+    }
+
+    [Fact]
+    public void SetRenderQueue_follows_the_depth_in_front_of_the_camera_every_second_while_enabled()
+    {
+        StartScene();
+        GameObject banner = Find("Banner");
+        Assert.Equal(2970, banner.GetComponent<Renderer>().material.renderQueue);
+
+        banner.transform.position = new Vector3(0, 0, 0);
+        Engine.Run(0.5f);
+        Assert.Equal(2970, banner.GetComponent<Renderer>().material.renderQueue);
+        Engine.Run(0.5f);
+        Assert.Equal(2980, banner.GetComponent<Renderer>().material.renderQueue);
+
+        banner.GetComponent<SetRenderQueue>().enabled = false;
+        banner.transform.position = new Vector3(0, 0, 10);
+        Engine.Run(2);
+        Assert.Equal(2980, banner.GetComponent<Renderer>().material.renderQueue);
+    }
+
+    [Fact]
+    public void DelayHide_hides_its_object_unless_the_delay_is_0()
+    {
+        StartScene();
+        Assert.Null(Find("Tip"));
+
+        GameObject shown = new GameObject("Shown");
+        shown.AddComponent<DelayHide>().delayTime = "0";
+        Engine.Frame();
+        Assert.True(shown.activeSelf);
+    }
+
+    [Fact]
+    public void TriggerToHideRoof_hides_the_roofs_while_the_role_stands_in_the_house()
+    {
+        StartScene();
+        GameObject roof = Find("House_roof");
+        Find("Role").transform.position = new Vector3(10, 0, 0);
+        Engine.Frame();
+        Assert.False(roof.activeSelf);
+        Assert.True(Find("House_wall").activeSelf);
+
+        Find("Role").transform.position = new Vector3(0, 0, 0);
+        Engine.Frame();
+        Assert.True(roof.activeSelf);
+    }
+
+    [Fact]
+    public void CharacterRenderManager_adds_the_camera_variants_once_and_turns_the_environment_by_time()
+    {
+        StartScene();
+        new GameObject("Second").AddComponent<CharacterRenderManager>();
+        Assert.Single(Camera.main.gameObject.GetComponents<SetCameraShaderVariants>());
+        Engine.Run(1);
+
+        Matrix4x4 m = Shader.GetGlobalMatrix(Shader.PropertyToID("unity_EnvRotMat"));
+        Assert.Equal(Math.Cos(Time.time), m.m00, 4);
+        Assert.Equal(-Math.Sin(Time.time), m.m02, 4);
+        Assert.Equal(Math.Sin(Time.time), m.m20, 4);
+        Assert.Equal(1, m.m11, 4);
+    }
+
+    [Fact]
+    public void Plain_scene_scripts_keep_what_they_are_given()
+    {
+        StartScene();
+        GameObject model = Find("UIModel");
+        Assert.Same(Find("DebugInfo").GetComponent<DebugInfo>(), DebugInfo.Instance);
+
+        Texture[] frames = { new Texture(), new Texture() };
+        model.GetComponent<TextureAnim>().Import(frames);
+        Assert.Same(frames, model.GetComponent<TextureAnim>().AnimTextures);
+
+        model.GetComponent<UIModelDestroyEffect>().DestroyEffect();
+        Engine.Frame();
+        Assert.Null(model.GetComponent<UIModelDestroyEffect>());
+    }
+
+    [Fact]
+    public void HintTextdata_stamps_the_local_time_in_milliseconds()
+    {
+        long now = DateTime.Now.Ticks / TimeSpan.TicksPerMillisecond;
+        HintTextdata first = new HintTextdata("hint");
+        Assert.InRange(first.Ticks, now - 5000, now + 5000);
+        Engine.Run(2);
+        Assert.InRange(new HintTextdata("hint").Ticks - first.Ticks, 1950, 2050);
+    }
+}
