@@ -1,39 +1,66 @@
 using System;
 using System.Globalization;
+using System.Linq;
+using System.Text;
+using System.Threading;
 using UnityEngine;
 
 namespace UnityHost
 {
     /// <summary>
     /// Builds the scene, plays frames and takes the player's input from stdin, one line at a time:
-    /// wait SECONDS, move NAME X Y Z, quit. After each line it prints the screen.
+    /// wait SECONDS (frames of game time, each given a moment of real time for the network), click TEXT-OR-NAME,
+    /// type NAME TEXT, move NAME X Y Z, quit. After each line it prints the screen: the scene's objects with
+    /// their positions, and the texts the UI shows.
     /// </summary>
     public static class Program
     {
+        const int UILayer = 5;
+
         public static void Main()
         {
             Scene.Build();
             Engine.Frame();
-            Print();
+            Console.Write(Screen());
             string line;
-            while ((line = Console.ReadLine()) != null)
+            while ((line = Console.ReadLine()) != null && line.Trim() != "quit")
             {
-                string[] words = line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
-                if (words.Length == 0)
+                if (line.Trim() == "")
                     continue;
-                if (words[0] == "quit")
-                    return;
-                if (words[0] == "wait" && words.Length == 2)
-                    Engine.Run(Number(words[1]));
-                else if (words[0] == "move" && words.Length == 5 && GameObject.Find(words[1]) != null)
-                {
-                    GameObject.Find(words[1]).transform.position = new Vector3(Number(words[2]), Number(words[3]), Number(words[4]));
-                    Engine.Frame();
-                }
-                else
+                if (!Input(line))
                     Console.WriteLine("? " + line);
-                Print();
+                Console.Write(Screen());
             }
+        }
+
+        /// <summary>Plays one input line as the player would; false when it names nothing on the screen.</summary>
+        public static bool Input(string line)
+        {
+            string[] words = line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+            string rest = line.Substring(line.IndexOf(words[0]) + words[0].Length).Trim();
+            GameObject target = words.Length > 1 ? Find(rest) ?? Find(words[1]) : null;
+            if (words[0] == "wait" && words.Length == 2)
+            {
+                for (float t = 0; t < Number(words[1]) - 1e-4f; t += Engine.FrameTime)
+                {
+                    Engine.Frame();
+                    Thread.Sleep(2);
+                }
+                return true;
+            }
+            if (words[0] == "click" && target != null)
+            {
+                UICamera.Notify(target, "OnPress", true);
+                UICamera.Notify(target, "OnPress", false);
+            }
+            else if (words[0] == "type" && target != null && target.GetComponent<UILabel>() != null)
+                target.GetComponent<UILabel>().text = rest.Substring(words[1].Length).Trim();
+            else if (words[0] == "move" && words.Length == 5 && target != null)
+                target.transform.position = new Vector3(Number(words[2]), Number(words[3]), Number(words[4]));
+            else
+                return false;
+            Engine.Frame();
+            return true;
         }
 
         static float Number(string text)
@@ -41,21 +68,49 @@ namespace UnityHost
             return float.Parse(text, CultureInfo.InvariantCulture);
         }
 
-        /// <summary>Each active object by name with its position, children under their parent.</summary>
-        static void Print()
+        /// <summary>The last shown object with this text or name: the one on top.</summary>
+        static GameObject Find(string textOrName)
         {
-            Console.WriteLine("== screen at {0:F2}s", Time.time);
-            foreach (GameObject root in Engine.Roots)
-                Print(root.transform, "");
+            return Engine.Roots.SelectMany(Shown).LastOrDefault(t => t.name == textOrName || Text(t) == textOrName)?.gameObject;
         }
 
-        static void Print(Transform t, string indent)
+        static Transform[] Shown(GameObject root)
+        {
+            if (!root.activeSelf)
+                return new Transform[0];
+            return new[] { root.transform }.Concat(Enumerable.Range(0, root.transform.childCount)
+                .SelectMany(i => Shown(root.transform.GetChild(i).gameObject))).ToArray();
+        }
+
+        static string Text(Transform t)
+        {
+            UILabel label = t.GetComponent<UILabel>();
+            return label == null ? "" : label.text;
+        }
+
+        /// <summary>What the screen shows: each object by name with its position; under it, the texts of its UI.</summary>
+        public static string Screen()
+        {
+            StringBuilder screen = new StringBuilder();
+            screen.AppendFormat("== screen at {0:F2}s\n", Time.time);
+            foreach (GameObject root in Engine.Roots)
+                Print(root.transform, "", screen);
+            return screen.ToString();
+        }
+
+        static void Print(Transform t, string indent, StringBuilder screen)
         {
             if (!t.gameObject.activeSelf)
                 return;
-            Console.WriteLine("{0}{1} {2}", indent, t.name, t.position);
+            if (t.gameObject.layer == UILayer)
+            {
+                foreach (Transform shown in Shown(t.gameObject).Where(s => Text(s) != ""))
+                    screen.AppendFormat("{0}| {1}\n", indent, Text(shown));
+                return;
+            }
+            screen.AppendFormat("{0}{1} {2}\n", indent, t.name, t.position);
             for (int i = 0; i < t.childCount; i++)
-                Print(t.GetChild(i), indent + "  ");
+                Print(t.GetChild(i), indent + "  ", screen);
         }
     }
 }

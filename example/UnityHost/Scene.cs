@@ -3,7 +3,8 @@ using UnityEngine;
 namespace UnityHost
 {
     /// <summary>
-    /// The scene as the Unity editor holds it: the main camera and the objects carrying the game's scene scripts.
+    /// The scene as the Unity editor holds it: the main camera, the game's root object and the objects carrying
+    /// the game's scene scripts.
     /// </summary>
     public static class Scene
     {
@@ -13,6 +14,7 @@ namespace UnityHost
             camera.AddComponent<Camera>();
             camera.transform.position = new Vector3(0, 1, -10);
 
+            new GameObject("GameRoot").AddComponent<GameMain>();
             new GameObject("QiPaoLoader").AddComponent<QiPaoLoader>();
             new GameObject("CharacterRenderManager").AddComponent<CharacterRenderManager>();
             new GameObject("DebugInfo").AddComponent<DebugInfo>();

@@ -88,6 +88,30 @@ namespace UnityEngine
 
     public class Texture : Object { }
 
+    public class TextAsset : Object
+    {
+        public string text { get; internal set; }
+    }
+
+    public class AudioClip : Object { }
+
+    /// <summary>Plays no sound: it keeps the clip and whether it is playing.</summary>
+    public class AudioSource : Behaviour
+    {
+        public AudioClip clip;
+        public bool loop;
+        public bool isPlaying { get; private set; }
+
+        public void Play() { isPlaying = clip != null; }
+        public void Stop() { isPlaying = false; }
+    }
+
+    public static class Debug
+    {
+        /// <summary>The console is the program's screen: the log goes to stderr.</summary>
+        public static void Log(object message) { Console.Error.WriteLine(message); }
+    }
+
     public static class Resources
     {
         internal static readonly Dictionary<string, Object> cache = new Dictionary<string, Object>();
@@ -103,7 +127,16 @@ namespace UnityEngine
             if (file == null)
                 return null;
             string name = Path.GetFileName(path);
-            asset = Path.GetExtension(file) == ".prefab" ? (Object)GameObject.Asset(name) : new Texture { name = name };
+            switch (Path.GetExtension(file))
+            {
+                case ".prefab": asset = GameObject.Asset(name); break;
+                case ".xml":
+                case ".txt": asset = new TextAsset { text = File.ReadAllText(file) }; break;
+                case ".mp3":
+                case ".ogg": asset = new AudioClip(); break;
+                default: asset = new Texture(); break;
+            }
+            asset.name = name;
             return cache[path] = asset;
         }
     }
@@ -119,7 +152,36 @@ namespace UnityEngine
         }
 
         public static void SetInt(string key, int value) { values[key] = value; }
+
+        public static string GetString(string key)
+        {
+            object v;
+            return values.TryGetValue(key, out v) && v is string ? (string)v : "";
+        }
+
+        public static void SetString(string key, string value) { values[key] = value; }
     }
 
     public class WWW { }
+}
+
+// Stand-ins for the NGUI widget scripts the game draws its UI with: a label renders text; the UI camera sends
+// the mouse's press and click to the widget under it.
+namespace UnityEngine
+{
+    public class UILabel : MonoBehaviour
+    {
+        public string text = "";
+    }
+
+    public class UICamera : MonoBehaviour
+    {
+        /// <summary>Sends a widget message (OnPress, OnClick ...) to the behaviours of the object.</summary>
+        public static void Notify(GameObject go, string funcName, object obj)
+        {
+            foreach (Behaviour b in go.components.OfType<Behaviour>().ToArray())
+                if (b.Live)
+                    Engine.Send(b, funcName, obj);
+        }
+    }
 }

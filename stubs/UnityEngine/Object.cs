@@ -53,13 +53,14 @@ namespace UnityEngine
         internal bool inScene = true;
         bool active = true;
         public string tag = "Untagged";
+        public int layer;
 
         public GameObject() : this("New Game Object") { }
 
         public GameObject(string name)
         {
             this.name = name;
-            Attach(new Transform());
+            components.Add(new Transform { go = this });
             Engine.objects.Add(this);
         }
 
@@ -87,7 +88,9 @@ namespace UnityEngine
 
         public T AddComponent<T>() where T : Component
         {
-            T c = (T)Attach((Component)Activator.CreateInstance(typeof(T), true));
+            Component.Adding(this, typeof(T));
+            T c = (T)Activator.CreateInstance(typeof(T), true);
+            components.Add(c);
             if (activeInHierarchy)
                 c.Wake();
             return c;
@@ -141,7 +144,7 @@ namespace UnityEngine
         /// <summary>A copy of this object, its components' fields and its children, not yet awake.</summary>
         internal GameObject Copy(Transform parent)
         {
-            GameObject copy = new GameObject(name) { tag = tag, active = active };
+            GameObject copy = new GameObject(name) { tag = tag, layer = layer, active = active };
             copy.transform.SetParent(parent, false);
             copy.transform.localPosition = transform.localPosition;
             copy.transform.localRotation = transform.localRotation;
@@ -169,7 +172,35 @@ namespace UnityEngine
 
     public class Component : Object
     {
+        [ThreadStatic] static GameObject adding;
+        [ThreadStatic] static Type addingType;
         internal GameObject go;
+
+        internal static void Adding(GameObject owner, Type type)
+        {
+            adding = owner;
+            addingType = type;
+        }
+
+        /// <summary>
+        /// A component made by AddComponent joins its game object; one made with new gets a game object of
+        /// its own, named after its type, and wakes at the start of the next frame.
+        /// </summary>
+        public Component()
+        {
+            if (this is Transform)
+                return;
+            if (adding != null && GetType() == addingType)
+            {
+                go = adding;
+                adding = null;
+                return;
+            }
+            GameObject own = new GameObject(GetType().Name);
+            go = own;
+            own.components.Add(this);
+            Engine.waking.Add(this);
+        }
 
         public GameObject gameObject { get { return go; } }
         public Transform transform { get { return go.transform; } }

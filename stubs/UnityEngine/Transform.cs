@@ -32,6 +32,8 @@ namespace UnityEngine
                 this.position = position;
                 this.rotation = rotation;
             }
+            if (gameObject.activeInHierarchy)
+                gameObject.Activate();
         }
 
         public int childCount { get { return children.Count; } }

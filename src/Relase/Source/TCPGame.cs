@@ -1,18 +1,11 @@
 using System.Timers;
-using AldaRix.GameEngine.Network.Protocol;
 using Server.Tools;
-using ClientTools;
 using AldaRix.GameEngine.Logic;
 using AldaRix.GameFramework.Logic;
 using Server.Data;
-using Server.Protocol;
-using AldaRix.GameEngine.Network.AssemblyPacket;
 using ProtoBuf;
-using AldaRix.GameEngine.View.ScreenForm;
-using AldaRix.GameEngine.Global;
 using AldaRix.GameEngine.Network;
 using Accessors;
-using DebugExpend;
 
 namespace AldaRix.GameEngine.Network
 {

@@ -1,4 +1,10 @@
 using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Xml.Linq;
+using System.Xml.Serialization;
+using AldaRix.GameEngine.Audio;
+using AldaRix.GameEngine.SilverLight;
 using UnityEngine;
 
 namespace AldaRix.GameEngine.Logic
@@ -6,6 +12,7 @@ namespace AldaRix.GameEngine.Logic
     public static partial class Global
     {
         private static readonly long StartLocalTime = DateTime.Now.Ticks / TimeSpan.TicksPerMillisecond;
+        private static XElement settings;
 
         /// <summary>
         /// The local time in milliseconds, advanced by the engine's clock since the game started.
@@ -13,6 +20,79 @@ namespace AldaRix.GameEngine.Logic
         public static long GetCorrectLocalTime()
         {
             return StartLocalTime + (long)(Time.realtimeSinceStartup * 1000);
+        }
+
+        /// <summary>The game's data: the role, its settings and the screens it is on.</summary>
+        public static GData Data = new GData();
+
+        public static Canvas GlobalMainWindow;
+
+        public static readonly BackgroundAudio BackgroundSound = new BackgroundAudio();
+
+        public static BackgroundAudio BackgroundAudio43D
+        {
+            get { return BackgroundSound; }
+        }
+
+        /// <summary>How many goods the role's bag holds.</summary>
+        public const int MaxBagGoodsCount = 100;
+
+        public static List<string> FilterWords = new List<string>();
+
+        /// <summary>The game has one language: the text is its own translation.</summary>
+        public static string GetLang(string text)
+        {
+            return text;
+        }
+
+        /// <summary>A value of the game's settings file (Resources/Settings.xml beside the program).</summary>
+        public static string GetSetting(string name)
+        {
+            if (settings == null)
+                settings = XElement.Parse(((TextAsset)Resources.Load("Settings")).text);
+            return (string)settings.Attribute(name) ?? string.Empty;
+        }
+
+        public static string GetLoginMode()
+        {
+            return GetSetting("LoginMode");
+        }
+
+        /// <summary>The words that names and chat may not hold.</summary>
+        public static void InitFilterFields()
+        {
+            FilterWords = new List<string>(GetSetting("FilterWords").Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries));
+        }
+
+        public static string StringReplaceAll(string text, string oldValue, string newValue)
+        {
+            return text.Replace(oldValue, newValue);
+        }
+
+        /// <summary>The path of a game file under the game's resources.</summary>
+        public static string WebPath(string file)
+        {
+            return Path.ChangeExtension(file, null);
+        }
+
+        /// <summary>Whether the bag has room for the goods.</summary>
+        public static bool CanAddGoods(int goodsID, int count, int binding, string endTime, bool canUseOld)
+        {
+            return Data.roleData.GoodsDataList.FindAll(g => g.Using == 0).Count < MaxBagGoodsCount;
+        }
+
+        public static void SaveSystemSettings()
+        {
+            StringWriter writer = new StringWriter();
+            new XmlSerializer(typeof(SystemSettings)).Serialize(writer, Data.SysSetting);
+            PlayerPrefs.SetString("SysSetting", writer.ToString());
+        }
+
+        public static void LoadSystemSettings()
+        {
+            string saved = PlayerPrefs.GetString("SysSetting");
+            Data.SysSetting = saved == "" ? new SystemSettings()
+                : (SystemSettings)new XmlSerializer(typeof(SystemSettings)).Deserialize(new StringReader(saved));
         }
     }
 }

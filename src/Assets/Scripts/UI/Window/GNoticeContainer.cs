@@ -1,6 +1,4 @@
-using DG.Tweening;
 using AldaRix.GameEngine.SilverLight;
-using SPacket;
 
 public class GNoticeContainer : UserControl
 {

@@ -1,6 +1,4 @@
 using AldaRix.GameEngine.SilverLight;
-using DebugExpend;
-using AldaRix.Tools.AStar;
 
 public class SystemHintItem : UserControl
 {

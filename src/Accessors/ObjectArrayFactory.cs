@@ -1,0 +1,13 @@
+using System.Diagnostics;
+
+namespace Accessors
+{
+    internal sealed class ObjectArrayFactory
+    {
+        [DebuggerNonUserCode, DebuggerStepThrough]
+        internal static object[] CreateArray(int length)
+        {
+            return new object[length];
+        }
+    }
+}

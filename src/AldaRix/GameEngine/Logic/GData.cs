@@ -1,0 +1,18 @@
+using Server.Data;
+
+namespace AldaRix.GameEngine.Logic
+{
+    /// <summary>
+    /// The game's data on the client: the user, the role it plays, the settings and the main screen.
+    /// </summary>
+    public class GData
+    {
+        public string UserID;
+        public string GameServerIP;
+        public int GameServerPort;
+        public RoleData roleData;
+        public SystemSettings SysSetting = new SystemSettings();
+        public PlayZone GlobalPlayZone;
+        public GameScene GameScene = new GameScene();
+    }
+}

@@ -1,0 +1,63 @@
+using AldaRix.GameEngine.SilverLight;
+using AldaRix.GameFramework.Logic;
+using Server.Data;
+
+namespace AldaRix.GameEngine.Logic
+{
+    public enum TipTypes
+    {
+        GoodsText,
+    }
+
+    public enum GoodsOwnerTypes
+    {
+        SysGifts,
+    }
+
+    public enum GameInfoTypeIndexes
+    {
+        Error,
+        Hot,
+    }
+
+    /// <summary>
+    /// The tip shown over an element: one at a time, on the main window.
+    /// </summary>
+    public static class GTipServiceEx
+    {
+        private static TextBlock tip;
+
+        public static void ShowTip(SpriteSL target, TipTypes tipType, GoodsOwnerTypes ownerType, object data)
+        {
+            if (tip != null)
+                Super.MainWindowRoot.Children.Remove(tip, true);
+            GoodsData goods = data as GoodsData;
+            tip = new TextBlock { Name = "Tip", Text = goods == null ? "" : Global.GetLang("物品") + goods.GoodsID + " x" + goods.GCount };
+            Super.MainWindowRoot.Children.Add(tip);
+            Canvas.SetLeft(tip, Canvas.GetLeft(target));
+            Canvas.SetTop(tip, Canvas.GetTop(target));
+        }
+    }
+
+    /// <summary>
+    /// The game's info messages to the player: they show as the main hint.
+    /// </summary>
+    public static class GGameInfocs
+    {
+        public static void AddGameInfoMessage(GameInfoTypeIndexes index, ShowGameInfoTypes showType, string text, int arg1, int arg2, int arg3, int arg4)
+        {
+            Super.HintMainText(text);
+        }
+    }
+
+    /// <summary>
+    /// The scene the role is in.
+    /// </summary>
+    public class GameScene
+    {
+        public bool IsDead()
+        {
+            return Global.Data.roleData != null && Global.Data.roleData.LifeV <= 0;
+        }
+    }
+}

@@ -1,0 +1,41 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace AldaRix.GameEngine.Logic
+{
+    public static class U3DUtils
+    {
+        /// <summary>The 3D objects the game has put into the scene (maps, models).</summary>
+        public static readonly List<GameObject> Objects3D = new List<GameObject>();
+
+        /// <summary>A new game object named after the component, carrying it.</summary>
+        public static T NEW<T>() where T : Component
+        {
+            return new GameObject(typeof(T).Name).AddComponent<T>();
+        }
+
+        public static void ClearAll3DObjects(bool clearMap, bool clearModels)
+        {
+            foreach (GameObject go in Objects3D)
+                Object.Destroy(go);
+            Objects3D.Clear();
+        }
+    }
+
+    public static class U3DExt
+    {
+        public static T SafeGetComponent<T>(GameObject go) where T : Component
+        {
+            return go == null ? null : go.GetComponent<T>();
+        }
+    }
+
+    public static class Context
+    {
+        /// <summary>Whether this is the overseas edition (settings: Haiwai).</summary>
+        public static bool IsHaiwai
+        {
+            get { return Global.GetSetting("Haiwai") == "1"; }
+        }
+    }
+}

@@ -1,0 +1,140 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace AldaRix.GameEngine.SilverLight
+{
+    public delegate void MouseEventListener(MouseEvent e);
+
+    public delegate void MouseLeftButtonDownEventHandler(object sender, MouseEvent e);
+
+    public delegate void MouseLeftButtonUpEventHandler(object sender, MouseEvent e);
+
+    /// <summary>
+    /// A mouse event: it goes to the element under the mouse, then up through its parents until stopped.
+    /// </summary>
+    public class MouseEvent : EventArgs
+    {
+        public const string MOUSE_DOWN = "mouseDown";
+        public const string MOUSE_UP = "mouseUp";
+        public const string MOUSE_MOVE = "mouseMove";
+
+        public string type;
+        public GameObject target;
+        internal bool stopped;
+
+        public MouseEvent(string type, GameObject target)
+        {
+            this.type = type;
+            this.target = target;
+        }
+
+        public void stopPropagation()
+        {
+            stopped = true;
+        }
+    }
+
+    /// <summary>
+    /// An element of the game's UI: a behaviour on a game object of the UI layer, placed in its parent canvas.
+    /// </summary>
+    public class SpriteSL : MonoBehaviour
+    {
+        public const int UILayer = 5;
+
+        private readonly Dictionary<string, MouseEventListener> listeners = new Dictionary<string, MouseEventListener>();
+        private double left, top;
+        private int zIndex;
+
+        public MouseLeftButtonDownEventHandler MouseLeftButtonDown;
+        public MouseLeftButtonUpEventHandler MouseLeftButtonUp;
+        public double Opacity = 1;
+        public bool IsHitTestVisible = true;
+
+        public SpriteSL()
+        {
+            gameObject.layer = UILayer;
+        }
+
+        public virtual double Width { get; set; }
+
+        public virtual double Height { get; set; }
+
+        public double ActualWidth
+        {
+            get { return Width; }
+        }
+
+        public double ActualHeight
+        {
+            get { return Height; }
+        }
+
+        public string Name
+        {
+            get { return gameObject.name; }
+            set { gameObject.name = value; }
+        }
+
+        public bool Visibility
+        {
+            get { return gameObject.activeSelf; }
+            set { gameObject.SetActive(value); }
+        }
+
+        /// <summary>The canvas holding this element.</summary>
+        public Canvas Parent
+        {
+            get { return transform.parent == null ? null : transform.parent.GetComponent<Canvas>(); }
+        }
+
+        internal void Place(double x, double y, int z)
+        {
+            left = x;
+            top = y;
+            zIndex = z;
+            transform.localPosition = new Vector3((float)x, (float)-y, -z);
+        }
+
+        internal double Left { get { return left; } set { Place(value, top, zIndex); } }
+        internal double Top { get { return top; } set { Place(left, value, zIndex); } }
+        internal int ZIndex { get { return zIndex; } set { Place(left, top, value); } }
+
+        public void addEventListener(string type, MouseEventListener listener)
+        {
+            MouseEventListener had;
+            listeners.TryGetValue(type, out had);
+            listeners[type] = had + listener;
+        }
+
+        public void removeEventListener(string type, MouseEventListener listener)
+        {
+            MouseEventListener had;
+            if (listeners.TryGetValue(type, out had))
+                listeners[type] = had - listener;
+        }
+
+        /// <summary>The UI camera's press and release of the mouse on this element.</summary>
+        private void OnPress(bool pressed)
+        {
+            MouseEvent e = new MouseEvent(pressed ? MouseEvent.MOUSE_DOWN : MouseEvent.MOUSE_UP, gameObject);
+            for (Transform t = transform; t != null && !e.stopped; t = t.parent)
+            {
+                SpriteSL sprite = t.GetComponent<SpriteSL>();
+                if (sprite != null)
+                    sprite.Raise(e);
+            }
+        }
+
+        private void Raise(MouseEvent e)
+        {
+            MouseEventListener listener;
+            if (listeners.TryGetValue(e.type, out listener) && listener != null)
+                listener(e);
+            if (e.type == MouseEvent.MOUSE_DOWN && MouseLeftButtonDown != null)
+                MouseLeftButtonDown(this, e);
+            else if (e.type == MouseEvent.MOUSE_UP && MouseLeftButtonUp != null)
+                MouseLeftButtonUp(this, e);
+        }
+    }
+}

@@ -1,0 +1,17 @@
+using System;
+
+namespace AldaRix.GameFramework.Logic
+{
+    public delegate void DPSelectedItemEventHandler(object sender, DPSelectedItemEventArgs e);
+
+    public delegate bool DPSelectedItemBoolEventHandler(object sender, DPSelectedItemEventArgs e);
+
+    /// <summary>
+    /// A choice made in a part: its ID and the kind of ID.
+    /// </summary>
+    public class DPSelectedItemEventArgs : EventArgs
+    {
+        public int ID;
+        public int IDType;
+    }
+}

@@ -1,0 +1,4 @@
+namespace AldaRix.GameFramework.Logic
+{
+    public delegate void NextStepEventHandler(object sender, NextStepEventArgs e);
+}

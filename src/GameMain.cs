@@ -1,0 +1,27 @@
+using AldaRix.GameEngine.Logic;
+using AldaRix.GameEngine.Network;
+using AldaRix.GameEngine.SilverLight;
+using AldaRix.GameFramework.Logic;
+using UnityEngine;
+
+/// <summary>
+/// The game's root component: it makes the main window and starts the way into the game; each frame it
+/// takes the game server's answers.
+/// </summary>
+public class GameMain : MonoBehaviour
+{
+    private void Start()
+    {
+        Canvas root = U3DUtils.NEW<Canvas>();
+        root.Name = "MainWindowRoot";
+        root.transform.SetParent(transform, false);
+        Super.MainWindowRoot = root;
+        Global.GlobalMainWindow = root;
+        Super.ShowUpdateGame(root);
+    }
+
+    private void Update()
+    {
+        GameInstance.Game.ProcessCmds();
+    }
+}

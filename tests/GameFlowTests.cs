@@ -1,0 +1,99 @@
+using System.Linq;
+using AldaRix.GameEngine.Logic;
+using AldaRix.GameEngine.Network;
+using AldaRix.GameFramework.Logic;
+using UnityEngine;
+using Xunit;
+
+public class GameFlowTests : GameTest
+{
+    [Fact]
+    public void A_typed_user_id_reaches_the_main_screen_with_its_role()
+    {
+        EnterGame();
+        string[] screen = Screen();
+        Assert.Contains("| Alice", screen);
+        Assert.Contains("| Lv.32", screen);
+        Assert.Contains("| 勇者大陆", screen);
+        Assert.DoesNotContain("| 账号登录", screen);
+        Assert.Null(GameObject.Find("Login3DMap"));
+    }
+
+    [Fact]
+    public void An_empty_user_id_is_refused_at_the_login_screen()
+    {
+        Login("");
+        Assert.True(Shows("请输入账号"));
+        Assert.True(Shows("账号登录"));
+        Assert.Empty(Server.Received);
+    }
+
+    [Fact]
+    public void A_user_the_world_lacks_gets_the_server_refusal_and_the_login_screen_again()
+    {
+        Login("carol");
+        WaitFor("账号 carol 不存在");
+        WaitFor("账号登录");
+        Assert.True(Super.ConnectToGameServerFailed);
+    }
+
+    [Fact]
+    public void A_teleport_the_player_confirms_goes_to_the_server_and_changes_the_map()
+    {
+        EnterGame();
+        GameInstance.Game.SpriteTaskTransport(2, 100, 200, 7, 1);
+        WaitFor("是否传送到仙踪林？");
+        Input("click 确定");
+        WaitFor("仙踪林");
+        Assert.Contains("1132 2:100:200:7:1", Server.Received);
+        Assert.False(Shows("勇者大陆"));
+    }
+
+    [Fact]
+    public void A_declined_teleport_sends_nothing()
+    {
+        EnterGame();
+        GameInstance.Game.SpriteTaskTransport(2, 100, 200, 7, 1);
+        WaitFor("是否传送到仙踪林？");
+        Input("click 取消");
+        Input("wait 0.5");
+        Assert.DoesNotContain(Server.Received, r => r.StartsWith("1132"));
+        Assert.False(Shows("是否传送到仙踪林？"));
+        Assert.True(Shows("勇者大陆"));
+    }
+
+    [Fact]
+    public void The_music_switch_stops_and_plays_the_map_music_and_saves_the_setting()
+    {
+        EnterGame();
+        AudioSource music = Global.BackgroundSound.Source;
+        Assert.True(music.isPlaying);
+
+        Input("click 音乐");
+        Assert.True(Global.Data.SysSetting.CloseGameMusic);
+        Assert.False(music.isPlaying);
+        Assert.Contains("<CloseGameMusic>true</CloseGameMusic>", PlayerPrefs.GetString("SysSetting"));
+
+        Input("click 音乐");
+        Assert.False(Global.Data.SysSetting.CloseGameMusic);
+        Assert.True(music.isPlaying);
+        Assert.Equal("1", music.clip.name);
+    }
+}
+
+public class ServerDownTests : GameTest
+{
+    public ServerDownTests() : base(false)
+    {
+    }
+
+    [Fact]
+    public void Without_the_server_the_role_manager_returns_to_the_login_screen()
+    {
+        Login("alice");
+        Input("wait 0.2");
+        Assert.True(Super.ConnectToGameServerFailed);
+        Assert.True(Shows("账号登录"));
+        Assert.False(Shows("选择角色"));
+    }
+}
