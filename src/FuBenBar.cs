@@ -1,10 +1,9 @@
-using System.Windows.Controls;
+using AldaRix.GameEngine.SilverLight;
 
 using UnityEngine;
 using Random = UnityEngine.Random;
 using System;
 
-using Server.Protocol;
 using Server.Data;
 using Server.Tools;
 

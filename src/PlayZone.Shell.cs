@@ -18,7 +18,7 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
         get { return Container; }
     }
 
-    public UIElementCollection Children
+    public Canvas Children
     {
         get { return Container.Children; }
     }
@@ -31,15 +31,17 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
         Container.Children.Add(RoleNameText);
         Container.Children.Add(RoleLevelText);
         Container.Children.Add(MapNameText);
+        InitBars();
         RefreshRoleInfo();
     }
 
-    /// <summary>Shows the role's name, level and map.</summary>
+    /// <summary>Shows the role's name, level and map, and the bars its state calls for.</summary>
     public void RefreshRoleInfo()
     {
         RoleNameText.Text = Global.Data.roleData.RoleName;
         RoleLevelText.Text = "Lv." + Global.Data.roleData.Level;
         MapNameText.Text = ConfigSettings.GetMapNameByCode(Global.Data.roleData.MapCode);
+        RefreshBars();
     }
 
     public void InitChildWindow(GChildWindow window, string title)

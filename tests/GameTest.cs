@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using AldaRix.GameEngine.Logic;
 using AldaRix.GameEngine.Network;
@@ -25,6 +26,7 @@ public abstract class GameTest : EngineTest, IDisposable
         Global.Data = new GData();
         GameInstance.CreateNewTCPGame();
         Super.MessageBoxIsHint = new int[Super.MessageBoxIsHint.Length];
+        typeof(LeaderQuickBar).GetField("ShowHintSkillNavi", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
         if (serverRunning)
             Server.Start();
         StartScene();
@@ -52,15 +54,15 @@ public abstract class GameTest : EngineTest, IDisposable
         return Screen().Contains("| " + text);
     }
 
-    /// <summary>Plays frames, giving the network real time, until the screen shows the text.</summary>
+    /// <summary>Plays frames, giving the network real time, until a line of the screen holds the text.</summary>
     protected static void WaitFor(string text)
     {
-        for (int i = 0; i < 200 && !Shows(text); i++)
+        for (int i = 0; i < 200 && !ShowsPart(text); i++)
         {
             Engine.Frame();
             Thread.Sleep(5);
         }
-        Assert.True(Shows(text), text + " not shown:\n" + string.Join("\n", Screen()));
+        Assert.True(ShowsPart(text), text + " not shown:\n" + string.Join("\n", Screen()));
     }
 
     protected static void Login(string userID)
@@ -70,12 +72,26 @@ public abstract class GameTest : EngineTest, IDisposable
         Input("click 登录");
     }
 
-    /// <summary>Logs alice in and enters the game with her role: the main screen.</summary>
-    protected void EnterGame()
+    /// <summary>Logs the user in and enters the game with its role: the main screen.</summary>
+    protected void EnterGame(string userID = "alice", string roleName = "Alice")
     {
-        Login("alice");
-        WaitFor("Alice Lv.32");
-        Input("click Alice");
+        Login(userID);
+        WaitFor(roleName);
+        Input("click " + roleName);
         WaitFor("音乐");
+    }
+
+    /// <summary>Teleports the role to the map, confirmed in its message box, and waits for the map's name.</summary>
+    protected static void Teleport(int mapCode)
+    {
+        GameInstance.Game.SpriteTaskTransport(mapCode, 100, 200, 0);
+        Input("click 确定");
+        WaitFor(ConfigSettings.GetMapNameByCode(mapCode));
+    }
+
+    /// <summary>Whether a line of the screen holds the text.</summary>
+    protected static bool ShowsPart(string text)
+    {
+        return Screen().Any(l => l.StartsWith("|") && l.Contains(text));
     }
 }

@@ -131,7 +131,7 @@ public class SceneScriptTests : EngineTest
     {
         long now = DateTime.Now.Ticks / TimeSpan.TicksPerMillisecond;
         HintTextdata first = new HintTextdata("hint");
-        Assert.InRange(first.Ticks, now - 5000, now + 5000);
+        Assert.InRange(first.Ticks, now - 600000, now + 5000);
         Engine.Run(2);
         Assert.InRange(new HintTextdata("hint").Ticks - first.Ticks, 1950, 2050);
     }

@@ -88,12 +88,15 @@ namespace UnityHost
             return label == null ? "" : label.text;
         }
 
-        /// <summary>What the screen shows: each object by name with its position; under it, the texts of its UI.</summary>
+        /// <summary>
+        /// What the screen shows: each object by name with its position; under it, the texts of its UI. UI
+        /// elements outside the scene's objects are not drawn (a canvas the game draws into an image).
+        /// </summary>
         public static string Screen()
         {
             StringBuilder screen = new StringBuilder();
             screen.AppendFormat("== screen at {0:F2}s\n", Time.time);
-            foreach (GameObject root in Engine.Roots)
+            foreach (GameObject root in Engine.Roots.Where(r => r.layer != UILayer))
                 Print(root.transform, "", screen);
             return screen.ToString();
         }

@@ -1,18 +1,13 @@
 using System;
 using AldaRix.GameEngine.Network;
-using Server.Protocol;
 using Server.Data;
 using Server.Tools;
-using Server.Tools.Pattern;
-using AldaRix.GameEngine.Tools.AStarDll;
 using AldaRix.GameFramework.Logic;
 using System.Threading;
 
 using AldaRix.GameEngine.SilverLight;
-using AldaRix.GameFramework.SilverLightToFlash;
 using AldaRix.GameEngine.Logic;
 
-using AldaRix.GameEngine.Tools;
 
 public class HuangChengBar : UserControl
 {

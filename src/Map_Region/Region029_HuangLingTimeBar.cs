@@ -1,16 +1,10 @@
 using System;
 using AldaRix.GameEngine.Network;
-using Server.Protocol;
 using Server.Tools;
-using Server.Tools.Pattern;
-using AldaRix.GameEngine.Tools.AStarDll;
 using AldaRix.GameFramework.Logic;
 using System.Threading;
-using Server.Tools.Config;
 using AldaRix.GameEngine.SilverLight;
-using AldaRix.GameFramework.SilverLightToFlash;
 using AldaRix.GameEngine.Logic;
-using AldaRix.GameEngine.Tools;
 
 public class HuangLingTimeBar : UserControl
 {

@@ -1,5 +1,5 @@
 // Stand-in for the game server (the real server can't be had): speaks the client's packet format on loopback
-// and answers login, role list, enter game and teleport from a small world data file.
+// and answers login, role list, enter game, teleport, dungeon, city, territory and new-step gift from a small world data file.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -19,17 +19,19 @@ namespace GameServer
 
         readonly Dictionary<string, List<Dictionary<string, string>>> users = new Dictionary<string, List<Dictionary<string, string>>>();
         readonly List<TcpClient> clients = new List<TcpClient>();
+        readonly XElement world;
         readonly int port;
         TcpListener listener;
 
         /// <summary>Every command line printed, e.g. "1132 2:100:200:0:0". Lock it before reading.</summary>
         public List<string> Received { get; } = new List<string>();
 
-        /// <summary>Reads the world file: users, each with roles whose attributes are kept by name.</summary>
+        /// <summary>Reads the world file: users, each with roles whose attributes are kept by name; FuBen, City and LingDi are looked up as needed.</summary>
         public Server(string worldFile, int port)
         {
             this.port = port;
-            foreach (XElement user in XDocument.Load(worldFile).Root.Elements("User"))
+            world = XDocument.Load(worldFile).Root;
+            foreach (XElement user in world.Elements("User"))
             {
                 users[(string)user.Attribute("ID")] = user.Elements("Role")
                     .Select(r => r.Attributes().ToDictionary(a => a.Name.LocalName, a => a.Value)).ToList();
@@ -120,7 +122,13 @@ namespace GameServer
                             case 104:
                                 var chosen = RolesOf(fields[0]).FirstOrDefault(r => fields.Length > 1 && r["RoleID"] == fields[1]);
                                 role = chosen ?? role;
-                                reply = chosen == null ? "-1" : Join(role, "RoleID", "RoleName", "Level", "Occupation", "MapCode", "PosX", "PosY", "PKPoints");
+                                if (chosen != null)
+                                {
+                                    role["MapEnterTicks"] = NowMs().ToString();
+                                }
+                                reply = chosen == null ? "-1" : Join(role, "RoleID", "RoleName", "Level", "Occupation", "MapCode", "PosX", "PosY", "PKPoints")
+                                    + ":" + Value(role, "Buffers", "") + ":" + Value(role, "Skills", "") + ":" + Value(role, "NewStep", "")
+                                    + ":" + Value(role, "YaBiao", "") + ":" + Value(role, "LifeV", "1");
                                 break;
                             case 1132:
                                 if (role != null && fields.Length >= 3)
@@ -128,7 +136,48 @@ namespace GameServer
                                     role["MapCode"] = fields[0];
                                     role["PosX"] = fields[1];
                                     role["PosY"] = fields[2];
+                                    role["MapEnterTicks"] = NowMs().ToString();
                                     reply = Join(role, "RoleID", "MapCode", "PosX", "PosY");
+                                }
+                                break;
+                            case 470:
+                                // Dungeon begin info for the connection's role: start ticks = map entry, end ticks and kills 0.
+                                XElement fuBen = role == null ? null : world.Elements("FuBen").FirstOrDefault(f => (string)f.Attribute("MapCode") == Value(role, "MapCode", ""));
+                                if (fuBen != null)
+                                {
+                                    reply = role["RoleID"] + ":" + (string)fuBen.Attribute("FuBenID") + ":" + Value(role, "MapEnterTicks", "0")
+                                        + ":0:0:" + (string)fuBen.Attribute("TotalNormal") + ":0:" + (string)fuBen.Attribute("TotalBoss");
+                                }
+                                break;
+                            case 471:
+                                XElement history = world.Elements("FuBen").FirstOrDefault(f => (string)f.Attribute("FuBenID") == fields[0]);
+                                reply = history == null ? null : Attrs(history, "FuBenID", "HistRoleName", "HistUsedSecs");
+                                break;
+                            case 480:
+                                // NextBattleTime holds ':' (e.g. "20:00"), so it goes last: the client joins the fields from the 7th on.
+                                XElement city = world.Element("City");
+                                if (city != null)
+                                {
+                                    long cityEnd = ((int?)city.Attribute("FightingState") ?? 0) > 0 ? NowMs() + ((long?)city.Attribute("FightingEndSecs") ?? 0) * 1000 : 0;
+                                    reply = (string)city.Attribute("FightingState") + ":" + cityEnd + ":"
+                                        + Attrs(city, "OwnerRoleID", "OwnerRoleName", "OwnerBHID", "OwnerBHName", "NextBattleTime");
+                                }
+                                break;
+                            case 481:
+                                XElement lingDi = world.Element("LingDi");
+                                if (lingDi != null)
+                                {
+                                    bool fighting = ((int?)lingDi.Attribute("FightingState") ?? 0) > 0;
+                                    long lingDiEnd = NowMs() + ((long?)lingDi.Attribute("FightingEndSecs") ?? 0) * 1000;
+                                    reply = (fighting ? (NowMs() - 60000) + ":" + lingDiEnd : "0:0") + ":" + (string)lingDi.Attribute("Names");
+                                }
+                                break;
+                            case 490:
+                                // New-step gift: only the role's current step moves it on.
+                                if (role != null && text == Value(role, "NewStep", "0"))
+                                {
+                                    role["NewStep"] = (int.Parse(text) + 1).ToString();
+                                    reply = role["NewStep"];
                                 }
                                 break;
                         }
@@ -155,6 +204,24 @@ namespace GameServer
         static string Join(Dictionary<string, string> role, params string[] names)
         {
             return string.Join(":", names.Select(n => role.TryGetValue(n, out string v) ? v : "0"));
+        }
+
+        /// <summary>The role's attribute, or the fallback when the role lacks it.</summary>
+        static string Value(Dictionary<string, string> role, string name, string fallback)
+        {
+            return role.TryGetValue(name, out string v) ? v : fallback;
+        }
+
+        /// <summary>The element's attributes joined with ':', empty for missing ones.</summary>
+        static string Attrs(XElement element, params string[] names)
+        {
+            return string.Join(":", names.Select(n => (string)element.Attribute(n) ?? ""));
+        }
+
+        /// <summary>Now in milliseconds, as the client counts ticks.</summary>
+        static long NowMs()
+        {
+            return DateTime.Now.Ticks / 10000;
         }
 
         static void Send(Stream stream, int cmd, string text)

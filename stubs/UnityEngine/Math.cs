@@ -117,3 +117,10 @@ namespace UnityEngine
         }
     }
 }
+
+namespace UnityEngine
+{
+    public static class Random
+    {
+    }
+}

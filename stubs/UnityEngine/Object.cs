@@ -90,6 +90,7 @@ namespace UnityEngine
         {
             Component.Adding(this, typeof(T));
             T c = (T)Activator.CreateInstance(typeof(T), true);
+            Component.Added(c);
             components.Add(c);
             if (activeInHierarchy)
                 c.Wake();
@@ -172,14 +173,19 @@ namespace UnityEngine
 
     public class Component : Object
     {
-        [ThreadStatic] static GameObject adding;
-        [ThreadStatic] static Type addingType;
+        /// <summary>The components being added, innermost last (a constructor may add others).</summary>
+        [ThreadStatic] static Stack<KeyValuePair<GameObject, Type>> adding;
         internal GameObject go;
 
         internal static void Adding(GameObject owner, Type type)
         {
-            adding = owner;
-            addingType = type;
+            (adding ?? (adding = new Stack<KeyValuePair<GameObject, Type>>())).Push(new KeyValuePair<GameObject, Type>(owner, type));
+        }
+
+        internal static void Added(Component c)
+        {
+            if (adding.Count > 0 && adding.Peek().Key == c.go && adding.Peek().Value == c.GetType())
+                adding.Pop();
         }
 
         /// <summary>
@@ -190,10 +196,9 @@ namespace UnityEngine
         {
             if (this is Transform)
                 return;
-            if (adding != null && GetType() == addingType)
+            if (adding != null && adding.Count > 0 && GetType() == adding.Peek().Value)
             {
-                go = adding;
-                adding = null;
+                go = adding.Pop().Key;
                 return;
             }
             GameObject own = new GameObject(GetType().Name);

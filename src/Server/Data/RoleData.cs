@@ -12,8 +12,13 @@ namespace Server.Data
         public int MapCode;
         public int PosX;
         public int PosY;
-        public int PKPoints;
+        public int PKPoint;
         public int LifeV = 1;
+        public int NewStep;
+        public long StepTime;
+        public YaBiaoData MyYaBiaoData;
         public System.Collections.Generic.List<GoodsData> GoodsDataList = new System.Collections.Generic.List<GoodsData>();
+        public System.Collections.Generic.List<BufferData> BufferDataList = new System.Collections.Generic.List<BufferData>();
+        public System.Collections.Generic.List<SkillData> SkillDataList = new System.Collections.Generic.List<SkillData>();
     }
 }

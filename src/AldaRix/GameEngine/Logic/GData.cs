@@ -14,5 +14,9 @@ namespace AldaRix.GameEngine.Logic
         public SystemSettings SysSetting = new SystemSettings();
         public PlayZone GlobalPlayZone;
         public GameScene GameScene = new GameScene();
+        public bool IsArenaBattling;
+        public bool IsYanHuangBattling;
+        public long FuBenBeginTicks;
+        public System.Collections.ArrayList AutoRoadItemsList = new System.Collections.ArrayList();
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Xml.Linq;
 using System.Xml.Serialization;
 using AldaRix.GameEngine.Audio;
@@ -39,10 +40,18 @@ namespace AldaRix.GameEngine.Logic
 
         public static List<string> FilterWords = new List<string>();
 
-        /// <summary>The game has one language: the text is its own translation.</summary>
+        private static Dictionary<string, string> langTexts;
+
+        /// <summary>
+        /// The game has one language: a text is its own translation; a key of the language file
+        /// (Resources/Config/Lang.xml) gives its text.
+        /// </summary>
         public static string GetLang(string text)
         {
-            return text;
+            if (langTexts == null)
+                langTexts = GetGameResXml("Lang.xml").Elements("Text").ToDictionary(t => (string)t.Attribute("Key"), t => t.Value);
+            string translated;
+            return text != null && langTexts.TryGetValue(text, out translated) ? translated : text;
         }
 
         /// <summary>A value of the game's settings file (Resources/Settings.xml beside the program).</summary>

@@ -14,6 +14,12 @@ namespace AldaRix.GameEngine.Logic
             return new GameObject(typeof(T).Name).AddComponent<T>();
         }
 
+        /// <summary>The engine's time in milliseconds.</summary>
+        public static int GetTimer()
+        {
+            return (int)(Time.realtimeSinceStartup * 1000);
+        }
+
         public static void ClearAll3DObjects(bool clearMap, bool clearModels)
         {
             foreach (GameObject go in Objects3D)

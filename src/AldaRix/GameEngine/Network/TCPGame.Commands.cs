@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using AldaRix.GameEngine.Logic;
 using AldaRix.GameFramework.Logic;
 using Server.Data;
@@ -15,6 +16,11 @@ namespace AldaRix.GameEngine.Network
         CMD_ROLE_LIST = 101,
         CMD_INIT_GAME = 104,
         CMD_SPR_MOD_GOODS = 125,
+        CMD_SPR_GETFUBENBEGININFO = 470,
+        CMD_SPR_GETFUBENHISTDATA = 471,
+        CMD_SPR_GETHUANGCHENGMAPINFO = 480,
+        CMD_SPR_GETLINGDIMAPINFO = 481,
+        CMD_SPR_GETNEWSTEPGIFT = 490,
         CMD_SPR_COPYTEAM = 630,
         CMD_SPR_TELEPORT = 1132,
     }
@@ -79,6 +85,31 @@ namespace AldaRix.GameEngine.Network
             Send(TCPGameServerCmds.CMD_SPR_MOD_GOODS, Global.Data.roleData.RoleID, modType, id, goodsID, isUsing, site, gcount, bagIndex, extraParams);
         }
 
+        public void SpriteGetFuBenBeginInfo()
+        {
+            Send(TCPGameServerCmds.CMD_SPR_GETFUBENBEGININFO, Global.Data.roleData.RoleID);
+        }
+
+        public void SpriteGetFuBenHist(int fuBenID)
+        {
+            Send(TCPGameServerCmds.CMD_SPR_GETFUBENHISTDATA, fuBenID);
+        }
+
+        public void SpriteGetHuangChengMapInfoData()
+        {
+            Send(TCPGameServerCmds.CMD_SPR_GETHUANGCHENGMAPINFO, Global.Data.roleData.RoleID);
+        }
+
+        public void SpriteGetLingDiMapInfoData()
+        {
+            Send(TCPGameServerCmds.CMD_SPR_GETLINGDIMAPINFO, Global.Data.roleData.RoleID);
+        }
+
+        public void SpriteGeNewStepGift(int step)
+        {
+            Send(TCPGameServerCmds.CMD_SPR_GETNEWSTEPGIFT, step);
+        }
+
         /// <summary>Asks the player to confirm the teleport; on OK it goes to the server.</summary>
         public void SpriteTaskTransport(int toMapCode, int toPosX, int toPosY, int teleportId, int toBoss = 0)
         {
@@ -94,26 +125,84 @@ namespace AldaRix.GameEngine.Network
             while (tcpClient.TryReceive(out packet))
             {
                 string[] fields = packet.Value.Split(':');
-                if (packet.Key == (int)TCPGameServerCmds.CMD_INIT_GAME && fields.Length >= 8)
+                switch ((TCPGameServerCmds)packet.Key)
                 {
-                    Global.Data.roleData = new RoleData
-                    {
-                        RoleID = int.Parse(fields[0]), RoleName = fields[1], Level = int.Parse(fields[2]), Occupation = int.Parse(fields[3]),
-                        MapCode = int.Parse(fields[4]), PosX = int.Parse(fields[5]), PosY = int.Parse(fields[6]), PKPoints = int.Parse(fields[7]),
-                    };
-                    State = GameStates.CLIENT_LOGON;
-                }
-                else if (packet.Key == (int)TCPGameServerCmds.CMD_SPR_TELEPORT && Global.Data.roleData != null)
-                {
-                    Global.Data.roleData.MapCode = int.Parse(fields[1]);
-                    Global.Data.roleData.PosX = int.Parse(fields[2]);
-                    Global.Data.roleData.PosY = int.Parse(fields[3]);
-                    if (PlayZone.GlobalPlayZone != null)
+                    case TCPGameServerCmds.CMD_INIT_GAME:
+                        if (fields.Length >= 13)
+                        {
+                            Global.Data.roleData = ParseRoleData(fields);
+                            State = GameStates.CLIENT_LOGON;
+                        }
+                        break;
+                    case TCPGameServerCmds.CMD_SPR_TELEPORT:
+                        Global.Data.roleData.MapCode = int.Parse(fields[1]);
+                        Global.Data.roleData.PosX = int.Parse(fields[2]);
+                        Global.Data.roleData.PosY = int.Parse(fields[3]);
                         PlayZone.GlobalPlayZone.RefreshRoleInfo();
+                        break;
+                    case TCPGameServerCmds.CMD_SPR_GETFUBENBEGININFO:
+                        Global.Data.FuBenBeginTicks = long.Parse(fields[2]);
+                        PlayZone.GlobalPlayZone.GameFubenBox.RefreshFuBenBeginInfo(int.Parse(fields[0]), int.Parse(fields[1]), double.Parse(fields[2]),
+                            double.Parse(fields[3]), int.Parse(fields[4]), int.Parse(fields[5]), int.Parse(fields[6]), int.Parse(fields[7]));
+                        break;
+                    case TCPGameServerCmds.CMD_SPR_GETFUBENHISTDATA:
+                        PlayZone.GlobalPlayZone.GameFubenBox.RefreshFuBenHistData(new FuBenHistData
+                        {
+                            FuBenID = int.Parse(fields[0]), RoleName = fields[1], UsedSecs = int.Parse(fields[2]),
+                        });
+                        break;
+                    case TCPGameServerCmds.CMD_SPR_GETHUANGCHENGMAPINFO:
+                        PlayZone.GlobalPlayZone.RefreshCityMapInfo(fields);
+                        break;
+                    case TCPGameServerCmds.CMD_SPR_GETLINGDIMAPINFO:
+                        string[] names = fields[2].Split(',');
+                        PlayZone.GlobalPlayZone.GameLingDiBar.RefreshData(new LingDiMapInfoData
+                        {
+                            FightingStartTime = long.Parse(fields[0]), FightingEndTime = long.Parse(fields[1]),
+                            BHNameDict = Enumerable.Range(0, names.Length).ToDictionary(i => i, i => names[i]),
+                        });
+                        break;
+                    case TCPGameServerCmds.CMD_SPR_GETNEWSTEPGIFT:
+                        Global.Data.roleData.NewStep = int.Parse(fields[0]);
+                        Global.Data.roleData.StepTime = Global.GetCorrectLocalTime();
+                        PlayZone.GlobalPlayZone.GameNewRoleGiftBox.ProcessNewStep();
+                        break;
                 }
                 if (CmdReceived != null)
                     CmdReceived(packet.Key, packet.Value);
             }
+        }
+    }
+
+    public partial class TCPGame
+    {
+        /// <summary>
+        /// The role of the enter-game answer: RoleID:RoleName:Level:Occupation:MapCode:PosX:PosY:PKPoint, then its
+        /// buffers (BufferID,BufferSecs,BufferVal;...), skills (ID,...), new-role step, escort (YaBiaoID,State,TakeGoods)
+        /// and life. What runs on time starts now.
+        /// </summary>
+        private static RoleData ParseRoleData(string[] fields)
+        {
+            long now = Global.GetCorrectLocalTime();
+            RoleData role = new RoleData
+            {
+                RoleID = int.Parse(fields[0]), RoleName = fields[1], Level = int.Parse(fields[2]), Occupation = int.Parse(fields[3]),
+                MapCode = int.Parse(fields[4]), PosX = int.Parse(fields[5]), PosY = int.Parse(fields[6]), PKPoint = int.Parse(fields[7]),
+                NewStep = Global.SafeConvertToInt32(fields[10]), StepTime = now, LifeV = int.Parse(fields[12]),
+            };
+            foreach (string buffer in fields[8].Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                int[] b = buffer.Split(',').Select(int.Parse).ToArray();
+                role.BufferDataList.Add(new BufferData { BufferID = b[0], BufferSecs = b[1], BufferVal = b[2], StartTime = now });
+            }
+            foreach (string skill in fields[9].Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
+                role.SkillDataList.Add(new SkillData { SkillID = int.Parse(skill) });
+            if (fields[11] != string.Empty)
+            {
+                int[] y = fields[11].Split(',').Select(int.Parse).ToArray();
+                role.MyYaBiaoData = new YaBiaoData { YaBiaoID = y[0], State = y[1], TakeGoods = y[2], StartTime = now };
+            }
+            return role;
         }
     }
 

@@ -50,7 +50,7 @@ namespace AldaRix.GameEngine.SilverLight
         public double height;
         public readonly List<string> Texts = new List<string>();
 
-        public BitmapData(double width, double height)
+        public BitmapData(double width, double height, bool transparent = true, uint fillColor = 0)
         {
             this.width = width;
             this.height = height;

@@ -4,6 +4,8 @@ using UnityEngine;
 
 namespace AldaRix.GameEngine.SilverLight
 {
+    public delegate void DispatcherTimerEventHandler(object sender, object e);
+
     /// <summary>
     /// Raises Tick every Interval of the engine's frame time while started.
     /// </summary>
@@ -13,8 +15,14 @@ namespace AldaRix.GameEngine.SilverLight
         private static Ticker ticker;
         private float elapsed;
 
+        public readonly string Name;
         public TimeSpan Interval;
-        public event EventHandler Tick;
+        public DispatcherTimerEventHandler Tick;
+
+        public DispatcherTimer(string name = null)
+        {
+            Name = name;
+        }
 
         public bool IsEnabled
         {
@@ -55,7 +63,7 @@ namespace AldaRix.GameEngine.SilverLight
                 return;
             elapsed = 0;
             if (Tick != null)
-                Tick(this, EventArgs.Empty);
+                Tick(this, null);
         }
     }
 }

@@ -2,20 +2,29 @@ using UnityEngine;
 
 namespace AldaRix.GameEngine.SilverLight
 {
+    public enum StretchSL
+    {
+        None,
+        Fill,
+        Uniform,
+    }
+
     /// <summary>
-    /// Shows a bitmap; what was drawn into it shows through the UI's label.
+    /// Shows an image brush; what was drawn into its bitmap shows through the UI's label.
     /// </summary>
     public class Image : SpriteSL
     {
-        private BitmapData source;
+        private Brush source;
+        public StretchSL Stretch;
 
-        public BitmapData Source
+        public Brush Source
         {
             get { return source; }
             set
             {
                 source = value;
-                Show(gameObject, value);
+                ImageBrush image = value as ImageBrush;
+                Show(gameObject, image == null ? null : image.ImageSource);
             }
         }
 

@@ -21,6 +21,7 @@ namespace AldaRix.GameEngine.SilverLight
 
         public string type;
         public GameObject target;
+        public bool buttonDown;
         internal bool stopped;
 
         public MouseEvent(string type, GameObject target)
@@ -37,11 +38,13 @@ namespace AldaRix.GameEngine.SilverLight
 
     /// <summary>
     /// An element of the game's UI: a behaviour on a game object of the UI layer, placed in its parent canvas.
+    /// It holds the elements added to it, in the order they were added.
     /// </summary>
     public class SpriteSL : MonoBehaviour
     {
         public const int UILayer = 5;
 
+        private readonly List<SpriteSL> items = new List<SpriteSL>();
         private readonly Dictionary<string, MouseEventListener> listeners = new Dictionary<string, MouseEventListener>();
         private double left, top;
         private int zIndex;
@@ -49,6 +52,8 @@ namespace AldaRix.GameEngine.SilverLight
         public MouseLeftButtonDownEventHandler MouseLeftButtonDown;
         public MouseLeftButtonUpEventHandler MouseLeftButtonUp;
         public double Opacity = 1;
+        public object Tag;
+        public string HorizontalAlignment;
         public bool IsHitTestVisible = true;
 
         public SpriteSL()
@@ -100,6 +105,58 @@ namespace AldaRix.GameEngine.SilverLight
         internal double Top { get { return top; } set { Place(left, value, zIndex); } }
         internal int ZIndex { get { return zIndex; } set { Place(left, top, value); } }
 
+        public int Count
+        {
+            get { return Items().Count; }
+        }
+
+        public SpriteSL this[int index]
+        {
+            get { return Items()[index]; }
+        }
+
+        /// <summary>The children still alive.</summary>
+        private List<SpriteSL> Items()
+        {
+            items.RemoveAll(i => i == null);
+            return items;
+        }
+
+        public void Add(SpriteSL item)
+        {
+            SpriteSL parent = item.transform.parent == null ? null : item.transform.parent.GetComponent<SpriteSL>();
+            if (parent != null)
+                parent.Remove(item);
+            items.Add(item);
+            item.transform.SetParent(transform, false);
+        }
+
+        public bool Contains(SpriteSL item)
+        {
+            return Items().Contains(item);
+        }
+
+        public void Remove(SpriteSL item)
+        {
+            Remove(item, false);
+        }
+
+        /// <summary>Takes the element off the canvas, and destroys it when asked.</summary>
+        public void Remove(SpriteSL item, bool destroy)
+        {
+            if (item == null || !items.Remove(item))
+                return;
+            item.transform.SetParent(null, false);
+            if (destroy)
+                UnityEngine.Object.Destroy(item.gameObject);
+        }
+
+        public void Clear()
+        {
+            foreach (SpriteSL item in Items().ToArray())
+                Remove(item, true);
+        }
+
         public void addEventListener(string type, MouseEventListener listener)
         {
             MouseEventListener had;
@@ -117,7 +174,7 @@ namespace AldaRix.GameEngine.SilverLight
         /// <summary>The UI camera's press and release of the mouse on this element.</summary>
         private void OnPress(bool pressed)
         {
-            MouseEvent e = new MouseEvent(pressed ? MouseEvent.MOUSE_DOWN : MouseEvent.MOUSE_UP, gameObject);
+            MouseEvent e = new MouseEvent(pressed ? MouseEvent.MOUSE_DOWN : MouseEvent.MOUSE_UP, gameObject) { buttonDown = pressed };
             for (Transform t = transform; t != null && !e.stopped; t = t.parent)
             {
                 SpriteSL sprite = t.GetComponent<SpriteSL>();
@@ -126,7 +183,7 @@ namespace AldaRix.GameEngine.SilverLight
             }
         }
 
-        private void Raise(MouseEvent e)
+        protected virtual void Raise(MouseEvent e)
         {
             MouseEventListener listener;
             if (listeners.TryGetValue(e.type, out listener) && listener != null)

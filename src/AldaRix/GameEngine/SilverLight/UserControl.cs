@@ -1,3 +1,7 @@
+using System;
+using AldaRix.Drawing;
+using AldaRix.GameFramework.Logic;
+
 namespace AldaRix.GameEngine.SilverLight
 {
     /// <summary>
@@ -17,6 +21,50 @@ namespace AldaRix.GameEngine.SilverLight
 
         protected virtual void InitializeComponent()
         {
+        }
+
+        public double BorderThickness;
+
+        public Brush Background
+        {
+            get { return Container.Background; }
+            set { Container.Background = value; }
+        }
+
+        private Rectangle dragBounds;
+        private bool dragging;
+        private SystemNaviBox hintDecoration;
+
+        /// <summary>Follows the mouse within the bounds until stopDrag.</summary>
+        public void startDrag(bool lockCenter, Rectangle bounds)
+        {
+            dragBounds = bounds;
+            dragging = true;
+        }
+
+        public void stopDrag()
+        {
+            dragging = false;
+        }
+
+        /// <summary>Points the player at the control with the decoration at the position.</summary>
+        public void InitHintDecoration(int decorationID, Point position)
+        {
+            ClearHintDecoration();
+            hintDecoration = Super.AddSystemNaviBoxByPos(Container, ">>", decorationID, position.X, position.Y);
+        }
+
+        public void ClearHintDecoration()
+        {
+            if (hintDecoration != null)
+                Container.Children.Remove(hintDecoration, true);
+            hintDecoration = null;
+        }
+
+        /// <summary>The canvas holding this control.</summary>
+        public Canvas parent
+        {
+            get { return Parent; }
         }
 
         public override double Width

@@ -13,5 +13,7 @@ namespace AldaRix.GameFramework.Logic
     {
         public int ID;
         public int IDType;
+        public object Tag;
+        public Server.Data.BufferData MyBufferData;
     }
 }

@@ -182,12 +182,6 @@ namespace AldaRix.GameFramework.Logic
                 window.Close();
         }
 
-        public static void CloseChildWindow(UIElementCollection children, GChildWindow window)
-        {
-            if (window != null)
-                window.Close();
-        }
-
         public static void CloseMessageBox(SpriteSL root, GChildWindow window)
         {
             CloseChildWindow(root, window);

@@ -24,7 +24,7 @@ namespace AldaRix.GameFramework.Logic
             if (mainHintTimer == null)
             {
                 mainHintTimer = new DispatcherTimer();
-                mainHintTimer.Tick += (s, e) =>
+                mainHintTimer.Tick = (s, e) =>
                 {
                     mainHintTimer.Stop();
                     MainWindowRoot.Children.Remove(mainHint, true);
@@ -33,6 +33,41 @@ namespace AldaRix.GameFramework.Logic
             }
             mainHintTimer.Interval = TimeSpan.FromMilliseconds(mainHint.DelayingTicks);
             mainHintTimer.Start();
+        }
+
+        /// <summary>A bitmap stretched to the size by its nine-grid (the corners keep their size).</summary>
+        public static BitmapData ConvertBitmapDataByGrid9(BitmapData bitmap, double width, double height, double corner, double border)
+        {
+            BitmapData stretched = new BitmapData(width, height);
+            stretched.Texts.AddRange(bitmap.Texts);
+            return stretched;
+        }
+
+        /// <summary>Puts a navigation hint with the text at the container's place.</summary>
+        public static SystemNaviBox AddSystemNaviBoxByPos(Canvas container, string text, int naviID, double x, double y)
+        {
+            SystemNaviBox box = U3DUtils.NEW<SystemNaviBox>();
+            box.Text = text;
+            box.NaviID = naviID;
+            container.Children.Add(box);
+            Canvas.SetLeft(box, x);
+            Canvas.SetTop(box, y);
+            return box;
+        }
+
+        /// <summary>Takes the navigation hint with the text off the container; false when there is none.</summary>
+        public static bool RemoveSystemNaviBox(Canvas container, string text, NaviBoxIds naviBoxID)
+        {
+            for (int i = 0; i < container.Children.Count; i++)
+            {
+                SystemNaviBox box = container.Children[i] as SystemNaviBox;
+                if (box != null && box.Text == text)
+                {
+                    container.Children.Remove(box, true);
+                    return true;
+                }
+            }
+            return false;
         }
 
         /// <summary>Draws what the canvas shows into a bitmap of the given size.</summary>

@@ -3,7 +3,7 @@ using AldaRix.GameEngine.SilverLight;
 
 public class GScrollView : AldaRix.GameEngine.SilverLight.UserControl, AldaRix.GameEngine.SilverLight.ISilverLight
 {
-   public GScrollView(int x = 0, int y = 0, int z = 0) {}
+   public GScrollView(int x = 0, int y = 0, int z = 0) { Width = x; Height = y; }
 
    public void ResetScrollView() {}
 
@@ -22,7 +22,7 @@ public class GScrollView : AldaRix.GameEngine.SilverLight.UserControl, AldaRix.G
    public object Viewer
    {
       get { return viewer; }
-      set { viewer = value; }
+      set { viewer = value; Container.Children.Add((SpriteSL)value); }
    }
 
    private int verticalScrollBarVisibility;

@@ -4,12 +4,8 @@ using System;
 using AldaRix.GameEngine.SilverLight;
 using AldaRix.GameEngine.Logic;
 using AldaRix.GameFramework.Logic;
-using Mellalia.Xml;
+using System.Xml.Linq;
 using Server.Data;
-using AldaRix.GameEngine.systemModel;
-using AldaRix.GameEngine.Net;
-using Server.CmdExecuter;
-using Server.Protocol;
 using Server.Tools;
 #endregion
 
@@ -239,7 +235,7 @@ public class YaBiaoBar : UserControl
         Time = Math.Max(0, Global.MaxYaBiaoTicks - Time);
         Time /= 1000; //转化为秒
 
-        UsedTime.Text = StringUtil.substitute(Global.GetLang("剩余时间："), Global.FormatStr("{0:D2}", Time / 60), Global.FormatStr("{0:D2}", Time % 60));
+        UsedTime.Text = StringUtil.substitute(Global.GetLang("剩余时间：{0}:{1}"), Global.FormatStr("{0:D2}", Time / 60), Global.FormatStr("{0:D2}", Time % 60));
 
         PanelImage.Width = Panel.Width;
         PanelImage.Height = Panel.Height;

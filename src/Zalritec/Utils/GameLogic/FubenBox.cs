@@ -8,13 +8,9 @@ using AldaRix.Drawing;
 using AldaRix.GameEngine;
 using Server.Data;
 using ProtoBuf;
-using Server.Protocol;
 using Server.Tools;
-using Server.CmdExecuter;
+using System.Xml.Linq;
 using AldaRix.GameFramework;
-using AldaRix.GameEngine.Player;
-using Tmsk.Xml;
-using Utils;
 
 /// <summary>
 /// 副本界面

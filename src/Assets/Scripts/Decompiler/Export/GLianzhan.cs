@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 
-public class GLianzhan : IWlight.UserControl {
+public class GLianzhan : AldaRix.GameEngine.SilverLight.UserControl {
 	 private AldaRix.GameEngine.SilverLight.BitmapData bmp_progress;
 	 
 	 private AldaRix.GameEngine.SilverLight.BitmapData bmp_progress_null;
@@ -11,11 +11,11 @@ public class GLianzhan : IWlight.UserControl {
 	 
 	 private AldaRix.GameEngine.SilverLight.BitmapData bmp_num;
 	 
-	 private IWlight.Bitmap img_progress;
+	 private AldaRix.GameEngine.SilverLight.Bitmap img_progress;
 	 
-	 private IWlight.Bitmap img_txt;
+	 private AldaRix.GameEngine.SilverLight.Bitmap img_txt;
 	 
-	 private IWlight.Bitmap img_num;
+	 private AldaRix.GameEngine.SilverLight.Bitmap img_num;
 	 
 	 private String _Num;
 	 

@@ -1,16 +1,12 @@
 using System;
 using System.Collections.Generic;
 using AldaRix.GameEngine.SilverLight;
-using AldaRix.ClientTools;
-using Server.CmdPacket;
 using Server.Data;
 using Server.Tools;
 using AldaRix.GameEngine.Logic;
-using Mellalia.Xml;
+using System.Xml.Linq;
 using AldaRix.GameEngine.Network;
 using AldaRix.GameFramework.Logic;
-using AldaRix.Tools;
-using AldaRix.GameEngine.Net;
 
 public class NewRoleGiftBox : UserControl
 {

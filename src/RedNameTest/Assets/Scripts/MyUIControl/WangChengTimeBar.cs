@@ -2,11 +2,9 @@ using System;
 using System.Linq;
 using AldaRix.GameEngine.SilverLight;
 using Server.Data;
-using Server.Protocol;
 using Server.Tools;
 using AldaRix.GameEngine.Network;
 using AldaRix.GameEngine.Logic;
-using AldaRix.Tools.AxisTool;
 
 public class WangChengTimeBar : UserControl
 {

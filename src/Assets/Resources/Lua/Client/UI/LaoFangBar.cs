@@ -1,11 +1,8 @@
 using System;
-using Server.Protocol;
 using Server.Data;
 using Server.Tools;
-using Server.Tools.Pattern;
 using AldaRix.GameEngine;
 using AldaRix.GameEngine.Logic;
-using AldaRix.GameEngine.Template;
 using AldaRix.GameEngine.SilverLight;
 using AldaRix.GameFramework.Logic;
 

@@ -126,6 +126,7 @@ public class DBSkillBufferBox : UserControl
         dbBufferBoxItem.Height = 23;
         dbBufferBoxItem.ItemIcon = itemIcon;
         this.boxIcons.Add(dbBufferBoxItem);
+        this.Container.Children.Add(dbBufferBoxItem);
 
         this.UpdateCoolDown(dbBufferBoxItem, bufferData);
         this.RepositionIcons();

@@ -1,0 +1,19 @@
+using System.Xml.Linq;
+
+namespace AldaRix.GameEngine.Logic
+{
+    /// <summary>
+    /// The NPC table (Resources/Config/NPCs.xml).
+    /// </summary>
+    public static class ConfigNPCs
+    {
+        public static NPCInfoVO GetNPCVOByID(int npcID)
+        {
+            XElement npc = Global.GetXElement(Global.GetGameResXml("NPCs.xml"), "NPC", "ID", npcID.ToString());
+            return npc == null ? null : new NPCInfoVO
+            {
+                ID = npcID, SName = Global.GetXElementAttributeStr(npc, "SName"), MapCode = Global.GetXElementAttributeInt(npc, "MapCode"),
+            };
+        }
+    }
+}

@@ -1,0 +1,182 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Xml.Linq;
+using AldaRix.GameEngine.SilverLight;
+using UnityEngine;
+
+namespace AldaRix.GameEngine.Logic
+{
+    /// <summary>
+    /// The game's data files (Resources/Config), the map table's checks and the game's images.
+    /// </summary>
+    public static partial class Global
+    {
+        private static readonly Dictionary<string, XElement> xmlFiles = new Dictionary<string, XElement>();
+
+        /// <summary>A data file of the game (Resources/Config/NAME.xml), or null.</summary>
+        public static XElement GetGameResXml(string name)
+        {
+            XElement xml;
+            if (!xmlFiles.TryGetValue(name, out xml))
+            {
+                TextAsset file = Resources.Load("Config/" + System.IO.Path.GetFileNameWithoutExtension(name)) as TextAsset;
+                xml = xmlFiles[name] = file == null ? null : XElement.Parse(file.text);
+            }
+            return xml;
+        }
+
+        public static XElement GetIsolateResXml(string name)
+        {
+            return GetGameResXml(name);
+        }
+
+        public static List<XElement> GetXElementList(XElement xml, string name)
+        {
+            return xml.Elements(name).ToList();
+        }
+
+        public static XElement GetXElement(XElement xml, string name, string attribute, string value)
+        {
+            return xml.Elements(name).FirstOrDefault(e => (string)e.Attribute(attribute) == value);
+        }
+
+        public static string GetXElementAttributeStr(XElement xml, string attribute)
+        {
+            return (string)xml.Attribute(attribute) ?? string.Empty;
+        }
+
+        public static int GetXElementAttributeInt(XElement xml, string attribute)
+        {
+            return SafeConvertToInt32(GetXElementAttributeStr(xml, attribute));
+        }
+
+        /// <summary>The scene class of the map (the role's map by default).</summary>
+        public static SceneUIClasses GetMapSceneUIClass(int mapCode = -1)
+        {
+            XElement map = ConfigSettings.GetMapXml(mapCode == -1 ? Data.roleData.MapCode : mapCode);
+            string type = map == null ? null : (string)map.Attribute("SceneType");
+            return type == null ? SceneUIClasses.Normal : (SceneUIClasses)Enum.Parse(typeof(SceneUIClasses), type);
+        }
+
+        public static bool IsMingJieMap(int mapCode)
+        {
+            return GetMapSceneUIClass(mapCode) == SceneUIClasses.MingJie;
+        }
+
+        public static bool IsInMingJieMap()
+        {
+            return IsMingJieMap(Data.roleData.MapCode);
+        }
+
+        public static bool IsGuMuMap(int mapCode)
+        {
+            return GetMapSceneUIClass(mapCode) == SceneUIClasses.GuMu;
+        }
+
+        public static bool IsInGuMuMap()
+        {
+            return IsGuMuMap(Data.roleData.MapCode);
+        }
+
+        public static bool IsBattleMap()
+        {
+            return GetMapSceneUIClass() == SceneUIClasses.Battle;
+        }
+
+        public static bool IsInArenaBattleMap()
+        {
+            return GetMapSceneUIClass() == SceneUIClasses.ArenaBattle;
+        }
+
+        public static string GetCurrentMapName()
+        {
+            return ConfigSettings.GetMapNameByCode(Data.roleData.MapCode);
+        }
+
+        /// <summary>The dungeon map's time limit in minutes (0: none).</summary>
+        public static double GetCurrentFuBenMapLimitTimeMinutes()
+        {
+            XElement map = ConfigSettings.GetMapXml(Data.roleData.MapCode);
+            return map == null ? 0 : SafeConvertToInt32((string)map.Attribute("LimitMinutes"));
+        }
+
+        /// <summary>Whether the dungeon is still within its time limit, so its awards can be had.</summary>
+        public static bool CanGetFuBenMapAwards()
+        {
+            double limit = GetCurrentFuBenMapLimitTimeMinutes();
+            return limit <= 0 || GetCorrectLocalTime() - Data.FuBenBeginTicks <= limit * 60000;
+        }
+
+        /// <summary>The map code of an NPC's or monster's place.</summary>
+        public static int GetNPCOrMonsterMapCodeByID(int mapCode)
+        {
+            return mapCode;
+        }
+
+        public static XElement GetYaBiaoXmlNodeByID(int yaBiaoID)
+        {
+            return GetXElement(GetGameResXml("YaBiao.xml"), "YaBiao", "ID", yaBiaoID.ToString());
+        }
+
+        public static MagicInfoVO GetSkillXmlNode(int skillID)
+        {
+            XElement skill = GetXElement(GetGameResXml("Magics.xml"), "Magic", "ID", skillID.ToString());
+            return skill == null ? null : new MagicInfoVO { ID = skillID, MagicType = GetXElementAttributeInt(skill, "MagicType") };
+        }
+
+        /// <summary>The next war of that name (Resources/Config/Wars.xml): "weekday HH:MM".</summary>
+        private static string GetNextWarDateTime(string war)
+        {
+            XElement row = GetXElement(GetGameResXml("Wars.xml"), "War", "Name", war);
+            string time = GetXElementAttributeStr(row, "Time");
+            DateTime now = DateTime.Now;
+            int[] days = GetXElementAttributeStr(row, "Days").Split(',').Select(int.Parse).ToArray();
+            for (int i = 0; i < 8; i++)
+            {
+                DateTime day = now.Date.AddDays(i);
+                if (days.Contains((int)day.DayOfWeek) && day + TimeSpan.Parse(time) > now)
+                    return GetWeekNums((int)day.DayOfWeek) + " " + time;
+            }
+            return GetWeekNums((int)now.DayOfWeek) + " " + time;
+        }
+
+        public static string GetNextHuangChengZhanDateTime()
+        {
+            return GetNextWarDateTime("HuangChengZhan");
+        }
+
+        public static string GetNextLingDiZhanDateTime()
+        {
+            return GetNextWarDateTime("LingDiZhan");
+        }
+
+        public static string GetWeekNums(int dayOfWeek)
+        {
+            return new[] { "周日", "周一", "周二", "周三", "周四", "周五", "周六" }[dayOfWeek];
+        }
+
+        /// <summary>An image of the game's resources: the art is a blank placeholder of its name.</summary>
+        public static BitmapData GetGameResImage(string name)
+        {
+            return new BitmapData(0, 0);
+        }
+
+        public static BitmapData GetGameResImage(int id)
+        {
+            return GetGameResImage(id.ToString());
+        }
+
+        public static BitmapData GetLoginResImage(string name)
+        {
+            return GetGameResImage(name);
+        }
+    }
+
+    /// <summary>A skill of the skill table.</summary>
+    public class MagicInfoVO
+    {
+        public int ID;
+        public int MagicType;
+    }
+}

@@ -1,0 +1,42 @@
+using AldaRix.GameEngine.Logic;
+
+namespace AldaRix.GameEngine.SilverLight
+{
+    /// <summary>An image address of the game's resources.</summary>
+    public class ImageURL
+    {
+        public readonly string URL;
+
+        public ImageURL(string url, bool loadNow, int priority)
+        {
+            URL = url;
+        }
+    }
+
+    /// <summary>
+    /// The cool-down shade of an icon: it runs from its start for its total time.
+    /// </summary>
+    public class CDCoolDown : SpriteSL
+    {
+        public long TotalTicks;
+        public long StartTicks;
+
+        public void MyStart(long totalTicks, bool reverse, int flashTicks, long startTicks, bool showText, bool loop)
+        {
+            TotalTicks = totalTicks;
+            StartTicks = startTicks;
+        }
+
+        /// <summary>The milliseconds left.</summary>
+        public long LeftTicks
+        {
+            get { return System.Math.Max(0, StartTicks + TotalTicks - Global.GetCorrectLocalTime()); }
+        }
+
+        public void Clear()
+        {
+            TotalTicks = 0;
+            Visibility = false;
+        }
+    }
+}

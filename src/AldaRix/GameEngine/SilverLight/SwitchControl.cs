@@ -1,0 +1,50 @@
+using System;
+
+namespace AldaRix.GameEngine.SilverLight
+{
+    /// <summary>
+    /// A switch that shows or hides a panel: a click flips ShowControl and raises SwitchNotify.
+    /// </summary>
+    public class SwitchControl : UserControl
+    {
+        private TextBlock Button;
+        private string showTip = "", hideTip = "";
+
+        public string ImgStrShowNormal, ImgStrShowHover, ImgStrHideNormal, ImgStrHideHover;
+        public double SwitchWidth, SwitchHeight;
+        public EventHandler SwitchNotify;
+        public bool ShowControl { get; private set; }
+
+        protected override void InitializeComponent()
+        {
+            Button = new TextBlock { Name = "Switch" };
+            Button.MouseLeftButtonUp = (s, e) =>
+            {
+                SwitchType(!ShowControl);
+                if (SwitchNotify != null)
+                    SwitchNotify(this, EventArgs.Empty);
+            };
+            Container.Children.Add(Button);
+        }
+
+        public void Init()
+        {
+            Button.Width = SwitchWidth;
+            Button.Height = SwitchHeight;
+        }
+
+        /// <summary>Shows the switch as showing (true) or hiding (false) its panel.</summary>
+        public void SwitchType(bool show)
+        {
+            ShowControl = show;
+            Button.Text = show ? "[-] " + hideTip : "[+] " + showTip;
+        }
+
+        public void SetSwitchTip(string showTip, string hideTip)
+        {
+            this.showTip = showTip;
+            this.hideTip = hideTip;
+            SwitchType(ShowControl);
+        }
+    }
+}

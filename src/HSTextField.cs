@@ -1,0 +1,8 @@
+/// <summary>
+/// The game's text field defaults.
+/// </summary>
+public static class HSTextField
+{
+    public const string fontName = "SimSun";
+    public const int defaultFontSize = 12;
+}
