@@ -14,6 +14,8 @@ public class GameMain : MonoBehaviour
     {
         Canvas root = U3DUtils.NEW<Canvas>();
         root.Name = "MainWindowRoot";
+        root.Width = Screen.width;
+        root.Height = Screen.height;
         root.transform.SetParent(transform, false);
         Super.MainWindowRoot = root;
         Global.GlobalMainWindow = root;

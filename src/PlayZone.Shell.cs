@@ -32,7 +32,9 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
         Container.Children.Add(RoleLevelText);
         Container.Children.Add(MapNameText);
         InitBars();
+        InitTaskBoxes();
         RefreshRoleInfo();
+        RefreshTasks();
     }
 
     /// <summary>Shows the role's name, level and map, and the bars its state calls for.</summary>

@@ -57,12 +57,17 @@ public abstract class GameTest : EngineTest, IDisposable
     /// <summary>Plays frames, giving the network real time, until a line of the screen holds the text.</summary>
     protected static void WaitFor(string text)
     {
-        for (int i = 0; i < 200 && !ShowsPart(text); i++)
+        WaitFor(() => ShowsPart(text), text);
+    }
+
+    protected static void WaitFor(Func<bool> shown, string what)
+    {
+        for (int i = 0; i < 200 && !shown(); i++)
         {
             Engine.Frame();
             Thread.Sleep(5);
         }
-        Assert.True(ShowsPart(text), text + " not shown:\n" + string.Join("\n", Screen()));
+        Assert.True(shown(), what + " not shown:\n" + string.Join("\n", Screen()));
     }
 
     protected static void Login(string userID)
@@ -86,7 +91,7 @@ public abstract class GameTest : EngineTest, IDisposable
     {
         GameInstance.Game.SpriteTaskTransport(mapCode, 100, 200, 0);
         Input("click 确定");
-        WaitFor(ConfigSettings.GetMapNameByCode(mapCode));
+        WaitFor(() => Global.Data.roleData.MapCode == mapCode, ConfigSettings.GetMapNameByCode(mapCode));
     }
 
     /// <summary>Whether a line of the screen holds the text.</summary>

@@ -1,5 +1,5 @@
 // Stand-in for the game server (the real server can't be had): speaks the client's packet format on loopback
-// and answers login, role list, enter game, teleport, dungeon, city, territory and new-step gift from a small world data file.
+// and answers login, role list, enter game, teleport, dungeon, city, territory, new-step gift and tasks from a small world data file.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -128,7 +128,8 @@ namespace GameServer
                                 }
                                 reply = chosen == null ? "-1" : Join(role, "RoleID", "RoleName", "Level", "Occupation", "MapCode", "PosX", "PosY", "PKPoints")
                                     + ":" + Value(role, "Buffers", "") + ":" + Value(role, "Skills", "") + ":" + Value(role, "NewStep", "")
-                                    + ":" + Value(role, "YaBiao", "") + ":" + Value(role, "LifeV", "1");
+                                    + ":" + Value(role, "YaBiao", "") + ":" + Value(role, "LifeV", "1")
+                                    + ":" + Value(role, "Tasks", "none") + ":" + Value(role, "CompletedMainTaskID", "0");
                                 break;
                             case 1132:
                                 if (role != null && fields.Length >= 3)
@@ -178,6 +179,20 @@ namespace GameServer
                                 {
                                     role["NewStep"] = (int.Parse(text) + 1).ToString();
                                     reply = role["NewStep"];
+                                }
+                                break;
+                            case 140:
+                                // New-task list: the same ids for every role.
+                                XElement newTasks = world.Element("NewTasks");
+                                reply = newTasks == null ? null : (string)newTasks.Attribute("IDs");
+                                break;
+                            case 141:
+                                // Take a task (roleID:npcID:taskID): a new entry "taskID,val1,val2,focus" on the connection's role.
+                                if (role != null && fields.Length >= 3)
+                                {
+                                    string tasks = Value(role, "Tasks", "");
+                                    role["Tasks"] = (tasks == "" ? "" : tasks + ";") + fields[2] + ",0,0,1";
+                                    reply = fields[2];
                                 }
                                 break;
                         }

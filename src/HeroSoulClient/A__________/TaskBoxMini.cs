@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using AldaRix.GameFramework.Logic;
+using AldaRix.GameEngine.SilverLight;
 using UnityEngine;
 using GameEngine = AldaRix.GameEngine;
 

@@ -1,19 +1,15 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using GameFramework;
-using GameServerScript;
 using Server;
 using Server.Data;
-using Server.Protocol;
 using Server.Tools;
-using Mellalia.Xml;
+using System.Xml.Linq;
 using Accessors;
 using AldaRix.GameEngine.SilverLight;
 using AldaRix.GameEngine.Network;
 using AldaRix.GameEngine.Logic;
 using AldaRix.GameFramework.Logic;
-using AldaRix.GameFramework.ForSL;
 using AldaRix.Drawing;
 using Canvas = AldaRix.GameEngine.SilverLight.Canvas;
 

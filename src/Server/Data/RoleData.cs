@@ -15,6 +15,9 @@ namespace Server.Data
         public int PKPoint;
         public int LifeV = 1;
         public int NewStep;
+        public int CompletedMainTaskID;
+        public int TodayFuBenNum;
+        public System.Collections.Generic.List<TaskData> TaskDataList;
         public long StepTime;
         public YaBiaoData MyYaBiaoData;
         public System.Collections.Generic.List<GoodsData> GoodsDataList = new System.Collections.Generic.List<GoodsData>();

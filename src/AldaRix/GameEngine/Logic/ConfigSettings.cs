@@ -26,6 +26,11 @@ namespace AldaRix.GameEngine.Logic
             return showCode ? name + "(" + mapCode + ")" : name;
         }
 
+        public static string GetMapNameByCodeEx(int mapCode, bool showCode)
+        {
+            return GetMapNameByCode(mapCode, showCode);
+        }
+
         public static string GetMapMusicFileByCode(int mapCode, bool defaultIfNone)
         {
             XElement map = GetMapXml(mapCode);

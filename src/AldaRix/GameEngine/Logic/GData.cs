@@ -15,6 +15,7 @@ namespace AldaRix.GameEngine.Logic
         public PlayZone GlobalPlayZone;
         public GameScene GameScene = new GameScene();
         public bool IsArenaBattling;
+        public int GameCursorImageID;
         public bool IsYanHuangBattling;
         public long FuBenBeginTicks;
         public System.Collections.ArrayList AutoRoadItemsList = new System.Collections.ArrayList();

@@ -7,6 +7,7 @@ namespace AldaRix.GameEngine.Logic
     public enum TipTypes
     {
         GoodsText,
+        NormalText,
     }
 
     public enum GoodsOwnerTypes

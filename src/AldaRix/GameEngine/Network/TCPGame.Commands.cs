@@ -16,6 +16,8 @@ namespace AldaRix.GameEngine.Network
         CMD_ROLE_LIST = 101,
         CMD_INIT_GAME = 104,
         CMD_SPR_MOD_GOODS = 125,
+        CMD_SPR_GETNEWTASKDATA = 140,
+        CMD_SPR_NEWTASK = 141,
         CMD_SPR_GETFUBENBEGININFO = 470,
         CMD_SPR_GETFUBENHISTDATA = 471,
         CMD_SPR_GETHUANGCHENGMAPINFO = 480,
@@ -85,6 +87,17 @@ namespace AldaRix.GameEngine.Network
             Send(TCPGameServerCmds.CMD_SPR_MOD_GOODS, Global.Data.roleData.RoleID, modType, id, goodsID, isUsing, site, gcount, bagIndex, extraParams);
         }
 
+        public void SpriteGetNewTaskData()
+        {
+            Send(TCPGameServerCmds.CMD_SPR_GETNEWTASKDATA, Global.Data.roleData.RoleID);
+        }
+
+        /// <summary>Takes the task from the NPC (the NPC's goods ID: 2130706432 + NPC ID).</summary>
+        public void SpriteNewTask(int npcID, int taskID)
+        {
+            Send(TCPGameServerCmds.CMD_SPR_NEWTASK, Global.Data.roleData.RoleID, npcID, taskID);
+        }
+
         public void SpriteGetFuBenBeginInfo()
         {
             Send(TCPGameServerCmds.CMD_SPR_GETFUBENBEGININFO, Global.Data.roleData.RoleID);
@@ -128,7 +141,7 @@ namespace AldaRix.GameEngine.Network
                 switch ((TCPGameServerCmds)packet.Key)
                 {
                     case TCPGameServerCmds.CMD_INIT_GAME:
-                        if (fields.Length >= 13)
+                        if (fields.Length >= 15)
                         {
                             Global.Data.roleData = ParseRoleData(fields);
                             State = GameStates.CLIENT_LOGON;
@@ -162,6 +175,15 @@ namespace AldaRix.GameEngine.Network
                             BHNameDict = Enumerable.Range(0, names.Length).ToDictionary(i => i, i => names[i]),
                         });
                         break;
+                    case TCPGameServerCmds.CMD_SPR_GETNEWTASKDATA:
+                        PlayZone.GlobalPlayZone.GameTaskBox.RefreshAccessList(fields[0].Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).Select(int.Parse).ToList());
+                        break;
+                    case TCPGameServerCmds.CMD_SPR_NEWTASK:
+                        if (Global.Data.roleData.TaskDataList == null)
+                            Global.Data.roleData.TaskDataList = new List<TaskData>();
+                        Global.Data.roleData.TaskDataList.Add(new TaskData { DoingTaskID = int.Parse(fields[0]), DoingTaskFocus = 1, AddDateTime = Global.GetCorrectLocalTime() });
+                        PlayZone.GlobalPlayZone.RefreshTasks();
+                        break;
                     case TCPGameServerCmds.CMD_SPR_GETNEWSTEPGIFT:
                         Global.Data.roleData.NewStep = int.Parse(fields[0]);
                         Global.Data.roleData.StepTime = Global.GetCorrectLocalTime();
@@ -178,8 +200,9 @@ namespace AldaRix.GameEngine.Network
     {
         /// <summary>
         /// The role of the enter-game answer: RoleID:RoleName:Level:Occupation:MapCode:PosX:PosY:PKPoint, then its
-        /// buffers (BufferID,BufferSecs,BufferVal;...), skills (ID,...), new-role step, escort (YaBiaoID,State,TakeGoods)
-        /// and life. What runs on time starts now.
+        /// buffers (BufferID,BufferSecs,BufferVal;...), skills (ID,...), new-role step, escort (YaBiaoID,State,TakeGoods),
+        /// life, tasks (TaskID,Val1,Val2,Focus;... or "none": no task data) and last main task. What runs on time
+        /// starts now.
         /// </summary>
         private static RoleData ParseRoleData(string[] fields)
         {
@@ -197,6 +220,16 @@ namespace AldaRix.GameEngine.Network
             }
             foreach (string skill in fields[9].Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
                 role.SkillDataList.Add(new SkillData { SkillID = int.Parse(skill) });
+            role.CompletedMainTaskID = int.Parse(fields[14]);
+            if (fields[13] != "none")
+            {
+                role.TaskDataList = new List<TaskData>();
+                foreach (string task in fields[13].Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries))
+                {
+                    int[] t = task.Split(',').Select(int.Parse).ToArray();
+                    role.TaskDataList.Add(new TaskData { DoingTaskID = t[0], DoingTaskVal1 = t[1], DoingTaskVal2 = t[2], DoingTaskFocus = t[3], AddDateTime = now });
+                }
+            }
             if (fields[11] != string.Empty)
             {
                 int[] y = fields[11].Split(',').Select(int.Parse).ToArray();

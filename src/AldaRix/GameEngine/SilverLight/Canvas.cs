@@ -44,9 +44,9 @@ namespace AldaRix.GameEngine.SilverLight
                 sprite.Top = top;
         }
 
-        public static void SetZIndex(SpriteSL element, int zIndex)
+        public static void SetZIndex(SpriteSL element, double zIndex)
         {
-            element.ZIndex = zIndex;
+            element.ZIndex = (int)zIndex;
         }
 
         public static double GetLeft(SpriteSL element)

@@ -4,7 +4,7 @@ using UnityEngine;
 
 namespace AldaRix.GameEngine.SilverLight
 {
-    public delegate void MouseEventListener(MouseEvent e);
+    public delegate void MouseEventHandler(MouseEvent e);
 
     public delegate void MouseLeftButtonDownEventHandler(object sender, MouseEvent e);
 
@@ -45,7 +45,7 @@ namespace AldaRix.GameEngine.SilverLight
         public const int UILayer = 5;
 
         private readonly List<SpriteSL> items = new List<SpriteSL>();
-        private readonly Dictionary<string, MouseEventListener> listeners = new Dictionary<string, MouseEventListener>();
+        private readonly Dictionary<string, MouseEventHandler> listeners = new Dictionary<string, MouseEventHandler>();
         private double left, top;
         private int zIndex;
 
@@ -151,22 +151,23 @@ namespace AldaRix.GameEngine.SilverLight
                 UnityEngine.Object.Destroy(item.gameObject);
         }
 
+        /// <summary>Takes all elements off (they may be added again).</summary>
         public void Clear()
         {
             foreach (SpriteSL item in Items().ToArray())
-                Remove(item, true);
+                Remove(item);
         }
 
-        public void addEventListener(string type, MouseEventListener listener)
+        public void addEventListener(string type, MouseEventHandler listener)
         {
-            MouseEventListener had;
+            MouseEventHandler had;
             listeners.TryGetValue(type, out had);
             listeners[type] = had + listener;
         }
 
-        public void removeEventListener(string type, MouseEventListener listener)
+        public void removeEventListener(string type, MouseEventHandler listener)
         {
-            MouseEventListener had;
+            MouseEventHandler had;
             if (listeners.TryGetValue(type, out had))
                 listeners[type] = had - listener;
         }
@@ -183,9 +184,24 @@ namespace AldaRix.GameEngine.SilverLight
             }
         }
 
+        /// <summary>The UI camera's drag of the mouse on this element: it moves the control being dragged, kept within its bounds.</summary>
+        private void OnDrag(Vector2 delta)
+        {
+            for (Transform t = transform; t != null; t = t.parent)
+            {
+                UserControl dragged = t.GetComponent<UserControl>();
+                if (dragged != null && dragged.dragging)
+                {
+                    dragged.Left = Math.Min(Math.Max(dragged.Left + delta.x, dragged.dragBounds.X), dragged.dragBounds.Width);
+                    dragged.Top = Math.Min(Math.Max(dragged.Top - delta.y, dragged.dragBounds.Y), dragged.dragBounds.Height);
+                    return;
+                }
+            }
+        }
+
         protected virtual void Raise(MouseEvent e)
         {
-            MouseEventListener listener;
+            MouseEventHandler listener;
             if (listeners.TryGetValue(e.type, out listener) && listener != null)
                 listener(e);
             if (e.type == MouseEvent.MOUSE_DOWN && MouseLeftButtonDown != null)

@@ -24,6 +24,7 @@ namespace AldaRix.GameEngine.SilverLight
         }
 
         public double BorderThickness;
+        public Cursors Cursor;
 
         public Brush Background
         {
@@ -31,8 +32,8 @@ namespace AldaRix.GameEngine.SilverLight
             set { Container.Background = value; }
         }
 
-        private Rectangle dragBounds;
-        private bool dragging;
+        internal Rectangle dragBounds;
+        internal bool dragging;
         private SystemNaviBox hintDecoration;
 
         /// <summary>Follows the mouse within the bounds until stopDrag.</summary>
@@ -61,10 +62,16 @@ namespace AldaRix.GameEngine.SilverLight
             hintDecoration = null;
         }
 
-        /// <summary>The canvas holding this control.</summary>
-        public Canvas parent
+        /// <summary>The control holding this control.</summary>
+        public UserControl parent
         {
-            get { return Parent; }
+            get
+            {
+                for (UnityEngine.Transform t = transform.parent; t != null; t = t.parent)
+                    if (t.GetComponent<UserControl>() != null)
+                        return t.GetComponent<UserControl>();
+                return null;
+            }
         }
 
         public override double Width

@@ -14,6 +14,7 @@ namespace AldaRix.GameFramework.Logic
         public int ID;
         public int IDType;
         public object Tag;
+        public string Title;
         public Server.Data.BufferData MyBufferData;
     }
 }

@@ -1,0 +1,5 @@
+using AldaRix.GameEngine.SilverLight;
+
+public class NPCDoingTasksPart : UserControl
+{
+}
