@@ -19,13 +19,6 @@ public class BarTests : GameTest
         return Enumerable.Range(0, bar.childCount).Select(i => Icon(bar.GetChild(i))).FirstOrDefault(g => g != null);
     }
 
-    static void Click(GameObject target)
-    {
-        UICamera.Notify(target, "OnPress", true);
-        UICamera.Notify(target, "OnPress", false);
-        Engine.Frame();
-    }
-
     [Fact]
     public void The_dungeon_box_counts_the_time_up_and_shows_monsters_limit_and_the_fastest_record()
     {

@@ -94,6 +94,14 @@ public abstract class GameTest : EngineTest, IDisposable
         WaitFor(() => Global.Data.roleData.MapCode == mapCode, ConfigSettings.GetMapNameByCode(mapCode));
     }
 
+    /// <summary>The mouse's press and release on the object, as the UI camera sends them.</summary>
+    protected static void Click(GameObject target)
+    {
+        UICamera.Notify(target, "OnPress", true);
+        UICamera.Notify(target, "OnPress", false);
+        Engine.Frame();
+    }
+
     /// <summary>Whether a line of the screen holds the text.</summary>
     protected static bool ShowsPart(string text)
     {

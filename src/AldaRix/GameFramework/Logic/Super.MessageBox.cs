@@ -86,14 +86,20 @@ namespace AldaRix.GameFramework.Logic
             return h.messageBoxWindow;
         }
 
+        /// <summary>A box of boxType 2 whose "don't ask again" was checked confirms at once.</summary>
+        private static bool NotAskedAgain(int boxType, MessBoxIsHintTypes hintType, DPSelectedItemEventHandler handler)
+        {
+            if (boxType != 2 || MessageBoxIsHint[(int)hintType] != 1)
+                return false;
+            handler(null, new DPSelectedItemEventArgs { ID = 0 });
+            return true;
+        }
+
         /// <summary>A box on the main screen whose "don't ask again" check is kept when boxType is 2.</summary>
         public static void ShowMessageBoxHint(int boxType, MessBoxIsHintTypes hintType, string title, string text, DPSelectedItemEventHandler handler)
         {
-            if (boxType == 2 && MessageBoxIsHint[(int)hintType] == 1)
-            {
-                handler(null, new DPSelectedItemEventArgs { ID = 0 });
+            if (NotAskedAgain(boxType, hintType, handler))
                 return;
-            }
             MessageBoxHintHandler h = new MessageBoxHintHandler { boxType = boxType, messBoxIsHintTypes = hintType, handler = handler };
             h.messageBoxWindow = NewMessageBox(PlayZoneRoot, title, text, ConfirmButtons, out h.messageBoxPart, Global.GetLang("不再提示"));
             h.messageBoxPart.MessageBoxClosed = h.OnConfirmClicked;
@@ -102,11 +108,8 @@ namespace AldaRix.GameFramework.Logic
         /// <summary>As ShowMessageBoxHint; the check is kept only when the player confirms.</summary>
         public static void ShowMessageBoxHintCheck(int boxType, MessBoxIsHintTypes hintType, string title, string text, DPSelectedItemEventHandler handler)
         {
-            if (boxType == 2 && MessageBoxIsHint[(int)hintType] == 1)
-            {
-                handler(null, new DPSelectedItemEventArgs { ID = 0 });
+            if (NotAskedAgain(boxType, hintType, handler))
                 return;
-            }
             MessageBoxHintCheckHandler h = new MessageBoxHintCheckHandler { boxType = boxType, messBoxIsHintTypes = hintType, handler = handler };
             h.messageBoxWindow = NewMessageBox(PlayZoneRoot, title, text, ConfirmButtons, out h.messageBoxPart, Global.GetLang("不再提示"));
             h.messageBoxPart.MessageBoxClosed = h.OnConfirmClicked;
