@@ -43,11 +43,6 @@ public partial class TaskBoxMini
         set { Body.Visibility = value; }
     }
 
-    public double BodyWidth
-    {
-        get { return SwitchIcon1.transform.localPosition.x; }
-    }
-
     public void SetTaskText(string text)
     {
         TaskText.Text = text;

@@ -122,12 +122,13 @@ public class TaskBoxTests : GameTest
         int selected = -1;
         mini.DPSelectedItem = (s, e) => selected = e.ID;
         mini.Visibility = true;
+        Transform icon = GameObject.Find("TaskBoxMiniSwitch").transform;
         Input("click TaskBoxMiniSwitch");
         Assert.False(mini.BodyVisible);
-        Assert.Equal(0, mini.BodyWidth);
+        Assert.Equal(0, icon.localPosition.x);
         Input("click TaskBoxMiniSwitch");
         Assert.True(mini.BodyVisible);
-        Assert.Equal(180, mini.BodyWidth);
+        Assert.Equal(180, icon.localPosition.x);
 
         Input("click TaskBoxMiniText");
         Assert.Equal(1, selected);

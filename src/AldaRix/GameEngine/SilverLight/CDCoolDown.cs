@@ -1,5 +1,3 @@
-using AldaRix.GameEngine.Logic;
-
 namespace AldaRix.GameEngine.SilverLight
 {
     /// <summary>An image address of the game's resources.</summary>
@@ -25,12 +23,6 @@ namespace AldaRix.GameEngine.SilverLight
         {
             TotalTicks = totalTicks;
             StartTicks = startTicks;
-        }
-
-        /// <summary>The milliseconds left.</summary>
-        public long LeftTicks
-        {
-            get { return System.Math.Max(0, StartTicks + TotalTicks - Global.GetCorrectLocalTime()); }
         }
 
         public void Clear()
