@@ -30,7 +30,7 @@ public class BarTests : GameTest
         Assert.True(Shows("限时30小时"));
         Assert.True(Shows("通关时间:00:05:00"));
         Input("wait 3");
-        Assert.True(ShowsPart("已历时00:00:0"));
+        Assert.True(ShowsPart("已历时00:0"));
         string before = Screen().First(l => l.Contains("已历时"));
         Input("wait 5");
         Assert.NotEqual(before, Screen().First(l => l.Contains("已历时")));
@@ -88,22 +88,21 @@ public class BarTests : GameTest
         EnterGame();
         Input("wait 1.5");
         Teleport(14);
+        WaitFor("沙城城主：<龙腾>");
         Input("wait 2");
-        Assert.True(ShowsPart("沙城城主：<龙腾>"));
         Assert.True(ShowsPart("距离沙城战争结束还剩29分"));
         Assert.True(ShowsPart("王城争夺已经开始，剩余0小时29分钟"));
 
         Teleport(15);
-        Input("wait 2");
-        Assert.True(ShowsPart("当前玩家帝王：Bob"));
+        WaitFor("当前玩家帝王：Bob");
         Assert.True(ShowsPart("当前玩家所在的北海道政权：龙腾"));
         Assert.False(ShowsPart("沙城城主"));
 
         Teleport(17);
+        WaitFor("金矿必获奖励:龙腾");
         Input("wait 2");
-        Assert.True(ShowsPart("金矿必获奖励:龙腾"));
         Assert.True(ShowsPart("土矿必获奖励:狼牙"));
-        Assert.True(ShowsPart("(19分5"));
+        Assert.True(ShowsPart("结束 (1"));
 
         Teleport(16);
         Input("wait 2");

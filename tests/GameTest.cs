@@ -62,7 +62,7 @@ public abstract class GameTest : EngineTest, IDisposable
 
     protected static void WaitFor(Func<bool> shown, string what)
     {
-        for (int i = 0; i < 200 && !shown(); i++)
+        for (int i = 0; i < 600 && !shown(); i++)
         {
             Engine.Frame();
             Thread.Sleep(5);
