@@ -3,6 +3,7 @@ using System.Globalization;
 using System.Linq;
 using System.Text;
 using System.Threading;
+using AldaRix.GameFramework.Logic;
 using UnityEngine;
 
 namespace UnityHost
@@ -10,7 +11,7 @@ namespace UnityHost
     /// <summary>
     /// Builds the scene, plays frames and takes the player's input from stdin, one line at a time:
     /// wait SECONDS (frames of game time, each given a moment of real time for the network), click TEXT-OR-NAME,
-    /// type NAME TEXT, move NAME X Y Z, quit. After each line it prints the screen: the scene's objects with
+    /// type NAME TEXT, select PART ID IDTYPE (the player's choice in a part), move NAME X Y Z, quit. After each line it prints the screen: the scene's objects with
     /// their positions, and the texts the UI shows.
     /// </summary>
     public static class Program
@@ -44,7 +45,7 @@ namespace UnityHost
                 for (float t = 0; t < Number(words[1]) - 1e-4f; t += Engine.FrameTime)
                 {
                     Engine.Frame();
-                    Thread.Sleep(2);
+                    Thread.Sleep(5);
                 }
                 return true;
             }
@@ -55,11 +56,26 @@ namespace UnityHost
             }
             else if (words[0] == "type" && target != null && target.GetComponent<UILabel>() != null)
                 target.GetComponent<UILabel>().text = rest.Substring(words[1].Length).Trim();
+            else if (words[0] == "select" && words.Length == 4 && Select(words[1], int.Parse(words[2]), int.Parse(words[3])))
+            {
+            }
             else if (words[0] == "move" && words.Length == 5 && target != null)
                 target.transform.position = new Vector3(Number(words[2]), Number(words[3]), Number(words[4]));
             else
                 return false;
             Engine.Frame();
+            return true;
+        }
+
+        /// <summary>The player's choice in a part shown on the screen: raises the part's DPSelectedItem.</summary>
+        static bool Select(string part, int id, int idType)
+        {
+            Component shown = Engine.Roots.SelectMany(Shown).SelectMany(t => t.gameObject.GetComponents<Component>())
+                .LastOrDefault(c => c.GetType().Name == part);
+            Delegate selected = shown == null ? null : shown.GetType().GetField("DPSelectedItem")?.GetValue(shown) as Delegate;
+            if (selected == null)
+                return false;
+            selected.DynamicInvoke(shown, new DPSelectedItemEventArgs { ID = id, IDType = idType });
             return true;
         }
 
