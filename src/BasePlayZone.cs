@@ -5,6 +5,10 @@ using AldaRix.GameEngine.SilverLight;
 /// </summary>
 public class BasePlayZone : UserControl
 {
+    public UnityEngine.Coroutine StartCoroutine<T>(System.Collections.Generic.IEnumerator<T> routine)
+    {
+        return StartCoroutine((System.Collections.IEnumerator)routine);
+    }
 }
 
 /// <summary>

@@ -12,11 +12,15 @@ public class GameMain : MonoBehaviour
 {
     private void Start()
     {
+        GameObject uiCamera = new GameObject("UICamera");
+        uiCamera.transform.SetParent(transform, false);
+        Global.UICamera = uiCamera.AddComponent<Camera>();
+        uiCamera.AddComponent<UICamera>();
         Canvas root = U3DUtils.NEW<Canvas>();
         root.Name = "MainWindowRoot";
         root.Width = Screen.width;
         root.Height = Screen.height;
-        root.transform.SetParent(transform, false);
+        root.transform.SetParent(uiCamera.transform, false);
         Super.MainWindowRoot = root;
         Global.GlobalMainWindow = root;
         Super.ShowUpdateGame(root);

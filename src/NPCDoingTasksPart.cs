@@ -1,5 +1,4 @@
-using AldaRix.GameEngine.SilverLight;
-
-public class NPCDoingTasksPart : UserControl
+/// <summary>The tasks the role is doing, in the task manager.</summary>
+public class NPCDoingTasksPart : SelectablePart
 {
 }

@@ -33,6 +33,7 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
         Container.Children.Add(MapNameText);
         InitBars();
         InitTaskBoxes();
+        InitBottomMenu();
         RefreshRoleInfo();
         RefreshTasks();
     }
@@ -43,6 +44,7 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
         RoleNameText.Text = Global.Data.roleData.RoleName;
         RoleLevelText.Text = "Lv." + Global.Data.roleData.Level;
         MapNameText.Text = ConfigSettings.GetMapNameByCode(Global.Data.roleData.MapCode);
+        RefreshNPCs();
         RefreshBars();
     }
 
@@ -57,8 +59,9 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
         Super.CloseChildWindow(Root, window);
     }
 
-    /// <summary>A guide step asked for by a part (its ID is the step).</summary>
+    /// <summary>A guide step asked for by a part (its ID is the step): the guide goes on with it.</summary>
     public void ProcessGuideRequest(DPSelectedItemEventArgs e)
     {
+        SystemHelpMgr.OnGuideRequest(e.ID);
     }
 }

@@ -9,6 +9,8 @@ namespace UnityEngine
 {
     public class Camera : Behaviour
     {
+        public float depth;
+
         /// <summary>The first enabled camera tagged "MainCamera".</summary>
         public static Camera main
         {
@@ -116,6 +118,12 @@ namespace UnityEngine
     {
         internal static readonly Dictionary<string, Object> cache = new Dictionary<string, Object>();
 
+        public static AsyncOperation UnloadUnusedAssets()
+        {
+            cache.Clear();
+            return new AsyncOperation();
+        }
+
         /// <summary>Loads an asset from the Resources folder beside the program: a prefab is a blank game object.</summary>
         public static Object Load(string path)
         {
@@ -162,7 +170,6 @@ namespace UnityEngine
         public static void SetString(string key, string value) { values[key] = value; }
     }
 
-    public class WWW { }
 }
 
 // Stand-ins for the NGUI widget scripts the game draws its UI with: a label renders text; the UI camera sends

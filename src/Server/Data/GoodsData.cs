@@ -13,6 +13,7 @@ namespace Server.Data
         public int Binding;
         public string Endtime;
         public int BagIndex;
+        public int Strong;
 
         public GoodsData Clone()
         {

@@ -26,6 +26,11 @@ namespace AldaRix.GameEngine.Logic
             return xml;
         }
 
+        public static void ClearGameResXml()
+        {
+            xmlFiles.Clear();
+        }
+
         public static XElement GetIsolateResXml(string name)
         {
             return GetGameResXml(name);
@@ -154,6 +159,23 @@ namespace AldaRix.GameEngine.Logic
         public static string GetWeekNums(int dayOfWeek)
         {
             return new[] { "周日", "周一", "周二", "周三", "周四", "周五", "周六" }[dayOfWeek];
+        }
+
+        public static string GetUTF8StringFromBytes(byte[] bytes)
+        {
+            return System.Text.Encoding.UTF8.GetString(bytes);
+        }
+
+        /// <summary>The address of an image of the game's resources.</summary>
+        public static string GetGameResImageURL(string name)
+        {
+            return "Images/" + name;
+        }
+
+        /// <summary>The role's sprite of that kind.</summary>
+        public static GSprite FindSprite(ObjectType type)
+        {
+            return new GSprite();
         }
 
         /// <summary>An image of the game's resources: the art is a blank placeholder of its name.</summary>

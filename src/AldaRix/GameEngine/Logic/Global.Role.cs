@@ -38,6 +38,12 @@ namespace AldaRix.GameEngine.Logic
             return Enum.IsDefined(typeof(eBufferType), bufferID);
         }
 
+        /// <summary>Whether any goods the role wears is worn down.</summary>
+        public static bool IsAnyEquipNeedMend()
+        {
+            return Data.roleData.GoodsDataList.Exists(g => g.Using == 1 && g.Strong > 0);
+        }
+
         public static int GMax(int a, int b)
         {
             return Math.Max(a, b);

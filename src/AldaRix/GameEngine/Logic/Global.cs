@@ -28,6 +28,9 @@ namespace AldaRix.GameEngine.Logic
 
         public static Canvas GlobalMainWindow;
 
+        /// <summary>The camera the UI is drawn with.</summary>
+        public static Camera UICamera;
+
         public static readonly BackgroundAudio BackgroundSound = new BackgroundAudio();
 
         public static BackgroundAudio BackgroundAudio43D

@@ -6,5 +6,6 @@ namespace AldaRix.GameEngine.Logic
     public class SystemSettings
     {
         public bool CloseGameMusic;
+        public bool HideOtherRoles;
     }
 }

@@ -18,6 +18,23 @@ namespace AldaRix.GameEngine.Network
         CMD_SPR_MOD_GOODS = 125,
         CMD_SPR_GETNEWTASKDATA = 140,
         CMD_SPR_NEWTASK = 141,
+        CMD_SPR_QUICKCOMPLETETASK = 142,
+        CMD_SPR_ENDYABIAO = 160,
+        CMD_SPR_TAKEYABIAOGOODS = 161,
+        CMD_SPR_OPENYANGGONGBK = 162,
+        CMD_SPR_FETCHVIPDAILYAWARD = 170,
+        CMD_SPR_GETYANHUIINFO = 180,
+        CMD_SPR_GETLUOLANCHENGZHUINFO = 181,
+        CMD_SYNC_TIME_BY_CLIENT = 200,
+        CMD_SPR_GETGIFTBAGDATA = 310,
+        CMD_SPR_GETMEETGIFTDATA = 311,
+        CMD_SPR_GETLOGINTIMEGIFTDATA = 312,
+        CMD_SPR_GETONLINEGIFTDATA = 313,
+        CMD_SPR_GETCAMPAIGNGIFTDATA = 314,
+        CMD_SPR_GETACTIVITIESGIFTDATA = 315,
+        CMD_SPR_GETSERVERNOTICE = 316,
+        CMD_SPR_GETPERSONALINFO = 317,
+        CMD_SPR_RUNNPCSCRIPT = 320,
         CMD_SPR_GETFUBENBEGININFO = 470,
         CMD_SPR_GETFUBENHISTDATA = 471,
         CMD_SPR_GETHUANGCHENGMAPINFO = 480,
@@ -85,6 +102,64 @@ namespace AldaRix.GameEngine.Network
         public void SpriteModGoods(int modType, int id, int goodsID, int isUsing, int site, int gcount, int bagIndex, string extraParams)
         {
             Send(TCPGameServerCmds.CMD_SPR_MOD_GOODS, Global.Data.roleData.RoleID, modType, id, goodsID, isUsing, site, gcount, bagIndex, extraParams);
+        }
+
+        /// <summary>The game's data of this connection: the user, its role and its settings.</summary>
+        public GData CurrentSession
+        {
+            get { return Global.Data; }
+        }
+
+        /// <summary>Asks the server for a part's data.</summary>
+        public void SpriteGetPartData(TCPGameServerCmds cmd)
+        {
+            Send(cmd, Global.Data.roleData.RoleID);
+        }
+
+        public void SpriteRunNPCScript(int npcID, int scriptID)
+        {
+            Send(TCPGameServerCmds.CMD_SPR_RUNNPCSCRIPT, Global.Data.roleData.RoleID, npcID, scriptID);
+        }
+
+        public void SpriteQuickCompleteTaskByID(int roleID, int taskID)
+        {
+            Send(TCPGameServerCmds.CMD_SPR_QUICKCOMPLETETASK, roleID, taskID);
+        }
+
+        public void SpriteEndYaBiao()
+        {
+            Send(TCPGameServerCmds.CMD_SPR_ENDYABIAO, Global.Data.roleData.RoleID);
+        }
+
+        public void SpriteTakeYaBiaoGoods()
+        {
+            Send(TCPGameServerCmds.CMD_SPR_TAKEYABIAOGOODS, Global.Data.roleData.RoleID);
+        }
+
+        public void SpriteOpenYangGongBK(bool open)
+        {
+            Send(TCPGameServerCmds.CMD_SPR_OPENYANGGONGBK, Global.Data.roleData.RoleID, open ? 1 : 0);
+        }
+
+        public void SpriteFetchVipDailyAward(int awardID)
+        {
+            Send(TCPGameServerCmds.CMD_SPR_FETCHVIPDAILYAWARD, Global.Data.roleData.RoleID, awardID);
+        }
+
+        public void GetYanHuiInfo()
+        {
+            Send(TCPGameServerCmds.CMD_SPR_GETYANHUIINFO, Global.Data.roleData.RoleID);
+        }
+
+        public void GetLuoLanChengZhuInfo()
+        {
+            Send(TCPGameServerCmds.CMD_SPR_GETLUOLANCHENGZHUINFO, Global.Data.roleData.RoleID);
+        }
+
+        /// <summary>Tells the server the client's time, for the server to correct it.</summary>
+        public void TimeSynchronizationByClient()
+        {
+            Send(TCPGameServerCmds.CMD_SYNC_TIME_BY_CLIENT, Global.GetCorrectLocalTime());
         }
 
         public void SpriteGetNewTaskData()

@@ -5,7 +5,7 @@ namespace AldaRix.GameEngine.SilverLight
     {
         public readonly string URL;
 
-        public ImageURL(string url, bool loadNow, int priority)
+        public ImageURL(string url, bool loadNow, int priority = 0)
         {
             URL = url;
         }

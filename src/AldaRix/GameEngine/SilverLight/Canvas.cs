@@ -12,6 +12,7 @@ namespace AldaRix.GameEngine.SilverLight
         private Brush background;
 
         public uint BackgroundColor;
+        public ImageURL BackgroundURL;
 
         public Canvas Children
         {

@@ -47,7 +47,7 @@ namespace AldaRix.GameEngine.SilverLight
             set { TitleText.Text = value; }
         }
 
-        public void SetContent(Canvas presenter, SpriteSL content, double x, double y)
+        public void SetContent(Canvas presenter, SpriteSL content, double x, double y, bool fitContent = false)
         {
             presenter.Children.Add(content);
             Canvas.SetLeft(content, x);

@@ -15,6 +15,7 @@ namespace AldaRix.GameEngine.SilverLight
         public ImageURL BodyURL;
         public Brush TextColor;
         public bool EnableIcon = true;
+        public bool EnableHint;
         public int HintDecoType;
         public int TipType;
         public string Tip;

@@ -38,6 +38,18 @@ namespace AldaRix.GameEngine.SilverLight
             set { Top = value; }
         }
 
+        private SpriteSL body;
+
+        /// <summary>Shows the part as the body under the tabs, in the place of the last one.</summary>
+        public void SetBody(SpriteSL part)
+        {
+            if (body != null)
+                Container.Children.Remove(body);
+            body = part;
+            Container.Children.Add(part);
+            Canvas.SetTop(part, BodyTop);
+        }
+
         public void AddItem(double width, double height, int id, string normalImage, string hoverImage, string activeImage, string activeHoverImage, string text)
         {
             TextBlock tab = new TextBlock { Text = text, Width = width, Height = height, Foreground = new SolidColorBrush(TabItemTextColor_Normal) };

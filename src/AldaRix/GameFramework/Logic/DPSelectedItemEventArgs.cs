@@ -13,6 +13,7 @@ namespace AldaRix.GameFramework.Logic
     {
         public int ID;
         public int IDType;
+        public int Type;
         public object Tag;
         public string Title;
         public Server.Data.BufferData MyBufferData;

@@ -6,5 +6,10 @@ namespace AldaRix.GameFramework.Logic
         {
             UnityEngine.Debug.Log(message);
         }
+
+        public static void LogError(object message)
+        {
+            UnityEngine.Debug.Log(message);
+        }
     }
 }

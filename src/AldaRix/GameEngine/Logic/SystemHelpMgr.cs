@@ -1,0 +1,45 @@
+namespace AldaRix.GameEngine.Logic
+{
+    public enum UIObjIDs
+    {
+        NpcDialogPart,
+    }
+
+    public enum HelpStateEvents
+    {
+        Actived,
+    }
+
+    public enum ActivityCategorys
+    {
+        JuQingFuBen,
+    }
+
+    public enum GamePayerRolePart_PartID
+    {
+        GamePayerRolePart_ChuShou,
+    }
+
+    /// <summary>
+    /// The system help (the guide): it follows what the player does with the parts it points at.
+    /// </summary>
+    public static class SystemHelpMgr
+    {
+        public static UIObjIDs LastPart { get; private set; }
+        public static HelpStateEvents LastEvent { get; private set; }
+
+        /// <summary>The guide's step the player asked for last.</summary>
+        public static int GuideID { get; private set; }
+
+        public static void OnAction(UIObjIDs part, HelpStateEvents state)
+        {
+            LastPart = part;
+            LastEvent = state;
+        }
+
+        public static void OnGuideRequest(int guideID)
+        {
+            GuideID = guideID;
+        }
+    }
+}

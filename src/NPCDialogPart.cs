@@ -1,0 +1,38 @@
+using AldaRix.GameEngine.SilverLight;
+using AldaRix.GameFramework.Logic;
+
+/// <summary>
+/// An NPC's dialog: what the NPC says and its options; a click on an option gives its ID and kind (IDType).
+/// </summary>
+public class NPCDialogPart : SelectablePart
+{
+    public int NpcID;
+    public int NpcExtensionID;
+
+    public void AddText(string text)
+    {
+        Add(new TextBlock { Text = text });
+    }
+
+    public void AddOption(string text, int id, int idType)
+    {
+        TextBlock option = new TextBlock { Text = text };
+        option.MouseLeftButtonUp = (s, e) =>
+        {
+            if (DPSelectedItem != null)
+                DPSelectedItem(this, new DPSelectedItemEventArgs { ID = id, IDType = idType });
+        };
+        Add(option);
+    }
+
+    private void Add(TextBlock line)
+    {
+        Canvas.SetTop(line, Container.Count * 20);
+        Container.Children.Add(line);
+    }
+}
+
+/// <summary>The dialog of an NPC run by a script.</summary>
+public class LuaPublicDialogPart : NPCDialogPart
+{
+}

@@ -1,0 +1,146 @@
+using System.Linq;
+using System.Xml.Linq;
+using AldaRix.GameEngine.Logic;
+using AldaRix.GameEngine.Network;
+using AldaRix.GameEngine.SilverLight;
+using AldaRix.GameFramework.Logic;
+using Server.Data;
+
+/// <summary>
+/// The NPCs of the role's map stand on the main screen as names; a click on one opens its dialog with its tasks
+/// (to hand in: IDType 0, to take: IDType 1), functions (2), scripts (3) and sale lists (4) from the NPC table.
+/// The windows the options open are here.
+/// </summary>
+public partial class PlayZone
+{
+    private Canvas NpcLayer;
+
+    /// <summary>The names of the NPCs of the role's map.</summary>
+    private void RefreshNPCs()
+    {
+        if (NpcLayer == null)
+        {
+            NpcLayer = new Canvas { Name = "NpcLayer" };
+            Container.Children.Add(NpcLayer);
+        }
+        NpcLayer.Clear();
+        foreach (XElement npc in Global.GetGameResXml("NPCs.xml").Elements("NPC").Where(n => (int)n.Attribute("MapCode") == Global.Data.roleData.MapCode))
+        {
+            int npcID = (int)npc.Attribute("ID");
+            TextBlock name = new TextBlock { Name = "NPC" + npcID, Text = (string)npc.Attribute("SName") };
+            name.MouseLeftButtonUp = (s, e) => ClickNPC(npcID);
+            Canvas.SetTop(name, NpcLayer.Count * 20);
+            NpcLayer.Add(name);
+        }
+    }
+
+    /// <summary>Opens the NPC's dialog (the script dialog for an NPC run by a script).</summary>
+    public void ClickNPC(int npcID)
+    {
+        XElement npc = Global.GetXElement(Global.GetGameResXml("NPCs.xml"), "NPC", "ID", npcID.ToString());
+        if (Global.GetXElementAttributeStr(npc, "Lua") == "1")
+        {
+            CloseNPCLuaDialogWindow();
+            NpcLuaDialogHandler lua = new NpcLuaDialogHandler { npcID = npcID, Zone = this };
+            LuaPublicDialogPart luaPart = U3DUtils.NEW<LuaPublicDialogPart>();
+            luaPart.NpcID = npcID;
+            luaPart.AddText(Global.GetXElementAttributeStr(npc, "Talk"));
+            AddOptions(luaPart, npc, "Scripts", 3);
+            luaPart.DPSelectedItem = lua.OnNpcDialogSelected;
+            npcLuaDialogWindow = NewWindow(Global.GetXElementAttributeStr(npc, "SName"), luaPart, lua.OnCloseDialog);
+            return;
+        }
+        CloseNPCDialogWindow();
+        NpcDialogHandler h = new NpcDialogHandler { npcID = npcID, mapCode = Global.Data.roleData.MapCode, Zone = this };
+        NPCDialogPart part = U3DUtils.NEW<NPCDialogPart>();
+        part.NpcID = npcID;
+        part.AddText(Global.GetXElementAttributeStr(npc, "Talk"));
+        foreach (TaskData task in Global.Data.roleData.TaskDataList ?? new System.Collections.Generic.List<TaskData>())
+        {
+            TaskVO vo = ConfigTasks.GetTaskXmlNodeByID(task.DoingTaskID);
+            if (vo != null && vo.DestNPC == npcID)
+                part.AddOption("[任务]" + vo.Title, vo.ID, 0);
+        }
+        foreach (XElement row in Global.GetGameResXml("Tasks.xml").Elements("Task"))
+        {
+            TaskVO vo = ConfigTasks.GetTaskXmlNodeByID((int)row.Attribute("ID"));
+            if (vo.SourceNPC == npcID && Super.GetTaskDataByTaskID(vo.ID) == null && Global.Data.roleData.Level <= vo.MaxLevel)
+                part.AddOption("[可接]" + vo.Title, vo.ID, 1);
+        }
+        AddOptions(part, npc, "Functions", 2);
+        AddOptions(part, npc, "Scripts", 3);
+        AddOptions(part, npc, "Sales", 4);
+        part.DPSelectedItem = h.OnNpcOptionSelected;
+        npcDialogWindow = NewWindow(Global.GetXElementAttributeStr(npc, "SName"), part, h.OnCloseBoxRequested);
+        npcDialogWindow.CloseButton.MouseLeftButtonUp = h.OnMouseClose;
+    }
+
+    /// <summary>The NPC row's options of a kind ("ID:text,ID:text").</summary>
+    private static void AddOptions(NPCDialogPart part, XElement npc, string attribute, int idType)
+    {
+        foreach (string option in Global.GetXElementAttributeStr(npc, attribute).Split(new[] { ',' }, System.StringSplitOptions.RemoveEmptyEntries))
+            part.AddOption(option.Substring(option.IndexOf(':') + 1), int.Parse(option.Substring(0, option.IndexOf(':'))), idType);
+    }
+
+    /// <summary>Runs the NPC's script (the server answers with its hint).</summary>
+    public void ExecuteNPCScriptHint(int npcID, int scriptID)
+    {
+        GameInstance.Game.SpriteRunNPCScript(npcID, scriptID);
+    }
+
+    public void ShowNPCSaleWindow(int npcID, int saleType)
+    {
+        NPCSalePart part = OpenPartWindow<NPCSalePart>("商店");
+        part.NpcID = npcID;
+        part.SaleType = saleType;
+    }
+
+    /// <summary>Sells the role's materials to the NPC at once.</summary>
+    public void StartSaleGoodsToNpc()
+    {
+        ShowNPCSaleWindow(0, 1);
+    }
+
+    private void ShowTaskWindow<T>(int npcID, int taskID, bool newTask) where T : NPCTaskPart
+    {
+        T part = OpenPartWindow<T>(ConfigTasks.GetTaskXmlNodeByID(taskID).Title);
+        part.NpcID = npcID;
+        part.TaskID = taskID;
+        part.NewTask = newTask;
+    }
+
+    public void ShowNPCDoingTaskWindow(int npcID, int taskID, int extensionID, bool caching, bool newTask)
+    {
+        ShowTaskWindow<NPCTaskPart>(npcID, taskID, newTask);
+    }
+
+    public void ShowRiChangTaskPart(int npcID, int taskID, int extensionID, int mapCode, bool newTask)
+    {
+        ShowTaskWindow<RiChangTaskPart>(npcID, taskID, newTask);
+    }
+
+    public void ShowTaskPart(int npcID, int taskID, int extensionID, int mapCode, bool newTask, int page)
+    {
+        ShowTaskWindow<TaskPart>(npcID, taskID, newTask);
+    }
+
+    public void ShowForgeWindow() { OpenPartWindow<ForgePart>("合成"); }
+    public void ShowEnhanceWindow() { OpenPartWindow<EnhancePart>("强化"); }
+    public void ShowEnchaseBijouWindow() { OpenPartWindow<EnchaseBijouPart>("镶嵌"); }
+    public void ShowSyntesizeWindow(bool fromBag, int page) { OpenPartWindow<SyntesizePart>("炼化"); }
+    public void ShowEquipUpgradeWindow() { OpenPartWindow<EquipUpgradePart>("装备升级"); }
+    public void ShowRepetitionWindow(int npcID, bool fromBag, ActivityCategorys category, int page) { OpenPartWindow<RepetitionPart>("副本"); }
+    public void ShowYabiaoWindow() { OpenPartWindow<YabiaoPart>("押镖"); }
+    public void ShowShiLianTaWindow() { OpenPartWindow<ShiLianTaPart>("试炼塔"); }
+    public void ShowPortableBagWindow(bool fromNpc, bool sale) { OpenPartWindow<PortableBagPart>("随身仓库"); }
+    public void ShowGamePayerRoleWindow(GamePayerRolePart_PartID page) { OpenPartWindow<GamePayerRolePart>("角色"); }
+    public void ShowHuiZhangSHWindow() { OpenPartWindow<HuiZhangShopPart>("徽章商店"); }
+    public void ShowHunqiSHWindow() { OpenPartWindow<HunqiShopPart>("魂器商店"); }
+    public void ShowZhuanZhiPart() { OpenPartWindow<ZhuanZhiPart>("转职"); }
+    public void ShowZhuanShengPart() { OpenPartWindow<ZhuanShengPart>("转生"); }
+    public void ShowActivityWindow(bool fromIcon, int activityID, int page) { OpenPartWindow<ActivityPart>("活动"); }
+    public void ShowMuDuiHuanWindow(int page, int goodsID) { OpenPartWindow<MuDuiHuanPart>("兑换"); }
+    public void OPenHuoDongWindow(int page) { OpenPartWindow<HuoDongPart>("活动中心"); }
+    public void OpenJoinHunYanPart() { OpenPartWindow<JoinHunYanPart>("参加婚宴"); }
+    public void OpenHunYanPart(int type, int page, DPSelectedItemEventHandler closed) { OpenPartWindow<HunYanPart>("婚宴").DPSelectedItem = closed; }
+}

@@ -1,0 +1,39 @@
+using AldaRix.GameEngine.Network;
+using AldaRix.GameEngine.SilverLight;
+using AldaRix.GameFramework.Logic;
+
+/// <summary>
+/// A part of a window: the player's choices in it go to DPSelectedItem; a part with data asks the server for it.
+/// </summary>
+public class SelectablePart : UserControl
+{
+    public DPSelectedItemEventHandler DPSelectedItem;
+
+    /// <summary>The command asking for the part's data; none when the part has no data of the server's.</summary>
+    protected virtual TCPGameServerCmds DataCmd
+    {
+        get { return 0; }
+    }
+
+    public void InitPartData()
+    {
+    }
+
+    public void GetNewData()
+    {
+        if (DataCmd != 0)
+            GameInstance.Game.SpriteGetPartData(DataCmd);
+    }
+}
+
+/// <summary>The party hall of a wedding banquet.</summary>
+public class YanHuiCanJiaPart : SelectablePart { }
+
+public class GiftBagPart : SelectablePart { protected override TCPGameServerCmds DataCmd { get { return TCPGameServerCmds.CMD_SPR_GETGIFTBAGDATA; } } }
+public class MeetGiftPart : SelectablePart { protected override TCPGameServerCmds DataCmd { get { return TCPGameServerCmds.CMD_SPR_GETMEETGIFTDATA; } } }
+public class LoginTimeGiftPart : SelectablePart { protected override TCPGameServerCmds DataCmd { get { return TCPGameServerCmds.CMD_SPR_GETLOGINTIMEGIFTDATA; } } }
+public class OnlineGiftPart : SelectablePart { protected override TCPGameServerCmds DataCmd { get { return TCPGameServerCmds.CMD_SPR_GETONLINEGIFTDATA; } } }
+public class CampaignGiftPart : SelectablePart { protected override TCPGameServerCmds DataCmd { get { return TCPGameServerCmds.CMD_SPR_GETCAMPAIGNGIFTDATA; } } }
+public class ActivitiesGiftPart : SelectablePart { protected override TCPGameServerCmds DataCmd { get { return TCPGameServerCmds.CMD_SPR_GETACTIVITIESGIFTDATA; } } }
+public class ServerNoticePart : SelectablePart { protected override TCPGameServerCmds DataCmd { get { return TCPGameServerCmds.CMD_SPR_GETSERVERNOTICE; } } }
+public class PersonalInfoPart : SelectablePart { protected override TCPGameServerCmds DataCmd { get { return TCPGameServerCmds.CMD_SPR_GETPERSONALINFO; } } }

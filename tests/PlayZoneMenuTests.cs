@@ -1,0 +1,145 @@
+using System.Collections.Generic;
+using AldaRix.GameEngine.Decoration;
+using AldaRix.GameEngine.Logic;
+using AldaRix.GameFramework.Logic;
+using UnityEngine;
+using Xunit;
+
+public class PlayZoneMenuTests : GameTest
+{
+    static PlayZone Zone
+    {
+        get { return PlayZone.GlobalPlayZone; }
+    }
+
+    void WaitForCommand(string command)
+    {
+        WaitFor(() => Server.Received.Contains(command), command);
+    }
+
+    [Fact]
+    public void The_npcs_of_the_map_open_their_dialog_with_their_tasks_and_functions()
+    {
+        EnterGame();
+        Assert.True(Shows("村长") && Shows("镖师") && Shows("说书人"));
+        Assert.False(Shows("捕头"));
+        Input("click 村长");
+        Assert.True(Shows("年轻人，有什么事？"));
+        Assert.True(Shows("[可接]初入江湖"));
+        Assert.True(Shows("合成"));
+        Input("click 合成");
+        Assert.False(Shows("年轻人，有什么事？"));
+        Assert.Contains("| 合成", Screen());
+
+        Input("click 村长");
+        Input("click [可接]初入江湖");
+        Assert.True(Shows("初入江湖"));
+    }
+
+    [Fact]
+    public void Npc_options_send_their_commands()
+    {
+        EnterGame();
+        Input("click 村长");
+        Input("click 打听消息");
+        WaitForCommand("320 1001:102:1");
+        Input("click 镖师");
+        Input("click 结束护送");
+        WaitForCommand("160 1001");
+        Input("click 镖师");
+        Input("click 接取镖车");
+        WaitForCommand("161 1001");
+        Zone.ClickNPC(102);
+        Input("select NPCDialogPart 1001 1000");
+        WaitForCommand("142 1001:1001");
+        Zone.ClickNPC(102);
+        Input("select NPCDialogPart 2 4");
+        Assert.True(Shows("商店"));
+    }
+
+    [Fact]
+    public void The_repair_is_refused_with_a_hint_when_nothing_needs_mending()
+    {
+        EnterGame();
+        Input("click 村长");
+        Input("click 修理装备");
+        Assert.True(ShowsPart("我允许你停止修理"));
+        Global.Data.roleData.GoodsDataList.Add(new Server.Data.GoodsData { Using = 1, Strong = 5 });
+        Input("click 村长");
+        Input("click 修理装备");
+        WaitForCommand("170 1001:4001");
+    }
+
+    [Fact]
+    public void The_script_npc_dialog_closes_on_its_choice()
+    {
+        EnterGame();
+        Input("click 说书人");
+        Assert.True(Shows("且听下回分解。"));
+        Input("click 听书");
+        Assert.False(Shows("且听下回分解。"));
+    }
+
+    [Fact]
+    public void A_guide_choice_closes_the_windows_calls_back_and_leads_the_guide_at_the_end_of_the_frame()
+    {
+        EnterGame();
+        List<int> called = new List<int>();
+        Zone.ShowForgeWindow();
+        Zone.ShowBaodianGuideWindow((s, e) => called.Add(e.ID));
+        Input("select SelectablePart 1330 0");
+        Assert.Equal(new[] { 1330 }, called);
+        Assert.False(Shows("游戏宝典") || Shows("合成"));
+        Input("wait 0.1");
+        Assert.Equal(1330, SystemHelpMgr.GuideID);
+
+        Zone.ShowGuideWindow((s, e) => called.Add(e.ID));
+        Input("select SelectablePart 7 -10");
+        Assert.False(Shows("新手指导"));
+        Assert.Single(called);
+    }
+
+    [Fact]
+    public void The_skip_window_destroys_its_decoration()
+    {
+        EnterGame();
+        GDecoration deco = new GameObject("Decoration").AddComponent<GDecoration>();
+        Zone.ShowSkipWindow(deco);
+        Input("select SelectablePart 0 0");
+        Assert.True(deco == null);
+        Assert.False(Shows("跳过"));
+    }
+
+    [Fact]
+    public void Each_tab_shows_its_part_and_asks_for_its_data()
+    {
+        EnterGame();
+        Zone.ShowGiftBagsWindow();
+        string[] tabs = { "等级礼包", "邀请奖励", "登陆时间", "在线奖励", "庆典礼包", "活动礼包" };
+        for (int i = 0; i < tabs.Length; i++)
+        {
+            Input("click " + tabs[i]);
+            WaitForCommand((310 + i) + " 1001");
+        }
+        Zone.ShowTaskManagerWindow();
+        Input("click 进行任务");
+        WaitForCommand("140 1001");
+        Zone.ShowPersonalInfoWindow(false, 0);
+        Input("click 个人页面");
+        WaitForCommand("316 1001");
+    }
+
+    [Fact]
+    public void The_escort_confirm_opens_the_escort_on_ok_and_closes_either_way()
+    {
+        EnterGame();
+        Zone.ShowYangGongMessageBox();
+        Input("click 取消");
+        Assert.False(Shows("是否开始护送？"));
+        Zone.ShowYangGongMessageBox();
+        Input("click 确定");
+        WaitForCommand("162 1001:0");
+        Assert.False(Shows("是否开始护送？"));
+        Assert.Single(Server.Received.FindAll(r => r.StartsWith("162")));
+    }
+}
