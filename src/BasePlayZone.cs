@@ -5,6 +5,9 @@ using AldaRix.GameEngine.SilverLight;
 /// </summary>
 public class BasePlayZone : UserControl
 {
+    /// <summary>Whether the notice was asked for since the game was (re)loaded.</summary>
+    public static bool alreadyRequestedNotice;
+
     public UnityEngine.Coroutine StartCoroutine<T>(System.Collections.Generic.IEnumerator<T> routine)
     {
         return StartCoroutine((System.Collections.IEnumerator)routine);

@@ -569,7 +569,7 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
         {
             if (e.ID == 101)
             {
-                Owner.ReLoadGame(0);
+                Owner.StartCoroutine(Owner.ReLoadGame(0));
                 BasePlayZone.alreadyRequestedNotice = false;
             }
         }

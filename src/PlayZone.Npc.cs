@@ -142,5 +142,4 @@ public partial class PlayZone
     public void ShowMuDuiHuanWindow(int page, int goodsID) { OpenPartWindow<MuDuiHuanPart>("兑换"); }
     public void OPenHuoDongWindow(int page) { OpenPartWindow<HuoDongPart>("活动中心"); }
     public void OpenJoinHunYanPart() { OpenPartWindow<JoinHunYanPart>("参加婚宴"); }
-    public void OpenHunYanPart(int type, int page, DPSelectedItemEventHandler closed) { OpenPartWindow<HunYanPart>("婚宴").DPSelectedItem = closed; }
 }

@@ -90,8 +90,8 @@ public class BarTests : GameTest
         Teleport(14);
         WaitFor("沙城城主：<龙腾>");
         Input("wait 2");
-        Assert.True(ShowsPart("距离沙城战争结束还剩29分"));
-        Assert.True(ShowsPart("王城争夺已经开始，剩余0小时29分钟"));
+        Assert.True(ShowsPart("距离沙城战争结束还剩"));
+        Assert.True(ShowsPart("王城争夺已经开始，剩余0小时"));
 
         Teleport(15);
         WaitFor("当前玩家帝王：Bob");

@@ -70,7 +70,7 @@ namespace UnityHost
         /// <summary>The player's choice in a part shown on the screen: raises the part's DPSelectedItem.</summary>
         static bool Select(string part, int id, int idType)
         {
-            Component shown = Engine.Roots.SelectMany(Shown).SelectMany(t => t.gameObject.GetComponents<Component>())
+            Component shown = Engine.Roots.Where(r => r.layer != UILayer).SelectMany(Shown).SelectMany(t => t.gameObject.GetComponents<Component>())
                 .LastOrDefault(c => c.GetType().Name == part);
             Delegate selected = shown == null ? null : shown.GetType().GetField("DPSelectedItem")?.GetValue(shown) as Delegate;
             if (selected == null)
@@ -87,7 +87,7 @@ namespace UnityHost
         /// <summary>The last shown object with this text or name: the one on top.</summary>
         static GameObject Find(string textOrName)
         {
-            return Engine.Roots.SelectMany(Shown).LastOrDefault(t => t.name == textOrName || Text(t) == textOrName)?.gameObject;
+            return Engine.Roots.Where(r => r.layer != UILayer).SelectMany(Shown).LastOrDefault(t => t.name == textOrName || Text(t) == textOrName)?.gameObject;
         }
 
         static Transform[] Shown(GameObject root)

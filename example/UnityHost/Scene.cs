@@ -8,8 +8,10 @@ namespace UnityHost
     /// </summary>
     public static class Scene
     {
+        /// <summary>Builds the start scene; loading it again (Application.LoadLevel) builds it anew.</summary>
         public static void Build()
         {
+            Application.SceneBuilder = name => Build();
             GameObject camera = new GameObject("Main Camera") { tag = "MainCamera" };
             camera.AddComponent<Camera>();
             camera.transform.position = new Vector3(0, 1, -10);

@@ -43,4 +43,22 @@ namespace Accessors
     {
         internal static UIEventEventHandler CachedInstance;
     }
+
+    internal sealed class GTabControlCaster
+    {
+        [DebuggerNonUserCode, DebuggerStepThrough]
+        internal static GTabControl AsGTabControl(object value)
+        {
+            return value as GTabControl;
+        }
+    }
+
+    internal sealed class NoTitleWindowCaster
+    {
+        [DebuggerNonUserCode, DebuggerStepThrough]
+        internal static NoTitleWindow AsNoTitleWindow(object value)
+        {
+            return value as NoTitleWindow;
+        }
+    }
 }

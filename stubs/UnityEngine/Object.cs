@@ -25,6 +25,12 @@ namespace UnityEngine
             return copy;
         }
 
+        /// <summary>The first component of the type on an active object of the scene.</summary>
+        public static T FindObjectOfType<T>() where T : Object
+        {
+            return Engine.objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components).OfType<T>().FirstOrDefault();
+        }
+
         /// <summary>Destroys the object at the end of the frame, as Unity does.</summary>
         public static void Destroy(Object obj)
         {

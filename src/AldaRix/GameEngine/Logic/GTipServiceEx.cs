@@ -56,6 +56,12 @@ namespace AldaRix.GameEngine.Logic
     /// </summary>
     public class GameScene
     {
+        /// <summary>Asks the server to take the NPC away from the map.</summary>
+        public void ServerDelNPC(int extensionID, int mapCode)
+        {
+            AldaRix.GameEngine.Network.GameInstance.Game.SpriteDelNPC(extensionID, mapCode);
+        }
+
         public bool IsDead()
         {
             return Global.Data.roleData != null && Global.Data.roleData.LifeV <= 0;

@@ -94,6 +94,22 @@ namespace AldaRix.GameEngine.Logic
             return GetMapSceneUIClass() == SceneUIClasses.ArenaBattle;
         }
 
+        public static bool IsInZhanMengLianSaiCompetetionMap()
+        {
+            return GetMapSceneUIClass() == SceneUIClasses.ZhanMengLianSaiBiSai;
+        }
+
+        public static bool IsInKuaFuPlunderBattleMap()
+        {
+            return GetMapSceneUIClass() == SceneUIClasses.KuaFuPlunderBattle;
+        }
+
+        /// <summary>Whether the role watches a competition.</summary>
+        public static bool IsCompetitionGuanKan { get; set; }
+
+        /// <summary>The kill-streak marks shown in the cross-server kill streak.</summary>
+        public static readonly List<object> listLianShaObject = new List<object>();
+
         public static string GetCurrentMapName()
         {
             return ConfigSettings.GetMapNameByCode(Data.roleData.MapCode);

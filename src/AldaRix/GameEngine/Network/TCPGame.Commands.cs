@@ -35,6 +35,13 @@ namespace AldaRix.GameEngine.Network
         CMD_SPR_GETSERVERNOTICE = 316,
         CMD_SPR_GETPERSONALINFO = 317,
         CMD_SPR_RUNNPCSCRIPT = 320,
+        CMD_SPR_GETLINEINFO = 330,
+        CMD_SPR_CHANGELINE = 331,
+        CMD_SPR_GETSTALLLIST = 340,
+        CMD_SPR_GETMARKETGOODS = 341,
+        CMD_SPR_ENTERFUBEN = 350,
+        CMD_SPR_LEAVEFUBEN = 351,
+        CMD_SPR_DELNPC = 352,
         CMD_SPR_GETFUBENBEGININFO = 470,
         CMD_SPR_GETFUBENHISTDATA = 471,
         CMD_SPR_GETHUANGCHENGMAPINFO = 480,
@@ -114,6 +121,26 @@ namespace AldaRix.GameEngine.Network
         public void SpriteGetPartData(TCPGameServerCmds cmd)
         {
             Send(cmd, Global.Data.roleData.RoleID);
+        }
+
+        public void SpriteEnterFuBen(int fuBenID)
+        {
+            Send(TCPGameServerCmds.CMD_SPR_ENTERFUBEN, Global.Data.roleData.RoleID, fuBenID);
+        }
+
+        public void SpriteLeaveFuBen()
+        {
+            Send(TCPGameServerCmds.CMD_SPR_LEAVEFUBEN, Global.Data.roleData.RoleID);
+        }
+
+        public void SpriteDelNPC(int extensionID, int mapCode)
+        {
+            Send(TCPGameServerCmds.CMD_SPR_DELNPC, Global.Data.roleData.RoleID, extensionID, mapCode);
+        }
+
+        public void SpriteChangeLine(int line)
+        {
+            Send(TCPGameServerCmds.CMD_SPR_CHANGELINE, Global.Data.roleData.RoleID, line);
         }
 
         public void SpriteRunNPCScript(int npcID, int scriptID)

@@ -16,6 +16,8 @@ namespace AldaRix.GameFramework.Logic
         public int Type;
         public object Tag;
         public string Title;
+        public object Data;
+        public int[] EquipIDs;
         public Server.Data.BufferData MyBufferData;
     }
 }

@@ -1,0 +1,308 @@
+using System.Collections.Generic;
+using AldaRix.GameEngine.Logic;
+using AldaRix.GameEngine.Network;
+using AldaRix.GameEngine.SilverLight;
+using AldaRix.GameFramework.Logic;
+using Server.Data;
+using UnityEngine;
+
+public enum BaoGuoMode
+{
+    JingLingCangKu,
+    horseCangKu,
+}
+
+public enum FluorescentOpenTypes
+{
+    DiamondInlay,
+    SoulCometStone,
+}
+
+/// <summary>
+/// The main screen's storages, server lines, market, dungeon hint, wedding, keyboard, results, goods and
+/// diamond windows, each with the handler PlayZone.2.cs holds for it.
+/// </summary>
+public partial class PlayZone
+{
+    private static Dictionary<string, int> jri;
+    private static Dictionary<string, int> jrj;
+    private QiFuPart qiFuPart;
+    private JingLingZhaoHuanPart jingLingZhaoHuanPart;
+    private MingXiangPart mingXiangPart;
+    private ChangeServerLinePart changeServerLinePart;
+    private MarketStallListPart markStallListPart;
+    private MarketItemListPart markItemListPart;
+    private HunYanPart m_HunYanPart;
+    private NumberKeyboardPart NumKeyboardPart;
+    private LuolanchengzhanResultPart m_LuolanchengzhanResultPart;
+    private LangHunLingYuResultPart langhunlingyuResult;
+    private AvailableGoodsPart availableGoods;
+    private DiamondUplevelPart diamondUplevel;
+    private DiamondDigAnimationPart diamondDigAnimation;
+    private GChildWindow fluorescentDiamondWindow;
+    private KuafuLianshaPart _KuafuLianshaPart;
+    private GChildWindow KuafuLianshaWindow;
+    private ParcelPart parcelPart;
+    private GameScene scene = Global.Data.GameScene;
+    private GChildWindow zaDanCangKuWindow, jingLingCangKuWindow, changeServerLineWindow, marketWindow, fangChenWindow, fuBenTiShiWindow;
+    private GChildWindow hunYanWindow, numberKeyboardWindow, availableGoodsWindow, diamondUplevelWindow, diamondDigWindow;
+    public bool IsShowUIInZhanMengLianSaiCompetition;
+    public bool IsShowGuaJi;
+    public bool IsShowHintQueueIcon;
+
+    private T NewPart<T>(ref GChildWindow window, string title, DPSelectedItemEventHandler selected, ChildWindowCloseEventHandler closeRequested) where T : SelectablePart
+    {
+        T part = U3DUtils.NEW<T>();
+        part.DPSelectedItem = selected;
+        window = NewWindow(Global.GetLang(title), part, closeRequested);
+        return part;
+    }
+
+    /// <summary>The smashed-egg storage; closing it refreshes the prayer part's goods when the role levelled.</summary>
+    public void ShowZaDanCangKuWindow(bool fromBag, bool sale = false)
+    {
+        LevelRefreshCloseHandler h = new LevelRefreshCloseHandler { oldLevel = Global.Data.roleData.Level, Owner = this };
+        NewPart<ZaDanCangKuPart>(ref zaDanCangKuWindow, "砸蛋仓库", h.HandleStorageSelected, h.HandleStorageClosed);
+    }
+
+    public void CloseZaDanCangKuWindow()
+    {
+        Close(ref zaDanCangKuWindow);
+    }
+
+    /// <summary>The spirit storage; closing it refreshes the spirit summon's goods when the role levelled.</summary>
+    public void ShowJingLingCangKuWindow(bool fromBag, bool sale, BaoGuoMode mode)
+    {
+        JingLingStorageHandler h = new JingLingStorageHandler { oldLevel = Global.Data.roleData.Level, Owner = this };
+        NewPart<JingLingCangKuPart>(ref jingLingCangKuWindow, "精灵仓库", h.HandleJingLingSelected, h.HandleJingLingClosed);
+    }
+
+    public void CloseJingLingCangKuWindow()
+    {
+        Close(ref jingLingCangKuWindow);
+    }
+
+    /// <summary>The meditation: its recharge choice opens the recharge.</summary>
+    public void ShowMingXiangWindow()
+    {
+        MingXiangWindowHandler h = new MingXiangWindowHandler { Owner = this };
+        mingXiangPart = NewPart<MingXiangPart>(ref h.mingXiangWindow, "冥想", h.HandleMingXiangSelected, h.HandleMingXiangClosed);
+    }
+
+    public void ShowChongZhiWindow()
+    {
+        OpenPartWindow<ChongZhiPart>("充值");
+    }
+
+    public void ShowChangeServerLineWin()
+    {
+        ChangeServerLineHandler h = new ChangeServerLineHandler { Owner = this };
+        changeServerLineWindow = ShowTabWindow("线路", new[] { Accessors.LangKeys.GetText(300342) }, out h.TabControl, h.HandleServerLineClosed);
+        h.TabControl.SelectionChanged = h.HandleServerLineTabChanged;
+        changeServerLinePart = U3DUtils.NEW<ChangeServerLinePart>();
+        changeServerLinePart.DPSelectedItem = h.HandleServerLineSelected;
+    }
+
+    public void CloseChangeServerLineWin()
+    {
+        Close(ref changeServerLineWindow);
+    }
+
+    /// <summary>Changes to the server line chosen.</summary>
+    public void DoChangeLine()
+    {
+        GameInstance.Game.SpriteChangeLine(1);
+    }
+
+    public void ShowMarketWin()
+    {
+        MarketTabHandler h = new MarketTabHandler { Owner = this };
+        marketWindow = ShowTabWindow("市场", new[] { Accessors.LangKeys.GetText(300544), Accessors.LangKeys.GetText(300553) }, out h.TabControl, h.HandleMarketClosed);
+        h.TabControl.SelectionChanged = h.HandleMarketTabChanged;
+        markStallListPart = U3DUtils.NEW<MarketStallListPart>();
+        markItemListPart = U3DUtils.NEW<MarketItemListPart>();
+    }
+
+    public void CloseMarketWin()
+    {
+        Close(ref marketWindow);
+    }
+
+    /// <summary>The anti-addiction window: mode 0 may be closed, the others not.</summary>
+    public void ShowFangChenWindow(int mode)
+    {
+        NewPart<FangChenPart>(ref fangChenWindow, "防沉迷", null, new FangChenHandler { mode = mode, Owner = this }.HandleFangChenClosed);
+    }
+
+    public void CloseFangChenWindow()
+    {
+        Close(ref fangChenWindow);
+    }
+
+    /// <summary>Asks the player to run the NPC's script.</summary>
+    public void ShowNPCScriptDialog(int npcID, int scriptID, string text)
+    {
+        NpcScriptHandler h = new NpcScriptHandler { npcID = npcID, scriptID = scriptID, Owner = this };
+        Super.ShowDialogBox(Root, text, new[] { Global.GetLang("确定"), Global.GetLang("取消") }, h.HandleNpcScriptClosed, false);
+    }
+
+    /// <summary>The dungeon hint: entering, or leaving the dungeon.</summary>
+    public void ShowFuBenTiShiPartWindow(int fubenID)
+    {
+        FuBenHintHandler h = new FuBenHintHandler { fubenID = fubenID, Owner = this };
+        FuBenTiShiPart part = NewPart<FuBenTiShiPart>(ref fuBenTiShiWindow, "副本提示", h.HandleFuBenConfirm, null);
+        fuBenTiShiWindow.CloseRequested = (s, e) =>
+        {
+            h.HandleFuBenHintSelected(s, null);
+            return true;
+        };
+    }
+
+    public void CloseFuBenTiShiPartWindow()
+    {
+        Close(ref fuBenTiShiWindow);
+    }
+
+    /// <summary>An NPC's menu in the scene: its task, and taking it away.</summary>
+    public void ShowNPCMenu(NPCData npc, int taskID)
+    {
+        NPCDialogPart part = U3DUtils.NEW<NPCDialogPart>();
+        part.NpcID = npc.NPCID;
+        part.NpcExtensionID = npc.ExtensionID;
+        NpcTaskHandler task = new NpcTaskHandler { npcData = npc, taskID = taskID, Owner = this };
+        NpcDeleteHandler delete = new NpcDeleteHandler { npcData = npc, Owner = this };
+        part.DPSelectedItem = (s, e) =>
+        {
+            CloseNPCDialogWindow();
+            if (e.ID == 0)
+                task.HandleNpcTaskClicked(s, e);
+            else
+                delete.HandleNpcDeleteClicked(s, e);
+        };
+        part.AddOption(Global.GetLang("任务"), 0, 0);
+        part.AddOption(Global.GetLang("删除"), 1, 0);
+        npcDialogWindow = NewWindow(ConfigNPCs.GetNPCVOByID(npc.NPCID).SName, part, null);
+    }
+
+    /// <summary>Asks the player to use the goods; OK sends it.</summary>
+    public void ShowGoodsModifyBox(GoodsData goods)
+    {
+        parcelPart = parcelPart ?? OpenPartWindow<ParcelPart>("背包");
+        GoodsModifyHandler h = new GoodsModifyHandler { GoodsHolder = new GoodsDataHolder { GoodsInfo = goods, Owner = this }, Owner = this };
+        h.messageBoxWindow = Super.ShowMessageBoxConfirm(parcelPart.Container, Global.GetLang("物品"), Global.GetLang("确定使用该物品？"), h.HandleGoodsModifyClosed);
+    }
+
+    /// <summary>The wedding window: its date picker sets the date; its close calls back.</summary>
+    public void OpenHunYanPart(int type, int page, DPSelectedItemEventHandler closeCallBack)
+    {
+        HunYanHandler h = new HunYanHandler { closeCallBack = closeCallBack, Owner = this };
+        m_HunYanPart = NewPart<HunYanPart>(ref hunYanWindow, "婚宴", h.HandleHunYanSelected, h.HandleHunYanClosed);
+    }
+
+    public void CloseHunYanWindow()
+    {
+        Close(ref hunYanWindow);
+    }
+
+    /// <summary>The number keyboard: a number typed goes into the label and to the handler.</summary>
+    public void ShowNumberKeyboardPart(UILabel label, DPSelectedItemEventHandler selected)
+    {
+        NumberKeyboardHandler h = new NumberKeyboardHandler { label = label, DPSelectedItem = selected, Owner = this };
+        NumKeyboardPart = NewPart<NumberKeyboardPart>(ref numberKeyboardWindow, "数字键盘", h.HandleNumKeyboardSelected, h.HandleNumKeyboardCancel);
+    }
+
+    public void CloseNumberKeyboardPart()
+    {
+        Close(ref numberKeyboardWindow);
+    }
+
+    public void ShowLuolanchengzhanResultWindow(LuoLanChengZhanResultInfo item)
+    {
+        m_LuolanchengzhanResultPart = OpenPartWindow<LuolanchengzhanResultPart>("落岚城战结果");
+        new LuoLanResultHandler { item = item, Owner = this }.HandleLuoLanResultShown(this, null);
+    }
+
+    public void ShowLangHunLingYuResultWindow(LangHunLingYuAwardsData item)
+    {
+        langhunlingyuResult = OpenPartWindow<LangHunLingYuResultPart>("狼魂领域结果");
+        new LangHunAwardsHandler { item = item, Owner = this }.HandleLangHunAwardsShown(this, null);
+    }
+
+    public void ShowTianTiJingSaiWindow()
+    {
+        TianTiArenaHandler h = new TianTiArenaHandler { Owner = this };
+        NewPart<TianTiArenaPart>(ref h.tianTiArenaPartWindow, "天梯竞赛", h.HandleTianTiSelected, h.HandleTianTiClosed);
+    }
+
+    /// <summary>The goods that can be equipped: the one chosen goes to the handler.</summary>
+    public void ShowAvailableGoodsWindow(DPSelectedItemEventHandler equipGoodsCallBack)
+    {
+        availableGoods = NewPart<AvailableGoodsPart>(ref availableGoodsWindow, "可用物品", new EquipGoodsHandler { equipGoodsCallBack = equipGoodsCallBack, Owner = this }.HandleEquipGoodsSelected, null);
+    }
+
+    public void CloseAvailableGoodsWindow()
+    {
+        Close(ref availableGoodsWindow);
+    }
+
+    /// <summary>The fluorescent diamonds, with the diamond upgrade or dig window the handler is for.</summary>
+    public void ShowFluorescentDiamondWindow(FluorescentOpenTypes openType)
+    {
+        OpenPartWindow<FluorescentDiamondPart>("萤石");
+        partWindows.TryGetValue(typeof(FluorescentDiamondPart), out fluorescentDiamondWindow);
+    }
+
+    public void ShowDiamondUplevelWindow(DPSelectedItemEventHandler uplevelCallBack)
+    {
+        DiamondUplevelHandler h = new DiamondUplevelHandler { uplevelCallBack = uplevelCallBack, Owner = this };
+        diamondUplevel = NewPart<DiamondUplevelPart>(ref diamondUplevelWindow, "宝石升级", h.HandleDiamondUplevelSelected, h.HandleDiamondUplevelClosed);
+    }
+
+    public void CloseDiamondUplevelWindow()
+    {
+        Close(ref diamondUplevelWindow);
+    }
+
+    public void ShowDiamondDigAnimationWindow(DPSelectedItemEventHandler digTypeCallBack)
+    {
+        DiamondDigHandler h = new DiamondDigHandler { digTypeCallBack = digTypeCallBack, Owner = this };
+        diamondDigAnimation = NewPart<DiamondDigAnimationPart>(ref diamondDigWindow, "宝石挖掘", h.HandleDiamondDigSelected, (s, e) =>
+        {
+            h.HandleDiamondDigClosed(s, null);
+            return true;
+        });
+    }
+
+    public void CloseDiamondDigAnimationWindow()
+    {
+        Close(ref diamondDigWindow);
+    }
+
+    public void CloseKuafuLianshaWindow()
+    {
+        Close(ref KuafuLianshaWindow);
+    }
+
+    /// <summary>Tells the player the game must be reloaded; the reload button reloads it.</summary>
+    public void ShowReLoadMessageBox(string text)
+    {
+        ReLoadMessageHandler h = new ReLoadMessageHandler { root = Root, Owner = this };
+        h.messageBoxWindow = U3DUtils.NEW<GChildWindow>();
+        InitChildWindow(h.messageBoxWindow, Global.GetLang("提示"));
+        Root.Children.Add(h.messageBoxWindow);
+        h.messageBoxPart = U3DUtils.NEW<ZhangHaoJingGao>();
+        h.messageBoxPart.InitPart(text, new[] { Global.GetLang("重新加载") });
+        h.messageBoxWindow.SetContent(h.messageBoxWindow.BodyPresenter, h.messageBoxPart, 0, 0);
+        h.messageBoxPart.MessageBoxClosed = (s, e) =>
+        {
+            h.HandleReLoadSelected(s, new DPSelectedItemEventArgs { ID = 101 });
+            h.HandleMessageBoxClosed(s, e);
+        };
+    }
+
+    /// <summary>The low-power hint: its choice goes to the handler.</summary>
+    public void ShowLowPowerWindow(DPSelectedItemEventHandler closeLowPower)
+    {
+        OpenPartWindow<LowPowerPart>("省电模式").DPSelectedItem = new LowPowerHandler { CloseLowPowerHandler = closeLowPower }.HandleLowPowerSelected;
+    }
+}

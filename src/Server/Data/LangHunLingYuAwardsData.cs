@@ -1,0 +1,6 @@
+namespace Server.Data
+{
+    public class LangHunLingYuAwardsData
+    {
+    }
+}
