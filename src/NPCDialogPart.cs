@@ -2,7 +2,8 @@ using AldaRix.GameEngine.SilverLight;
 using AldaRix.GameFramework.Logic;
 
 /// <summary>
-/// An NPC's dialog: what the NPC says and its options; a click on an option gives its ID and kind (IDType).
+/// An NPC's dialog (or a menu): what the NPC says and its options; a click on an option gives its ID, kind
+/// (IDType) and text (Title).
 /// </summary>
 public class NPCDialogPart : SelectablePart
 {
@@ -20,7 +21,7 @@ public class NPCDialogPart : SelectablePart
         option.MouseLeftButtonUp = (s, e) =>
         {
             if (DPSelectedItem != null)
-                DPSelectedItem(this, new DPSelectedItemEventArgs { ID = id, IDType = idType });
+                DPSelectedItem(this, new DPSelectedItemEventArgs { ID = id, IDType = idType, Title = text });
         };
         Add(option);
     }

@@ -24,7 +24,17 @@ public class ZhuanZhiPart : SelectablePart { }
 public class ZhuanShengPart : SelectablePart { }
 public class ActivityPart : SelectablePart { }
 public class MuDuiHuanPart : SelectablePart { }
-public class HuoDongPart : SelectablePart { }
+/// <summary>The activity centre: its recharge rewards page.</summary>
+public class HuoDongPart : SelectablePart
+{
+    public ChongzhiHuikuiPart m_ChongzhiHuikuiPart;
+
+    protected override void InitializeComponent()
+    {
+        m_ChongzhiHuikuiPart = new ChongzhiHuikuiPart();
+        Container.Children.Add(m_ChongzhiHuikuiPart);
+    }
+}
 public class JoinHunYanPart : SelectablePart { }
 public class MUVipPart : SelectablePart { }
 public class ErrMsgPart : SelectablePart { }
@@ -140,3 +150,115 @@ public class LangHunLingYuResultPart : SelectablePart
         Awards = awards;
     }
 }
+
+// The parts of the windows the main screen's menus open.
+public class AlchemyPart : SelectablePart { }
+public class AoYunDaTiPart : SelectablePart { }
+public class CaiDaXiaoPart : SelectablePart { }
+public class CaiShuZiPart : SelectablePart { }
+public class EveryDayFanLiPart : SelectablePart { }
+public class EveryDayHuodongPart : SelectablePart { }
+public class GrowFundPart : SelectablePart { }
+public class HefuhuodongPart : SelectablePart { }
+public class HuiGuiHuoDongPart : SelectablePart { }
+public class HuiJiPart : SelectablePart { }
+public class IDBindingPart : SelectablePart { }
+public class JiYuanHuoDongPart : SelectablePart { }
+public class JieRihuodongPart : SelectablePart { }
+public class JueXingPart : SelectablePart { }
+public class LoversWishPart : SelectablePart { }
+public class MarryLoveTockenPart : SelectablePart { }
+public class MeiLinMoFaShuPart : SelectablePart { }
+public class MergedActivityPart : SelectablePart { }
+public class OlympicsPart : SelectablePart { }
+public class QiRiKuangHuanPart : SelectablePart { }
+public class RidePetPart : SelectablePart { }
+public class ServerActivePart : SelectablePart { }
+public class ShenHunPart : SelectablePart { }
+public class ShenQiSystemPart : SelectablePart { }
+public class ShenShiPart : SelectablePart { }
+public class ShengWuPart : SelectablePart { }
+public class TaLuoPaiPart : SelectablePart { }
+public class TeamCompeteCreatePart : SelectablePart { }
+public class TeamCompeteMainPart : SelectablePart { }
+public class TianFuPart : SelectablePart { }
+public class TuJianPart : SelectablePart { }
+public class TuiGuangPart : SelectablePart { }
+public class UnMarryPart : SelectablePart { }
+public class WelfarePart : SelectablePart { }
+public class XingYunYiYuanPart : SelectablePart { }
+public class YiYuanGouPart : SelectablePart { }
+public class ZhuTiFuPart : SelectablePart { }
+public class ZhuanXiangHuodongPart : SelectablePart { }
+public class ArenaPart : SelectablePart { }
+public class ArmorPart : SelectablePart { }
+public class ArmyGroupCreatPart : SelectablePart { }
+public class ArmyGroupPart : SelectablePart { }
+public class ArmyTeQuanPart : SelectablePart { }
+public class BuildMainPart : SelectablePart { }
+public class CangBaoMiJingPart : SelectablePart { }
+public class FashionWardrobePart : SelectablePart { }
+public class GameChatBoxPart : SelectablePart { }
+public class GongnengIconPart : SelectablePart { }
+public class InteractionPart : SelectablePart { }
+public class LianluPart : SelectablePart { }
+public class MallPart : SelectablePart { }
+public class RebirthBossPart : SelectablePart { }
+public class RebirthFirstPart : SelectablePart { }
+public class RebirthMainPart : SelectablePart { }
+public class ShiPinPart : SelectablePart { }
+public class TeQuanActivityMainPart : SelectablePart { }
+public class TopListPart : SelectablePart { }
+public class LeaderAttributePart : SelectablePart { }
+public class BiGuanPart : SelectablePart { }
+public class FactionPart : SelectablePart { }
+public class GiftBagsPart : SelectablePart { }
+
+/// <summary>The spirits: the page of its button.</summary>
+public class jinglingSystemPart : SelectablePart
+{
+    public enum BtnType
+    {
+        JingLing,
+        YuanSuZhiXin,
+    }
+}
+
+/// <summary>The recharge rewards of the activity centre: the page of its items.</summary>
+public class ChongzhiHuikuiPart : SelectablePart
+{
+    public int ItemPage { get; private set; }
+
+    public void initItemPart(int page)
+    {
+        ItemPage = page;
+    }
+}
+
+public class MeiRiBiZuoPart : SelectablePart { }
+public class BaodianPart : SelectablePart { }
+public class LianzhiPart : SelectablePart { }
+public class MaskPart : SelectablePart { }
+
+/// <summary>The gathering bar: what is gathered (a monster's or an NPC's ID).</summary>
+public class CaiJiBar : SelectablePart
+{
+    public int CaiJiRoleID;
+}
+
+/// <summary>The preview of the functions the role's level opens next.</summary>
+public class GongnengYugaoPart : SelectablePart
+{
+    public int ShownLevel { get; private set; }
+
+    public void SetItemByLevel(bool animate)
+    {
+        ShownLevel = AldaRix.GameEngine.Logic.Global.Data.roleData.Level;
+    }
+
+    public void OnUIReady()
+    {
+        SetItemByLevel(false);
+    }
+}
+public class ShiLiPart : SelectablePart { }

@@ -18,7 +18,7 @@ public partial class PlayZone
     public HuangLingTimeBar GameHuangLingTimeBar;
     public LingDiZhengduoTimeBar GameLingDiBar;
     public BattleBar GameBattleBar;
-    public DBSkillBufferBox GameBufferBox;
+    public DBSkillBufferBox BufferBox;
     public LeaderQuickBar GameLeaderQuickBar;
     public GLianzhan GameLianzhan;
     public NewRoleGiftBox GameNewRoleGiftBox;
@@ -52,7 +52,7 @@ public partial class PlayZone
         GameLingDiBar.Init();
         GameBattleBar = AddBar<BattleBar>();
         GameBattleBar.Init();
-        GameBufferBox = AddBar<DBSkillBufferBox>();
+        BufferBox = AddBar<DBSkillBufferBox>();
         GameLeaderQuickBar = AddBar<LeaderQuickBar>();
         GameLeaderQuickBar.InitBar();
         GameLianzhan = AddBar<GLianzhan>();
@@ -105,7 +105,7 @@ public partial class PlayZone
             GameBattleBar.StartTimer(3, (int)Global.GetCurrentFuBenMapLimitTimeMinutes() * 60);
         else
             GameBattleBar.StopTimer();
-        GameBufferBox.RefreshDataList();
+        BufferBox.RefreshDataList();
         GameLeaderQuickBar.Show();
         GameNewRoleGiftBox.ProcessNewStep();
     }
@@ -138,7 +138,7 @@ public partial class PlayZone
 
     private void Update()
     {
-        GameBufferBox.CheckBufferDataList();
+        BufferBox.CheckBufferDataList();
         GameNewRoleGiftBox.ProcessStepTime();
     }
 }

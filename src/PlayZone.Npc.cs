@@ -103,7 +103,8 @@ public partial class PlayZone
 
     private void ShowTaskWindow<T>(int npcID, int taskID, bool newTask) where T : NPCTaskPart
     {
-        T part = OpenPartWindow<T>(ConfigTasks.GetTaskXmlNodeByID(taskID).Title);
+        TaskVO task = ConfigTasks.GetTaskXmlNodeByID(taskID);
+        T part = OpenPartWindow<T>(task == null ? "任务" : task.Title);
         part.NpcID = npcID;
         part.TaskID = taskID;
         part.NewTask = newTask;
@@ -140,6 +141,6 @@ public partial class PlayZone
     public void ShowZhuanShengPart() { OpenPartWindow<ZhuanShengPart>("转生"); }
     public void ShowActivityWindow(bool fromIcon, int activityID, int page) { OpenPartWindow<ActivityPart>("活动"); }
     public void ShowMuDuiHuanWindow(int page, int goodsID) { OpenPartWindow<MuDuiHuanPart>("兑换"); }
-    public void OPenHuoDongWindow(int page) { OpenPartWindow<HuoDongPart>("活动中心"); }
+    public void OPenHuoDongWindow(int page) { OPenHuoDongWindow(page, 0); }
     public void OpenJoinHunYanPart() { OpenPartWindow<JoinHunYanPart>("参加婚宴"); }
 }

@@ -34,6 +34,7 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
         InitBars();
         InitTaskBoxes();
         InitBottomMenu();
+        InitMenus();
         RefreshRoleInfo();
         RefreshTasks();
     }

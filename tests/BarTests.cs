@@ -123,12 +123,12 @@ public class BarTests : GameTest
     public void The_buffer_box_shows_a_small_buffer_until_it_runs_out()
     {
         EnterGame();
-        Assert.Single(Zone.GameBufferBox.boxIcons);
-        Assert.Equal(61, Zone.GameBufferBox.boxIcons[0].ItemIcon.ItemCode);
-        Assert.True(Zone.GameBufferBox.Visibility);
+        Assert.Single(Zone.BufferBox.boxIcons);
+        Assert.Equal(61, Zone.BufferBox.boxIcons[0].ItemIcon.ItemCode);
+        Assert.True(Zone.BufferBox.Visibility);
         Input("wait 6");
-        Assert.Empty(Zone.GameBufferBox.boxIcons);
-        Assert.False(Zone.GameBufferBox.Visibility);
+        Assert.Empty(Zone.BufferBox.boxIcons);
+        Assert.False(Zone.BufferBox.Visibility);
     }
 
     [Fact]

@@ -31,6 +31,11 @@ namespace UnityEngine
             return Engine.objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components).OfType<T>().FirstOrDefault();
         }
 
+        public static T[] FindObjectsOfType<T>() where T : Object
+        {
+            return Engine.objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components).OfType<T>().ToArray();
+        }
+
         /// <summary>Destroys the object at the end of the frame, as Unity does.</summary>
         public static void Destroy(Object obj)
         {

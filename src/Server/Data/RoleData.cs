@@ -16,6 +16,10 @@ namespace Server.Data
         public int LifeV = 1;
         public int NewStep;
         public int CompletedMainTaskID;
+        public int RebornCount;
+        public int ZhanDuiID;
+        public int JunTuanID;
+        public bool BianShen;
         public int TodayFuBenNum;
         public System.Collections.Generic.List<TaskData> TaskDataList;
         public long StepTime;

@@ -16,6 +16,7 @@ namespace AldaRix.GameEngine.Logic
         public GameScene GameScene = new GameScene();
         public bool IsArenaBattling;
         public int GameCursorImageID;
+        public MarriageData MarriageData;
         public bool IsYanHuangBattling;
         public long FuBenBeginTicks;
         public System.Collections.ArrayList AutoRoadItemsList = new System.Collections.ArrayList();

@@ -99,6 +99,27 @@ namespace AldaRix.GameEngine.Logic
             return GetMapSceneUIClass() == SceneUIClasses.ZhanMengLianSaiBiSai;
         }
 
+        /// <summary>Whether the scene is one of the cross-server activities'.</summary>
+        public static bool IsKuaFuHuoDongMapSceneUIClass(SceneUIClasses scene)
+        {
+            return scene == SceneUIClasses.KuaFuMap || scene == SceneUIClasses.CompBattle || scene == SceneUIClasses.KuaFuPlunderBattle
+                || scene == SceneUIClasses.ZhanMengLianSaiBiSai;
+        }
+
+        /// <summary>Whether the role is on a cross-server activity's map, where this is not allowed (the hint tells).</summary>
+        public static bool IsOperateUnPermitInKuaFuMapCheck(bool hint, bool quiet = false)
+        {
+            bool unpermitted = IsKuaFuHuoDongMapSceneUIClass(GetMapSceneUIClass());
+            if (unpermitted && hint && !quiet)
+                AldaRix.GameFramework.Logic.Super.HintMainText(GetLang("该地图不允许操作"));
+            return unpermitted;
+        }
+
+        public static bool RoleHaveArmyGroup()
+        {
+            return Data.roleData.JunTuanID > 0;
+        }
+
         public static bool IsInKuaFuPlunderBattleMap()
         {
             return GetMapSceneUIClass() == SceneUIClasses.KuaFuPlunderBattle;

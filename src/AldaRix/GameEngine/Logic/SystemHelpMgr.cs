@@ -18,6 +18,9 @@ namespace AldaRix.GameEngine.Logic
     public enum GamePayerRolePart_PartID
     {
         GamePayerRolePart_ChuShou,
+        GamePayerRolePart_BeiBao,
+        GamePayerRolePart_BeiBaoChongSheng,
+        GamePayerRolePart_ShuXing,
     }
 
     /// <summary>

@@ -42,6 +42,9 @@ namespace AldaRix.GameEngine.Network
         CMD_SPR_ENTERFUBEN = 350,
         CMD_SPR_LEAVEFUBEN = 351,
         CMD_SPR_DELNPC = 352,
+        CMD_SPR_CAIJI = 360,
+        CMD_SPR_FINISHCAIJI = 361,
+        CMD_SPR_PATANEXT = 370,
         CMD_SPR_GETFUBENBEGININFO = 470,
         CMD_SPR_GETFUBENHISTDATA = 471,
         CMD_SPR_GETHUANGCHENGMAPINFO = 480,
@@ -126,6 +129,23 @@ namespace AldaRix.GameEngine.Network
         public void SpriteEnterFuBen(int fuBenID)
         {
             Send(TCPGameServerCmds.CMD_SPR_ENTERFUBEN, Global.Data.roleData.RoleID, fuBenID);
+        }
+
+        /// <summary>Starts gathering from the monster.</summary>
+        public void SpriteCaiJi(int monsterID)
+        {
+            Send(TCPGameServerCmds.CMD_SPR_CAIJI, Global.Data.roleData.RoleID, monsterID);
+        }
+
+        public void SpriteFinishCaiji(int monsterID)
+        {
+            Send(TCPGameServerCmds.CMD_SPR_FINISHCAIJI, Global.Data.roleData.RoleID, monsterID);
+        }
+
+        /// <summary>Goes on to the next floor of the climbing tower.</summary>
+        public void SpritePataNext()
+        {
+            Send(TCPGameServerCmds.CMD_SPR_PATANEXT, Global.Data.roleData.RoleID);
         }
 
         public void SpriteLeaveFuBen()

@@ -5,9 +5,7 @@ using System.IO.IsolatedStorage;
 using AldaRix.GameEngine;
 using AldaRix.GameEngine.Logic;
 using AldaRix.GameEngine.Network;
-using AldaRix.GameEngine.Graphic.Cursor;
 
-using AldaRix.GameFramework.Data;
 using AldaRix.GameFramework.Logic;
 
 public partial class PlayZone : BasePlayZone, ISystemHelpPart

@@ -1,0 +1,162 @@
+using System.Collections.Generic;
+using AldaRix.GameEngine.Logic;
+using AldaRix.GameFramework.Logic;
+
+public enum iconType
+{
+    tequanIcon,
+    caishuziIcon,
+}
+
+/// <summary>The activity icons of the activity menu (after its first seven entries).</summary>
+public enum iconActive_ID
+{
+    SystemCountLoginInfo = 100,
+    SystemCountMonthGoldLevel,
+    FirstPage,
+    SystemWelfareSignIn,
+    FestivalsActivitySvrInfo,
+    GiftActivity,
+    PreferentialPackage,
+    PromotionActivity,
+    LevelBasedPackages,
+    TurntableActivity,
+    IDBangDing,
+    WorldBeachVolleyballActivity,
+    SummerOlympicsActivity,
+    SummerOlympicsHoroscopeActivity,
+    SummerOlympicsPromotionActivity,
+    DailySignInActivity,
+    YearEndPrayerActivity,
+    SkyScrollActivity,
+    FuliActivity,
+    CaiShuziActivity,
+    CaiDaXiaoActivity,
+    SystemTequanHuodong,
+    Activity_ReturnBusi,
+}
+
+public enum LMConstants
+{
+    DarkTip = 3,
+}
+
+/// <summary>The cross-server maps (balance rooms, PK and boss maps).</summary>
+public enum ServerMapCode
+{
+    CWStartMap = 6000,
+    CWPKMap = 6001,
+    CWReadyMap = 6002,
+    KFPVPRoomMap = 6010,
+    KFPVPBossMap3 = 6013,
+}
+
+public enum GongNengIDs
+{
+    Alchemy,
+    ShenShi,
+    JueXing,
+    ShenHunFuTi,
+}
+
+public enum BuildType
+{
+    NoneShow,
+}
+
+public enum RidePetUIType
+{
+    ZuoQi,
+}
+
+public enum ShenHunType
+{
+    FuTi,
+}
+
+public enum Marriage_Type
+{
+    Marriage_Type_QIUHUN,
+    Marriage_Type_MARRIED,
+}
+
+/// <summary>The role's marriage: proposed or married.</summary>
+public class MarriageData
+{
+    public int byMarrytype;
+}
+
+public static class SceneUIClassesGO
+{
+    public static bool IsTheScene(SceneUIClasses scene)
+    {
+        return Global.GetMapSceneUIClass() == scene;
+    }
+}
+
+/// <summary>The icons at the top right: all of them, or the open ones only.</summary>
+public class RightUpIconMgr
+{
+    private static readonly RightUpIconMgr instance = new RightUpIconMgr();
+    public bool IsShowAll;
+
+    public static RightUpIconMgr Instance()
+    {
+        return instance;
+    }
+}
+
+/// <summary>The activities that are open, as the server tells them: the icons of the top box and of its tree.</summary>
+public static class HuoDongCommonFlag
+{
+    public static readonly List<int> OpenTopIcons = new List<int>();
+    public static readonly List<int> ActiveTreeActivities = new List<int>();
+
+    public static List<int> GetTopIconBoxDownRightIconIsOpen()
+    {
+        return OpenTopIcons;
+    }
+
+    public static List<int> TopIconTreeActivityActivedLst()
+    {
+        return ActiveTreeActivities;
+    }
+}
+
+/// <summary>The preview of the functions the role's level opens next.</summary>
+public static class GongnengYugaoMgr
+{
+    public static GongnengYugaoPart img;
+}
+
+public static class UIHelper
+{
+    /// <summary>Whether the function is open at the role's level (SystemParams: GongNeng_NAME); else the hint says from which.</summary>
+    public static bool IsGongNengOpenedOrHint(GongNengIDs function, bool hint)
+    {
+        long level = ConfigSystemParam.GetSystemParamIntByName("GongNeng_" + function);
+        if (Global.Data.roleData.Level >= level)
+            return true;
+        if (hint)
+            Super.HintMainText(Server.Tools.StringUtil.substitute(Global.GetLang("{0}级开放"), level));
+        return false;
+    }
+}
+
+/// <summary>The role's camp (ShiLi).</summary>
+public static class ShiLiData
+{
+    public static void OpenShiLiWindow()
+    {
+        PlayZone.GlobalPlayZone.ShowShiLiWindow();
+    }
+}
+
+/// <summary>The role's god soul (ShenHun): whether it is transformed.</summary>
+public static class ShenHunData
+{
+    public static bool IsInBianShenState()
+    {
+        return Global.Data.roleData.BianShen;
+    }
+}

@@ -1,0 +1,204 @@
+using System.Collections.Generic;
+using AldaRix.GameEngine.Logic;
+using AldaRix.GameFramework.Logic;
+using UnityEngine;
+using Xunit;
+
+public class PlayZoneMenuUITests : GameTest
+{
+    static PlayZone Zone
+    {
+        get { return PlayZone.GlobalPlayZone; }
+    }
+
+    void WaitForCommand(string command)
+    {
+        WaitFor(() => Server.Received.Contains(command), command);
+    }
+
+    static void Menu(string menu, string entry)
+    {
+        Input("click " + menu);
+        Input("click " + entry);
+    }
+
+    [Fact]
+    public void The_switches_show_and_hide_the_buffers_and_the_icons()
+    {
+        EnterGame();
+        Input("click [-] 收起状态");
+        Assert.False(Zone.BufferBox.Visibility);
+        Input("click [+] 展开状态");
+        Assert.True(Zone.BufferBox.Visibility);
+        Input("click [-] 收起图标");
+        Assert.False(RightUpIconMgr.Instance().IsShowAll);
+        Input("click [+] 展开所有图标");
+        Assert.True(RightUpIconMgr.Instance().IsShowAll);
+        Input("click [-] 收起信息");
+        Assert.True(Shows("[+] 展开信息"));
+    }
+
+    [Fact]
+    public void The_daily_and_treasure_books_close_and_lead_the_guide()
+    {
+        EnterGame();
+        Input("click 每日必做");
+        Input("select MeiRiBiZuoPart -1 0");
+        Assert.Null(Object.FindObjectOfType<MeiRiBiZuoPart>());
+        Input("click 每日必做");
+        Input("select MeiRiBiZuoPart 42 0");
+        Assert.Null(Object.FindObjectOfType<MeiRiBiZuoPart>());
+        Assert.Equal(42, SystemHelpMgr.GuideID);
+        Input("click 宝典");
+        Input("select BaodianPart 43 -10");
+        Assert.Null(Object.FindObjectOfType<BaodianPart>());
+        Assert.Equal(42, SystemHelpMgr.GuideID);
+        Input("click 宝典");
+        Input("select BaodianPart 44 0");
+        Assert.Equal(44, SystemHelpMgr.GuideID);
+    }
+
+    [Fact]
+    public void Refining_closes_on_its_close_choice_only()
+    {
+        EnterGame();
+        Input("click 炼制");
+        Input("select LianzhiPart 3 1");
+        Assert.NotNull(Object.FindObjectOfType<LianzhiPart>());
+        Input("select LianzhiPart 3 0");
+        Assert.Null(Object.FindObjectOfType<LianzhiPart>());
+    }
+
+    [Fact]
+    public void Gathering_starts_finishes_and_stops_and_an_npc_gathering_clicks_the_npc()
+    {
+        EnterGame();
+        Zone.ShowCaijiBar(77, false);
+        Input("select CaiJiBar 0 1");
+        WaitForCommand("360 1001:77");
+        Input("select CaiJiBar 1 1");
+        WaitForCommand("361 1001:77");
+        Input("select CaiJiBar 0 -1");
+        Assert.Null(Object.FindObjectOfType<CaiJiBar>());
+        Zone.ShowCaijiBar(102, true);
+        Input("select CaiJiBar 1 1");
+        Assert.True(Shows("年轻人，有什么事？"));
+    }
+
+    [Fact]
+    public void The_function_preview_closes_and_flies_the_function_image()
+    {
+        EnterGame();
+        Input("click 功能预告");
+        Input("select MaskPart 9 0");
+        Assert.NotNull(Object.FindObjectOfType<MaskPart>());
+        Input("select MaskPart 9 1");
+        Assert.Null(Object.FindObjectOfType<MaskPart>());
+        Assert.Equal(9, Zone.LastImgAnimation);
+        Assert.Equal(32, Object.FindObjectOfType<GongnengYugaoPart>().ShownLevel);
+    }
+
+    [Fact]
+    public void The_system_menu_opens_attributes_bag_retreat_and_activity_pages_once()
+    {
+        EnterGame();
+        Menu("系统菜单", "人物属性");
+        Menu("系统菜单", "角色信息");
+        Assert.Single(Object.FindObjectsOfType<LeaderAttributePart>());
+        Menu("系统菜单", "背包");
+        Menu("系统菜单", "闭关");
+        Menu("系统菜单", "特权活动");
+        Assert.NotNull(Object.FindObjectOfType<ParcelPart>());
+        Assert.NotNull(Object.FindObjectOfType<BiGuanPart>());
+        Assert.NotNull(Object.FindObjectOfType<GiftBagsPart>());
+    }
+
+    [Fact]
+    public void The_main_menu_switches_the_ui_opens_pk_and_vip_and_keeps_its_map_restrictions()
+    {
+        EnterGame();
+        Menu("主菜单", "地图");
+        Assert.False(Shows("错误"));
+        Menu("主菜单", "地图");
+        Assert.True(Shows("错误"));
+        Menu("主菜单", "PK模式");
+        Assert.NotNull(Object.FindObjectOfType<PVPMenuPart>());
+        Menu("主菜单", "MU");
+        Assert.NotNull(Object.FindObjectOfType<MUVipPart>());
+        Teleport(20);
+        Menu("主菜单", "地图");
+        Assert.True(ShowsPart("该地图不允许操作"));
+        Assert.True(Shows("错误"));
+        Teleport(21);
+        Menu("主菜单", "地图");
+        Assert.NotNull(Object.FindObjectOfType<RebirthMainPart>());
+    }
+
+    [Fact]
+    public void The_quick_menu_opens_its_windows_and_keeps_its_map_restrictions()
+    {
+        EnterGame();
+        Menu("快捷菜单", "聊天");
+        Menu("快捷菜单", "互动");
+        Menu("快捷菜单", "行囊");
+        Menu("快捷菜单", "特权");
+        Assert.NotNull(Object.FindObjectOfType<GameChatBoxPart>());
+        Assert.NotNull(Object.FindObjectOfType<InteractionPart>());
+        Assert.NotNull(Object.FindObjectOfType<GamePayerRolePart>());
+        Assert.NotNull(Object.FindObjectOfType<ArmyTeQuanPart>());
+        Menu("快捷菜单", "快速战斗");
+        Assert.True(Zone.AutoPlaying);
+        Teleport(23);
+        Menu("快捷菜单", "快速战斗");
+        Assert.True(Zone.AutoPlaying);
+        Assert.True(ShowsPart("该地图不允许操作"));
+    }
+
+    [Fact]
+    public void The_activity_menu_opens_its_activities_except_on_cross_server_maps()
+    {
+        EnterGame();
+        Menu("活动菜单", "命相");
+        Menu("活动菜单", "竞技场");
+        Menu("活动菜单", "登录有礼");
+        Menu("活动菜单", "首充");
+        Menu("活动菜单", "猜大小");
+        Assert.NotNull(Object.FindObjectOfType<MingXiangPart>());
+        Assert.NotNull(Object.FindObjectOfType<ArenaPart>());
+        Assert.Equal(0, Object.FindObjectOfType<ChongzhiHuikuiPart>().ItemPage);
+        Assert.NotNull(Object.FindObjectOfType<ChongZhiPart>());
+        Assert.NotNull(Object.FindObjectOfType<CaiDaXiaoPart>());
+        HuoDongCommonFlag.ActiveTreeActivities.AddRange(new[] { 1, 2 });
+        Menu("活动菜单", "节日活动");
+        HuoDongCommonFlag.ActiveTreeActivities.Clear();
+        Assert.NotNull(Object.FindObjectOfType<MergedActivityPart>());
+        Teleport(22);
+        Menu("活动菜单", "嗜血祭坛");
+        Assert.Null(Object.FindObjectOfType<ActivityPart>());
+    }
+
+    [Fact]
+    public void Every_role_menu_entry_opens_its_window_or_says_why_not()
+    {
+        EnterGame();
+        for (int id = 0; id <= 35; id++)
+        {
+            Super.CloseAllUIWindow();
+            Engine.Frame();
+            Input("click 角色菜单");
+            Input("select NPCDialogPart " + id + " 0");
+            bool opened = Object.FindObjectOfType<AldaRix.GameEngine.SilverLight.GChildWindow>() != null;
+            Assert.True(opened || ShowsPart("级开放"), "role menu entry " + id);
+        }
+    }
+
+    [Fact]
+    public void The_climbing_tower_opens_the_rebirth_boss_or_goes_on()
+    {
+        EnterGame();
+        Menu("爬塔", "转生BOSS");
+        Assert.NotNull(Object.FindObjectOfType<RebirthBossPart>());
+        Menu("爬塔", "下一个试炼");
+        WaitForCommand("370 1001");
+    }
+}
