@@ -34,6 +34,14 @@ public class PlayZoneMenuTests : GameTest
         Input("click 村长");
         Input("click [可接]初入江湖");
         Assert.True(Shows("初入江湖"));
+        Input("click 村长");
+        Input("click [可接]日常巡逻");
+        WaitForCommand("141 1001:102:3001");
+        Assert.NotNull(Object.FindObjectOfType<RiChangTaskPart>());
+        Input("click 村长");
+        Input("click [可接]试炼任务");
+        WaitForCommand("141 1001:102:3002");
+        Assert.NotNull(Object.FindObjectOfType<TaskPart>());
     }
 
     [Fact]
