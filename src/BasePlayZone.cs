@@ -14,9 +14,12 @@ public class BasePlayZone : UserControl
     }
 }
 
-/// <summary>
-/// A part the system help (the guide) can point at.
-/// </summary>
-public interface ISystemHelpPart
+namespace AldaRix.GameFramework.Logic
 {
+    /// <summary>
+    /// A part the system help (the guide) can point at.
+    /// </summary>
+    public interface ISystemHelpPart
+    {
+    }
 }

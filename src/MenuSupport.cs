@@ -1,3 +1,6 @@
+using System.Linq;
+using System.Xml.Linq;
+using UnityEngine;
 using System.Collections.Generic;
 using AldaRix.GameEngine.Logic;
 using AldaRix.GameFramework.Logic;
@@ -143,12 +146,35 @@ public static class UIHelper
     }
 }
 
+/// <summary>The rows of the game's tables.</summary>
+public static class XMLCreater
+{
+    /// <summary>A camp: its home map in the camps' contest.</summary>
+    public class MUComp
+    {
+        public int ID;
+        public int MapCode;
+    }
+}
+
 /// <summary>The role's camp (ShiLi).</summary>
 public static class ShiLiData
 {
     public static void OpenShiLiWindow()
     {
         PlayZone.GlobalPlayZone.ShowShiLiWindow();
+    }
+
+    public static int GetSelfCompType()
+    {
+        return Global.Data.roleData.CompType;
+    }
+
+    /// <summary>The camp of the camps' table (Config/Comps), or null.</summary>
+    public static XMLCreater.MUComp GetMUCompById(int compType)
+    {
+        XElement comp = XElement.Parse(((TextAsset)Resources.Load("Config/Comps")).text).Elements("Comp").FirstOrDefault(c => (int)c.Attribute("ID") == compType);
+        return comp == null ? null : new XMLCreater.MUComp { ID = compType, MapCode = (int)comp.Attribute("MapCode") };
     }
 }
 
@@ -159,4 +185,32 @@ public static class ShenHunData
     {
         return Global.Data.roleData.BianShen;
     }
+}
+
+/// <summary>The video player: its view is the video window of the main screen.</summary>
+public class VideoSystem
+{
+    private static readonly VideoSystem instance = new VideoSystem();
+
+    public static VideoSystem GetInstance()
+    {
+        return instance;
+    }
+
+    public void CloseVideoView()
+    {
+        PlayZone.GlobalPlayZone.CloseShiPinPart();
+    }
+}
+
+public enum PerformanceTypes
+{
+    HiUsage,
+    LowUsage,
+}
+
+/// <summary>How much the game draws: the quality the settings chose.</summary>
+public static class PerformanceCtrl
+{
+    public static PerformanceTypes PerformanceType { get; set; }
 }

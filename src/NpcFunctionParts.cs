@@ -17,7 +17,11 @@ public class RepetitionPart : SelectablePart { }
 public class YabiaoPart : SelectablePart { }
 public class ShiLianTaPart : SelectablePart { }
 public class PortableBagPart : SelectablePart { }
-public class GamePayerRolePart : SelectablePart { }
+/// <summary>The role's window: its star soul page.</summary>
+public class GamePayerRolePart : SelectablePart
+{
+    public XingHunPart m_XingHunPart = new XingHunPart();
+}
 public class HuiZhangShopPart : SelectablePart { }
 public class HunqiShopPart : SelectablePart { }
 public class ZhuanZhiPart : SelectablePart { }
@@ -75,7 +79,16 @@ public class GoodIconsPart : SelectablePart
 
 public class QiFuPart : GoodIconsPart { }
 public class JingLingZhaoHuanPart : GoodIconsPart { }
-public class ZaDanCangKuPart : SelectablePart { }
+/// <summary>The smashed-egg storage: the goods it lists.</summary>
+public class ZaDanCangKuPart : SelectablePart
+{
+    public System.Collections.Generic.List<Server.Data.GoodsData> GoodsDataList;
+
+    public void RefreshGoodsDataList(System.Collections.Generic.List<Server.Data.GoodsData> goodsDataList)
+    {
+        GoodsDataList = goodsDataList;
+    }
+}
 public class JingLingCangKuPart : SelectablePart { }
 public class MingXiangPart : SelectablePart { }
 public class ChongZhiPart : SelectablePart { }
@@ -167,7 +180,11 @@ public class JiYuanHuoDongPart : SelectablePart { }
 public class JieRihuodongPart : SelectablePart { }
 public class JueXingPart : SelectablePart { }
 public class LoversWishPart : SelectablePart { }
-public class MarryLoveTockenPart : SelectablePart { }
+/// <summary>The love token: its choices; closing it calls back.</summary>
+public class MarryLoveTockenPart : SelectablePart
+{
+    public AldaRix.GameFramework.Logic.DPSelectedItemEventHandler CloseCallBack;
+}
 public class MeiLinMoFaShuPart : SelectablePart { }
 public class MergedActivityPart : SelectablePart { }
 public class OlympicsPart : SelectablePart { }

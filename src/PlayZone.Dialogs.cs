@@ -62,7 +62,7 @@ public partial class PlayZone
     public void ShowZaDanCangKuWindow(bool fromBag, bool sale = false)
     {
         LevelRefreshCloseHandler h = new LevelRefreshCloseHandler { oldLevel = Global.Data.roleData.Level, Owner = this };
-        NewPart<ZaDanCangKuPart>(ref zaDanCangKuWindow, "砸蛋仓库", h.HandleStorageSelected, h.HandleStorageClosed);
+        zadancangkuPart = NewPart<ZaDanCangKuPart>(ref zaDanCangKuWindow, "砸蛋仓库", h.HandleStorageSelected, h.HandleStorageClosed);
     }
 
     public void CloseZaDanCangKuWindow()
@@ -193,6 +193,11 @@ public partial class PlayZone
     }
 
     /// <summary>The wedding window: its date picker sets the date; its close calls back.</summary>
+    public void OpenHunYanPart(int type, int page, object data, DPSelectedItemEventHandler closeCallBack)
+    {
+        OpenHunYanPart(type, page, closeCallBack);
+    }
+
     public void OpenHunYanPart(int type, int page, DPSelectedItemEventHandler closeCallBack)
     {
         HunYanHandler h = new HunYanHandler { closeCallBack = closeCallBack, Owner = this };

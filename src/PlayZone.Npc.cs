@@ -134,7 +134,7 @@ public partial class PlayZone
     public void ShowYabiaoWindow() { OpenPartWindow<YabiaoPart>("押镖"); }
     public void ShowShiLianTaWindow() { OpenPartWindow<ShiLianTaPart>("试炼塔"); }
     public void ShowPortableBagWindow(bool fromNpc, bool sale) { OpenPartWindow<PortableBagPart>("随身仓库"); }
-    public void ShowGamePayerRoleWindow(GamePayerRolePart_PartID page) { OpenPartWindow<GamePayerRolePart>("角色"); }
+    public void ShowGamePayerRoleWindow(GamePayerRolePart_PartID page) { gamePayerRolePart = OpenPartWindow<GamePayerRolePart>("角色"); }
     public void ShowHuiZhangSHWindow() { OpenPartWindow<HuiZhangShopPart>("徽章商店"); }
     public void ShowHunqiSHWindow() { OpenPartWindow<HunqiShopPart>("魂器商店"); }
     public void ShowZhuanZhiPart() { OpenPartWindow<ZhuanZhiPart>("转职"); }
@@ -142,5 +142,5 @@ public partial class PlayZone
     public void ShowActivityWindow(bool fromIcon, int activityID, int page) { OpenPartWindow<ActivityPart>("活动"); }
     public void ShowMuDuiHuanWindow(int page, int goodsID) { OpenPartWindow<MuDuiHuanPart>("兑换"); }
     public void OPenHuoDongWindow(int page) { OPenHuoDongWindow(page, 0); }
-    public void OpenJoinHunYanPart() { OpenPartWindow<JoinHunYanPart>("参加婚宴"); }
+    public void OpenJoinHunYanPart() { OpenPartWindow<JoinHunYanPart>("参加婚宴").DPSelectedItem = OnJoinHunYanCloseSelected; }
 }

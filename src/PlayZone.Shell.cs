@@ -35,6 +35,7 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
         InitTaskBoxes();
         InitBottomMenu();
         InitMenus();
+        InitActivityIcons();
         RefreshRoleInfo();
         RefreshTasks();
     }

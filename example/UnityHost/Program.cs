@@ -24,7 +24,7 @@ namespace UnityHost
             Engine.Frame();
             Console.Write(Screen());
             string line;
-            while ((line = Console.ReadLine()) != null && line.Trim() != "quit")
+            while (!UnityEngine.Application.isQuitting && (line = Console.ReadLine()) != null && line.Trim() != "quit")
             {
                 if (line.Trim() == "")
                     continue;

@@ -129,7 +129,8 @@ namespace GameServer
                                 reply = chosen == null ? "-1" : Join(role, "RoleID", "RoleName", "Level", "Occupation", "MapCode", "PosX", "PosY", "PKPoints")
                                     + ":" + Value(role, "Buffers", "") + ":" + Value(role, "Skills", "") + ":" + Value(role, "NewStep", "")
                                     + ":" + Value(role, "YaBiao", "") + ":" + Value(role, "LifeV", "1")
-                                    + ":" + Value(role, "Tasks", "none") + ":" + Value(role, "CompletedMainTaskID", "0");
+                                    + ":" + Value(role, "Tasks", "none") + ":" + Value(role, "CompletedMainTaskID", "0")
+                                    + ":" + Value(role, "VIPLevel", "0") + ":" + Value(role, "CompType", "0");
                                 break;
                             case 1132:
                                 if (role != null && fields.Length >= 3)

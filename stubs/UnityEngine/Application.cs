@@ -12,6 +12,14 @@ namespace UnityEngine
         /// <summary>Builds the named scene: the host (the editor's part) sets it.</summary>
         public static Action<string> SceneBuilder;
 
+        /// <summary>Whether the game asked to quit: the host stops playing.</summary>
+        public static bool isQuitting { get; private set; }
+
+        public static void Quit()
+        {
+            isQuitting = true;
+        }
+
         /// <summary>Destroys the scene's objects and builds the named scene.</summary>
         public static void LoadLevel(string name)
         {

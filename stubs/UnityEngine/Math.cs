@@ -159,5 +159,6 @@ namespace UnityEngine
     {
         public static int width { get { return 1280; } }
         public static int height { get { return 720; } }
+        public static bool fullScreen { get; set; }
     }
 }

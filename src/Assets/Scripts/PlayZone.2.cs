@@ -2,20 +2,13 @@ using UnityEngine;
 using System;
 
 using AldaRix.GameFramework;
-using AldaRix.GameFramework.CoordinateSystem;
-using AldaRix.GameFramework.MathLib;
-using AldaRix.GameFramework.ResourceLoader;
-using AldaRix.GameFramework.AssetBundles;
-using AldaRix.GameFramework.FileVisitor;
 using AldaRix.GameFramework.Logic;
 
 using AldaRix.GameEngine.Logic;
-using AldaRix.GameEngine.Data;
 using AldaRix.GameEngine.Network;
 
 
 
-using Shared.Packet;
 using Server;
 using Server.Data;
 

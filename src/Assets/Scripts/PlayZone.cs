@@ -2,30 +2,10 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using ICSharpCode.SharpZipLib.Zip;
-using AldaRix.CrossGameEngineLib.Map;
-using AldaRix.CrossGameEngineCtr.Skill;
 using AldaRix.GameFramework.Logic;
 using AldaRix.GameEngine.Logic;
 using AldaRix.GameEngine.SilverLight;
-using AldaRix.TCPEngine;
-using AldaRix.GameEngine.AI;
-using AldaRix.GameEngine.O;
 using AldaRix.GameEngine.Network;
-using AldaRix.GameEngine.Network.JingJiChang;
-using AldaRix.GameEngine.Network.TopList;
-using AldaRix.GameEngine.Network.ZhanMengLianSai;
-using YouYou;
-using AldaRix.CrossGameEngineLib.Script;
-using AldaRix.Tools.AILang;
-using DebugExpend;
-using AldaRix.GameEngine.Network.BangHui;
-using AldaRix.GameEngine.Network.ShiliBoss;
-using AldaRix.GameFramework.Facade.UIFacade;
-using AldaRix.GameEngine.Network.EffectLimit;
-using AldaRix.CrossGameEngineCtr.Media;
-using AldaRix.GameEngine.Network.FSDJ;
-using HSHotMapLib;
-using AldaRix.Tools;
 
 
 public partial class PlayZone
@@ -380,7 +360,7 @@ public partial class PlayZone
         if (e.ID == 101)
         {
             VideoSystem.GetInstance().CloseVideoView();
-            ReLoadGame(0);
+            StartCoroutine(ReLoadGame(0));
             alreadyRequestedNotice = false;
             MUVoiceManager.GetInstance().ExitRealTimeSceneWhenChangeSystemSetting();
         }
@@ -392,14 +372,14 @@ public partial class PlayZone
         if (e.ID == 103)
         {
             VideoSystem.GetInstance().CloseVideoView();
-            ReLoadGame(1);
+            StartCoroutine(ReLoadGame(1));
             alreadyRequestedNotice = false;
             MUVoiceManager.GetInstance().ExitRealTimeSceneWhenChangeSystemSetting();
         }
         if (e.ID == 104)
         {
             VideoSystem.GetInstance().CloseVideoView();
-            ReLoadGame(4);
+            StartCoroutine(ReLoadGame(4));
             alreadyRequestedNotice = false;
             MUVoiceManager.GetInstance().ExitRealTimeSceneWhenChangeSystemSetting();
         }
@@ -587,11 +567,11 @@ public partial class PlayZone
     {
         if (e.ID == 1)
         {
-            ReLoadGame(3);
+            StartCoroutine(ReLoadGame(3));
         }
         if (e.ID == 2)
         {
-            ReLoadGame(1);
+            StartCoroutine(ReLoadGame(1));
         }
         CloseReconnectionWindow();
         return true;

@@ -13,6 +13,9 @@ namespace Server.Data
         public int PosX;
         public int PosY;
         public int PKPoint;
+        public int VIPLevel;
+        /// <summary>The camp (ShiLi) the role belongs to; 0: none.</summary>
+        public int CompType;
         public int LifeV = 1;
         public int NewStep;
         public int CompletedMainTaskID;

@@ -19,7 +19,7 @@ namespace AldaRix.GameEngine.Audio
             }
         }
 
-        public void PlayAudio(string file, bool loop, bool is3D)
+        public void PlayAudio(string file, bool loop, bool is3D = false)
         {
             Source.clip = Resources.Load(file) as AudioClip;
             Source.loop = loop;

@@ -12,6 +12,8 @@ namespace AldaRix.GameEngine.Logic
         public int GameServerPort;
         public RoleData roleData;
         public SystemSettings SysSetting = new SystemSettings();
+        /// <summary>The goods of the smashed-egg storage.</summary>
+        public System.Collections.Generic.List<Server.Data.GoodsData> JinDanGoodsDataList = new System.Collections.Generic.List<Server.Data.GoodsData>();
         public PlayZone GlobalPlayZone;
         public GameScene GameScene = new GameScene();
         public bool IsArenaBattling;

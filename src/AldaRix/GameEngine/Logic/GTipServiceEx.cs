@@ -28,10 +28,19 @@ namespace AldaRix.GameEngine.Logic
     {
         private static TextBlock tip;
 
+        /// <summary>Called when the tip shown is taken off.</summary>
+        public static DPSelectedItemEventHandler CloseHander;
+
         public static void ShowTip(SpriteSL target, TipTypes tipType, GoodsOwnerTypes ownerType, object data)
         {
             if (tip != null)
+            {
                 Super.MainWindowRoot.Children.Remove(tip, true);
+                DPSelectedItemEventHandler closed = CloseHander;
+                CloseHander = null;
+                if (closed != null)
+                    closed(tip, new DPSelectedItemEventArgs());
+            }
             GoodsData goods = data as GoodsData;
             tip = new TextBlock { Name = "Tip", Text = goods == null ? "" : Global.GetLang("物品") + goods.GoodsID + " x" + goods.GCount };
             Super.MainWindowRoot.Children.Add(tip);

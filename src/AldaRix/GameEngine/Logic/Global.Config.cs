@@ -94,6 +94,23 @@ namespace AldaRix.GameEngine.Logic
             return GetMapSceneUIClass() == SceneUIClasses.ArenaBattle;
         }
 
+        /// <summary>Whether the role is on a map of the camps' contest (ShiLi ZhengBa).</summary>
+        public static bool IsInShiLiZhengBaMap()
+        {
+            return GetMapSceneUIClass() == SceneUIClasses.CompBattle;
+        }
+
+        public static int GetVIPLeve()
+        {
+            return Data.roleData.VIPLevel;
+        }
+
+        /// <summary>A locked screen size plays in a window; else the game fills the screen.</summary>
+        public static void ApplyScreenSizeSetting()
+        {
+            Screen.fullScreen = !Data.SysSetting.ScreenLockSize;
+        }
+
         public static bool IsInZhanMengLianSaiCompetetionMap()
         {
             return GetMapSceneUIClass() == SceneUIClasses.ZhanMengLianSaiBiSai;

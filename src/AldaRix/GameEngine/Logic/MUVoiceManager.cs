@@ -29,5 +29,10 @@ namespace AldaRix.GameEngine.Logic
         {
             RealTimeScene = null;
         }
+
+        public void ExitRealTimeSceneWhenChangeSystemSetting()
+        {
+            ExitRealTimeScene();
+        }
     }
 }

@@ -7,5 +7,16 @@ namespace AldaRix.GameEngine.Logic
     {
         public bool CloseGameMusic;
         public bool HideOtherRoles;
+        public bool CloseGameAudio;
+        public bool AutoAcceptTeamApply = true;
+        public bool RefuseExchangeRequest;
+        public bool RefusePrivateChat;
+        public bool HideChatPopupWin;
+        public bool HideGameEffect;
+        public bool GraphicsQuality = true;
+        public bool ScreenLockSize;
+        public bool HideChiBang;
+        public bool HideOtherRolesStatus;
+        public bool HideOtherRolesChiBangStatus;
     }
 }

@@ -24,6 +24,7 @@ namespace AldaRix.GameEngine.Network
         CMD_SPR_OPENYANGGONGBK = 162,
         CMD_SPR_FETCHVIPDAILYAWARD = 170,
         CMD_SPR_GETYANHUIINFO = 180,
+        CMD_SPR_FORCETOLAOFANG = 190,
         CMD_SPR_GETLUOLANCHENGZHUINFO = 181,
         CMD_SYNC_TIME_BY_CLIENT = 200,
         CMD_SPR_GETGIFTBAGDATA = 310,
@@ -39,6 +40,7 @@ namespace AldaRix.GameEngine.Network
         CMD_SPR_CHANGELINE = 331,
         CMD_SPR_GETSTALLLIST = 340,
         CMD_SPR_GETMARKETGOODS = 341,
+        CMD_SPR_OPENMARKET = 342,
         CMD_SPR_ENTERFUBEN = 350,
         CMD_SPR_LEAVEFUBEN = 351,
         CMD_SPR_DELNPC = 352,
@@ -50,6 +52,8 @@ namespace AldaRix.GameEngine.Network
         CMD_SPR_GETHUANGCHENGMAPINFO = 480,
         CMD_SPR_GETLINGDIMAPINFO = 481,
         CMD_SPR_GETNEWSTEPGIFT = 490,
+        CMD_SPR_GETZHUANXIANGREWARD = 500,
+        CMD_SPR_GETEVERYDAYREWARD = 501,
         CMD_SPR_COPYTEAM = 630,
         CMD_SPR_TELEPORT = 1132,
     }
@@ -245,6 +249,28 @@ namespace AldaRix.GameEngine.Network
             Send(TCPGameServerCmds.CMD_SPR_GETNEWSTEPGIFT, step);
         }
 
+        /// <summary>Sends the role to the prison (the red-named role's request).</summary>
+        public void SpriteForceToLaoFang()
+        {
+            Send(TCPGameServerCmds.CMD_SPR_FORCETOLAOFANG, Global.Data.roleData.RoleID);
+        }
+
+        /// <summary>Opens (1) or closes the role's stall under its name.</summary>
+        public void SpriteOpenMarketCmd(string stallName, int open)
+        {
+            Send(TCPGameServerCmds.CMD_SPR_OPENMARKET, Global.Data.roleData.RoleID, stallName, open);
+        }
+
+        public void GetZhuanXiangReward(int flag)
+        {
+            Send(TCPGameServerCmds.CMD_SPR_GETZHUANXIANGREWARD, Global.Data.roleData.RoleID, flag);
+        }
+
+        public void GetEveryDayReward(int flag)
+        {
+            Send(TCPGameServerCmds.CMD_SPR_GETEVERYDAYREWARD, Global.Data.roleData.RoleID, flag);
+        }
+
         /// <summary>Asks the player to confirm the teleport; on OK it goes to the server.</summary>
         public void SpriteTaskTransport(int toMapCode, int toPosX, int toPosY, int teleportId, int toBoss = 0)
         {
@@ -323,7 +349,7 @@ namespace AldaRix.GameEngine.Network
         /// <summary>
         /// The role of the enter-game answer: RoleID:RoleName:Level:Occupation:MapCode:PosX:PosY:PKPoint, then its
         /// buffers (BufferID,BufferSecs,BufferVal;...), skills (ID,...), new-role step, escort (YaBiaoID,State,TakeGoods),
-        /// life, tasks (TaskID,Val1,Val2,Focus;... or "none": no task data) and last main task. What runs on time
+        /// life, tasks (TaskID,Val1,Val2,Focus;... or "none": no task data), last main task, VIP level and camp. What runs on time
         /// starts now.
         /// </summary>
         private static RoleData ParseRoleData(string[] fields)
@@ -343,6 +369,11 @@ namespace AldaRix.GameEngine.Network
             foreach (string skill in fields[9].Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
                 role.SkillDataList.Add(new SkillData { SkillID = int.Parse(skill) });
             role.CompletedMainTaskID = int.Parse(fields[14]);
+            if (fields.Length >= 17)
+            {
+                role.VIPLevel = int.Parse(fields[15]);
+                role.CompType = int.Parse(fields[16]);
+            }
             if (fields[13] != "none")
             {
                 role.TaskDataList = new List<TaskData>();

@@ -14,6 +14,8 @@ namespace AldaRix.GameFramework.Logic
         public int ID;
         public int IDType;
         public int Type;
+        public int Index;
+        public int Flag;
         public object Tag;
         public string Title;
         public object Data;

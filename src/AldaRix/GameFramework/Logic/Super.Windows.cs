@@ -16,6 +16,13 @@ namespace AldaRix.GameFramework.Logic
                     ((GChildWindow)zone[i]).Close();
         }
 
+        /// <summary>A window over the whole screen: while it shows (self), the main screen's UI hides.</summary>
+        public static void SwitchSelfWindowAndMainUI(UnityEngine.GameObject window, bool self)
+        {
+            window.SetActive(self);
+            GData.GlobalPlayZone.SwitchMainUI(!self);
+        }
+
         public static TaskData GetTaskDataByTaskID(int taskID)
         {
             return GData.roleData.TaskDataList == null ? null : GData.roleData.TaskDataList.FirstOrDefault(t => t.DoingTaskID == taskID);

@@ -1,0 +1,158 @@
+using System;
+using System.Collections.Generic;
+using AldaRix.GameEngine.Logic;
+using AldaRix.GameEngine.Network;
+using AldaRix.GameEngine.SilverLight;
+using AldaRix.GameFramework.Logic;
+using UnityEngine;
+
+// The parts of the main screen's activity, stall, settings, marriage and relic windows (Assets/Scripts/PlayZone.cs,
+// PlayZone.2.cs): each shows its window and gives the player's choices to DPSelectedItem.
+
+public class MeiriHaoliPart : SelectablePart { }
+public class JieriHuodongPart : SelectablePart { }
+public class HefuHuikuiPart : SelectablePart { }
+public class DengluChoujiangPart : SelectablePart { }
+public class ChongzhiFanliPart : SelectablePart { }
+public class HuiKuiHuodongPart : SelectablePart { }
+public class WeiDuanHaoLiPart : SelectablePart { }
+public class ZaDanPart : SelectablePart { }
+public class DengluDaliPart : SelectablePart { }
+public class AutoPlayPart : SelectablePart { }
+public class FuhuoPart : SelectablePart { }
+public class ReconnectionPart : SelectablePart { }
+public class BuyRingPart : SelectablePart { }
+public class LoveFuBenPart : SelectablePart { }
+public class ArenaResultPart : SelectablePart { }
+public class ZhanMengLianSaiCompetitionResultPart : SelectablePart { }
+public class SharePart : SelectablePart { }
+public class InvitePart : SelectablePart { }
+public class XuanFuPart : SelectablePart { }
+public class QiFuShuoMingPart : SelectablePart { }
+public class BianQiangPart : SelectablePart { }
+public class OtherStallPart : SelectablePart { }
+public class WuPinShangJiaPart : SelectablePart { }
+public class StallLogPart : SelectablePart { }
+public class XingHunJinJiePart : SelectablePart { }
+public class GoodsPackViewPart : SelectablePart { }
+public class PiliangUsePart : SelectablePart { }
+public class AdendaView : SelectablePart { }
+public class AvailableSoulGuardPart : SelectablePart { }
+public class DiamondPulverizationPart : SelectablePart { }
+public class QiRiKuanghaunMergedActivityPart : SelectablePart { }
+public class WolfSoulFieldAwardPart : SelectablePart { }
+public class WolfSoulFieldAttackPart : SelectablePart { }
+public class WolfSoulFieldWorldPart : SelectablePart { }
+public class WolfSoulFieldCityInfoPart : SelectablePart { }
+public class SoulCometStoneGroupPart : SelectablePart { }
+public class YuanSuJueXingPart : SelectablePart { }
+public class YuanSuJueXingUpLevelPart : SelectablePart { }
+public class FriendFuMoPart : SelectablePart { }
+public class ShenQiPropertyPart : SelectablePart { }
+public class ArmyCaiJiPart : SelectablePart { }
+public class ZhanMengHongBaoPart : SelectablePart { }
+public class ChaiHongBaoPart : SelectablePart { }
+public class HongBaoDetailsPart : SelectablePart { }
+public class YaoSaiCallBossPart : SelectablePart { }
+public class YaoSaiBossInfoPart : SelectablePart { }
+public class DialyTaskAlertPart : SelectablePart { }
+
+/// <summary>The first world: a window over the whole screen; closing it cleans up the windows it opened.</summary>
+public class FirstWorldPart : SelectablePart
+{
+    public void CleanUpChildWindows()
+    {
+        for (int i = Container.Count - 1; i >= 0; i--)
+            if (Container[i] is GChildWindow)
+                ((GChildWindow)Container[i]).Close();
+    }
+}
+
+/// <summary>The role's stall: its name, the time it stalls for and the state of its bottom buttons.</summary>
+public class StallPart : SelectablePart
+{
+    public UILabel m_LblStallName;
+    public int TotalTime;
+    public int BottomBtnState;
+
+    public StallPart()
+    {
+        m_LblStallName = gameObject.AddComponent<UILabel>();
+        m_LblStallName.text = Global.Data.roleData.RoleName + Global.GetLang("的摊位");
+    }
+
+    public void SetTotalTime(int totalTime)
+    {
+        TotalTime = totalTime;
+    }
+
+    public void SetBottomBtnState(int state)
+    {
+        BottomBtnState = state;
+    }
+}
+
+/// <summary>The stall's outline: how long the role stalls (seconds).</summary>
+public class StallOutLineSetPart : SelectablePart
+{
+    public int m_nOutLineTotalTime = 8 * 3600;
+}
+
+/// <summary>The exchange: its new stall page once opened.</summary>
+public class JiaoYiSuoPart : SelectablePart
+{
+    public StallPart m_StallNewPart;
+}
+
+/// <summary>The star soul page of the role's window.</summary>
+public class XingHunPart
+{
+    public bool StarNodeGray;
+
+    public void SetStarNodeGray()
+    {
+        StarNodeGray = true;
+    }
+}
+
+/// <summary>The date picker: the day it shows, from today.</summary>
+public class SelectDatePart : SelectablePart
+{
+    public DateTime Date = DateTime.Today;
+
+    public int GetYear() { return Date.Year; }
+    public int GetMonth() { return Date.Month; }
+    public int GetDay() { return Date.Day; }
+}
+
+/// <summary>The guard statue: equipping a soul guard sends it to the server.</summary>
+public class GuardStatuePart : SelectablePart
+{
+    public void EquipSoulGuardByGoodsID(int goodsID)
+    {
+        GameInstance.Game.SpriteModGoods(1, 0, goodsID, 1, 0, 1, 0, "");
+    }
+}
+
+/// <summary>The army list: which list it shows.</summary>
+public class ArmyGropListPart : SelectablePart
+{
+    public enum ArmyGroupListType
+    {
+        ArmyGroupList,
+    }
+
+    public ArmyGroupListType ListType;
+}
+
+/// <summary>The system settings: a check box for each setting (its ID), showing the saved value.</summary>
+public class SystemSettingPart : SelectablePart
+{
+    public void AddCheckBox(int id, string label, bool check)
+    {
+        GCheckBox box = new GCheckBox { Name = "Setting" + id, Label = Global.GetLang(label), Check = check };
+        box.MouseLeftButtonUp += (s, e) => DPSelectedItem(box, new DPSelectedItemEventArgs { ID = id });
+        Canvas.SetTop(box, Container.Children.Count * 20);
+        Container.Children.Add(box);
+    }
+}
