@@ -136,6 +136,13 @@ public class HunYanPart : SelectablePart
 {
     public System.DateTime WeddingDate { get; private set; }
 
+    public HunYanPart()
+    {
+        AldaRix.GameEngine.SilverLight.TextBlock selectDate = new AldaRix.GameEngine.SilverLight.TextBlock { Name = "SelectDate", Text = AldaRix.GameEngine.Logic.Global.GetLang("选择日期") };
+        selectDate.MouseLeftButtonUp = (s, e) => PlayZone.GlobalPlayZone.ShowSelectDateWindow();
+        Container.Children.Add(selectDate);
+    }
+
     public void SetDateTime(int year, int month, int day)
     {
         WeddingDate = new System.DateTime(year, month, day);

@@ -130,7 +130,7 @@ namespace GameServer
                                     + ":" + Value(role, "Buffers", "") + ":" + Value(role, "Skills", "") + ":" + Value(role, "NewStep", "")
                                     + ":" + Value(role, "YaBiao", "") + ":" + Value(role, "LifeV", "1")
                                     + ":" + Value(role, "Tasks", "none") + ":" + Value(role, "CompletedMainTaskID", "0")
-                                    + ":" + Value(role, "VIPLevel", "0") + ":" + Value(role, "CompType", "0");
+                                    + ":" + Value(role, "VIPLevel", "0") + ":" + Value(role, "CompType", "0") + ":" + Value(role, "Marriage", "");
                                 break;
                             case 1132:
                                 if (role != null && fields.Length >= 3)

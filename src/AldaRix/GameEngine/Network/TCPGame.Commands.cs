@@ -292,6 +292,7 @@ namespace AldaRix.GameEngine.Network
                         if (fields.Length >= 15)
                         {
                             Global.Data.roleData = ParseRoleData(fields);
+                            Global.Data.MarriageData = fields.Length >= 18 && fields[17] != "" ? new MarriageData { byMarrytype = int.Parse(fields[17]) } : null;
                             State = GameStates.CLIENT_LOGON;
                         }
                         break;
@@ -349,7 +350,7 @@ namespace AldaRix.GameEngine.Network
         /// <summary>
         /// The role of the enter-game answer: RoleID:RoleName:Level:Occupation:MapCode:PosX:PosY:PKPoint, then its
         /// buffers (BufferID,BufferSecs,BufferVal;...), skills (ID,...), new-role step, escort (YaBiaoID,State,TakeGoods),
-        /// life, tasks (TaskID,Val1,Val2,Focus;... or "none": no task data), last main task, VIP level and camp. What runs on time
+        /// life, tasks (TaskID,Val1,Val2,Focus;... or "none": no task data), last main task, VIP level, camp and marriage (its type; empty: none). What runs on time
         /// starts now.
         /// </summary>
         private static RoleData ParseRoleData(string[] fields)

@@ -1,0 +1,131 @@
+using AldaRix.GameEngine.Logic;
+using AldaRix.GameFramework.Logic;
+using Server.Data;
+using UnityEngine;
+using Xunit;
+
+/// <summary>The main screen's activity icons, settings, stall, marriage and relic windows (Assets/Scripts/PlayZone*.cs).</summary>
+public class PlayZoneActivityTests : GameTest
+{
+    static PlayZone Zone
+    {
+        get { return PlayZone.GlobalPlayZone; }
+    }
+
+    void WaitForCommand(string command)
+    {
+        WaitFor(() => Server.Received.Contains(command), command);
+    }
+
+    [Fact]
+    public void Activity_icons_open_their_window_once_and_hide_where_it_says()
+    {
+        EnterGame();
+        Input("click 节日");
+        Input("click 节日");
+        Assert.Single(Screen(), "| 节日活动");
+        Input("select JieriHuodongPart 0 0");
+        Assert.False(Shows("节日"));
+        Input("click 宝库");
+        Input("select ZaDanPart 0 1");
+        Assert.True(Shows("砸蛋仓库"));
+        Input("click 礼包4");
+        Assert.True(Shows("礼包中心"));
+    }
+
+    [Fact]
+    public void Prison_first_world_and_the_ring_teleport()
+    {
+        EnterGame("gus", "Gus");
+        Input("click 牢房");
+        WaitForCommand("190 1005");
+        Input("click 仙境");
+        Assert.False(Shows("村长"));
+        Input("select FirstWorldPart 0 0");
+        Assert.True(Shows("村长"));
+        Super.AutoFindRoad(2, 0, 0, 0);
+        Input("click 传送戒指");
+        Assert.True(Shows("是否传送到仙踪林？"));
+        Input("click 取消");
+        Teleport(25);
+        Input("click 传送戒指");
+        Assert.True(Shows("处于副本地图或者战场状态不允许使用传送戒指"));
+    }
+
+    [Fact]
+    public void The_ring_needs_VIP_2()
+    {
+        EnterGame();
+        Super.AutoFindRoad(2, 0, 0, 0);
+        Input("click 传送戒指");
+        Assert.True(Shows("VIP2级或更换传送戒指拥有该功能!"));
+        Assert.False(Shows("是否传送到仙踪林？"));
+    }
+
+    [Fact]
+    public void System_settings_set_their_fields_pair_the_hidings_save_and_reload()
+    {
+        EnterGame();
+        Input("click 系统设置");
+        Input("click Setting201");
+        Assert.True(Global.Data.SysSetting.CloseGameMusic);
+        Input("click Setting203");
+        Assert.False(Global.Data.SysSetting.AutoAcceptTeamApply);
+        Input("click Setting207");
+        Assert.True(Shows("隐藏"));
+        Input("click Setting305");
+        Assert.True(Global.Data.SysSetting.HideOtherRolesStatus && !Global.Data.SysSetting.HideOtherRolesChiBangStatus);
+        Input("click Setting306");
+        Assert.True(!Global.Data.SysSetting.HideOtherRoles && Global.Data.SysSetting.HideOtherRolesChiBangStatus && !Global.Data.SysSetting.HideOtherRolesStatus);
+        Input("select SystemSettingPart 106 0");
+        Assert.False(Shows("[x] 关闭音乐"));
+        Assert.Contains("<CloseGameMusic>true</CloseGameMusic>", PlayerPrefs.GetString("SysSetting"));
+        Input("click 系统设置");
+        Input("select SystemSettingPart 101 0");
+        WaitFor("账号登录");
+    }
+
+    [Fact]
+    public void The_love_token_opens_the_wedding_whose_date_is_picked_and_the_love_dungeon()
+    {
+        EnterGame("gus", "Gus");
+        Input("click 角色菜单");
+        Input("click 爱情");
+        Input("select MarryLoveTockenPart 3 0");
+        Input("click SelectDate");
+        Input("select SelectDatePart 1 0");
+        Assert.Single(Screen(), "| 选择日期");
+        Assert.Equal(System.DateTime.Today, Object.FindObjectOfType<HunYanPart>().WeddingDate);
+        Input("select MarryLoveTockenPart 4 0");
+        Assert.False(Shows("爱情信物"));
+        Assert.True(Shows("爱情副本"));
+        Zone.ShowArenaWindow();
+        Input("select ArenaPart 0 0");
+        Assert.False(Shows("竞技场"));
+        Assert.True(Shows("排行榜"));
+    }
+
+    [Fact]
+    public void The_stall_starts_with_its_name_and_time_and_relic_windows_send_their_choices()
+    {
+        EnterGame("gus", "Gus");
+        Input("click 摆摊");
+        Input("select StallPart 2 0");
+        Input("select StallOutLineSetPart 2 0");
+        WaitForCommand("342 1005:Gus的摊位:1");
+        Assert.Equal(2, Object.FindObjectOfType<StallPart>().BottomBtnState);
+        Assert.False(Shows("离线摆摊"));
+        Input("select StallPart 0 0");
+        Assert.False(Shows("Gus的摊位"));
+        Zone.OpenMergedActivityWindow(null);
+        Input("select MergedActivityPart 8 0");
+        Input("select EveryDayHuodongPart 1 0");
+        WaitForCommand("501 1005:0");
+        Zone.ShowGuardStatueWindow();
+        Zone.ShowAvailableSoulGuardWindow();
+        AvailableSoulGuardPart guards = Object.FindObjectOfType<AvailableSoulGuardPart>();
+        guards.DPSelectedItem(guards, new DPSelectedItemEventArgs { ID = 1, Data = new GoodsData { GoodsID = 3001 } });
+        WaitForCommand("125 1005:1:0:3001:1:0:1:0:");
+        Assert.False(Shows("可用战斥"));
+    }
+}
