@@ -62,6 +62,12 @@ public partial class PlayZone
         AddMenuButton("仙境", ShowFirstWorldWindow);
         AddMenuButton("传送戒指", () => TeleportToLastAutoRoad(null));
         AddMenuButton("牢房", () => OnLaoFangRequested(this, EventArgs.Empty));
+        AddMenuButton("交易所", OpenJiaoYiSuo);
+        AddMenuButton("我要变强", ShowBianQiang);
+        AddMenuButton("邀请", ShowInviteWindow);
+        AddMenuButton("炫富", ShowXuanFuWindow);
+        AddMenuButton("祈福说明", ShowQiFuShuoMing);
+        AddMenuButton("战斥堂", ShowGuardStatueWindow);
     }
 
     /// <summary>Opens the part's window with the handler of its choices.</summary>

@@ -223,13 +223,13 @@ public partial class PlayZone
 
     public void ShowLuolanchengzhanResultWindow(LuoLanChengZhanResultInfo item)
     {
-        m_LuolanchengzhanResultPart = OpenPartWindow<LuolanchengzhanResultPart>("落岚城战结果");
+        m_LuolanchengzhanResultPart = ShowPart<LuolanchengzhanResultPart>("落岚城战结果", OnLuolanResultClosed);
         new LuoLanResultHandler { item = item, Owner = this }.HandleLuoLanResultShown(this, null);
     }
 
     public void ShowLangHunLingYuResultWindow(LangHunLingYuAwardsData item)
     {
-        langhunlingyuResult = OpenPartWindow<LangHunLingYuResultPart>("狼魂领域结果");
+        langhunlingyuResult = ShowPart<LangHunLingYuResultPart>("狼魂领域结果", OnLangHunLingYuResultItemSelected);
         new LangHunAwardsHandler { item = item, Owner = this }.HandleLangHunAwardsShown(this, null);
     }
 

@@ -106,6 +106,26 @@ public class PlayZoneActivityTests : GameTest
     }
 
     [Fact]
+    public void Exchange_invite_and_result_windows_close_on_their_choice_and_becoming_stronger_leads_the_guide()
+    {
+        EnterGame();
+        Input("click 交易所");
+        Input("select JiaoYiSuoPart -1 0");
+        Assert.Single(Screen(), "| 交易所");
+        Input("click 邀请");
+        Input("select InvitePart 2 0");
+        Assert.True(Shows("截图已分享"));
+        Assert.Single(Screen(), "| 邀请");
+        Zone.ShowLuolanchengzhanResultWindow(new LuoLanChengZhanResultInfo());
+        Input("select LuolanchengzhanResultPart 1 0");
+        Assert.False(Shows("落岚城战结果"));
+        Input("click 我要变强");
+        Input("select BianQiangPart 1536 0");
+        Assert.Equal(1536, SystemHelpMgr.GuideID);
+        Assert.Single(Screen(), "| 我要变强");
+    }
+
+    [Fact]
     public void The_stall_starts_with_its_name_and_time_and_relic_windows_send_their_choices()
     {
         EnterGame("gus", "Gus");
