@@ -6,11 +6,6 @@ using Xunit;
 
 public class BarTests : GameTest
 {
-    static PlayZone Zone
-    {
-        get { return PlayZone.GlobalPlayZone; }
-    }
-
     /// <summary>The icon under the bar.</summary>
     static GameObject Icon(Transform bar)
     {

@@ -39,6 +39,17 @@ public abstract class GameTest : EngineTest, IDisposable
             Server.Stop();
     }
 
+    protected static PlayZone Zone
+    {
+        get { return PlayZone.GlobalPlayZone; }
+    }
+
+    /// <summary>Waits until the server stand-in received the command ("CMD fields").</summary>
+    protected void WaitForCommand(string command)
+    {
+        WaitFor(() => Server.Received.Contains(command), command);
+    }
+
     protected static void Input(string line)
     {
         Assert.True(UnityHost.Program.Input(line), line);

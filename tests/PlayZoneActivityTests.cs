@@ -7,16 +7,6 @@ using Xunit;
 /// <summary>The main screen's activity icons, settings, stall, marriage and relic windows (Assets/Scripts/PlayZone*.cs).</summary>
 public class PlayZoneActivityTests : GameTest
 {
-    static PlayZone Zone
-    {
-        get { return PlayZone.GlobalPlayZone; }
-    }
-
-    void WaitForCommand(string command)
-    {
-        WaitFor(() => Server.Received.Contains(command), command);
-    }
-
     [Fact]
     public void Activity_icons_open_their_window_once_and_hide_where_it_says()
     {

@@ -7,16 +7,6 @@ using Xunit;
 
 public class PlayZoneMenuTests : GameTest
 {
-    static PlayZone Zone
-    {
-        get { return PlayZone.GlobalPlayZone; }
-    }
-
-    void WaitForCommand(string command)
-    {
-        WaitFor(() => Server.Received.Contains(command), command);
-    }
-
     [Fact]
     public void The_npcs_of_the_map_open_their_dialog_with_their_tasks_and_functions()
     {

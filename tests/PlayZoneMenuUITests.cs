@@ -6,16 +6,6 @@ using Xunit;
 
 public class PlayZoneMenuUITests : GameTest
 {
-    static PlayZone Zone
-    {
-        get { return PlayZone.GlobalPlayZone; }
-    }
-
-    void WaitForCommand(string command)
-    {
-        WaitFor(() => Server.Received.Contains(command), command);
-    }
-
     static void Menu(string menu, string entry)
     {
         Input("click " + menu);

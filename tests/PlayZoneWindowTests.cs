@@ -10,20 +10,12 @@ public class PlayZoneWindowTests : GameTest
 {
     readonly List<DPSelectedItemEventArgs> called = new List<DPSelectedItemEventArgs>();
 
-    static PlayZone Zone
-    {
-        get { return PlayZone.GlobalPlayZone; }
-    }
 
     void Called(object s, DPSelectedItemEventArgs e)
     {
         called.Add(e);
     }
 
-    void WaitForCommand(string command)
-    {
-        WaitFor(() => Server.Received.Contains(command), command);
-    }
 
     /// <summary>The player's choice in the part shown, with what the part gives with it.</summary>
     static void Choose<T>(DPSelectedItemEventArgs e) where T : SelectablePart

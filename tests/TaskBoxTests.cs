@@ -5,11 +5,6 @@ using Xunit;
 
 public class TaskBoxTests : GameTest
 {
-    static PlayZone Zone
-    {
-        get { return PlayZone.GlobalPlayZone; }
-    }
-
     static void Notify(GameObject target, string message, object arg)
     {
         UICamera.Notify(target, message, arg);
