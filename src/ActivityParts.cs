@@ -156,3 +156,47 @@ public class SystemSettingPart : SelectablePart
         Container.Children.Add(box);
     }
 }
+
+public class GooglePart : SelectablePart { }
+public class NPCMobaiPart : SelectablePart { }
+public class YijianChushouPart : SelectablePart { }
+public class DigTreasureByYaoShiPart : SelectablePart { }
+public class DigTreasurePart : SelectablePart { }
+public class SkillPart : SelectablePart { }
+public class HorsePart : SelectablePart { }
+public class PetPart : SelectablePart { }
+public class SubForgePart : SelectablePart { }
+public class ChatEmotionContainerPart : SelectablePart { }
+public class WorldNavigationPart : SelectablePart { }
+public class GonggaoPart : SelectablePart { }
+public class FeedbackPart : SelectablePart { }
+public class SetSecondPasswordPart : SelectablePart { }
+public class SecondPasswordOptionsPart : SelectablePart { }
+public class OtherAttributePart : SelectablePart { }
+
+/// <summary>The VIP window's part: destroyed with its window.</summary>
+public class VIPPart : SelectablePart
+{
+    public void Destroy()
+    {
+        UnityEngine.Object.Destroy(gameObject);
+    }
+}
+
+/// <summary>The team box: the member chosen (its name) for a private chat.</summary>
+public class TeamGroupBox : SelectablePart
+{
+    public string RoleName = string.Empty;
+}
+
+/// <summary>The main quick bar: a newly learned skill flies into its slot.</summary>
+public class QuickBar : SelectablePart
+{
+    public void NewSkillAnimation(Canvas root, int skillID, int index, int magicType, int x, int y)
+    {
+        TextBlock skill = new TextBlock { Name = "Skill" + index, Text = Global.GetLang("技能") + skillID };
+        Canvas.SetLeft(skill, x + index * 40);
+        Canvas.SetTop(skill, y);
+        root.Children.Add(skill);
+    }
+}

@@ -91,7 +91,17 @@ public class ZaDanCangKuPart : SelectablePart
 }
 public class JingLingCangKuPart : SelectablePart { }
 public class MingXiangPart : SelectablePart { }
-public class ChongZhiPart : SelectablePart { }
+/// <summary>The recharge: its button pays through the platform's billing; unpaid, the player is told.</summary>
+public class ChongZhiPart : SelectablePart
+{
+    public ChongZhiPart()
+    {
+        AldaRix.GameEngine.SilverLight.TextBlock pay = new AldaRix.GameEngine.SilverLight.TextBlock { Name = "Pay", Text = AldaRix.GameEngine.Logic.Global.GetLang("立即充值") };
+        pay.MouseLeftButtonUp = (s, e) => PlatformSDK.Billing.Pay(AldaRix.GameEngine.Logic.Global.Data.UserID, 10,
+            paid => AldaRix.GameFramework.Logic.Super.HintMainText(AldaRix.GameEngine.Logic.Global.GetLang(paid ? "充值成功" : "充值未完成")));
+        Container.Children.Add(pay);
+    }
+}
 public class FangChenPart : SelectablePart { }
 public class FuBenTiShiPart : SelectablePart { }
 public class ParcelPart : SelectablePart { }
@@ -222,7 +232,28 @@ public class ArmyTeQuanPart : SelectablePart { }
 public class BuildMainPart : SelectablePart { }
 public class CangBaoMiJingPart : SelectablePart { }
 public class FashionWardrobePart : SelectablePart { }
-public class GameChatBoxPart : SelectablePart { }
+/// <summary>The chat box: its input line and the private chat it is in.</summary>
+public class GameChatBoxPart : SelectablePart
+{
+    public AldaRix.GameEngine.SilverLight.TextBox ChatTextBox;
+    public string PrivateChatRoleName;
+
+    public GameChatBoxPart()
+    {
+        ChatTextBox = new AldaRix.GameEngine.SilverLight.TextBox { Name = "ChatTextBox" };
+        Container.Children.Add(ChatTextBox);
+    }
+
+    public void ShowInputBox(string text, bool focus)
+    {
+        ChatTextBox.text = text;
+    }
+
+    public void OpenPrivateChat(string roleName)
+    {
+        PrivateChatRoleName = roleName;
+    }
+}
 public class GongnengIconPart : SelectablePart { }
 public class InteractionPart : SelectablePart { }
 public class LianluPart : SelectablePart { }

@@ -64,7 +64,7 @@ public partial class PlayZone
         AddMenuButton("牢房", () => OnLaoFangRequested(this, EventArgs.Empty));
         AddMenuButton("交易所", OpenJiaoYiSuo);
         AddMenuButton("我要变强", ShowBianQiang);
-        AddMenuButton("邀请", ShowInviteWindow);
+        AddMenuButton("邀请", () => ShowInviteWindow(true));
         AddMenuButton("炫富", ShowXuanFuWindow);
         AddMenuButton("祈福说明", ShowQiFuShuoMing);
         AddMenuButton("战斥堂", ShowGuardStatueWindow);
@@ -112,6 +112,8 @@ public partial class PlayZone
         Super.SwitchSelfWindowAndMainUI(firstWorldPart.gameObject, true);
     }
 
+    public void ShowSystemSettingWindow(int page) { ShowSystemSetting(); }
+
     public void ShowSystemSetting()
     {
         SystemSettings set = Global.Data.SysSetting;
@@ -152,7 +154,7 @@ public partial class PlayZone
     public void CloseLuolanchengzhanResultWindow() { ClosePartWindow<LuolanchengzhanResultPart>(); m_LuolanchengzhanResultPart = null; }
     public void ShowShareWindow(bool fromMenu) { ShowPart<SharePart>("分享", OnShareChoice); }
     public void CloseShareWindow() { ClosePartWindow<SharePart>(); }
-    public void ShowInviteWindow() { ShowPart<InvitePart>("邀请", OnInviteChoice); }
+    public void ShowInviteWindow(bool fromMenu) { ShowPart<InvitePart>("邀请", OnInviteChoice); }
     public void CloseInviteWindow() { ClosePartWindow<InvitePart>(); }
     public void ShowXuanFuWindow() { ShowPart<XuanFuPart>("炫富", OnXuanFuClosed); }
     public void CloseXuanFuWindow() { ClosePartWindow<XuanFuPart>(); }

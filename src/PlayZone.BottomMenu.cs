@@ -23,7 +23,7 @@ public partial class PlayZone
     private WebGongGao m_GonggaoPart;
     private string gongGaoAddress;
     private RidePetLieQuPart m_RidePetLieQuPart;
-    public bool AutoPlaying { get; private set; }
+    public bool AutoPlaying { get; set; }
 
     private GIcon AddBottomIcon(string name, string text, MouseLeftButtonUpEventHandler click)
     {
@@ -76,7 +76,7 @@ public partial class PlayZone
     public void ProcessFriendsEvent() { OpenPartWindow<FriendsPart>("好友"); }
     public void ProcessTeamEvent() { OpenPartWindow<TeamPart>("组队"); }
     public void ProcessChengJiuEvent() { OpenPartWindow<ChengJiuPart>("成就"); }
-    public void ShowMUVipWindow(int page) { OpenPartWindow<MUVipPart>("VIP"); }
+    public void ShowMUVipWindow(int page) { ShowPart<MUVipPart>("VIP", (s, e) => OnMUVipItemSelected(s, e)); }
 
     /// <summary>Starts or stops the auto fight.</summary>
     public void ProcessAutoPlayEvent()

@@ -91,7 +91,7 @@ public partial class PlayZone
 
     public void ShowChongZhiWindow()
     {
-        OpenPartWindow<ChongZhiPart>("充值");
+        ShowPart<ChongZhiPart>("充值", (s, e) => OnChongZhiItemSelected(s, e));
     }
 
     public void ShowChangeServerLineWin()

@@ -53,23 +53,27 @@ public partial class PlayZone
     public void ShowArmorPart() { OpenPartWindow<ArmorPart>("圣物"); }
     public void ShowArmyGroupCreatPart() { OpenPartWindow<ArmyGroupCreatPart>("创建军团").DPSelectedItem = OnArmyGroupCreatItemSelected; }
     public void ShowArmyGroupPart() { OpenPartWindow<ArmyGroupPart>("军团"); }
-    public void ShowArmyTeQuanWindow() { OpenPartWindow<ArmyTeQuanPart>("军团特权"); }
+    public void ShowArmyTeQuanWindow() { ShowPart<ArmyTeQuanPart>("军团特权", OnArmyTeQuanItemSelected); }
     public void ShowBuildMain(int type) { OpenPartWindow<BuildMainPart>("建筑"); }
     public void ShowCangBaoMiJing() { OpenPartWindow<CangBaoMiJingPart>("神兵"); }
     public void ShowFashionWardrobePart() { OpenPartWindow<FashionWardrobePart>("时装"); }
     public void ShowFriendsWindow(bool fromMenu) { OpenPartWindow<FriendsPart>("好友"); }
-    public void ShowGameChatBoxWindow(int channel, string text) { OpenPartWindow<GameChatBoxPart>("聊天"); }
-    public void ShowGongnengIconWindow(Transform icon) { OpenPartWindow<GongnengIconPart>("功能"); }
-    public void ShowInteractionWindow() { OpenPartWindow<InteractionPart>("互动"); }
+    public void ShowGameChatBoxWindow(int channel, string text)
+    {
+        GameChatBox = ShowPart<GameChatBoxPart>("聊天", OnChatBoxItemSelected);
+        GameChatBox.ChatTextBox.text = text ?? "";
+    }
+    public void ShowGongnengIconWindow(Transform icon) { ShowPart<GongnengIconPart>("功能", OnGongnengIconItemSelected); }
+    public void ShowInteractionWindow() { ShowPart<InteractionPart>("互动", OnInteractionItemSelected); }
     public void ShowJingLingPart(jinglingSystemPart.BtnType type) { OpenPartWindow<jinglingSystemPart>("精灵"); }
     public void ShowLianluWindow(int page, int goodsID) { OpenPartWindow<LianluPart>("炼炉"); }
-    public void ShowMallWindow(bool fromShop, int page = 0, int goodsID = 0) { OpenPartWindow<MallPart>("商城"); }
+    public void ShowMallWindow(bool fromShop, int page = 0, int goodsID = 0) { ShowPart<MallPart>("商城", OnMallItemSelected); }
     public void ShowRebirthBossPartWind() { OpenPartWindow<RebirthBossPart>("转生BOSS"); }
     public void ShowRebirthFirstPartWind() { OpenPartWindow<RebirthFirstPart>("转生"); }
     public void ShowRebirthMianWind() { OpenPartWindow<RebirthMainPart>("转生"); }
     public void ShowShiPinPart(int page) { m_ShiPinPart = NewPart<ShiPinPart>(ref m_ShiPinPartWindow, "时光", OnShiPinPartItemSelected, ReleaseShiPinPart); }
     public void ShowTeQuanActivityMainPartWind() { OpenPartWindow<TeQuanActivityMainPart>("特权"); }
-    public void ShowTopListPartWindow(int page = 0) { OpenPartWindow<TopListPart>("排行榜"); }
+    public void ShowTopListPartWindow(int page = 0) { ShowPart<TopListPart>("排行榜", OnTopListItemSelected); }
     public void ProcessUserAttribEvent(int page) { OpenPartWindow<LeaderAttributePart>("属性"); }
     public void ProcessParcelEvent() { OpenPartWindow<ParcelPart>("背包"); }
     public void ProcessBiGuanEvent() { OpenPartWindow<BiGuanPart>("闭关"); }

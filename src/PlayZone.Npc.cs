@@ -90,7 +90,7 @@ public partial class PlayZone
 
     public void ShowNPCSaleWindow(int npcID, int saleType)
     {
-        NPCSalePart part = OpenPartWindow<NPCSalePart>("商店");
+        NPCSalePart part = ShowPart<NPCSalePart>("商店", (s, e) => OnNpcSaleWindowSelected(s, e));
         part.NpcID = npcID;
         part.SaleType = saleType;
     }
@@ -133,7 +133,11 @@ public partial class PlayZone
     public void ShowRepetitionWindow(int npcID, bool fromBag, ActivityCategorys category, int page) { OpenPartWindow<RepetitionPart>("副本"); }
     public void ShowYabiaoWindow() { OpenPartWindow<YabiaoPart>("押镖"); }
     public void ShowShiLianTaWindow() { OpenPartWindow<ShiLianTaPart>("试炼塔"); }
-    public void ShowPortableBagWindow(bool fromNpc, bool sale) { OpenPartWindow<PortableBagPart>("随身仓库"); }
+    public void ShowPortableBagWindow(bool fromNpc, bool sale)
+    {
+        OpenPartWindow<PortableBagPart>("随身仓库");
+        partWindows.TryGetValue(typeof(PortableBagPart), out PortableBagWindow);
+    }
     public void ShowGamePayerRoleWindow(GamePayerRolePart_PartID page) { gamePayerRolePart = OpenPartWindow<GamePayerRolePart>("角色"); }
     public void ShowHuiZhangSHWindow() { OpenPartWindow<HuiZhangShopPart>("徽章商店"); }
     public void ShowHunqiSHWindow() { OpenPartWindow<HunqiShopPart>("魂器商店"); }

@@ -36,6 +36,7 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
         InitBottomMenu();
         InitMenus();
         InitActivityIcons();
+        InitLogicParts();
         RefreshRoleInfo();
         RefreshTasks();
     }

@@ -46,6 +46,11 @@ namespace AldaRix.GameEngine.Logic
     /// </summary>
     public static class ConfigSystemParam
     {
+        public static string GetSystemParamByName(string name, bool fromGameRes)
+        {
+            return Global.GetXElementAttributeStr(Global.GetXElement(Global.GetGameResXml("SystemParams.xml"), "Param", "Name", name), "Value");
+        }
+
         public static long GetSystemParamIntByName(string name)
         {
             return Global.GetXElementAttributeInt(Global.GetXElement(Global.GetGameResXml("SystemParams.xml"), "Param", "Name", name), "Value");

@@ -12,6 +12,11 @@ namespace AldaRix.GameEngine.Logic
         public int GameServerPort;
         public RoleData roleData;
         public SystemSettings SysSetting = new SystemSettings();
+        public int MeditateState;
+        public string SecondPassword;
+        public Server.Data.RoleData OtherRoleData;
+        public Server.Data.TeamData CurrentTeamData;
+        public System.Collections.Generic.List<Server.Data.FriendData> FriendDataList = new System.Collections.Generic.List<Server.Data.FriendData>();
         /// <summary>The goods of the smashed-egg storage.</summary>
         public System.Collections.Generic.List<Server.Data.GoodsData> JinDanGoodsDataList = new System.Collections.Generic.List<Server.Data.GoodsData>();
         public PlayZone GlobalPlayZone;

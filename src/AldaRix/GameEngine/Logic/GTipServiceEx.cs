@@ -54,7 +54,7 @@ namespace AldaRix.GameEngine.Logic
     /// </summary>
     public static class GGameInfocs
     {
-        public static void AddGameInfoMessage(GameInfoTypeIndexes index, ShowGameInfoTypes showType, string text, int arg1, int arg2, int arg3, int arg4)
+        public static void AddGameInfoMessage(GameInfoTypeIndexes index, ShowGameInfoTypes showType, string text, int arg1, int arg2 = 0, int arg3 = 0, int arg4 = 0)
         {
             Super.HintMainText(text);
         }
@@ -69,6 +69,25 @@ namespace AldaRix.GameEngine.Logic
         public void ServerDelNPC(int extensionID, int mapCode)
         {
             AldaRix.GameEngine.Network.GameInstance.Game.SpriteDelNPC(extensionID, mapCode);
+        }
+
+        /// <summary>Out of drugs, the auto fight goes back without asking again.</summary>
+        public bool NoHintNoDrugGoBack { get; private set; }
+
+        public void SetNoHintNoDrugGoBack()
+        {
+            NoHintNoDrugGoBack = true;
+        }
+
+        public void CancelAutoFight(int reason, bool hint)
+        {
+            Global.Data.GlobalPlayZone.AutoPlaying = false;
+        }
+
+        /// <summary>The role plays the interaction (its name) for the others around.</summary>
+        public void DoInteractionAction(string action)
+        {
+            Super.HintMainText(Global.Data.roleData.RoleName + " " + action);
         }
 
         public bool IsDead()

@@ -178,6 +178,37 @@ namespace AldaRix.GameEngine.Logic
             return GetXElement(GetGameResXml("YaBiao.xml"), "YaBiao", "ID", yaBiaoID.ToString());
         }
 
+        /// <summary>The skill the occupation learns from the book (Magics.xml BookID), or -1.</summary>
+        public static int GetSkillIDByBook(int occupation, int bookID)
+        {
+            XElement skill = GetGameResXml("Magics.xml").Elements("Magic").FirstOrDefault(m =>
+                GetXElementAttributeInt(m, "BookID") == bookID && GetXElementAttributeInt(m, "Occupation") == occupation);
+            return skill == null ? -1 : GetXElementAttributeInt(skill, "ID");
+        }
+
+        /// <summary>The chat colour of goods of that enhancement quality.</summary>
+        public static uint GetEnchanceColor(int quality)
+        {
+            uint[] colors = { 0xffffff, 0x00ff00, 0x0096ff, 0xc800ff, 0xff9600 };
+            return colors[Math.Max(0, Math.Min(quality, colors.Length - 1))];
+        }
+
+        /// <summary>Whether the user has a second password: 0 none, 1 set.</summary>
+        public static int HasSecondPassword
+        {
+            get { return Data.SecondPassword == null ? 0 : 1; }
+        }
+
+        public static string FormatRoleNameByChat(Server.Data.RoleData role)
+        {
+            return role == null ? string.Empty : role.RoleName;
+        }
+
+        public static Server.Data.FriendData FindFriendData(string roleName)
+        {
+            return Data.FriendDataList.FirstOrDefault(f => f.OtherRoleName == roleName);
+        }
+
         public static MagicInfoVO GetSkillXmlNode(int skillID)
         {
             XElement skill = GetXElement(GetGameResXml("Magics.xml"), "Magic", "ID", skillID.ToString());

@@ -43,5 +43,11 @@ namespace AldaRix.GameEngine.Logic
         {
             get { return Global.GetSetting("Haiwai") == "1"; }
         }
+
+        /// <summary>Whether the function menu opens the GM panel (settings: ShowGmMenuInMobile).</summary>
+        public static bool IsShowGmMenuInMobile
+        {
+            get { return Global.GetSetting("ShowGmMenuInMobile") == "1"; }
+        }
     }
 }

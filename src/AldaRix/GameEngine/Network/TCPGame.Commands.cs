@@ -27,6 +27,12 @@ namespace AldaRix.GameEngine.Network
         CMD_SPR_FORCETOLAOFANG = 190,
         CMD_SPR_GETLUOLANCHENGZHUINFO = 181,
         CMD_SYNC_TIME_BY_CLIENT = 200,
+        CMD_SPR_STARTMEDITATE = 210,
+        CMD_SPR_GETOTHERATTRIB = 211,
+        CMD_SPR_GOODSEXCHANGE = 212,
+        CMD_SPR_ADDFRIEND = 213,
+        CMD_SPR_TEAM = 214,
+        CMD_SPR_QUERYIDBYNAME = 215,
         CMD_SPR_GETGIFTBAGDATA = 310,
         CMD_SPR_GETMEETGIFTDATA = 311,
         CMD_SPR_GETLOGINTIMEGIFTDATA = 312,
@@ -247,6 +253,36 @@ namespace AldaRix.GameEngine.Network
         public void SpriteGeNewStepGift(int step)
         {
             Send(TCPGameServerCmds.CMD_SPR_GETNEWSTEPGIFT, step);
+        }
+
+        public void SpriteStartMeditateCmd(int start)
+        {
+            Send(TCPGameServerCmds.CMD_SPR_STARTMEDITATE, Global.Data.roleData.RoleID, start);
+        }
+
+        public void SpriteGetOtherAttrib(int otherRoleID)
+        {
+            Send(TCPGameServerCmds.CMD_SPR_GETOTHERATTRIB, Global.Data.roleData.RoleID, otherRoleID);
+        }
+
+        public void SpriteGoodsExchange(int otherRoleID, int exchangeType, int exchangeID)
+        {
+            Send(TCPGameServerCmds.CMD_SPR_GOODSEXCHANGE, Global.Data.roleData.RoleID, otherRoleID, exchangeType, exchangeID);
+        }
+
+        public void SpriteAddFriend(int dbID, string otherRoleName, int friendType)
+        {
+            Send(TCPGameServerCmds.CMD_SPR_ADDFRIEND, Global.Data.roleData.RoleID, dbID, otherRoleName, friendType);
+        }
+
+        public void SpriteTeam(int teamCmd, int extTag1, int extTag2)
+        {
+            Send(TCPGameServerCmds.CMD_SPR_TEAM, Global.Data.roleData.RoleID, teamCmd, extTag1, extTag2);
+        }
+
+        public void SpriteQueryIDByName(string roleName, int queryType)
+        {
+            Send(TCPGameServerCmds.CMD_SPR_QUERYIDBYNAME, Global.Data.roleData.RoleID, roleName, queryType);
         }
 
         /// <summary>Sends the role to the prison (the red-named role's request).</summary>

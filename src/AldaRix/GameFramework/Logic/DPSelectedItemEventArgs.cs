@@ -16,6 +16,10 @@ namespace AldaRix.GameFramework.Logic
         public int Type;
         public int Index;
         public int Flag;
+        public int Quality;
+        public int Level;
+        public int MagicType;
+        public int GetThingOpt;
         public object Tag;
         public string Title;
         public object Data;

@@ -1,0 +1,119 @@
+using System;
+using AldaRix.GameEngine.Logic;
+using AldaRix.GameEngine.SilverLight;
+using AldaRix.GameFramework.Logic;
+
+public enum HuiShouType
+{
+    Equipment,
+    Pet,
+}
+
+/// <summary>
+/// The main screen's team box, quick bar, function and shortcut menus, shop, VIP, chat and other role's windows
+/// (PlayzoneLogic.cs holds their handlers): each opens its part with the handler that file holds for it.
+/// </summary>
+public partial class PlayZone
+{
+    private TeamGroupBox GameTeamGroupBox;
+    private QuickBar MainQuickBar;
+    private GameChatBoxPart GameChatBox;
+    private VIPPart vipPart;
+    private GChildWindow PortableBagWindow, vipWindow;
+    private NoTitleWindow AutoFightingNoDrugDialogBoxWindow;
+    private bool IsMeditateMsgBoxShowing;
+    private bool gmPanelOpen;
+
+    private static readonly string[] FunctionMenu = { "0:0:邮件", "1:0:自动挂机", "2:0:世界导航", "3:0:异常", "4:0:分享", "5:0:视频", "6:0:互动", "7:0:Google" };
+    private static readonly string[] ShortcutMenu = { "1:0:商城", "2:0:随身仓库", "3:0:市场", "6:0:一键回收", "10:0:回收装备", "11:0:回收宠物", "12:0:砸蛋仓库" };
+
+    private void InitLogicParts()
+    {
+        GameTeamGroupBox = U3DUtils.NEW<TeamGroupBox>();
+        GameTeamGroupBox.DPSelectedItem = OnTeamMemberItemSelected;
+        Container.Children.Add(GameTeamGroupBox);
+        MainQuickBar = U3DUtils.NEW<QuickBar>();
+        MainQuickBar.DPSelectedItem = OnSkillItemSelected;
+        BottomMenu.Add(MainQuickBar);
+        AddMenuButton("功能菜单", () => ShowMenu("功能菜单", FunctionMenu, OnFunctionMenuItemSelected));
+        AddMenuButton("快捷", () => ShowMenu("快捷", ShortcutMenu, (s, e) => OnShortcutMenuItemSelected(s, e)));
+        AddMenuButton("功能图标", () => ShowGongnengIconWindow(null));
+    }
+
+    /// <summary>The GM panel: F1 opens and closes it.</summary>
+    public void OnF1()
+    {
+        gmPanelOpen = !gmPanelOpen;
+    }
+
+    public void ShowGoogleWindow() { ShowPart<GooglePart>("Google", null); }
+    public void ShowNPCMobaiWindow() { ShowPart<NPCMobaiPart>("膜拜", OnNpcMobaiWindowSelected); }
+    public void CloseNPCMobaiWindow() { ClosePartWindow<NPCMobaiPart>(); }
+
+    /// <summary>Out of drugs in the auto fight: go back to buy them, or stop the auto fight.</summary>
+    public void ShowAutoFightNoDrugDialog()
+    {
+        AutoFightingNoDrugDialogBoxWindow = Super.ShowDialogBox(Root, Global.GetLang("自动挂机药品已用完，是否回城补充？"),
+            new[] { Global.GetLang("回城"), Global.GetLang("取消挂机") }, OnAutoFightNoDrugDialogClosed, false);
+    }
+
+    /// <summary>Asks whether to stop meditating (the role meditates).</summary>
+    public void ShowMeditateMsgBox()
+    {
+        IsMeditateMsgBoxShowing = true;
+        NPCDialogPart box = ShowPart<NPCDialogPart>("冥想", OnMeditateMsgBoxClosed);
+        box.AddOption(Global.GetLang("停止冥想"), 0, 0);
+        box.AddOption(Global.GetLang("继续冥想"), 1, 0);
+    }
+
+    public void CloseNPCSaleWindow() { ClosePartWindow<NPCSalePart>(); }
+    public void ProcessMallEvent(int goodsID) { ShowMallWindow(false, 0, goodsID); }
+    public void ProcessMarketEvent(int page, int roleID, string roleName) { ShowMarketWin(); }
+    public void ShowYijianChushouWindow(HuiShouType type) { ShowPart<YijianChushouPart>(type == HuiShouType.Pet ? "回收宠物" : "回收装备", null); }
+    public void ShowDigTreasureByYaoShiWindow(bool fromBag, int goodsID) { ShowPart<DigTreasureByYaoShiPart>("钥匙挖宝", null); }
+    public void ShowDigTreasureWindow(bool fromBag) { ShowPart<DigTreasurePart>("挖宝", null); }
+    public void ProcessSkillEvent(int skillID, bool fromMenu) { ShowPart<SkillPart>("技能", null); }
+    public void ProcessHorseEvent(bool openWindow) { ShowPart<HorsePart>("坐骑", null); }
+    public void ProcessPetEvent(bool openWindow) { ShowPart<PetPart>("宠物", null); }
+    public void ShowSubForgeWindow(int goodsID) { ShowPart<SubForgePart>("强化", null); }
+
+    public void ShowVIPWindow()
+    {
+        vipPart = U3DUtils.NEW<VIPPart>();
+        vipWindow = NewWindow(Global.GetLang("VIP"), vipPart, OnVipWindowClosed);
+    }
+
+    public void CloseVIPWindow() { Close(ref vipWindow); vipPart = null; }
+    public void CloseMUVipWindow() { ClosePartWindow<MUVipPart>(); }
+    public void CloseChongZhiWindow() { ClosePartWindow<ChongZhiPart>(); }
+    public void CloseGameChatBoxWindow() { ClosePartWindow<GameChatBoxPart>(); GameChatBox = null; }
+    public void ShowChatBoxEmotionContainerWindow() { ShowPart<ChatEmotionContainerPart>("表情", OnChatEmotionItemSelected); }
+    public void CloseChatEmotionContainerWindow() { ClosePartWindow<ChatEmotionContainerPart>(); }
+    public void CloseArmyTeQuanpart() { ClosePartWindow<ArmyTeQuanPart>(); }
+    public void CloseInteractionWindow() { ClosePartWindow<InteractionPart>(); }
+    public void CloseTopListWindow() { ClosePartWindow<TopListPart>(); }
+    public void CloseGongnengIconWindow() { ClosePartWindow<GongnengIconPart>(); }
+    public void ShowEmailWindow(bool fromMenu, string to) { ProcessEmailEvent(); }
+    public void ShowWorldNavigationWindow(bool fromMenu) { ShowPart<WorldNavigationPart>("世界导航", null); }
+    public void ShowVideoWindow() { ShowShiPinPart(0); }
+    public void ShowGonggaoWindow(string notice) { ShowPart<GonggaoPart>("公告", null); }
+    public void ShowFeedbackWindow() { ShowPart<FeedbackPart>("反馈", null); }
+    public void ShowSetSecondPasswordWindow() { ShowPart<SetSecondPasswordPart>("设置二级密码", null); }
+    public void ShowSecondPasswordOptionsWindow() { ShowPart<SecondPasswordOptionsPart>("二级密码", null); }
+
+    /// <summary>Another role's attributes (the server's answer to asking for them).</summary>
+    public void ShowOtherAttributeWindow(Server.Data.RoleData role)
+    {
+        Global.Data.OtherRoleData = role;
+        ShowPart<OtherAttributePart>(role.RoleName, (s, e) => OnOtherAttributeItemSelected(s, e));
+    }
+
+    public void CloseOtherAttributeWindow() { ClosePartWindow<OtherAttributePart>(); }
+
+    /// <summary>Opens the chat box in a private chat with the role.</summary>
+    public void PrivateChat(string roleName)
+    {
+        ShowGameChatBoxWindow(4, Server.Tools.StringUtil.substitute("/w {0} ", roleName));
+        GameChatBox.OpenPrivateChat(roleName);
+    }
+}

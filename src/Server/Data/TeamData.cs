@@ -1,0 +1,10 @@
+namespace Server.Data
+{
+    /// <summary>
+    /// The team the role is in.
+    /// </summary>
+    public class TeamData
+    {
+        public long TeamID;
+    }
+}
