@@ -168,7 +168,6 @@ public class PetPart : SelectablePart { }
 public class SubForgePart : SelectablePart { }
 public class ChatEmotionContainerPart : SelectablePart { }
 public class WorldNavigationPart : SelectablePart { }
-public class GonggaoPart : SelectablePart { }
 public class FeedbackPart : SelectablePart { }
 public class SetSecondPasswordPart : SelectablePart { }
 public class SecondPasswordOptionsPart : SelectablePart { }

@@ -38,12 +38,22 @@ public partial class PlayZone
         AddMenuButton("功能菜单", () => ShowMenu("功能菜单", FunctionMenu, OnFunctionMenuItemSelected));
         AddMenuButton("快捷", () => ShowMenu("快捷", ShortcutMenu, (s, e) => OnShortcutMenuItemSelected(s, e)));
         AddMenuButton("功能图标", () => ShowGongnengIconWindow(null));
+        StartCoroutine(TimeSynTime());
     }
 
     /// <summary>The GM panel: F1 opens and closes it.</summary>
     public void OnF1()
     {
         gmPanelOpen = !gmPanelOpen;
+    }
+
+    /// <summary>Draws the GM panel's actions while it is open.</summary>
+    private void OnGUI()
+    {
+        if (!gmPanelOpen)
+            return;
+        DrawLuoLanChengZhuButton(null);
+        DrawCheatPanel(null);
     }
 
     public void ShowGoogleWindow() { ShowPart<GooglePart>("Google", null); }
@@ -96,7 +106,7 @@ public partial class PlayZone
     public void ShowEmailWindow(bool fromMenu, string to) { ProcessEmailEvent(); }
     public void ShowWorldNavigationWindow(bool fromMenu) { ShowPart<WorldNavigationPart>("世界导航", null); }
     public void ShowVideoWindow() { ShowShiPinPart(0); }
-    public void ShowGonggaoWindow(string notice) { ShowPart<GonggaoPart>("公告", null); }
+    public void ShowGonggaoWindow(string notice) { StartCoroutine(LoadGongGaoContent(notice)); }
     public void ShowFeedbackWindow() { ShowPart<FeedbackPart>("反馈", null); }
     public void ShowSetSecondPasswordWindow() { ShowPart<SetSecondPasswordPart>("设置二级密码", null); }
     public void ShowSecondPasswordOptionsWindow() { ShowPart<SecondPasswordOptionsPart>("二级密码", null); }

@@ -83,8 +83,8 @@ public partial class PlayZone
     /// <summary>Waits for the end of the frame, then calls the handler.</summary>
     private IEnumerator<bool> WaitForEndOfFrameEX(DPSelectedItemEventHandler handler)
     {
-        yield return false;
-        handler(this, null);
+        StartCoroutine(OnTask(handler));
+        yield break;
     }
 
     /// <summary>The guide's handbook: its choice calls back and leads the guide.</summary>

@@ -54,6 +54,9 @@ namespace UnityHost
                 UICamera.Notify(target, "OnPress", true);
                 UICamera.Notify(target, "OnPress", false);
             }
+            else if (words[0] == "click" && GUILayout.Click(rest))
+            {
+            }
             else if (words[0] == "type" && target != null && target.GetComponent<UILabel>() != null)
                 target.GetComponent<UILabel>().text = rest.Substring(words[1].Length).Trim();
             else if (words[0] == "select" && words.Length == 4 && Select(words[1], int.Parse(words[2]), int.Parse(words[3])))
@@ -114,6 +117,8 @@ namespace UnityHost
             screen.AppendFormat("== screen at {0:F2}s\n", Time.time);
             foreach (GameObject root in Engine.Roots.Where(r => r.layer != UILayer))
                 Print(root.transform, "", screen);
+            foreach (string drawn in GUILayout.Drawn)
+                screen.AppendFormat("[{0}]\n", drawn);
             return screen.ToString();
         }
 

@@ -37,12 +37,14 @@ namespace UnityEngine
 
     public sealed class WaitForEndOfFrame : YieldInstruction { }
 
-    /// <summary>A request of a file beside the program (under Resources): done at once.</summary>
+    /// <summary>A request of a file beside the program (under Resources, its extension left out as Resources does): done at once.</summary>
     public class WWW
     {
         public WWW(string url)
         {
             string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Resources", url.TrimStart('/'));
+            if (!File.Exists(file) && Directory.Exists(Path.GetDirectoryName(file)))
+                file = Directory.GetFiles(Path.GetDirectoryName(file), Path.GetFileName(file) + ".*").FirstOrDefault() ?? file;
             if (File.Exists(file))
                 bytes = File.ReadAllBytes(file);
             else

@@ -28,21 +28,27 @@ namespace AldaRix.GameEngine.Logic
     {
         private static TextBlock tip;
 
-        /// <summary>Called when the tip shown is taken off.</summary>
+        /// <summary>A click closes the tip, as its button (ID 1) does.</summary>
+        private static void CloseTip()
+        {
+            Super.MainWindowRoot.Children.Remove(tip, true);
+            tip = null;
+            DPSelectedItemEventHandler closed = CloseHander;
+            CloseHander = null;
+            if (closed != null)
+                closed(null, new DPSelectedItemEventArgs { ID = 1 });
+        }
+
+        /// <summary>Called when the player closes the tip shown.</summary>
         public static DPSelectedItemEventHandler CloseHander;
 
         public static void ShowTip(SpriteSL target, TipTypes tipType, GoodsOwnerTypes ownerType, object data)
         {
             if (tip != null)
-            {
                 Super.MainWindowRoot.Children.Remove(tip, true);
-                DPSelectedItemEventHandler closed = CloseHander;
-                CloseHander = null;
-                if (closed != null)
-                    closed(tip, new DPSelectedItemEventArgs());
-            }
             GoodsData goods = data as GoodsData;
             tip = new TextBlock { Name = "Tip", Text = goods == null ? "" : Global.GetLang("物品") + goods.GoodsID + " x" + goods.GCount };
+            tip.MouseLeftButtonUp = (s, e) => CloseTip();
             Super.MainWindowRoot.Children.Add(tip);
             Canvas.SetLeft(tip, Canvas.GetLeft(target));
             Canvas.SetTop(tip, Canvas.GetTop(target));

@@ -97,7 +97,7 @@ namespace AldaRix.GameEngine.Logic
         /// <summary>Whether the role is on a map of the camps' contest (ShiLi ZhengBa).</summary>
         public static bool IsInShiLiZhengBaMap()
         {
-            return GetMapSceneUIClass() == SceneUIClasses.CompBattle;
+            return GetMapSceneUIClass() == SceneUIClasses.Comp;
         }
 
         public static int GetVIPLeve()

@@ -1,0 +1,131 @@
+using System.Reflection;
+using System.Xml.Linq;
+using AldaRix.GameEngine.Logic;
+using AldaRix.GameFramework.Logic;
+using Server.Data;
+using UnityEngine;
+using Xunit;
+
+/// <summary>The main screen's bottom bar, function and shortcut menus, shop, VIP, chat and GM panel (PlayzoneLogic.cs, FenreRex PlayZone.cs).</summary>
+public class PlayZoneLogicTests : GameTest
+{
+    static void Choose<T>(DPSelectedItemEventArgs e) where T : SelectablePart
+    {
+        T part = Object.FindObjectOfType<T>();
+        part.DPSelectedItem(part, e);
+        Engine.Frame();
+    }
+
+    [Fact]
+    public void The_bottom_bar_hides_and_shows_the_radar_and_roles_and_opens_its_windows()
+    {
+        EnterGame();
+        Input("click 隐藏雷达");
+        Assert.True(Shows("显示雷达") && !Shows("隐藏雷达"));
+        Input("click 显示雷达");
+        Assert.True(Shows("隐藏雷达"));
+        Input("click 屏蔽");
+        Assert.True(Shows("已屏蔽") && Global.Data.SysSetting.HideOtherRoles);
+        Input("click 挂机");
+        Assert.True(Zone.AutoPlaying);
+        Input("click 排行");
+        Assert.True(Shows("排行榜"));
+    }
+
+    [Fact]
+    public void Function_and_shortcut_menus_team_meditation_and_no_drug_auto_fight()
+    {
+        EnterGame("gus", "Gus");
+        Input("click 功能菜单");
+        Input("click 分享");
+        Assert.True(Shows("分享"));
+        Input("click 快捷");
+        Input("click 一键回收");
+        Assert.True(Shows("一键回收功能尚未开启，请等下个版本"));
+        Input("select TeamGroupBox 0 10");
+        Assert.True(Shows("组队"));
+        Zone.ShowMeditateMsgBox();
+        Input("click 停止冥想");
+        WaitForCommand("210 1005:0");
+        Input("click 挂机");
+        Zone.ShowAutoFightNoDrugDialog();
+        Input("click 取消挂机");
+        Assert.False(Zone.AutoPlaying);
+        Assert.True(Shows("自动挂机取消,请尽快补充自动药品"));
+        Teleport(25);
+        Input("select TeamGroupBox 0 10");
+        Assert.True(Shows("势力争霸进行中，无法操作"));
+    }
+
+    [Fact]
+    public void Vip_recharge_and_shop_route_to_each_other_and_the_recharge_stays_unpaid()
+    {
+        EnterGame();
+        Input("click VIP");
+        Input("select MUVipPart 10 0");
+        Assert.Null(Object.FindObjectOfType<MUVipPart>());
+        Input("click 立即充值");
+        Assert.True(Shows("充值未完成"));
+        Input("select ChongZhiPart 1 0");
+        Assert.True(Object.FindObjectOfType<MUVipPart>() != null && !Shows("充值"));
+        Input("select MUVipPart 2 0");
+        Assert.True(Shows("商店"));
+        Input("select NPCSalePart -1 0");
+        Assert.False(Shows("商店"));
+    }
+
+    [Fact]
+    public void Chat_emotions_top_list_icons_and_other_roles_send_what_they_say()
+    {
+        EnterGame();
+        Zone.ShowGameChatBoxWindow(0, "");
+        Input("select GameChatBoxPart 1 0");
+        Choose<ChatEmotionContainerPart>(new DPSelectedItemEventArgs { ID = 1, Data = ":)" });
+        Assert.True(Shows(":)"));
+        Choose<ChatEmotionContainerPart>(new DPSelectedItemEventArgs { ID = 3, Title = "Bob" });
+        Assert.True(ShowsPart("/w Bob") && !Shows("表情"));
+        Zone.ShowTopListPartWindow();
+        Input("select TopListPart 1 1002");
+        WaitForCommand("211 1001:1002");
+        Input("click 功能图标");
+        Input("select GongnengIconPart 3 0");
+        Assert.True(Shows("[ ] 关闭音乐"));
+        Zone.ShowOtherAttributeWindow(new RoleData { RoleID = 1002, RoleName = "Bob" });
+        Choose<OtherAttributePart>(new DPSelectedItemEventArgs { ID = 3, Type = 0, Tag = "Bob" });
+        WaitForCommand("213 1001:-1:Bob:0");
+        Choose<OtherAttributePart>(new DPSelectedItemEventArgs { ID = 5, Tag = "Bob", GetThingOpt = 1 });
+        WaitForCommand("214 1001:1:1:0");
+        WaitForCommand("215 1001:Bob:1");
+    }
+
+    [Fact]
+    public void Ride_pet_tip_and_the_gm_panel_where_the_settings_allow_it()
+    {
+        EnterGame();
+        Zone.ShowRidePetLieQuPartWindow();
+        RidePetLieQuPart lieQu = Object.FindObjectOfType<RidePetLieQuPart>();
+        Choose<RidePetLieQuPart>(new DPSelectedItemEventArgs { Type = 2, Data = new GGoodIcon { ItemObject = new GoodsData { GoodsID = 1200, GCount = 1 } } });
+        Assert.False(lieQu.AnimationActive);
+        Input("click Tip");
+        Assert.True(lieQu.AnimationActive);
+        XElement settings = (XElement)typeof(Global).GetField("settings", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+        try
+        {
+            settings.SetAttributeValue("Haiwai", "1");
+            settings.SetAttributeValue("ShowGmMenuInMobile", "1");
+            Input("click 功能菜单");
+            Input("click 分享");
+            Assert.False(Shows("分享"));
+            Input("click 落岚城主信息");
+            WaitForCommand("181 1001");
+            TestGUIData.CheatMapCode = "2";
+            Input("click 瞬移");
+            Assert.Equal(2, Global.Data.roleData.MapCode);
+        }
+        finally
+        {
+            settings.SetAttributeValue("Haiwai", "0");
+            settings.SetAttributeValue("ShowGmMenuInMobile", "0");
+        }
+    }
+}
