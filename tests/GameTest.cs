@@ -50,6 +50,14 @@ public abstract class GameTest : EngineTest, IDisposable
         WaitFor(() => Server.Received.Contains(command), command);
     }
 
+    /// <summary>The player's choice in the part shown, with what the part gives with it.</summary>
+    protected static void Choose<T>(DPSelectedItemEventArgs e) where T : SelectablePart
+    {
+        T part = UnityEngine.Object.FindObjectOfType<T>();
+        part.DPSelectedItem(part, e);
+        Engine.Frame();
+    }
+
     protected static void Input(string line)
     {
         Assert.True(UnityHost.Program.Input(line), line);

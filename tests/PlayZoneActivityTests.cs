@@ -133,8 +133,7 @@ public class PlayZoneActivityTests : GameTest
         WaitForCommand("501 1005:0");
         Zone.ShowGuardStatueWindow();
         Zone.ShowAvailableSoulGuardWindow();
-        AvailableSoulGuardPart guards = Object.FindObjectOfType<AvailableSoulGuardPart>();
-        guards.DPSelectedItem(guards, new DPSelectedItemEventArgs { ID = 1, Data = new GoodsData { GoodsID = 3001 } });
+        Choose<AvailableSoulGuardPart>(new DPSelectedItemEventArgs { ID = 1, Data = new GoodsData { GoodsID = 3001 } });
         WaitForCommand("125 1005:1:0:3001:1:0:1:0:");
         Assert.False(Shows("可用战斥"));
     }

@@ -9,13 +9,6 @@ using Xunit;
 /// <summary>The main screen's bottom bar, function and shortcut menus, shop, VIP, chat and GM panel (PlayzoneLogic.cs, FenreRex PlayZone.cs).</summary>
 public class PlayZoneLogicTests : GameTest
 {
-    static void Choose<T>(DPSelectedItemEventArgs e) where T : SelectablePart
-    {
-        T part = Object.FindObjectOfType<T>();
-        part.DPSelectedItem(part, e);
-        Engine.Frame();
-    }
-
     [Fact]
     public void The_bottom_bar_hides_and_shows_the_radar_and_roles_and_opens_its_windows()
     {

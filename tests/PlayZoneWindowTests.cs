@@ -10,19 +10,9 @@ public class PlayZoneWindowTests : GameTest
 {
     readonly List<DPSelectedItemEventArgs> called = new List<DPSelectedItemEventArgs>();
 
-
     void Called(object s, DPSelectedItemEventArgs e)
     {
         called.Add(e);
-    }
-
-
-    /// <summary>The player's choice in the part shown, with what the part gives with it.</summary>
-    static void Choose<T>(DPSelectedItemEventArgs e) where T : SelectablePart
-    {
-        T part = Object.FindObjectOfType<T>();
-        part.DPSelectedItem(part, e);
-        Engine.Frame();
     }
 
     [Fact]
