@@ -140,6 +140,9 @@ public class ArmyGropListPart : SelectablePart
     public enum ArmyGroupListType
     {
         ArmyGroupList,
+        ArmyGroupJingYing,
+        ShenQingLst,
+        AllArmyGroupList,
     }
 
     public ArmyGroupListType ListType;
@@ -197,5 +200,71 @@ public class QuickBar : SelectablePart
         Canvas.SetLeft(skill, x + index * 40);
         Canvas.SetTop(skill, y);
         root.Children.Add(skill);
+    }
+}
+
+public class ArmyGroupRenWuPart : SelectablePart { }
+public class XingyunChoujiangPart : SelectablePart { }
+public class XingyunChoujiangAwardPart : SelectablePart { }
+public class YaoSaiJingLingBattleAwardsPart : SelectablePart { }
+public class GetShenShiPart : SelectablePart { }
+public class PeiDaiShenShiPart : SelectablePart { }
+public class KuaFuPlunderPart : SelectablePart { }
+public class KuaFuPlunderSeverListPart : SelectablePart { }
+public class KuaFuPlunderBiddingPart : SelectablePart { }
+public class KuaFuPlunderServerInFPart : SelectablePart { }
+public class ActivityCommonShiPinPreviewPart : SelectablePart { }
+public class KuaFuPlunderAwardPart : SelectablePart { }
+public class RecyclePart : SelectablePart { }
+public class CompetitionResultPart : SelectablePart { }
+public class ShiLiSelectPart : SelectablePart { }
+public class ShiLiZhengDuoPart : SelectablePart { }
+public class ShiLiMiDongMainPart : SelectablePart { }
+public class ShiLiMiDongRewardPart : SelectablePart { }
+public class ShiLiMiDongChoseFightPart : SelectablePart { }
+public class PataPassPart : SelectablePart { }
+public class AngelTempleGuWuPart : SelectablePart { }
+public class MingXiangAwardBar : SelectablePart { }
+public class KuafuDaojishiPart : SelectablePart { }
+public class FortressPart : SelectablePart { }
+public class ChongShengYinJiPart : SelectablePart { }
+public class ChongShengLianLuPart : SelectablePart { }
+public class RebirthRankPart : SelectablePart { }
+public class MoShenMiBaoPart : SelectablePart { }
+
+/// <summary>The army: its page of the requests to join.</summary>
+public class ArmyGroupPart : SelectablePart
+{
+    public void ShowArmyGroupShenQingLieBiaoPart()
+    {
+        PlayZone.GlobalPlayZone.ShowArmyGroupListPart(ArmyGropListPart.ArmyGroupListType.ShenQingLst);
+    }
+}
+
+/// <summary>The rebirth prompt: its box of not telling again.</summary>
+public class ZhuanShengPromptPart : SelectablePart
+{
+    public GCheckBox zhuanShengPrompting;
+
+    public ZhuanShengPromptPart()
+    {
+        zhuanShengPrompting = new GCheckBox { Name = "ZhuanShengPrompting", Label = Global.GetLang("不再提示"), Check = Global.Data.ZSPSetting.DontPromptingZhuanSheng };
+        Container.Children.Add(zhuanShengPrompting);
+    }
+}
+
+/// <summary>The hint queue's icon: it tells that the role can be reborn, until the player asks not to be told.</summary>
+public class HintQueueIcon : SelectablePart
+{
+    private readonly TextBlock text = new TextBlock { Text = Global.GetLang("转生提示") };
+
+    public HintQueueIcon()
+    {
+        Container.Children.Add(text);
+    }
+
+    public void OnLevelChanged()
+    {
+        Visibility = !Global.Data.ZSPSetting.DontPromptingZhuanSheng;
     }
 }

@@ -11,6 +11,12 @@ public class FubenBoxMini : UserControl
         PlayZone.GlobalPlayZone.GameFubenBox.Visibility = true;
     }
 
+    /// <summary>The climbing tower's run ended: the box folds away.</summary>
+    public void ProcessPataEnd()
+    {
+        Visibility = false;
+    }
+
     /// <summary>The leave icon: asks the server to take the role out of the dungeon.</summary>
     public void OnLeaveFuBenIconClick(object sender, System.EventArgs e)
     {

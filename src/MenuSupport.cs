@@ -165,6 +165,11 @@ public static class ShiLiData
         PlayZone.GlobalPlayZone.ShowShiLiWindow();
     }
 
+    public static void ShowShiLiZhengDuo()
+    {
+        PlayZone.GlobalPlayZone.ShowShiLiZhengDuoWindow();
+    }
+
     public static int GetSelfCompType()
     {
         return Global.Data.roleData.CompType;

@@ -104,7 +104,16 @@ public class ChongZhiPart : SelectablePart
 }
 public class FangChenPart : SelectablePart { }
 public class FuBenTiShiPart : SelectablePart { }
-public class ParcelPart : SelectablePart { }
+/// <summary>The bag: its choices answer whether they were taken; recycling sells the goods it marks.</summary>
+public class ParcelPart : SelectablePart
+{
+    public new AldaRix.GameFramework.Logic.DPSelectedItemBoolEventHandler DPSelectedItem;
+
+    public void Huishou(bool all)
+    {
+        AldaRix.GameEngine.Network.GameInstance.Game.SpriteHuishou(all ? 1 : 0);
+    }
+}
 public class TianTiArenaPart : SelectablePart { }
 public class AvailableGoodsPart : SelectablePart { }
 public class DiamondUplevelPart : SelectablePart { }
@@ -210,7 +219,14 @@ public class RidePetPart : SelectablePart { }
 public class ServerActivePart : SelectablePart { }
 public class ShenHunPart : SelectablePart { }
 public class ShenQiSystemPart : SelectablePart { }
-public class ShenShiPart : SelectablePart { }
+/// <summary>The god stones: its page of worn stones.</summary>
+public class ShenShiPart : SelectablePart
+{
+    public void OpenPeiDaiShenShiWindow()
+    {
+        PlayZone.GlobalPlayZone.ShowPeiDaiShenShiWindow();
+    }
+}
 public class ShengWuPart : SelectablePart { }
 public class TaLuoPaiPart : SelectablePart { }
 public class TeamCompeteCreatePart : SelectablePart { }
@@ -227,7 +243,6 @@ public class ZhuanXiangHuodongPart : SelectablePart { }
 public class ArenaPart : SelectablePart { }
 public class ArmorPart : SelectablePart { }
 public class ArmyGroupCreatPart : SelectablePart { }
-public class ArmyGroupPart : SelectablePart { }
 public class ArmyTeQuanPart : SelectablePart { }
 public class BuildMainPart : SelectablePart { }
 public class CangBaoMiJingPart : SelectablePart { }

@@ -39,6 +39,7 @@ public partial class PlayZone
         AddMenuButton("快捷", () => ShowMenu("快捷", ShortcutMenu, (s, e) => OnShortcutMenuItemSelected(s, e)));
         AddMenuButton("功能图标", () => ShowGongnengIconWindow(null));
         StartCoroutine(TimeSynTime());
+        InitHintQueue();
     }
 
     /// <summary>The GM panel: F1 opens and closes it.</summary>
@@ -56,7 +57,7 @@ public partial class PlayZone
         DrawCheatPanel(null);
     }
 
-    public void ShowGoogleWindow() { ShowPart<GooglePart>("Google", null); }
+    public void ShowGoogleWindow() { m_GooglePart = NewPart<GooglePart>(ref m_GoogleWindow, "Google", OnGoogleSelected, null); }
     public void ShowNPCMobaiWindow() { ShowPart<NPCMobaiPart>("膜拜", OnNpcMobaiWindowSelected); }
     public void CloseNPCMobaiWindow() { ClosePartWindow<NPCMobaiPart>(); }
 

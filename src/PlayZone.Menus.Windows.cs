@@ -35,7 +35,7 @@ public partial class PlayZone
     public void OpenServerActiveWindow() { OpenPartWindow<ServerActivePart>("开服活动").DPSelectedItem = OnOpenServerActiveClosed; }
     public void OpenShenHunPartWindow(ShenHunType type) { OpenPartWindow<ShenHunPart>("神魂"); }
     public void OpenShenQiSystemPart() { OpenPartWindow<ShenQiSystemPart>("神器").DPSelectedItem = OnShenQiSystemItemSelected; }
-    public void OpenShenShiPartWindow() { OpenPartWindow<ShenShiPart>("神石"); }
+    public void OpenShenShiPartWindow() { shenshiPart = OpenPartWindow<ShenShiPart>("神石"); }
     public void OpenShengWuSysytem() { OpenPartWindow<ShengWuPart>("生物").DPSelectedItem = OnShengWuSystemItemSelected; }
     public void OpenTaLuoPaiWindow() { OpenPartWindow<TaLuoPaiPart>("塔罗牌"); }
     public void OpenTeamCompeteCreatePart() { OpenPartWindow<TeamCompeteCreatePart>("创建战队"); }
@@ -50,9 +50,9 @@ public partial class PlayZone
     public void OpenZhuTiFuWindow(int page) { OpenPartWindow<ZhuTiFuPart>("天空卷轴"); }
     public void OpenZhuanXiangHuodongWindow() { OpenPartWindow<ZhuanXiangHuodongPart>("转盘").DPSelectedItem = OnZhuanXiangItemSelected; }
     public void ShowArenaWindow() { OpenPartWindow<ArenaPart>("竞技场").DPSelectedItem = OnArenaChoice; }
-    public void ShowArmorPart() { OpenPartWindow<ArmorPart>("圣物"); }
+    public void ShowArmorPart() { ShowPart<ArmorPart>("圣物", OnArmorClosed); }
     public void ShowArmyGroupCreatPart() { OpenPartWindow<ArmyGroupCreatPart>("创建军团").DPSelectedItem = OnArmyGroupCreatItemSelected; }
-    public void ShowArmyGroupPart() { OpenPartWindow<ArmyGroupPart>("军团"); }
+    public void ShowArmyGroupPart() { m_ArmyGroupPart = ShowPart<ArmyGroupPart>("军团", OnArmyGroupItemSelected); }
     public void ShowArmyTeQuanWindow() { ShowPart<ArmyTeQuanPart>("军团特权", OnArmyTeQuanItemSelected); }
     public void ShowBuildMain(int type) { OpenPartWindow<BuildMainPart>("建筑"); }
     public void ShowCangBaoMiJing() { OpenPartWindow<CangBaoMiJingPart>("神兵"); }
@@ -65,17 +65,17 @@ public partial class PlayZone
     }
     public void ShowGongnengIconWindow(Transform icon) { ShowPart<GongnengIconPart>("功能", OnGongnengIconItemSelected); }
     public void ShowInteractionWindow() { ShowPart<InteractionPart>("互动", OnInteractionItemSelected); }
-    public void ShowJingLingPart(jinglingSystemPart.BtnType type) { OpenPartWindow<jinglingSystemPart>("精灵"); }
+    public void ShowJingLingPart(jinglingSystemPart.BtnType type) { ShowPart<jinglingSystemPart>("精灵", OnJingLingSelected); }
     public void ShowLianluWindow(int page, int goodsID) { OpenPartWindow<LianluPart>("炼炉"); }
     public void ShowMallWindow(bool fromShop, int page = 0, int goodsID = 0) { ShowPart<MallPart>("商城", OnMallItemSelected); }
-    public void ShowRebirthBossPartWind() { OpenPartWindow<RebirthBossPart>("转生BOSS"); }
-    public void ShowRebirthFirstPartWind() { OpenPartWindow<RebirthFirstPart>("转生"); }
-    public void ShowRebirthMianWind() { OpenPartWindow<RebirthMainPart>("转生"); }
+    public void ShowRebirthBossPartWind() { ShowPart<RebirthBossPart>("转生BOSS", OnRebirthBossSelected); }
+    public void ShowRebirthFirstPartWind() { ShowPart<RebirthFirstPart>("转生", OnRebirthFirstSelected); }
+    public void ShowRebirthMianWind() { ShowPart<RebirthMainPart>("转生", OnRebirthSelected); }
     public void ShowShiPinPart(int page) { m_ShiPinPart = NewPart<ShiPinPart>(ref m_ShiPinPartWindow, "时光", OnShiPinPartItemSelected, ReleaseShiPinPart); }
     public void ShowTeQuanActivityMainPartWind() { OpenPartWindow<TeQuanActivityMainPart>("特权"); }
     public void ShowTopListPartWindow(int page = 0) { ShowPart<TopListPart>("排行榜", OnTopListItemSelected); }
     public void ProcessUserAttribEvent(int page) { OpenPartWindow<LeaderAttributePart>("属性"); }
-    public void ProcessParcelEvent() { OpenPartWindow<ParcelPart>("背包"); }
+    public void ProcessParcelEvent() { AldaRix.GameFramework.Logic.Super._ParcelPart = parcelPart = OpenPartWindow<ParcelPart>("背包"); }
     public void ProcessBiGuanEvent() { OpenPartWindow<BiGuanPart>("闭关"); }
     public void ProcessFactionEvent() { OpenPartWindow<FactionPart>("军团"); }
     public void ShowHuoDongWindow(bool fromIcon, int icon) { OpenPartWindow<GiftBagsPart>("礼包中心").DPSelectedItem = OnHuoDongCloseSelected; }

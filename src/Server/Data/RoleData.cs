@@ -14,6 +14,7 @@ namespace Server.Data
         public int PosY;
         public int PKPoint;
         public int VIPLevel;
+        public System.Collections.Generic.Dictionary<int, long> MoneyDict = new System.Collections.Generic.Dictionary<int, long>();
         /// <summary>The camp (ShiLi) the role belongs to; 0: none.</summary>
         public int CompType;
         public int LifeV = 1;

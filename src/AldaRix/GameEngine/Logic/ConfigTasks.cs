@@ -56,4 +56,15 @@ namespace AldaRix.GameEngine.Logic
             return Global.GetXElementAttributeInt(Global.GetXElement(Global.GetGameResXml("SystemParams.xml"), "Param", "Name", name), "Value");
         }
     }
+
+    /// <summary>The rebirth's settings.</summary>
+    public class ConfigRebirth
+    {
+        public static readonly ConfigRebirth Instance = new ConfigRebirth();
+
+        public int GetMaxRebornCount()
+        {
+            return (int)ConfigSystemParam.GetSystemParamIntByName("MaxRebornCount");
+        }
+    }
 }

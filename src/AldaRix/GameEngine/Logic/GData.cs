@@ -13,6 +13,7 @@ namespace AldaRix.GameEngine.Logic
         public RoleData roleData;
         public SystemSettings SysSetting = new SystemSettings();
         public int MeditateState;
+        public ZhuanShengPromptingSetting ZSPSetting = new ZhuanShengPromptingSetting { DontPromptingZhuanSheng = UnityEngine.PlayerPrefs.GetInt("DontPromptingZhuanSheng") == 1 };
         public string SecondPassword;
         public Server.Data.RoleData OtherRoleData;
         public Server.Data.TeamData CurrentTeamData;

@@ -193,6 +193,16 @@ namespace AldaRix.GameEngine.Logic
             return colors[Math.Max(0, Math.Min(quality, colors.Length - 1))];
         }
 
+        /// <summary>The role's money of that type (8: the leaderboard's wealth).</summary>
+        public static long GetRoleOwnNumByMoneyType(int moneyType)
+        {
+            long money;
+            return Data.roleData.MoneyDict.TryGetValue(moneyType, out money) ? money : 0;
+        }
+
+        /// <summary>The game's events (a panel to open), to whoever listens.</summary>
+        public static readonly EventDispatcher GlobalEventDispatcher = new EventDispatcher();
+
         /// <summary>Whether the user has a second password: 0 none, 1 set.</summary>
         public static int HasSecondPassword
         {

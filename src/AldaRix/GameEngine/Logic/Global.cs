@@ -100,6 +100,11 @@ namespace AldaRix.GameEngine.Logic
             PlayerPrefs.SetString("SysSetting", writer.ToString());
         }
 
+        public static void SaveZhuanShengPromptingSettings()
+        {
+            PlayerPrefs.SetInt("DontPromptingZhuanSheng", Data.ZSPSetting.DontPromptingZhuanSheng ? 1 : 0);
+        }
+
         public static void LoadSystemSettings()
         {
             string saved = PlayerPrefs.GetString("SysSetting");

@@ -60,6 +60,13 @@ namespace AldaRix.GameEngine.Network
         CMD_SPR_GETNEWSTEPGIFT = 490,
         CMD_SPR_GETZHUANXIANGREWARD = 500,
         CMD_SPR_GETEVERYDAYREWARD = 501,
+        CMD_SPR_GETXINGYUNCHOUJIANGAWARD = 502,
+        CMD_SPR_HUISHOU = 503,
+        CMD_SPR_ZHANMENGLIANSAIENTER = 504,
+        CMD_SPR_GETBLOODCASTLEAWARD = 505,
+        CMD_SPR_GETDAIMONSQUAREAWARD = 506,
+        CMD_SPR_GETMEDITATEEXP = 507,
+        CMD_SPR_ENTERHUANYING = 508,
         CMD_SPR_COPYTEAM = 630,
         CMD_SPR_TELEPORT = 1132,
     }
@@ -283,6 +290,43 @@ namespace AldaRix.GameEngine.Network
         public void SpriteQueryIDByName(string roleName, int queryType)
         {
             Send(TCPGameServerCmds.CMD_SPR_QUERYIDBYNAME, Global.Data.roleData.RoleID, roleName, queryType);
+        }
+
+        public void GetXingyunChoujiangAward()
+        {
+            Send(TCPGameServerCmds.CMD_SPR_GETXINGYUNCHOUJIANGAWARD, Global.Data.roleData.RoleID);
+        }
+
+        /// <summary>Recycles the bag's marked goods (all: 1).</summary>
+        public void SpriteHuishou(int all)
+        {
+            Send(TCPGameServerCmds.CMD_SPR_HUISHOU, Global.Data.roleData.RoleID, all);
+        }
+
+        public void SendZhanMengLianSaiCompetitionEnter(int enter)
+        {
+            Send(TCPGameServerCmds.CMD_SPR_ZHANMENGLIANSAIENTER, Global.Data.roleData.RoleID, enter);
+        }
+
+        public void SpriteGetBloodcastleAwardCmd(int index)
+        {
+            Send(TCPGameServerCmds.CMD_SPR_GETBLOODCASTLEAWARD, Global.Data.roleData.RoleID, index);
+        }
+
+        public void SpriteGetDaimonSquareAwardCmd(int index)
+        {
+            Send(TCPGameServerCmds.CMD_SPR_GETDAIMONSQUAREAWARD, Global.Data.roleData.RoleID, index);
+        }
+
+        public void SpriteGetMeditateExpCmd(int type)
+        {
+            Send(TCPGameServerCmds.CMD_SPR_GETMEDITATEEXP, Global.Data.roleData.RoleID, type);
+        }
+
+        /// <summary>Enters (0) or declines (1) the cross-server (HuanYing) battle the countdown announced.</summary>
+        public void EnterHuanYing(int type)
+        {
+            Send(TCPGameServerCmds.CMD_SPR_ENTERHUANYING, Global.Data.roleData.RoleID, type);
         }
 
         /// <summary>Sends the role to the prison (the red-named role's request).</summary>

@@ -16,6 +16,7 @@ namespace AldaRix.GameFramework.Logic
         public int Type;
         public int Index;
         public int Flag;
+        public int MyID;
         public int Quality;
         public int Level;
         public int MagicType;

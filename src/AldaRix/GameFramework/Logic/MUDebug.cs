@@ -7,6 +7,11 @@ namespace AldaRix.GameFramework.Logic
             UnityEngine.Debug.Log(message);
         }
 
+        public static void Log<T>(T[] messages)
+        {
+            UnityEngine.Debug.Log(string.Join(" ", messages));
+        }
+
         public static void LogError(object message)
         {
             UnityEngine.Debug.Log(message);

@@ -16,6 +16,15 @@ namespace AldaRix.GameFramework.Logic
                     ((GChildWindow)zone[i]).Close();
         }
 
+        /// <summary>The bag last opened.</summary>
+        public static ParcelPart _ParcelPart;
+
+        /// <summary>Shows that the game waits for the server's answer.</summary>
+        public static void ShowNetWaiting(object target)
+        {
+            HintMainText(Global.GetLang("请稍候..."));
+        }
+
         /// <summary>A window over the whole screen: while it shows (self), the main screen's UI hides.</summary>
         public static void SwitchSelfWindowAndMainUI(UnityEngine.GameObject window, bool self)
         {

@@ -2,21 +2,9 @@ using System;
 using AldaRix.GameFramework;
 using AldaRix.GameFramework.Logic;
 using AldaRix.GameEngine.SilverLight;
-using AldaRix.Tools.AssetPipeline;
 using AldaRix.GameEngine.Logic;
-using AldaRix.GameEngine.Data;
-using AldaRix.GameEngine.Data.Manager;
 using AldaRix.GameEngine.Network;
-using ClientProtobuf;
 using UnityEngine;
-using AldaRix.GameEngine.UI;
-using AldaRix.GameEngine.Network.Codecs;
-using AldaRix.GameEngine.Data.Model;
-using AldaRix.GameFramework.Common;
-using AldaRix.GameEngine.Data.ConfigData;
-using AldaRix.GameEngine.Task;
-using AldaRix.GameEngine.Logic.GameEventSys;
-using DebugExpend;
 
 
 public partial class PlayZone :BasePlayZone, ISystemHelpPart
