@@ -164,7 +164,6 @@ public class GooglePart : SelectablePart { }
 public class NPCMobaiPart : SelectablePart { }
 public class YijianChushouPart : SelectablePart { }
 public class DigTreasureByYaoShiPart : SelectablePart { }
-public class DigTreasurePart : SelectablePart { }
 public class SkillPart : SelectablePart { }
 public class HorsePart : SelectablePart { }
 public class PetPart : SelectablePart { }
@@ -189,6 +188,7 @@ public class VIPPart : SelectablePart
 public class TeamGroupBox : SelectablePart
 {
     public string RoleName = string.Empty;
+    public int MemberNum;
 }
 
 /// <summary>The main quick bar: a newly learned skill flies into its slot.</summary>
@@ -268,3 +268,114 @@ public class HintQueueIcon : SelectablePart
         Visibility = !Global.Data.ZSPSetting.DontPromptingZhuanSheng;
     }
 }
+
+/// <summary>A menu: its entries call back with the entry clicked; Tag is what the menu is about (a role's name).</summary>
+public class GMenuPart : SelectablePart
+{
+    public object Tag;
+
+    public GMenuItem AddItem(string text, int id, System.EventHandler clicked)
+    {
+        GMenuItem item = new GMenuItem { Name = text, Text = Global.GetLang(text), MenuItemID = id };
+        item.MouseLeftButtonUp = (s, e) => clicked(item, System.EventArgs.Empty);
+        Canvas.SetTop(item, Container.Children.Count * 20);
+        Container.Children.Add(item);
+        return item;
+    }
+}
+
+/// <summary>An entry of a menu.</summary>
+public class GMenuItem : TextBlock
+{
+    public int MenuItemID;
+}
+
+/// <summary>A window with neither title nor border: a pop-up menu.</summary>
+public class NoBorderWindow : GChildWindow { }
+
+/// <summary>The cash management: its close button.</summary>
+public class SaveGetMoneyPart : SelectablePart
+{
+    public TextBlock close;
+
+    public SaveGetMoneyPart()
+    {
+        close = new TextBlock { Name = "close", Text = Global.GetLang("关闭") };
+        Container.Children.Add(close);
+    }
+}
+
+/// <summary>The team requests: closing refuses those not answered.</summary>
+public class Team_Part_Request : SelectablePart
+{
+    public System.Collections.Generic.List<TeamUIItem> Requests = new System.Collections.Generic.List<TeamUIItem>();
+
+    public void RefuseAllRequest()
+    {
+        foreach (TeamUIItem request in Requests)
+            AldaRix.GameEngine.Network.GameInstance.Game.SpriteTeam(5, request.OtherRoleID, 0);
+        Requests.Clear();
+    }
+
+    public void Destroy()
+    {
+        UnityEngine.Object.Destroy(gameObject);
+    }
+}
+
+public class ViewExceptionPart : SelectablePart { }
+
+/// <summary>The tracked task's info: its heartbeat refreshes it while it shows.</summary>
+public class TrackingTaskInfoPart : SelectablePart
+{
+    public bool Heart = true;
+
+    public void StopHeart()
+    {
+        Heart = false;
+    }
+}
+
+/// <summary>The system help shown over the screen.</summary>
+public class SystemHelpPart : SelectablePart
+{
+    public void Destroy()
+    {
+        UnityEngine.Object.Destroy(gameObject);
+    }
+}
+
+/// <summary>The refining: hiding it tells it to stop.</summary>
+public class TiLianPart : SelectablePart
+{
+    public bool Hidden { get; private set; }
+
+    public void NotifyHide()
+    {
+        Hidden = true;
+    }
+}
+
+/// <summary>The treasure dig: goods dug and not taken keep it open.</summary>
+public class DigTreasurePart : SelectablePart
+{
+    public int GoodsNotTaken;
+
+    public bool CanGetwaBaoGoods()
+    {
+        return GoodsNotTaken > 0;
+    }
+}
+
+public class PortableRebornBagPart : SelectablePart { }
+public class JiFenHuiShouPart : SelectablePart { }
+public class ToubaoPart : SelectablePart { }
+public class TeamOptionPart : SelectablePart { }
+public class BattleHintPart : SelectablePart { }
+public class ArenaBattleHintPart : SelectablePart { }
+public class TianShengXiLianPart : SelectablePart { }
+public class ZhuangBeiChuanChengPart : SelectablePart { }
+public class ChengJiuAwardPart : SelectablePart { }
+public class ShouChongDaLiPart : SelectablePart { }
+public class JiqinHuikuiPart : SelectablePart { }
+public class YueduDazhunpanPart : SelectablePart { }

@@ -50,7 +50,7 @@ public class WorldMapPart : SelectablePart { }
 public class FriendsPart : SelectablePart { }
 public class TeamPart : SelectablePart { }
 public class ChengJiuPart : SelectablePart { }
-public class PVPMenuPart : SelectablePart { }
+public class PVPMenuPart : GMenuPart { }
 
 /// <summary>A task's window at an NPC: taking it or handing it in.</summary>
 public class NPCTaskPart : SelectablePart
@@ -240,7 +240,11 @@ public class XingYunYiYuanPart : SelectablePart { }
 public class YiYuanGouPart : SelectablePart { }
 public class ZhuTiFuPart : SelectablePart { }
 public class ZhuanXiangHuodongPart : SelectablePart { }
-public class ArenaPart : SelectablePart { }
+/// <summary>The arena: whether it opens on its military rank page.</summary>
+public class ArenaPart : SelectablePart
+{
+    public static bool needToOpenJunxian;
+}
 public class ArmorPart : SelectablePart { }
 public class ArmyGroupCreatPart : SelectablePart { }
 public class ArmyTeQuanPart : SelectablePart { }
@@ -248,12 +252,12 @@ public class BuildMainPart : SelectablePart { }
 public class CangBaoMiJingPart : SelectablePart { }
 public class FashionWardrobePart : SelectablePart { }
 /// <summary>The chat box: its input line and the private chat it is in.</summary>
-public class GameChatBoxPart : SelectablePart
+public class ChatBox : SelectablePart
 {
     public AldaRix.GameEngine.SilverLight.TextBox ChatTextBox;
     public string PrivateChatRoleName;
 
-    public GameChatBoxPart()
+    public ChatBox()
     {
         ChatTextBox = new AldaRix.GameEngine.SilverLight.TextBox { Name = "ChatTextBox" };
         Container.Children.Add(ChatTextBox);
@@ -262,6 +266,14 @@ public class GameChatBoxPart : SelectablePart
     public void ShowInputBox(string text, bool focus)
     {
         ChatTextBox.text = text;
+    }
+
+    /// <summary>The channel the chat sends to (0-4).</summary>
+    public int SendMode;
+
+    public void SetSendMode(int mode)
+    {
+        SendMode = mode;
     }
 
     public void OpenPrivateChat(string roleName)

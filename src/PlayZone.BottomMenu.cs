@@ -18,7 +18,6 @@ public partial class PlayZone
     private GRadarMap RadarMap;
     private Canvas RadarCanvas;
     private GChildWindow PVPMenuWindow;
-    private PVPMenuPart menuPart;
     private GChildWindow m_GonggaoWindow;
     private WebGongGao m_GonggaoPart;
     private string gongGaoAddress;
@@ -52,7 +51,7 @@ public partial class PlayZone
         AddBottomIcon("PvpMenuIcon", "PK", h.OnPvpMenuClick);
         AddBottomIcon("AutoPlayIcon", "挂机", h.OnAutoPlayClick);
         AddBottomIcon("PersonalInfoIcon", "个人", h.OnPersonalInfoClick);
-        AddBottomIcon("ChengJiuIcon", "成就", h.OnChengJiuClick);
+        ChengJiuIcon = AddBottomIcon("ChengJiuIcon", "成就", h.OnChengJiuClick);
         AddBottomIcon("StartGameIcon", "开始游戏", h.OnItemClick);
         HideRolesIcon = AddBottomIcon("HideRolesIcon", "已屏蔽", h.OnToggleHideRolesClick);
         HideRolesIcon.Visibility = Global.Data.SysSetting.HideOtherRoles;
@@ -74,7 +73,7 @@ public partial class PlayZone
     public void ProcessDailyTasksEvent() { OpenPartWindow<DailyTasksPart>("日常任务"); }
     public void ProcessWorldMapEvent() { OpenPartWindow<WorldMapPart>("世界地图"); }
     public void ProcessFriendsEvent() { OpenPartWindow<FriendsPart>("好友"); }
-    public void ProcessTeamEvent() { OpenPartWindow<TeamPart>("组队"); }
+    public void ProcessTeamEvent() { ShowPart<TeamPart>("组队", HandleTeamWindowSelected); }
     public void ProcessChengJiuEvent() { OpenPartWindow<ChengJiuPart>("成就"); }
     public void ShowMUVipWindow(int page) { ShowPart<MUVipPart>("VIP", (s, e) => OnMUVipItemSelected(s, e)); }
 

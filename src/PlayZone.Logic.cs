@@ -15,9 +15,7 @@ public enum HuiShouType
 /// </summary>
 public partial class PlayZone
 {
-    private TeamGroupBox GameTeamGroupBox;
     private QuickBar MainQuickBar;
-    private GameChatBoxPart GameChatBox;
     private VIPPart vipPart;
     private GChildWindow PortableBagWindow, vipWindow;
     private NoTitleWindow AutoFightingNoDrugDialogBoxWindow;
@@ -97,7 +95,7 @@ public partial class PlayZone
     public void CloseVIPWindow() { Close(ref vipWindow); vipPart = null; }
     public void CloseMUVipWindow() { ClosePartWindow<MUVipPart>(); }
     public void CloseChongZhiWindow() { ClosePartWindow<ChongZhiPart>(); }
-    public void CloseGameChatBoxWindow() { ClosePartWindow<GameChatBoxPart>(); GameChatBox = null; }
+    public void CloseGameChatBoxWindow() { ClosePartWindow<ChatBox>(); GameChatBox = null; }
     public void ShowChatBoxEmotionContainerWindow() { ShowPart<ChatEmotionContainerPart>("表情", OnChatEmotionItemSelected); }
     public void CloseChatEmotionContainerWindow() { ClosePartWindow<ChatEmotionContainerPart>(); }
     public void CloseArmyTeQuanpart() { ClosePartWindow<ArmyTeQuanPart>(); }

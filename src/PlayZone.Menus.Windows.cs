@@ -60,7 +60,7 @@ public partial class PlayZone
     public void ShowFriendsWindow(bool fromMenu) { OpenPartWindow<FriendsPart>("好友"); }
     public void ShowGameChatBoxWindow(int channel, string text)
     {
-        GameChatBox = ShowPart<GameChatBoxPart>("聊天", OnChatBoxItemSelected);
+        GameChatBox = ShowPart<ChatBox>("聊天", OnChatBoxItemSelected);
         GameChatBox.ChatTextBox.text = text ?? "";
     }
     public void ShowGongnengIconWindow(Transform icon) { ShowPart<GongnengIconPart>("功能", OnGongnengIconItemSelected); }

@@ -128,23 +128,23 @@ public partial class PlayZone
     public void ShowForgeWindow() { OpenPartWindow<ForgePart>("合成"); }
     public void ShowEnhanceWindow() { OpenPartWindow<EnhancePart>("强化"); }
     public void ShowEnchaseBijouWindow() { OpenPartWindow<EnchaseBijouPart>("镶嵌"); }
-    public void ShowSyntesizeWindow(bool fromBag, int page) { OpenPartWindow<SyntesizePart>("炼化"); }
+    public void ShowSyntesizeWindow(bool fromBag, int page) { ShowPart<SyntesizePart>("炼化", (s, e) => HandleSyntesizeSelected(s, e)); }
     public void ShowEquipUpgradeWindow() { OpenPartWindow<EquipUpgradePart>("装备升级"); }
     public void ShowRepetitionWindow(int npcID, bool fromBag, ActivityCategorys category, int page) { OpenPartWindow<RepetitionPart>("副本"); }
-    public void ShowYabiaoWindow() { OpenPartWindow<YabiaoPart>("押镖"); }
+    public void ShowYabiaoWindow() { ShowPart<YabiaoPart>("押镖", HandleYabiaoSelected); }
     public void ShowShiLianTaWindow() { OpenPartWindow<ShiLianTaPart>("试炼塔"); }
     public void ShowPortableBagWindow(bool fromNpc, bool sale)
     {
         OpenPartWindow<PortableBagPart>("随身仓库");
         partWindows.TryGetValue(typeof(PortableBagPart), out PortableBagWindow);
     }
-    public void ShowGamePayerRoleWindow(GamePayerRolePart_PartID page) { gamePayerRolePart = OpenPartWindow<GamePayerRolePart>("角色"); }
+    public void ShowGamePayerRoleWindow(GamePayerRolePart_PartID page) { gamePayerRolePart = ShowPart<GamePayerRolePart>("角色", (s, e) => HandlePayerRoleMenuSelected(s, e)); }
     public void ShowHuiZhangSHWindow() { OpenPartWindow<HuiZhangShopPart>("徽章商店"); }
     public void ShowHunqiSHWindow() { OpenPartWindow<HunqiShopPart>("魂器商店"); }
     public void ShowZhuanZhiPart() { OpenPartWindow<ZhuanZhiPart>("转职"); }
     public void ShowZhuanShengPart() { OpenPartWindow<ZhuanShengPart>("转生"); }
     public void ShowActivityWindow(bool fromIcon, int activityID, int page) { OpenPartWindow<ActivityPart>("活动"); }
-    public void ShowMuDuiHuanWindow(int page, int goodsID) { OpenPartWindow<MuDuiHuanPart>("兑换"); }
+    public void ShowMuDuiHuanWindow(int page, int goodsID) { ShowPart<MuDuiHuanPart>("兑换", (s, e) => HandleMuDuiHuanSelected(s, e)); }
     public void OPenHuoDongWindow(int page) { OPenHuoDongWindow(page, 0); }
     public void OpenJoinHunYanPart() { OpenPartWindow<JoinHunYanPart>("参加婚宴").DPSelectedItem = OnJoinHunYanCloseSelected; }
 }

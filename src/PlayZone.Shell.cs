@@ -7,7 +7,6 @@ using AldaRix.GameFramework.Logic;
 /// </summary>
 public partial class PlayZone : BasePlayZone, ISystemHelpPart
 {
-    public static PlayZone GlobalPlayZone;
 
     private TextBlock RoleNameText;
     private TextBlock RoleLevelText;

@@ -72,7 +72,7 @@ public class PlayZoneLogicTests : GameTest
     {
         EnterGame();
         Zone.ShowGameChatBoxWindow(0, "");
-        Input("select GameChatBoxPart 1 0");
+        Input("select ChatBox 1 0");
         Choose<ChatEmotionContainerPart>(new DPSelectedItemEventArgs { ID = 1, Data = ":)" });
         Assert.True(Shows(":)"));
         Choose<ChatEmotionContainerPart>(new DPSelectedItemEventArgs { ID = 3, Title = "Bob" });

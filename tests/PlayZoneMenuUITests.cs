@@ -132,7 +132,7 @@ public class PlayZoneMenuUITests : GameTest
         Menu("快捷菜单", "互动");
         Menu("快捷菜单", "行囊");
         Menu("快捷菜单", "特权");
-        Assert.NotNull(Object.FindObjectOfType<GameChatBoxPart>());
+        Assert.NotNull(Object.FindObjectOfType<ChatBox>());
         Assert.NotNull(Object.FindObjectOfType<InteractionPart>());
         Assert.NotNull(Object.FindObjectOfType<GamePayerRolePart>());
         Assert.NotNull(Object.FindObjectOfType<ArmyTeQuanPart>());

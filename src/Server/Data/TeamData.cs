@@ -6,5 +6,6 @@ namespace Server.Data
     public class TeamData
     {
         public long TeamID;
+        public System.Collections.Generic.List<int> TeamRoles = new System.Collections.Generic.List<int>();
     }
 }

@@ -7,6 +7,13 @@ namespace AldaRix.GameEngine.Logic
     /// </summary>
     public static class ConfigNPCs
     {
+        /// <summary>The ID of the NPC of that name, or -1.</summary>
+        public static int FindNPCIDByName(string name)
+        {
+            XElement npc = Global.GetXElement(Global.GetGameResXml("NPCs.xml"), "NPC", "SName", name);
+            return npc == null ? -1 : Global.GetXElementAttributeInt(npc, "ID");
+        }
+
         public static NPCInfoVO GetNPCVOByID(int npcID)
         {
             XElement npc = Global.GetXElement(Global.GetGameResXml("NPCs.xml"), "NPC", "ID", npcID.ToString());

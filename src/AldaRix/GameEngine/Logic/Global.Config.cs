@@ -193,6 +193,11 @@ namespace AldaRix.GameEngine.Logic
             return colors[Math.Max(0, Math.Min(quality, colors.Length - 1))];
         }
 
+        public static bool IsAutoFighting()
+        {
+            return Data.GlobalPlayZone.AutoPlaying;
+        }
+
         /// <summary>The role's money of that type (8: the leaderboard's wealth).</summary>
         public static long GetRoleOwnNumByMoneyType(int moneyType)
         {

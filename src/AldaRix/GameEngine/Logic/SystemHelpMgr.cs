@@ -21,6 +21,7 @@ namespace AldaRix.GameEngine.Logic
         GamePayerRolePart_BeiBao,
         GamePayerRolePart_BeiBaoChongSheng,
         GamePayerRolePart_ShuXing,
+        GamePayerRolePart_XingHun,
     }
 
     /// <summary>

@@ -67,6 +67,9 @@ namespace AldaRix.GameEngine.Network
         CMD_SPR_GETDAIMONSQUAREAWARD = 506,
         CMD_SPR_GETMEDITATEEXP = 507,
         CMD_SPR_ENTERHUANYING = 508,
+        CMD_SPR_BATTLE = 509,
+        CMD_SPR_ARENABATTLE = 510,
+        CMD_SPR_FETCHCHENGJIUAWARD = 511,
         CMD_SPR_COPYTEAM = 630,
         CMD_SPR_TELEPORT = 1132,
     }
@@ -327,6 +330,22 @@ namespace AldaRix.GameEngine.Network
         public void EnterHuanYing(int type)
         {
             Send(TCPGameServerCmds.CMD_SPR_ENTERHUANYING, Global.Data.roleData.RoleID, type);
+        }
+
+        /// <summary>Joins (4) the battle the hint announced.</summary>
+        public void SpriteBattle(int battleCmd, int extTag)
+        {
+            Send(TCPGameServerCmds.CMD_SPR_BATTLE, Global.Data.roleData.RoleID, battleCmd, extTag);
+        }
+
+        public void SpriteArenaBattle(int battleCmd, int extTag)
+        {
+            Send(TCPGameServerCmds.CMD_SPR_ARENABATTLE, Global.Data.roleData.RoleID, battleCmd, extTag);
+        }
+
+        public void SpriteFetchChengJiuAward(int chengJiuID)
+        {
+            Send(TCPGameServerCmds.CMD_SPR_FETCHCHENGJIUAWARD, Global.Data.roleData.RoleID, chengJiuID);
         }
 
         /// <summary>Sends the role to the prison (the red-named role's request).</summary>
