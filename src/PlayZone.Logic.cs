@@ -38,6 +38,8 @@ public partial class PlayZone
         AddMenuButton("功能图标", () => ShowGongnengIconWindow(null));
         StartCoroutine(TimeSynTime());
         InitHintQueue();
+        AddMenuButton("物品菜单", ShowQuickItemMenu);
+        RoleNameText.MouseLeftButtonUp = (s, e) => ShowLeaderPopupMenu();
     }
 
     /// <summary>The GM panel: F1 opens and closes it.</summary>
