@@ -167,7 +167,6 @@ public class DigTreasureByYaoShiPart : SelectablePart { }
 public class SkillPart : SelectablePart { }
 public class HorsePart : SelectablePart { }
 public class PetPart : SelectablePart { }
-public class SubForgePart : SelectablePart { }
 public class ChatEmotionContainerPart : SelectablePart { }
 public class WorldNavigationPart : SelectablePart { }
 public class FeedbackPart : SelectablePart { }
@@ -177,12 +176,7 @@ public class OtherAttributePart : SelectablePart { }
 
 /// <summary>The VIP window's part: destroyed with its window.</summary>
 public class VIPPart : SelectablePart
-{
-    public void Destroy()
-    {
-        UnityEngine.Object.Destroy(gameObject);
-    }
-}
+{}
 
 /// <summary>The team box: the member chosen (its name) for a private chat.</summary>
 public class TeamGroupBox : SelectablePart
@@ -316,11 +310,6 @@ public class Team_Part_Request : SelectablePart
             AldaRix.GameEngine.Network.GameInstance.Game.SpriteTeam(5, request.OtherRoleID, 0);
         Requests.Clear();
     }
-
-    public void Destroy()
-    {
-        UnityEngine.Object.Destroy(gameObject);
-    }
 }
 
 public class ViewExceptionPart : SelectablePart { }
@@ -338,12 +327,7 @@ public class TrackingTaskInfoPart : SelectablePart
 
 /// <summary>The system help shown over the screen.</summary>
 public class SystemHelpPart : SelectablePart
-{
-    public void Destroy()
-    {
-        UnityEngine.Object.Destroy(gameObject);
-    }
-}
+{}
 
 /// <summary>The refining: hiding it tells it to stop.</summary>
 public class TiLianPart : SelectablePart
@@ -373,9 +357,61 @@ public class ToubaoPart : SelectablePart { }
 public class TeamOptionPart : SelectablePart { }
 public class BattleHintPart : SelectablePart { }
 public class ArenaBattleHintPart : SelectablePart { }
-public class TianShengXiLianPart : SelectablePart { }
-public class ZhuangBeiChuanChengPart : SelectablePart { }
 public class ChengJiuAwardPart : SelectablePart { }
 public class ShouChongDaLiPart : SelectablePart { }
 public class JiqinHuikuiPart : SelectablePart { }
 public class YueduDazhunpanPart : SelectablePart { }
+
+public class OtherRebornAttributePart : SelectablePart { }
+public class PlayerTradingPart : SelectablePart { }
+public class MallDialogPart : SelectablePart { }
+public class MallPopupPart : SelectablePart { }
+public class XingYunExchangePart : SelectablePart { }
+public class XingYunZhiDuiHuanPart : SelectablePart { }
+public class OpenYangGongHintPart : SelectablePart { }
+public class FamilyListPart : SelectablePart { }
+public class FamilyCreatePart : SelectablePart { }
+public class FamilyHuangChengPart : SelectablePart { }
+public class ShenDianPart : SelectablePart { }
+
+/// <summary>A part that works on goods for a while (forging, enhancing): its window stays while it works.</summary>
+public class WorkingPart : SelectablePart
+{
+    public bool Forging;
+
+    public bool Enchancing
+    {
+        get { return Forging; }
+    }
+}
+
+public class ForgePart : WorkingPart { }
+public class SubForgePart : WorkingPart { }
+public class EnhancePart : WorkingPart { }
+public class TianShengXiLianPart : WorkingPart { }
+public class ZhuangBeiChuanChengPart : WorkingPart { }
+public class Family_Part_Request : SelectablePart { }
+
+/// <summary>A goods pack on the ground: its ID.</summary>
+public class GetThingPart : SelectablePart
+{
+    public int AutoID;
+}
+
+/// <summary>The family: its details (the level of its flag).</summary>
+public class FamilyPart : SelectablePart
+{
+    public BangHuiDetailData MyBangHuiDetailData;
+}
+
+/// <summary>The family's territory: the flag's update window waits until it shows.</summary>
+public class FamilyLingdiPart : SelectablePart
+{
+    public bool DelayShowFlagUpdateWindow;
+}
+
+/// <summary>The family's details.</summary>
+public class BangHuiDetailData
+{
+    public int QiLevel;
+}

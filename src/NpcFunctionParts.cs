@@ -8,8 +8,6 @@ public class NPCSalePart : SelectablePart
     public int SaleType;
 }
 
-public class ForgePart : SelectablePart { }
-public class EnhancePart : SelectablePart { }
 public class EnchaseBijouPart : SelectablePart { }
 public class SyntesizePart : SelectablePart { }
 public class EquipUpgradePart : SelectablePart { }

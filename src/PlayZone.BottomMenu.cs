@@ -69,7 +69,7 @@ public partial class PlayZone
     public void ProcessErrMsgEvent() { OpenPartWindow<ErrMsgPart>("错误信息"); }
     public void ProcessExceptionEvent() { OpenPartWindow<ExceptionPart>("异常信息"); }
     public void ProcessSortListEvent() { OpenPartWindow<SortListPart>("排行榜"); }
-    public void ProcessEmailEvent() { OpenPartWindow<EmailPart>("邮件"); }
+    public void ProcessEmailEvent() { emailPart = NewPart<EmailPart>(ref EmailWindow, "邮件", HandleEmailItemSelected, null); }
     public void ProcessDailyTasksEvent() { OpenPartWindow<DailyTasksPart>("日常任务"); }
     public void ProcessWorldMapEvent() { OpenPartWindow<WorldMapPart>("世界地图"); }
     public void ProcessFriendsEvent() { OpenPartWindow<FriendsPart>("好友"); }

@@ -86,7 +86,6 @@ public partial class PlayZone
     public void ProcessSkillEvent(int skillID, bool fromMenu) { ShowPart<SkillPart>("技能", null); }
     public void ProcessHorseEvent(bool openWindow) { ShowPart<HorsePart>("坐骑", null); }
     public void ProcessPetEvent(bool openWindow) { ShowPart<PetPart>("宠物", null); }
-    public void ShowSubForgeWindow(int goodsID) { ShowPart<SubForgePart>("强化", null); }
 
     public void ShowVIPWindow()
     {
@@ -105,7 +104,7 @@ public partial class PlayZone
     public void CloseTopListWindow() { ClosePartWindow<TopListPart>(); }
     public void CloseGongnengIconWindow() { ClosePartWindow<GongnengIconPart>(); }
     public void ShowEmailWindow(bool fromMenu, string to) { ProcessEmailEvent(); }
-    public void ShowWorldNavigationWindow(bool fromMenu) { ShowPart<WorldNavigationPart>("世界导航", null); }
+    public void ShowWorldNavigationWindow(bool fromMenu) { ShowPart<WorldNavigationPart>("世界导航", HandleWorldNavigationItemSelected); }
     public void ShowVideoWindow() { ShowShiPinPart(0); }
     public void ShowGonggaoWindow(string notice) { StartCoroutine(LoadGongGaoContent(notice)); }
     public void ShowFeedbackWindow() { ShowPart<FeedbackPart>("反馈", null); }

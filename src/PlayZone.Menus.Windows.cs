@@ -57,7 +57,7 @@ public partial class PlayZone
     public void ShowBuildMain(int type) { OpenPartWindow<BuildMainPart>("建筑"); }
     public void ShowCangBaoMiJing() { OpenPartWindow<CangBaoMiJingPart>("神兵"); }
     public void ShowFashionWardrobePart() { OpenPartWindow<FashionWardrobePart>("时装"); }
-    public void ShowFriendsWindow(bool fromMenu) { OpenPartWindow<FriendsPart>("好友"); }
+    public void ShowFriendsWindow(bool fromMenu) { ShowPart<FriendsPart>("好友", HandleFriendsItemSelected); }
     public void ShowGameChatBoxWindow(int channel, string text)
     {
         GameChatBox = ShowPart<ChatBox>("聊天", OnChatBoxItemSelected);
@@ -66,7 +66,7 @@ public partial class PlayZone
     public void ShowGongnengIconWindow(Transform icon) { ShowPart<GongnengIconPart>("功能", OnGongnengIconItemSelected); }
     public void ShowInteractionWindow() { ShowPart<InteractionPart>("互动", OnInteractionItemSelected); }
     public void ShowJingLingPart(jinglingSystemPart.BtnType type) { ShowPart<jinglingSystemPart>("精灵", OnJingLingSelected); }
-    public void ShowLianluWindow(int page, int goodsID) { OpenPartWindow<LianluPart>("炼炉"); }
+    public void ShowLianluWindow(int page, int goodsID) { ShowPart<LianluPart>("炼炉", HandleLianluItemSelected); }
     public void ShowMallWindow(bool fromShop, int page = 0, int goodsID = 0) { ShowPart<MallPart>("商城", OnMallItemSelected); }
     public void ShowRebirthBossPartWind() { ShowPart<RebirthBossPart>("转生BOSS", OnRebirthBossSelected); }
     public void ShowRebirthFirstPartWind() { ShowPart<RebirthFirstPart>("转生", OnRebirthFirstSelected); }

@@ -125,17 +125,15 @@ public partial class PlayZone
         ShowTaskWindow<TaskPart>(npcID, taskID, newTask);
     }
 
-    public void ShowForgeWindow() { OpenPartWindow<ForgePart>("合成"); }
-    public void ShowEnhanceWindow() { OpenPartWindow<EnhancePart>("强化"); }
     public void ShowEnchaseBijouWindow() { OpenPartWindow<EnchaseBijouPart>("镶嵌"); }
     public void ShowSyntesizeWindow(bool fromBag, int page) { ShowPart<SyntesizePart>("炼化", (s, e) => HandleSyntesizeSelected(s, e)); }
     public void ShowEquipUpgradeWindow() { OpenPartWindow<EquipUpgradePart>("装备升级"); }
     public void ShowRepetitionWindow(int npcID, bool fromBag, ActivityCategorys category, int page) { OpenPartWindow<RepetitionPart>("副本"); }
     public void ShowYabiaoWindow() { ShowPart<YabiaoPart>("押镖", HandleYabiaoSelected); }
-    public void ShowShiLianTaWindow() { OpenPartWindow<ShiLianTaPart>("试炼塔"); }
+    public void ShowShiLianTaWindow() { ShowPart<ShiLianTaPart>("试炼塔", HandleShiLianTaItemSelected); }
     public void ShowPortableBagWindow(bool fromNpc, bool sale)
     {
-        OpenPartWindow<PortableBagPart>("随身仓库");
+        ShowPart<PortableBagPart>("随身仓库", (s, e) => HandlePortableBagItemSelected(s, e));
         partWindows.TryGetValue(typeof(PortableBagPart), out PortableBagWindow);
     }
     public void ShowGamePayerRoleWindow(GamePayerRolePart_PartID page) { gamePayerRolePart = ShowPart<GamePayerRolePart>("角色", (s, e) => HandlePayerRoleMenuSelected(s, e)); }

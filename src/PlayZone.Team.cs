@@ -92,8 +92,6 @@ public partial class PlayZone
     public void CloseBattleHintWindow() { ClosePartWindow<BattleHintPart>(); }
     public void ShowArenaBattleHintWindow() { ShowPart<ArenaBattleHintPart>("竞技场", HandleArenaBattleConfirmSelected); }
     public void CloseArenaBattleHintWindow() { ClosePartWindow<ArenaBattleHintPart>(); }
-    public void ShowTianShengXiLianWindow() { ShowPart<TianShengXiLianPart>("天生洗炼", null); }
-    public void ShowZhuangBeiChuanChengWindow() { ShowPart<ZhuangBeiChuanChengPart>("装备传承", null); }
     public void CloseNoTitleWindow(NoTitleWindow window) { Super.CloseNoTitleWindow(Root, window); }
     public void CloseDigTreasureWindow() { ClosePartWindow<DigTreasurePart>(); digtrPart = null; }
     public void ShowTiLianWindow() { tiLianPart = NewPart<TiLianPart>(ref tiLianWindow, "提炼", null, HandleTiLianClosing); }

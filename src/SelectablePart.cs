@@ -19,6 +19,11 @@ public class SelectablePart : UserControl
     {
     }
 
+    public void Destroy()
+    {
+        UnityEngine.Object.Destroy(gameObject);
+    }
+
     public void GetNewData()
     {
         if (DataCmd != 0)

@@ -13,6 +13,8 @@ namespace AldaRix.GameEngine.Logic
         public RoleData roleData;
         public SystemSettings SysSetting = new SystemSettings();
         public int MeditateState;
+        /// <summary>The goods of the goods pack the role opened.</summary>
+        public System.Collections.Generic.List<Server.Data.GoodsData> CurrentGoodsPackListData;
         public ZhuanShengPromptingSetting ZSPSetting = new ZhuanShengPromptingSetting { DontPromptingZhuanSheng = UnityEngine.PlayerPrefs.GetInt("DontPromptingZhuanSheng") == 1 };
         public string SecondPassword;
         public Server.Data.RoleData OtherRoleData;

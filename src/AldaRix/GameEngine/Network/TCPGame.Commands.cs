@@ -70,6 +70,11 @@ namespace AldaRix.GameEngine.Network
         CMD_SPR_BATTLE = 509,
         CMD_SPR_ARENABATTLE = 510,
         CMD_SPR_FETCHCHENGJIUAWARD = 511,
+        CMD_SPR_CLICKONGOODSPACK = 512,
+        CMD_SPR_GETTHING = 513,
+        CMD_SPR_ADDBHMEMBER = 514,
+        CMD_SPR_AGREETOBHMEMBER = 515,
+        CMD_SPR_REFUSEAPPLYTOBHMEMBER = 516,
         CMD_SPR_COPYTEAM = 630,
         CMD_SPR_TELEPORT = 1132,
     }
@@ -346,6 +351,33 @@ namespace AldaRix.GameEngine.Network
         public void SpriteFetchChengJiuAward(int chengJiuID)
         {
             Send(TCPGameServerCmds.CMD_SPR_FETCHCHENGJIUAWARD, Global.Data.roleData.RoleID, chengJiuID);
+        }
+
+        /// <summary>Opens (1) or leaves (0) the goods pack on the ground.</summary>
+        public void SpriteClickOnGoodsPack(int autoID, int open)
+        {
+            Send(TCPGameServerCmds.CMD_SPR_CLICKONGOODSPACK, Global.Data.roleData.RoleID, autoID, open);
+        }
+
+        /// <summary>Takes the pack's goods (goodsDbID -1: all).</summary>
+        public void SpriteGetThing(int autoID, int goodsDbID)
+        {
+            Send(TCPGameServerCmds.CMD_SPR_GETTHING, Global.Data.roleData.RoleID, autoID, goodsDbID);
+        }
+
+        public void SpriteAddBHMember(int bhid, int otherRoleID, string otherRoleName, int extTag)
+        {
+            Send(TCPGameServerCmds.CMD_SPR_ADDBHMEMBER, Global.Data.roleData.RoleID, bhid, otherRoleID, otherRoleName, extTag);
+        }
+
+        public void SpriteAgreeToBHMember(int otherRoleID, int bhid, string bhName, int agree)
+        {
+            Send(TCPGameServerCmds.CMD_SPR_AGREETOBHMEMBER, Global.Data.roleData.RoleID, otherRoleID, bhid, bhName, agree);
+        }
+
+        public void SpriteRefuseApplyToBHMember(int bhid, int otherRoleID)
+        {
+            Send(TCPGameServerCmds.CMD_SPR_REFUSEAPPLYTOBHMEMBER, Global.Data.roleData.RoleID, bhid, otherRoleID);
         }
 
         /// <summary>Sends the role to the prison (the red-named role's request).</summary>

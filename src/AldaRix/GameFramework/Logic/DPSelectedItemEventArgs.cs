@@ -17,6 +17,7 @@ namespace AldaRix.GameFramework.Logic
         public int Index;
         public int Flag;
         public int MyID;
+        public bool ShowFlagUpdate;
         public int Quality;
         public int Level;
         public int MagicType;

@@ -2,13 +2,8 @@ using UnityEngine;
 using System;
 using AldaRix.GameEngine.SilverLight;
 using AldaRix.GameEngine.Logic;
-using AldaRix.GameEngine.Data;
-using AldaRix.GameFramework.ACompent;
-using Server.CmdPacket;
-using Server.Protocol;
 using Server.Tools;
 using Server.Data;
-using AldaRix.GameEngine.U3D;
 using AldaRix.GameEngine.Network;
 using AldaRix.GameFramework.Logic;
 

@@ -1,0 +1,74 @@
+using AldaRix.GameEngine.Logic;
+using AldaRix.GameEngine.Network;
+using AldaRix.GameEngine.SilverLight;
+using AldaRix.GameFramework.Logic;
+
+/// <summary>
+/// The main screen's forge, enhance, refine, get-thing, trading, mall, email, family and bag windows
+/// (SilverlightApp1 PlayZone.cs holds their handlers): each opens its part with its handler.
+/// </summary>
+public partial class PlayZone
+{
+    private ForgePart forgePart;
+    private SubForgePart MySubForgePart;
+    private EnhancePart enhancePart;
+    private TianShengXiLianPart tianShengXiLianPart;
+    private ZhuangBeiChuanChengPart zhuangBeiChuanChengPart;
+    private GetThingPart getThingPart;
+    private EmailPart emailPart;
+    private FamilyPart familyPart;
+    private FamilyLingdiPart familyLingdiPart;
+    private Family_Part_Request family_Part_Request;
+    private GChildWindow ForgeWindow, SubForgeWindow, EnhanceWindow, TianShengXiLianWindow, ZhuangBeiChuanChengWindow, GetThingWindow;
+    private GChildWindow EmailWindow, BaokuDaJiangWindow, familyRequestWindow;
+    private double HideForgeWindowTicks, HideSubForgeWindowTicks, HideEnchanceWindowTicks;
+
+    public void ShowForgeWindow() { forgePart = NewPart<ForgePart>(ref ForgeWindow, "合成", HandleForgeWindowItemSelected, HandleForgeWindowClosed); }
+    public void ShowSubForgeWindow(int goodsID) { MySubForgePart = NewPart<SubForgePart>(ref SubForgeWindow, "追加", HandleSubForgeWindowItemSelected, HandleSubForgeWindowClosed); }
+    public void ShowEnhanceWindow() { enhancePart = NewPart<EnhancePart>(ref EnhanceWindow, "强化", HandleEnhanceWindowItemSelected, HandleEnhanceWindowClosed); }
+    public void ShowTianShengXiLianWindow() { tianShengXiLianPart = NewPart<TianShengXiLianPart>(ref TianShengXiLianWindow, "天生洗炼", null, HandleTianShengXiLianWindowClosed); }
+    public void ShowZhuangBeiChuanChengWindow() { zhuangBeiChuanChengPart = NewPart<ZhuangBeiChuanChengPart>(ref ZhuangBeiChuanChengWindow, "装备传承", null, HandleZhuangBeiChuanChengWindowClosed); }
+
+    /// <summary>The goods of a goods pack on the ground: taking them, or closing, tells the server.</summary>
+    public void ShowGetThingWindow(int autoID)
+    {
+        getThingPart = NewPart<GetThingPart>(ref GetThingWindow, "拾取", HandleGetThingWindowItemSelected, HandleGetThingWindowClosed);
+        getThingPart.AutoID = autoID;
+    }
+
+    public void ShowOtherRebornAttributeWindow() { ShowPart<OtherRebornAttributePart>("轮回属性", (s, e) => HandleOtherRoleMenuSelected(s, e)); }
+    public void CloseOtherRebornAttributeWindow() { ClosePartWindow<OtherRebornAttributePart>(); }
+    public void CloseFriendsWindow() { ClosePartWindow<FriendsPart>(); }
+    public void CloseShiLianTaWindow() { ClosePartWindow<ShiLianTaPart>(); }
+    public void CloseWorldNavigationWindow() { ClosePartWindow<WorldNavigationPart>(); }
+    public void ShowPlayerTradingWindow() { ShowPart<PlayerTradingPart>("交易", HandlePlayerTradingItemSelected); }
+    public void ClosePlayerTradingWindow() { ClosePartWindow<PlayerTradingPart>(); }
+    public void ShowMallDialog() { ShowPart<MallDialogPart>("商城", HandleMallDialogItemSelected); }
+    public void ShowMallPopup() { ShowPart<MallPopupPart>("商城", HandleMallPopupItemSelected); }
+    public void CloseMallWindow() { ClosePartWindow<MallPart>(); ClosePartWindow<MallDialogPart>(); ClosePartWindow<MallPopupPart>(); }
+    public void CloseEmailWindow() { Close(ref EmailWindow); emailPart = null; }
+    public void ShowXingYunExchangeWindow() { ShowPart<XingYunExchangePart>("星运兑换", HandleXingYunExchangeItemSelected); }
+    public void ShowXingYunZhiDuiHuanWindow() { ShowPart<XingYunZhiDuiHuanPart>("星运之兑换", null); }
+    public void ShowBaokuDaJiangWindow() { NewPart<SelectablePart>(ref BaokuDaJiangWindow, "宝库大奖", HandleBaokuDaJiangItemSelected, null); }
+    public void ShowOpenYangGongHintWindow() { ShowPart<OpenYangGongHintPart>("开启宝库", null); }
+    public void CloseLianluWindow() { ClosePartWindow<LianluPart>(); }
+
+    public void ShowFamilyWindow(int bhid, bool fromMenu) { familyPart = ShowPart<FamilyPart>("家族", HandleFamilyItemSelected); }
+    public void CloseFamilyWindow() { ClosePartWindow<FamilyPart>(); familyPart = null; }
+    public void ShowFamilyListWindow(bool fromMenu) { ShowPart<FamilyListPart>("家族列表", HandleFamilyListItemSelected); }
+    public void CloseFamilyListWindow() { ClosePartWindow<FamilyListPart>(); }
+    public void ShowFamilyCreateWindow(bool fromMenu) { ShowPart<FamilyCreatePart>("创建家族", HandleFamilyCreateItemSelected); }
+    public void CloseFamilyCreateWindow() { ClosePartWindow<FamilyCreatePart>(); }
+    public void ShowZhengDuoGuizeWindow(int page) { familyLingdiPart = ShowPart<FamilyLingdiPart>("争夺规则", null); }
+    public void ShowFamilyHuangChengWindow(bool fromMenu) { ShowPart<FamilyHuangChengPart>("皇城", null); }
+    public void OpenShenDianWindow() { ShowPart<ShenDianPart>("神殿", null); }
+
+    /// <summary>The requests to join the family, or its invitations: agreeing or refusing goes to the server.</summary>
+    public void ShowFamilyRequestWindow()
+    {
+        if (familyRequestWindow == null)
+            family_Part_Request = NewPart<Family_Part_Request>(ref familyRequestWindow, "家族申请", HandleBangHuiRequestItemSelected, null);
+    }
+
+    public void ClosePortableBagWindow() { ClosePartWindow<PortableBagPart>(); PortableBagWindow = null; }
+}
