@@ -72,7 +72,7 @@ public partial class PlayZone
     public void ProcessEmailEvent() { emailPart = NewPart<EmailPart>(ref EmailWindow, "邮件", HandleEmailItemSelected, null); }
     public void ProcessDailyTasksEvent() { OpenPartWindow<DailyTasksPart>("日常任务"); }
     public void ProcessWorldMapEvent() { OpenPartWindow<WorldMapPart>("世界地图"); }
-    public void ProcessFriendsEvent() { OpenPartWindow<FriendsPart>("好友"); }
+    public void ProcessFriendsEvent() { ShowFriendsWindow(true); }
     public void ProcessTeamEvent() { ShowPart<TeamPart>("组队", HandleTeamWindowSelected); }
     public void ProcessChengJiuEvent() { OpenPartWindow<ChengJiuPart>("成就"); }
     public void ShowMUVipWindow(int page) { ShowPart<MUVipPart>("VIP", (s, e) => OnMUVipItemSelected(s, e)); }
