@@ -188,6 +188,19 @@ public class TeamGroupBox : SelectablePart
 /// <summary>The main quick bar: a newly learned skill flies into its slot.</summary>
 public class QuickBar : SelectablePart
 {
+    /// <summary>A skill put into the slot for a while (its ID), until the bar is reset.</summary>
+    public void AddTempSkill(int index, int skillID)
+    {
+        TextBlock skill = new TextBlock { Name = "TempSkill" + index, Text = Global.GetLang("技能") + skillID };
+        Canvas.SetLeft(skill, index * 40);
+        Container.Children.Add(skill);
+    }
+
+    public void ResetSkillBar()
+    {
+        Container.Children.Clear();
+    }
+
     public void NewSkillAnimation(Canvas root, int skillID, int index, int magicType, int x, int y)
     {
         TextBlock skill = new TextBlock { Name = "Skill" + index, Text = Global.GetLang("技能") + skillID };
@@ -414,4 +427,61 @@ public class FamilyLingdiPart : SelectablePart
 public class BangHuiDetailData
 {
     public int QiLevel;
+}
+
+public class FuBenSelectPart : SelectablePart { }
+
+/// <summary>A dungeon cleared: its scores.</summary>
+public class FuBenPassPart : SelectablePart
+{
+    public Server.Data.FuBenTongGuanData Data;
+}
+
+/// <summary>The wizard's panel: what it shows (goods that raise the fighting power, or a new achievement).</summary>
+public class SystemWizardPart : SelectablePart
+{
+    public int GoodsDbID;
+    public int ZhanLiUp;
+    public string NewChengJiuName;
+    public int GoodsCount;
+
+    public void InitPartData(int type)
+    {
+        Container.Children.Clear();
+        Container.Children.Add(new TextBlock { Text = type == 5 ? Global.GetLang("战力提升") + ZhanLiUp : NewChengJiuName + " x" + GoodsCount });
+    }
+}
+
+/// <summary>A 3D model shown in the UI (the role's, its mount's).</summary>
+public class Modal3DShow : UnityEngine.MonoBehaviour { }
+
+/// <summary>An emblem: its level and star.</summary>
+public class EmblemStarVO
+{
+    public int ID;
+    public int EmblemLevel;
+    public int EmblemStar;
+}
+
+/// <summary>The leader (the player's role) on the map, in world units.</summary>
+public static class LeaderInfo
+{
+    public static UnityEngine.Vector3 LeaderPos
+    {
+        get { return new UnityEngine.Vector3(Global.Data.roleData.PosX / 100f, 0, Global.Data.roleData.PosY / 100f); }
+    }
+}
+
+public static class ConvertExt
+{
+    public static int SafeConvertToInt32(string text)
+    {
+        return text.SafeToInt32(0);
+    }
+
+    /// <summary>The text of the string table (LangKeys) of that ID.</summary>
+    public static string ToLangString(this int id)
+    {
+        return Accessors.LangKeys.GetString(id);
+    }
 }

@@ -130,10 +130,45 @@ public static class HuoDongCommonFlag
 public static class GongnengYugaoMgr
 {
     public static GongnengYugaoPart img;
+
+    /// <summary>The function's image flies from the root to its place.</summary>
+    public static void ReadyFlyingImgAnimation(AldaRix.GameEngine.SilverLight.Canvas root, int functionID)
+    {
+        PlayZone.GlobalPlayZone.ProcessImgAnimation(functionID);
+    }
 }
 
 public static class UIHelper
 {
+    /// <summary>Calls back after the delay (seconds of game time).</summary>
+    public static void DelayInvoke(float seconds, System.EventHandler callback)
+    {
+        PlayZone.GlobalPlayZone.StartCoroutine(DelayInvoker(seconds, callback));
+    }
+
+    private static System.Collections.IEnumerator DelayInvoker(float seconds, System.EventHandler callback)
+    {
+        yield return new WaitForSeconds(seconds);
+        callback(null, System.EventArgs.Empty);
+    }
+
+    /// <summary>The role's model (its occupation's) under the 3D show: a placeholder object of its name.</summary>
+    public static GameObject LoadRoleRes(Modal3DShow show, long settingFlags, int occupation, int subOccupation, string roleName,
+        List<Server.Data.GoodsData> goods, object fashion, object wing, float scale, int layer, object callback, bool withWeapon)
+    {
+        GameObject model = new GameObject("RoleRes" + occupation);
+        model.transform.SetParent(show.transform, false);
+        return model;
+    }
+
+    /// <summary>The goods' model under the 3D show.</summary>
+    public static GameObject LoadGoodsRes(Modal3DShow show, int goodsID, float size, float scale, int layer, string name, bool rotate)
+    {
+        GameObject model = new GameObject(name + goodsID);
+        model.transform.SetParent(show.transform, false);
+        return model;
+    }
+
     /// <summary>Whether the function is open at the role's level (SystemParams: GongNeng_NAME); else the hint says from which.</summary>
     public static bool IsGongNengOpenedOrHint(GongNengIDs function, bool hint)
     {

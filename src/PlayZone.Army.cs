@@ -97,8 +97,16 @@ public partial class PlayZone
     public void CloseJingLingPartWindow() { ClosePartWindow<jinglingSystemPart>(); }
     public void CloseRelatedToParcelPart() { ClosePartWindow<ParcelPart>(); Super._ParcelPart = parcelPart = null; }
     public void ShowJingLingZhaoHuanWindow(bool fromBag) { jingLingZhaoHuanPart = OpenPartWindow<JingLingZhaoHuanPart>("精灵召唤"); }
-    public void ShowBloodCastleEndWindow() { NewPart<SelectablePart>(ref BloodCastleEndwindow, "血色城堡奖励", OnBloodCastleAwardSelected, null); }
-    public void ShowErMoGuongChangEndWindow() { NewPart<SelectablePart>(ref ErMoGuongChangEndwindow, "恶魔广场奖励", OnErMoGuongChangAwardSelected, null); }
+    /// <summary>The blood castle's end: its award (taken with the award choice) and ranking.</summary>
+    public void ShowBloodCastleEndPart(bool success, int score, int exp, int money, string rank, string bestName)
+    {
+        NewPart<SelectablePart>(ref BloodCastleEndwindow, "血色城堡奖励", OnBloodCastleAwardSelected, null);
+    }
+
+    public void ShowDemonEndPart(bool success, int score, int exp, int money, string rank, string bestName)
+    {
+        NewPart<SelectablePart>(ref ErMoGuongChangEndwindow, "恶魔广场奖励", OnErMoGuongChangAwardSelected, null);
+    }
     public void ShowAngelTempleGuWuPart() { ShowPart<AngelTempleGuWuPart>("天使神殿鼓舞", null); }
     public void ShowMingXiangAwardBar() { ShowPart<MingXiangAwardBar>("冥想奖励", OnMeditateSelected); }
     public void CloseMingXiangAwardBar() { ClosePartWindow<MingXiangAwardBar>(); }

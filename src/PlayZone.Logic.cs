@@ -20,7 +20,6 @@ public partial class PlayZone
     private GChildWindow PortableBagWindow, vipWindow;
     private NoTitleWindow AutoFightingNoDrugDialogBoxWindow;
     private bool IsMeditateMsgBoxShowing;
-    private bool gmPanelOpen;
 
     private static readonly string[] FunctionMenu = { "0:0:邮件", "1:0:自动挂机", "2:0:世界导航", "3:0:异常", "4:0:分享", "5:0:视频", "6:0:互动", "7:0:Google" };
     private static readonly string[] ShortcutMenu = { "1:0:商城", "2:0:随身仓库", "3:0:市场", "6:0:一键回收", "10:0:回收装备", "11:0:回收宠物", "12:0:砸蛋仓库" };
@@ -42,20 +41,6 @@ public partial class PlayZone
         RoleNameText.MouseLeftButtonUp = (s, e) => ShowLeaderPopupMenu();
     }
 
-    /// <summary>The GM panel: F1 opens and closes it.</summary>
-    public void OnF1()
-    {
-        gmPanelOpen = !gmPanelOpen;
-    }
-
-    /// <summary>Draws the GM panel's actions while it is open.</summary>
-    private void OnGUI()
-    {
-        if (!gmPanelOpen)
-            return;
-        DrawLuoLanChengZhuButton(null);
-        DrawCheatPanel(null);
-    }
 
     public void ShowGoogleWindow() { m_GooglePart = NewPart<GooglePart>(ref m_GoogleWindow, "Google", OnGoogleSelected, null); }
     public void ShowNPCMobaiWindow() { ShowPart<NPCMobaiPart>("膜拜", OnNpcMobaiWindowSelected); }

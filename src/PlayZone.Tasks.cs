@@ -30,6 +30,7 @@ public partial class PlayZone
         TaskData tracked = Global.Data.roleData.TaskDataList == null ? null : Global.Data.roleData.TaskDataList.Find(t => t.DoingTaskFocus > 0);
         TaskVO task = tracked == null ? null : ConfigTasks.GetTaskXmlNodeByID(tracked.DoingTaskID);
         GameTaskBoxMini.SetTaskText(task == null ? Global.GetLang("暂无任务") : task.Title);
+        GameTaskBoxMini.TaskID = tracked == null ? 0 : tracked.DoingTaskID;
     }
 
     private void OnTaskBoxSelected(object sender, DPSelectedItemEventArgs e)

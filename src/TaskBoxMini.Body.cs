@@ -16,6 +16,9 @@ public partial class TaskBoxMini
     private object _RebirthBossTaskScene;
     private bool m_OtherSceneTaskBtnIsShow = true;
     public DPSelectedItemEventHandler DPSelectedItem;
+    /// <summary>The tracked task; its go icon leads the role to it.</summary>
+    public int TaskID;
+    public GIcon GoIcon;
 
     protected override void InitializeComponent()
     {
@@ -28,6 +31,9 @@ public partial class TaskBoxMini
         SwitchIcon1.MouseLeftButtonUp = (s, e) => SwitchIcon_OnClick(SwitchIcon1.gameObject);
         Container.Children.Add(SwitchIcon1);
         SwitchIconTrans1 = SwitchIcon1.transform;
+        GoIcon = new GIcon { Name = "TaskBoxMiniGo" };
+        GoIcon.MouseLeftButtonUp = TaskTextImg_MouseClick;
+        Container.Children.Add(GoIcon);
         GIcon openFuBen = new GIcon { Name = "TaskBoxMiniFuBen" };
         openFuBen.MouseLeftButtonUp = DpenBtnImg_MouseClick;
         Container.Children.Add(openFuBen);
@@ -46,6 +52,12 @@ public partial class TaskBoxMini
     public void SetTaskText(string text)
     {
         TaskText.Text = text;
+    }
+
+    /// <summary>A new task: the hand points at it.</summary>
+    public void PlayNewTaskAnim()
+    {
+        ShowTaskHand(true);
     }
 
     /// <summary>Shows (or hides) the hand pointing at the task, two seconds later.</summary>

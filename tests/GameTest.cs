@@ -27,6 +27,8 @@ public abstract class GameTest : EngineTest, IDisposable
         GameInstance.CreateNewTCPGame();
         Super.MessageBoxIsHint = new int[Super.MessageBoxIsHint.Length];
         typeof(LeaderQuickBar).GetField("ShowHintSkillNavi", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
+        // The engine's time starts again with each test: the game's clock starts with it, as at the program's start.
+        typeof(Global).GetField("StartLocalTime", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, System.DateTime.Now.Ticks / System.TimeSpan.TicksPerMillisecond);
         if (serverRunning)
             Server.Start();
         StartScene();

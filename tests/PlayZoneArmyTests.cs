@@ -25,7 +25,7 @@ public class PlayZoneArmyTests : GameTest
         Zone.ShowXingyunChoujiangAwardWindow();
         Input("select XingyunChoujiangAwardPart 1 0");
         WaitForCommand("502 1005");
-        Zone.ShowBloodCastleEndWindow();
+        Zone.ShowBloodCastleEndPart(true, 999, 5252525, 30000, "999", "Bob");
         Input("select SelectablePart 1 0");
         WaitForCommand("505 1005:0");
         Input("select SelectablePart -1 0");

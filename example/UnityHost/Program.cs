@@ -57,6 +57,8 @@ namespace UnityHost
             else if (words[0] == "click" && GUILayout.Click(rest))
             {
             }
+            else if (words[0] == "type" && words.Length >= 2 && words[1].StartsWith("#") && int.TryParse(words[1].Substring(1), out int field))
+                GUILayout.Type(field, rest.Substring(words[1].Length).Trim());
             else if (words[0] == "type" && target != null && target.GetComponent<UILabel>() != null)
                 target.GetComponent<UILabel>().text = rest.Substring(words[1].Length).Trim();
             else if (words[0] == "select" && words.Length == 4 && Select(words[1], int.Parse(words[2]), int.Parse(words[3])))

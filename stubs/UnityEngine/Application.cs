@@ -12,6 +12,9 @@ namespace UnityEngine
         /// <summary>Builds the named scene: the host (the editor's part) sets it.</summary>
         public static Action<string> SceneBuilder;
 
+        /// <summary>The host plays the game as a Linux player.</summary>
+        public static RuntimePlatform platform { get { return RuntimePlatform.LinuxPlayer; } }
+
         /// <summary>Whether the game asked to quit: the host stops playing.</summary>
         public static bool isQuitting { get; private set; }
 
@@ -63,8 +66,23 @@ namespace UnityEngine
     /// </summary>
     public static class GUILayout
     {
-        internal static readonly List<string> drawn = new List<string>();
+        static readonly List<string> drawn = new List<string>();
         static readonly HashSet<string> clicked = new HashSet<string>();
+        static readonly Dictionary<int, string> typed = new Dictionary<int, string>();
+        static int fields;
+
+        /// <summary>A new frame draws the GUI again: its fields are numbered from 0 in the order drawn.</summary>
+        internal static void BeginFrame()
+        {
+            drawn.Clear();
+            fields = 0;
+        }
+
+        /// <summary>The player's typing into the field of that number: the field gives it back when drawn next.</summary>
+        public static void Type(int field, string text)
+        {
+            typed[field] = text;
+        }
 
         /// <summary>The labels of the buttons and fields drawn in the last frame.</summary>
         public static IEnumerable<string> Drawn { get { return drawn.ToArray(); } }
@@ -78,15 +96,31 @@ namespace UnityEngine
         public static void BeginHorizontal(params GUILayoutOption[] options) { }
         public static void EndHorizontal() { }
 
+        public static void Label(string text, params GUILayoutOption[] options)
+        {
+            drawn.Add(text);
+        }
+
         public static bool Button(string text, params GUILayoutOption[] options)
         {
             drawn.Add(text);
             return clicked.Remove(text);
         }
 
+        public static string TextField(string text, params GUILayoutOption[] options)
+        {
+            return TextField(text, int.MaxValue, options);
+        }
+
         public static string TextField(string text, int maxLength, params GUILayoutOption[] options)
         {
-            drawn.Add(text);
+            int field = fields++;
+            if (typed.TryGetValue(field, out string value))
+            {
+                typed.Remove(field);
+                text = value;
+            }
+            drawn.Add("#" + field + ": " + text);
             return text.Length > maxLength ? text.Substring(0, maxLength) : text;
         }
     }

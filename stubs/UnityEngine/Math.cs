@@ -122,6 +122,37 @@ namespace UnityEngine
 {
     public static class Random
     {
+        static readonly System.Random random = new System.Random();
+
+        /// <summary>An integer from min up to (not including) max.</summary>
+        public static int Range(int min, int max)
+        {
+            return random.Next(min, max);
+        }
+    }
+
+    /// <summary>The layers by name: the UI's own (5), its 2D layer (8); others the default (0).</summary>
+    public static class LayerMask
+    {
+        public static int NameToLayer(string name)
+        {
+            return name == "UI" ? 5 : name == "UI2D" ? 8 : 0;
+        }
+    }
+
+    public enum KeyCode
+    {
+        F1 = 282,
+        F5 = 286,
+        F6 = 287,
+        F8 = 289,
+        F9 = 290,
+    }
+
+    public enum RuntimePlatform
+    {
+        WindowsEditor = 7,
+        LinuxPlayer = 13,
     }
 }
 

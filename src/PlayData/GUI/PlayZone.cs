@@ -5,7 +5,6 @@ using Server.Data;
 using AldaRix.GameEngine.Network;
 using AldaRix.GameEngine.Logic;
 using AldaRix.GameEngine.Decoration;
-using AldaRix.GameEngine.Common;
 using AldaRix.GameFramework.Logic;
 using AldaRix.Drawing;
 

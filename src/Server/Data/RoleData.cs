@@ -14,6 +14,12 @@ namespace Server.Data
         public int PosY;
         public int PKPoint;
         public int VIPLevel;
+        public int ChangeLifeCount;
+        public long Experience;
+        public long SettingBitFlags;
+        public int SubOccupation;
+        public object MyWingData;
+        public int Faction;
         public System.Collections.Generic.Dictionary<int, long> MoneyDict = new System.Collections.Generic.Dictionary<int, long>();
         /// <summary>The camp (ShiLi) the role belongs to; 0: none.</summary>
         public int CompType;

@@ -13,3 +13,12 @@ namespace AldaRix.GameEngine.Decoration
         }
     }
 }
+
+namespace AldaRix.GameEngine.Decoration
+{
+    public enum GDecorationTypes
+    {
+        Loop,
+        Smooth,
+    }
+}

@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using System.Linq;
 using System.Xml.Linq;
 
 namespace AldaRix.GameEngine.Logic
@@ -65,6 +67,15 @@ namespace AldaRix.GameEngine.Logic
         public int GetMaxRebornCount()
         {
             return (int)ConfigSystemParam.GetSystemParamIntByName("MaxRebornCount");
+        }
+    }
+
+    /// <summary>The experience of each level (Config/LevelUp.xml).</summary>
+    public static class ConfigLevelUp
+    {
+        public static List<double> ExperienceList()
+        {
+            return Global.GetXElementAttributeStr(Global.GetGameResXml("LevelUp.xml"), "Exp").Split(',').Select(double.Parse).ToList();
         }
     }
 }

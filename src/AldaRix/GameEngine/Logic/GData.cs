@@ -13,6 +13,15 @@ namespace AldaRix.GameEngine.Logic
         public RoleData roleData;
         public SystemSettings SysSetting = new SystemSettings();
         public int MeditateState;
+        public int ExchangeID;
+        public string RoleName
+        {
+            get { return roleData.RoleName; }
+        }
+
+        /// <summary>The experience each level takes (Config/LevelUp: Exp by level), and its share by rebirth count.</summary>
+        public System.Collections.Generic.List<double> LevelUpExperienceList = ConfigLevelUp.ExperienceList();
+        public System.Collections.Generic.Dictionary<int, double> LevelUpExpProportionList = new System.Collections.Generic.Dictionary<int, double>();
         /// <summary>The goods of the goods pack the role opened.</summary>
         public System.Collections.Generic.List<Server.Data.GoodsData> CurrentGoodsPackListData;
         public ZhuanShengPromptingSetting ZSPSetting = new ZhuanShengPromptingSetting { DontPromptingZhuanSheng = UnityEngine.PlayerPrefs.GetInt("DontPromptingZhuanSheng") == 1 };

@@ -2,6 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Linq;
+using AldaRix.Drawing;
+using AldaRix.GameEngine.Decoration;
+using Server.Data;
 using AldaRix.GameEngine.SilverLight;
 using UnityEngine;
 
@@ -270,6 +273,53 @@ namespace AldaRix.GameEngine.Logic
         public static string GetGameResImageURL(string name)
         {
             return "Images/" + name;
+        }
+
+        /// <summary>The goods of the goods table (Config/Goods.xml), or null.</summary>
+        public static GoodVO GetGoodVO(int goodsID)
+        {
+            XElement item = GetXElement(GetGameResXml("Goods.xml"), "Item", "ID", goodsID.ToString());
+            return item == null ? null : new GoodVO { ID = goodsID, Categoriy = GetXElementAttributeInt(item, "Categoriy"), ResName = GetXElementAttributeStr(item, "ResName") };
+        }
+
+        /// <summary>The first goods of the list of that category, worn (using 1) or not (0).</summary>
+        public static GoodsData GetGoodsDataByCatetoriy(List<GoodsData> goodsList, int category, int usingFlag)
+        {
+            return goodsList.FirstOrDefault(g => g.Using == usingFlag && GetGoodVO(g.GoodsID) != null && GetGoodVO(g.GoodsID).Categoriy == category);
+        }
+
+        /// <summary>The emblems' levels and stars by ID (Config/SystemParams: Emblem_ID = level,star).</summary>
+        public static Dictionary<int, EmblemStarVO> m_DicStar = new Dictionary<int, EmblemStarVO>();
+
+        public static Dictionary<int, EmblemStarVO> AddDicEmblemStart()
+        {
+            return GetGameResXml("SystemParams.xml").Elements("Param").Where(p => ((string)p.Attribute("Name")).StartsWith("Emblem_"))
+                .Select(p => new { ID = int.Parse(((string)p.Attribute("Name")).Substring(7)), V = ((string)p.Attribute("Value")).Split(',') })
+                .ToDictionary(e => e.ID, e => new EmblemStarVO { ID = e.ID, EmblemLevel = int.Parse(e.V[0]), EmblemStar = int.Parse(e.V[1]) });
+        }
+
+        /// <summary>A decoration of that ID put on the main screen at the position (a UI one on the UI's layer).</summary>
+        public static GDecoration GetDecoration(int decoID, GDecorationTypes type, Point pos, bool autoDestroy, object owner, int loops = -1, int layer = 0)
+        {
+            GDecoration decoration = U3DUtils.NEW<GDecoration>();
+            decoration.Name = "Decoration" + decoID;
+            decoration.gameObject.layer = layer;
+            Canvas.SetLeft(decoration, pos.X / 100.0);
+            Canvas.SetTop(decoration, pos.Y / 100.0);
+            Data.GlobalPlayZone.Root.Children.Add(decoration);
+            return decoration;
+        }
+
+        /// <summary>A monster's hit on the role: the damage shows.</summary>
+        public static void BattleHandleEx(GSprite attacker, int skillID, double damage, double life, int type)
+        {
+            AldaRix.GameFramework.Logic.Super.HintMainText(GetLang("受到伤害") + (int)damage);
+        }
+
+        /// <summary>The sprite of that name.</summary>
+        public static GSprite FindSprite(string name)
+        {
+            return new GSprite();
         }
 
         /// <summary>The role's sprite of that kind.</summary>

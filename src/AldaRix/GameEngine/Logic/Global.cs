@@ -12,7 +12,7 @@ namespace AldaRix.GameEngine.Logic
 {
     public static partial class Global
     {
-        private static readonly long StartLocalTime = DateTime.Now.Ticks / TimeSpan.TicksPerMillisecond;
+        private static long StartLocalTime = DateTime.Now.Ticks / TimeSpan.TicksPerMillisecond;
         private static XElement settings;
 
         /// <summary>

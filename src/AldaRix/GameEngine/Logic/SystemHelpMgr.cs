@@ -23,6 +23,11 @@ namespace AldaRix.GameEngine.Logic
         GamePayerRolePart_ShuXing,
         GamePayerRolePart_XingHun,
     }
+}
+
+namespace AldaRix.GameFramework.Logic
+{
+    using AldaRix.GameEngine.Logic;
 
     /// <summary>
     /// The system help (the guide): it follows what the player does with the parts it points at.
@@ -39,6 +44,15 @@ namespace AldaRix.GameEngine.Logic
         {
             LastPart = part;
             LastEvent = state;
+        }
+
+        /// <summary>The help step the hint shows.</summary>
+        public static int ActiveHelpID { get; set; }
+
+        /// <summary>Shows the help's hint (its text of the string table) on the main screen.</summary>
+        public static void ShowHint(int helpID, int type)
+        {
+            Super.HintMainText(Global.GetLang("帮助") + helpID);
         }
 
         public static void OnGuideRequest(int guideID)

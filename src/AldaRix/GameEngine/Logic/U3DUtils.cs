@@ -14,6 +14,12 @@ namespace AldaRix.GameEngine.Logic
             return new GameObject(typeof(T).Name).AddComponent<T>();
         }
 
+        /// <summary>Puts the child under the parent (keeping its world position, or not).</summary>
+        public static void AddChild(GameObject parent, GameObject child, bool worldPositionStays)
+        {
+            child.transform.SetParent(parent.transform, worldPositionStays);
+        }
+
         /// <summary>The engine's time in milliseconds.</summary>
         public static int GetTimer()
         {

@@ -75,6 +75,10 @@ namespace AldaRix.GameEngine.Network
         CMD_SPR_ADDBHMEMBER = 514,
         CMD_SPR_AGREETOBHMEMBER = 515,
         CMD_SPR_REFUSEAPPLYTOBHMEMBER = 516,
+        CMD_SPR_CHAT = 517,
+        CMD_SPR_LUOLANCHENGZHAN = 518,
+        CMD_SPR_NOTIFYENTERFUBEN = 519,
+        CMD_SPR_AGREEADDHUANGFEI = 520,
         CMD_SPR_COPYTEAM = 630,
         CMD_SPR_TELEPORT = 1132,
     }
@@ -378,6 +382,34 @@ namespace AldaRix.GameEngine.Network
         public void SpriteRefuseApplyToBHMember(int bhid, int otherRoleID)
         {
             Send(TCPGameServerCmds.CMD_SPR_REFUSEAPPLYTOBHMEMBER, Global.Data.roleData.RoleID, bhid, otherRoleID);
+        }
+
+        /// <summary>A GM command, as the role's chat.</summary>
+        public void SpriteSendGmMsg(string gmStr)
+        {
+            Send(TCPGameServerCmds.CMD_SPR_CHAT, Global.Data.roleData.RoleID, gmStr);
+        }
+
+        /// <summary>The server's ping went unanswered: the connection is taken as lost.</summary>
+        public void PingTimeOut()
+        {
+            Disconnect();
+            Super.HintMainText(Global.GetLang("与服务器的连接已断开"));
+        }
+
+        public void LuoLanChengZhan(int type)
+        {
+            Send(TCPGameServerCmds.CMD_SPR_LUOLANCHENGZHAN, Global.Data.roleData.RoleID, type);
+        }
+
+        public void SpriteNotifyEnterFuBen(int fuBenID, int fuBenSeqID)
+        {
+            Send(TCPGameServerCmds.CMD_SPR_NOTIFYENTERFUBEN, Global.Data.roleData.RoleID, fuBenID, fuBenSeqID);
+        }
+
+        public void SpriteAgreeAddHuangFei(int huangDiRoleID, string huangDiRoleName, int randNum, int agree)
+        {
+            Send(TCPGameServerCmds.CMD_SPR_AGREEADDHUANGFEI, Global.Data.roleData.RoleID, huangDiRoleID, huangDiRoleName, randNum, agree);
         }
 
         /// <summary>Sends the role to the prison (the red-named role's request).</summary>

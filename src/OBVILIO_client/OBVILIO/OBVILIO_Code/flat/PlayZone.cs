@@ -5,6 +5,7 @@ using UnityEngine;
 using AldaRix.GameEngine.Logic;
 using AldaRix.GameEngine.Network;
 using AldaRix.GameFramework.Logic;
+using AldaRix.GameEngine.SilverLight;
 using Server.Data;
 using Accessors;
 using Object = UnityEngine.Object;

@@ -1,15 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
-using ClientTools;
-using Core.Command;
-using Core.Command.Commands.Activity;
-using Core.Data;
-using DataCenter;
-using GameFramework;
 using AldaRix.GameFramework.Logic;
-using AldaRix.Tools.AStarEngine;
-using Maths;
 using Server.Data;
 using Server.Tools;
 
