@@ -34,8 +34,12 @@ public abstract class GameTest : EngineTest, IDisposable
         StartScene();
     }
 
+    private Action restoreSettings;
+
     public void Dispose()
     {
+        if (restoreSettings != null)
+            restoreSettings();
         GameInstance.Game.Disconnect();
         if (serverRunning)
             Server.Stop();
@@ -58,6 +62,22 @@ public abstract class GameTest : EngineTest, IDisposable
         T part = UnityEngine.Object.FindObjectOfType<T>();
         part.DPSelectedItem(part, e);
         Engine.Frame();
+    }
+
+    /// <summary>Opens the GM panel as the function menu does where the settings allow it (the overseas edition's
+    /// Haiwai="1", ShowGmMenuInMobile="1"); the settings go back when the test ends.</summary>
+    protected void OpenGmPanel()
+    {
+        System.Xml.Linq.XElement settings = (System.Xml.Linq.XElement)typeof(Global).GetField("settings", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+        settings.SetAttributeValue("Haiwai", "1");
+        settings.SetAttributeValue("ShowGmMenuInMobile", "1");
+        restoreSettings = () =>
+        {
+            settings.SetAttributeValue("Haiwai", "0");
+            settings.SetAttributeValue("ShowGmMenuInMobile", "0");
+        };
+        Input("click 功能菜单");
+        Input("click 分享");
     }
 
     protected static void Input(string line)

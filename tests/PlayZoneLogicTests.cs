@@ -1,5 +1,3 @@
-using System.Reflection;
-using System.Xml.Linq;
 using AldaRix.GameEngine.Logic;
 using AldaRix.GameFramework.Logic;
 using Server.Data;
@@ -101,24 +99,12 @@ public class PlayZoneLogicTests : GameTest
         Assert.False(lieQu.AnimationActive);
         Input("click Tip");
         Assert.True(lieQu.AnimationActive);
-        XElement settings = (XElement)typeof(Global).GetField("settings", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-        try
-        {
-            settings.SetAttributeValue("Haiwai", "1");
-            settings.SetAttributeValue("ShowGmMenuInMobile", "1");
-            Input("click 功能菜单");
-            Input("click 分享");
-            Assert.False(Shows("分享"));
-            Input("click 落岚城主信息");
-            WaitForCommand("181 1001");
-            TestGUIData.CheatMapCode = "2";
-            Input("click 瞬移");
-            Assert.Equal(2, Global.Data.roleData.MapCode);
-        }
-        finally
-        {
-            settings.SetAttributeValue("Haiwai", "0");
-            settings.SetAttributeValue("ShowGmMenuInMobile", "0");
-        }
+        OpenGmPanel();
+        Assert.False(Shows("分享"));
+        Input("click 落岚城主信息");
+        WaitForCommand("181 1001");
+        Input("type #0 2");
+        Input("click 瞬移");
+        Assert.Equal(2, Global.Data.roleData.MapCode);
     }
 }

@@ -1,0 +1,62 @@
+using AldaRix.GameEngine.Logic;
+using Server.Data;
+using UnityEngine;
+using Xunit;
+
+/// <summary>The GM panel's actions and the handlers of OBVILIO, PlayData and EvbeMex PlayZone.cs.</summary>
+public class PlayZoneDebugTests : GameTest
+{
+    [Fact]
+    public void Gm_panel_buttons_do_what_their_fields_say()
+    {
+        EnterGame("gus", "Gus");
+        OpenGmPanel();
+        Input("type #17 60");
+        Input("click 设置级别");
+        WaitForCommand("517 1005:@legend Gus level 60 0");
+        Input("type #28 1200");
+        Input("type #29 2");
+        Input("click GM发放道具");
+        WaitForCommand("517 1005:@legend Gus additem 1200 2 0 0 0 0 0");
+        Input("click 后退");
+        Assert.Equal(500, Global.Data.roleData.PosX);
+        Input("click 测试消息框");
+        Assert.True(Shows("这是一条测试消息"));
+        Assert.DoesNotContain("[设置级别]", UnityHost.Program.Screen());
+    }
+
+    [Fact]
+    public void Results_dungeon_pass_and_task_jump_through_the_panel()
+    {
+        EnterGame("bob", "Bob");
+        OpenGmPanel();
+        Input("click 显示结算");
+        Assert.Equal("嘤嘤哦元翁", Object.FindObjectOfType<LuolanchengzhanResultPart>().Result.BHName);
+        Input("click 副本通关");
+        Input("wait 3.1");
+        Assert.True(Shows("总分1950"));
+        OpenGmPanel();
+        Input("type #20 1002");
+        Input("click 直接跳到任务编号");
+        Input("wait 0.6");
+        WaitForCommand("142 1002:1001");
+    }
+
+    [Fact]
+    public void Exchange_dungeon_entry_and_concubine_answers_go_to_the_server()
+    {
+        EnterGame();
+        Zone.ShowExchangeConfirm(1002, "Bob", 7);
+        Input("click 确定");
+        WaitForCommand("212 1001:1002:3:7");
+        Assert.Equal(7, Global.Data.ExchangeID);
+        Zone.ShowFuBenEnterDialog(9, 3);
+        Input("click 进入");
+        WaitForCommand("519 1001:9:3");
+        Zone.ShowHuangFeiDialog(1002, "Bob", 5);
+        Input("click 拒绝");
+        WaitForCommand("520 1001:1002:Bob:5:0");
+        Global.Data.roleData.GoodsDataList.Add(new GoodsData { Id = 4, GoodsID = 1200 });
+        Assert.Equal(1200, Zone.FindModGoods(new SCModGoods { ID = 4 }).GoodsID);
+    }
+}
