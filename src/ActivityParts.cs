@@ -414,7 +414,7 @@ public class GetThingPart : SelectablePart
 /// <summary>The family: its details (the level of its flag).</summary>
 public class FamilyPart : SelectablePart
 {
-    public BangHuiDetailData MyBangHuiDetailData;
+    public Server.Data.BangHuiDetailData MyBangHuiDetailData;
 }
 
 /// <summary>The family's territory: the flag's update window waits until it shows.</summary>
@@ -423,10 +423,13 @@ public class FamilyLingdiPart : SelectablePart
     public bool DelayShowFlagUpdateWindow;
 }
 
-/// <summary>The family's details.</summary>
-public class BangHuiDetailData
+namespace Server.Data
 {
-    public int QiLevel;
+    /// <summary>The family's details.</summary>
+    public class BangHuiDetailData
+    {
+        public int QiLevel;
+    }
 }
 
 public class FuBenSelectPart : SelectablePart { }

@@ -1,3 +1,5 @@
+using AldaRix.GameEngine.Logic;
+
 /// <summary>
 /// Goods of the goods table: their category and resource name.
 /// </summary>
@@ -6,4 +8,17 @@ public class GoodVO
     public int ID;
     public int Categoriy;
     public string ResName;
+}
+
+/// <summary>
+/// The goods table (Resources/Config/Goods.xml).
+/// </summary>
+public static class ConfigGoods
+{
+    /// <summary>The goods of that ID, or null.</summary>
+    public static GoodVO GetGoodVO(int goodsID)
+    {
+        System.Xml.Linq.XElement item = Global.GetXElement(Global.GetGameResXml("Goods.xml"), "Item", "ID", goodsID.ToString());
+        return item == null ? null : new GoodVO { ID = goodsID, Categoriy = Global.GetXElementAttributeInt(item, "Categoriy"), ResName = Global.GetXElementAttributeStr(item, "ResName") };
+    }
 }

@@ -1,7 +1,7 @@
 /// <summary>
 /// The game's text field defaults.
 /// </summary>
-public static class HSTextField
+public class HSTextField
 {
     public const string fontName = "SimSun";
     public const int defaultFontSize = 12;

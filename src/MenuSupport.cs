@@ -190,6 +190,12 @@ public static class XMLCreater
         public int ID;
         public int MapCode;
     }
+
+    public class MUAllCompLevel { }
+    public class MUForceCraft { }
+    public class MUForceCraftAll { }
+    public class MUHuiGuiStore { }
+    public class MUWeaponMasterInfo { }
 }
 
 /// <summary>The role's camp (ShiLi).</summary>

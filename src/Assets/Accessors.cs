@@ -1,3 +1,4 @@
+using AldaRix.GameEngine.SilverLight;
 using System;
 using System.Diagnostics;
 
@@ -230,7 +231,7 @@ namespace Accessors
 
     sealed class XElementEnumerableHolder
     {
-        internal static System.Collections.Generic.IEnumerable<Mellalia.Xml.XElement> CachedXElementEnumerable;
+        internal static System.Collections.Generic.IEnumerable<System.Xml.Linq.XElement> CachedXElementEnumerable;
     }
 
     sealed class AnimatorArrayHolder
@@ -320,7 +321,7 @@ namespace Accessors
 
     sealed class XElementDictionaryHolder
     {
-        internal static System.Collections.Generic.Dictionary<int, Mellalia.Xml.XElement> CachedXElementDictionary;
+        internal static System.Collections.Generic.Dictionary<int, System.Xml.Linq.XElement> CachedXElementDictionary;
     }
 
     sealed class MUForceCraftAllHolder

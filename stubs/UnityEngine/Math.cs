@@ -26,6 +26,12 @@ namespace UnityEngine
         public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
         public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
         public static Vector3 operator *(Vector3 a, float d) { return new Vector3(a.x * d, a.y * d, a.z * d); }
+        public static Vector3 operator /(Vector3 a, float d) { return new Vector3(a.x / d, a.y / d, a.z / d); }
+        public static bool operator ==(Vector3 a, Vector3 b) { return a.x == b.x && a.y == b.y && a.z == b.z; }
+        public static bool operator !=(Vector3 a, Vector3 b) { return !(a == b); }
+        public override bool Equals(object o) { return o is Vector3 && (Vector3)o == this; }
+        public override int GetHashCode() { return x.GetHashCode() ^ y.GetHashCode() ^ z.GetHashCode(); }
+        public static implicit operator Vector4(Vector3 v) { return new Vector4 { x = v.x, y = v.y, z = v.z }; }
 
         public override string ToString()
         {
@@ -131,9 +137,16 @@ namespace UnityEngine
         }
     }
 
-    /// <summary>The layers by name: the UI's own (5), its 2D layer (8); others the default (0).</summary>
-    public static class LayerMask
+    /// <summary>A set of layers (its bits); the layers by name: the UI's own (5), its 2D layer (8); others the default (0).</summary>
+    public struct LayerMask
     {
+        public int value;
+
+        public static explicit operator int(LayerMask mask)
+        {
+            return mask.value;
+        }
+
         public static int NameToLayer(string name)
         {
             return name == "UI" ? 5 : name == "UI2D" ? 8 : 0;
@@ -183,6 +196,11 @@ namespace UnityEngine
             this.x = x;
             this.y = y;
         }
+
+        public static Vector2 operator *(Vector2 a, float d) { return new Vector2(a.x * d, a.y * d); }
+        public static Vector2 operator /(Vector2 a, float d) { return new Vector2(a.x / d, a.y / d); }
+        public static Vector2 operator -(Vector2 a) { return new Vector2(-a.x, -a.y); }
+        public static implicit operator Vector4(Vector2 v) { return new Vector4 { x = v.x, y = v.y }; }
     }
 
     /// <summary>The game's window: the host's screen size.</summary>
@@ -193,3 +211,32 @@ namespace UnityEngine
         public static bool fullScreen { get; set; }
     }
 }
+
+namespace UnityEngine
+{
+    // Engine types the game's Accessors files only name (hold, cast, compare or reset).
+    public struct Vector4
+    {
+        public float x, y, z, w;
+
+        public static bool operator ==(Vector4 a, Vector4 b) { return a.x == b.x && a.y == b.y && a.z == b.z && a.w == b.w; }
+        public static bool operator !=(Vector4 a, Vector4 b) { return !(a == b); }
+        public override bool Equals(object o) { return o is Vector4 && (Vector4)o == this; }
+        public override int GetHashCode() { return x.GetHashCode() ^ y.GetHashCode() ^ z.GetHashCode() ^ w.GetHashCode(); }
+    }
+
+    public struct Bounds { }
+    public class MeshFilter : Component { }
+    public struct BoneWeight { }
+    public struct Keyframe { }
+    public class Mesh : Object { }
+    public class MeshRenderer : Renderer { }
+    public class Animation : Behaviour { }
+    public class Animator : Behaviour { }
+    public class WWWForm { }
+}
+
+// NGUI's widgets the Accessors files name (NGUI's classes stand in no namespace).
+public class UIAtlas : UnityEngine.MonoBehaviour { }
+public class UISprite : UnityEngine.MonoBehaviour { }
+public class UIPopupList : UnityEngine.MonoBehaviour { }

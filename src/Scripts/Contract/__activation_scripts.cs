@@ -1,3 +1,4 @@
+using AldaRix.GameEngine.SilverLight;
 namespace Accessors { 
 
     internal sealed class SystemWizardPartCache {
@@ -281,7 +282,7 @@ namespace Accessors {
     }
     
     internal sealed class XElementEnumeratorCache {
-        internal static System.Collections.Generic.IEnumerator<Mellalia.Xml.XElement> CachedEnumerator;
+        internal static System.Collections.Generic.IEnumerator<System.Xml.Linq.XElement> CachedEnumerator;
     }
     
     internal sealed class ChengZhanGzCache {

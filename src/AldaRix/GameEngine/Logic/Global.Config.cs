@@ -275,17 +275,10 @@ namespace AldaRix.GameEngine.Logic
             return "Images/" + name;
         }
 
-        /// <summary>The goods of the goods table (Config/Goods.xml), or null.</summary>
-        public static GoodVO GetGoodVO(int goodsID)
-        {
-            XElement item = GetXElement(GetGameResXml("Goods.xml"), "Item", "ID", goodsID.ToString());
-            return item == null ? null : new GoodVO { ID = goodsID, Categoriy = GetXElementAttributeInt(item, "Categoriy"), ResName = GetXElementAttributeStr(item, "ResName") };
-        }
-
         /// <summary>The first goods of the list of that category, worn (using 1) or not (0).</summary>
         public static GoodsData GetGoodsDataByCatetoriy(List<GoodsData> goodsList, int category, int usingFlag)
         {
-            return goodsList.FirstOrDefault(g => g.Using == usingFlag && GetGoodVO(g.GoodsID) != null && GetGoodVO(g.GoodsID).Categoriy == category);
+            return goodsList.FirstOrDefault(g => g.Using == usingFlag && ConfigGoods.GetGoodVO(g.GoodsID) != null && ConfigGoods.GetGoodVO(g.GoodsID).Categoriy == category);
         }
 
         /// <summary>The emblems' levels and stars by ID (Config/SystemParams: Emblem_ID = level,star).</summary>

@@ -1,3 +1,4 @@
+using AldaRix.GameEngine.SilverLight;
 using UnityEngine;
 
 namespace Accessors {

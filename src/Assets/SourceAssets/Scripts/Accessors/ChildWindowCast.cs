@@ -1,3 +1,4 @@
+using AldaRix.GameEngine.SilverLight;
 using System.Diagnostics;
 
 namespace Accessors

@@ -1,3 +1,4 @@
+using AldaRix.GameEngine.SilverLight;
 namespace Accessors
 {
     sealed class ListBoxHolder
