@@ -12,9 +12,7 @@ public class OrderIDsStorage
 }
 
 public class ArmyGroupItem : UserControl { }
-public class ArmyTeQuanpart : UserControl { }
 public class ArmyTeQuanpartBuShu : UserControl { }
-public class AutoPart : UserControl { }
 public class AvailableSoulGuards : UserControl { }
 public class CaiDaXiaoYiGouItem : UserControl { }
 public class CangBaoMiJing_FloorItem : UserControl { }
@@ -22,7 +20,6 @@ public class CfgWnd : UserControl { }
 public class ChangeServerLineItem : UserControl { }
 public class ChatBoxPrivateBtnItem : UserControl { }
 public class ChatChannelFilterPart : UserControl { }
-public class ChengJiuSystemPart : UserControl { }
 public class ChengZhanGzPart : UserControl { }
 public class ChongShengYinJiShowPart : UserControl { }
 public class CommonCompeteMonthAwardPart : UserControl { }
@@ -60,7 +57,6 @@ public class KuafuJoinPart : UserControl { }
 public class LieQuPart : UserControl { }
 public class LoadingWindow : UserControl { }
 public class LoveFubenHelpPart : UserControl { }
-public class MUDuiHuanPart : UserControl { }
 public class MUJieriLeijiDengluListItem : UserControl { }
 public class MUJieriLianxuChongzhiItem : UserControl { }
 public class MUJieriPartDuihuanItem : UserControl { }
@@ -73,7 +69,6 @@ public class MUQiRiKuangHuanPartChongZhi : UserControl { }
 public class MUQiRiKuangHuanPartChongZhiItem : UserControl { }
 public class MUQiRiKuangHuanPartGoal : UserControl { }
 public class MuVipLeveItem : UserControl { }
-public class NPCDialogMobaiPart : UserControl { }
 public class NewCommonHelpWindow : UserControl { }
 public class OlympicsYesterdayRecordPart : UserControl { }
 public class PKLoversPartAward : UserControl { }
@@ -103,7 +98,6 @@ public class TaLuoPaiTeQuanPart : UserControl { }
 public class TabWindow : UserControl { }
 public class TaskOverPart : UserControl { }
 public class TeamCompeteCreateTeamErJiWindow : UserControl { }
-public class TeamCompetePart : UserControl { }
 public class TeamPartItem : UserControl { }
 public class TerritoryFightPartZhanLingFuLi : UserControl { }
 public class WeaponResLoader : UserControl { }

@@ -18,7 +18,7 @@ public class HuiKuiHuodongPart : SelectablePart { }
 public class WeiDuanHaoLiPart : SelectablePart { }
 public class ZaDanPart : SelectablePart { }
 public class DengluDaliPart : SelectablePart { }
-public class AutoPlayPart : SelectablePart { }
+public class AutoPart : SelectablePart { }
 public class FuhuoPart : SelectablePart { }
 public class ReconnectionPart : SelectablePart { }
 public class BuyRingPart : SelectablePart { }
@@ -161,7 +161,7 @@ public class SystemSettingPart : SelectablePart
 }
 
 public class GooglePart : SelectablePart { }
-public class NPCMobaiPart : SelectablePart { }
+public class NPCDialogMobaiPart : SelectablePart { }
 public class YijianChushouPart : SelectablePart { }
 public class DigTreasureByYaoShiPart : SelectablePart { }
 public class SkillPart : SelectablePart { }

@@ -25,7 +25,7 @@ public class HunqiShopPart : SelectablePart { }
 public class ZhuanZhiPart : SelectablePart { }
 public class ZhuanShengPart : SelectablePart { }
 public class ActivityPart : SelectablePart { }
-public class MuDuiHuanPart : SelectablePart { }
+public class MUDuiHuanPart : SelectablePart { }
 /// <summary>The activity centre: its recharge rewards page.</summary>
 public class HuoDongPart : SelectablePart
 {
@@ -47,7 +47,7 @@ public class DailyTasksPart : SelectablePart { }
 public class WorldMapPart : SelectablePart { }
 public class FriendsPart : SelectablePart { }
 public class TeamPart : SelectablePart { }
-public class ChengJiuPart : SelectablePart { }
+public class ChengJiuSystemPart : SelectablePart { }
 public class PVPMenuPart : GMenuPart { }
 
 /// <summary>A task's window at an NPC: taking it or handing it in.</summary>
@@ -228,7 +228,7 @@ public class ShenShiPart : SelectablePart
 public class ShengWuPart : SelectablePart { }
 public class TaLuoPaiPart : SelectablePart { }
 public class TeamCompeteCreatePart : SelectablePart { }
-public class TeamCompeteMainPart : SelectablePart { }
+public class TeamCompetePart : SelectablePart { }
 public class TianFuPart : SelectablePart { }
 public class TuJianPart : SelectablePart { }
 public class TuiGuangPart : SelectablePart { }
@@ -245,7 +245,7 @@ public class ArenaPart : SelectablePart
 }
 public class ArmorPart : SelectablePart { }
 public class ArmyGroupCreatPart : SelectablePart { }
-public class ArmyTeQuanPart : SelectablePart { }
+public class ArmyTeQuanpart : SelectablePart { }
 public class BuildMainPart : SelectablePart { }
 public class CangBaoMiJingPart : SelectablePart { }
 public class FashionWardrobePart : SelectablePart { }

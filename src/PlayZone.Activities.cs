@@ -134,7 +134,7 @@ public partial class PlayZone
     }
 
     public void CloseSystemSetting() { ClosePartWindow<SystemSettingPart>(); }
-    public void ShowAutoPlayWindow(bool fromMenu) { ShowPart<AutoPlayPart>("自动挂机", null); }
+    public void ShowAutoPlayWindow(bool fromMenu) { ShowPart<AutoPart>("自动挂机", null); }
     public void ExitGame() { Application.Quit(); }
     public void CloseFuhuo() { ClosePartWindow<FuhuoPart>(); }
     public void ShowReconnectionWindow() { ShowPart<ReconnectionPart>("断线重连", (s, e) => HandleReconnectChoice(s, e)); }
@@ -167,7 +167,7 @@ public partial class PlayZone
     public void CloseBianQiang() { ClosePartWindow<BianQiangPart>(); }
 
     public void ClosseShengWuSystem() { ClosePartWindow<ShengWuPart>(); }
-    public void CloseChengJiuSystem() { ClosePartWindow<ChengJiuPart>(); }
+    public void CloseChengJiuSystem() { ClosePartWindow<ChengJiuSystemPart>(); }
     public void CloseTianFuSystem() { ClosePartWindow<TianFuPart>(); }
     public void OpenBaiTan() { m_StallPart = ShowPart<StallPart>("摆摊", OnStallMenuItemSelected); }
     public void CloseBaiTan() { ClosePartWindow<StallPart>(); m_StallPart = null; }

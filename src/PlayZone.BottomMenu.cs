@@ -74,7 +74,7 @@ public partial class PlayZone
     public void ProcessWorldMapEvent() { OpenPartWindow<WorldMapPart>("世界地图"); }
     public void ProcessFriendsEvent() { ShowFriendsWindow(true); }
     public void ProcessTeamEvent() { ShowPart<TeamPart>("组队", HandleTeamWindowSelected); }
-    public void ProcessChengJiuEvent() { OpenPartWindow<ChengJiuPart>("成就"); }
+    public void ProcessChengJiuEvent() { OpenPartWindow<ChengJiuSystemPart>("成就"); }
     public void ShowMUVipWindow(int page) { ShowPart<MUVipPart>("VIP", (s, e) => OnMUVipItemSelected(s, e)); }
 
     /// <summary>Starts or stops the auto fight.</summary>

@@ -43,8 +43,8 @@ public partial class PlayZone
 
 
     public void ShowGoogleWindow() { m_GooglePart = NewPart<GooglePart>(ref m_GoogleWindow, "Google", OnGoogleSelected, null); }
-    public void ShowNPCMobaiWindow() { ShowPart<NPCMobaiPart>("膜拜", OnNpcMobaiWindowSelected); }
-    public void CloseNPCMobaiWindow() { ClosePartWindow<NPCMobaiPart>(); }
+    public void ShowNPCMobaiWindow() { ShowPart<NPCDialogMobaiPart>("膜拜", OnNpcMobaiWindowSelected); }
+    public void CloseNPCMobaiWindow() { ClosePartWindow<NPCDialogMobaiPart>(); }
 
     /// <summary>Out of drugs in the auto fight: go back to buy them, or stop the auto fight.</summary>
     public void ShowAutoFightNoDrugDialog()
@@ -84,7 +84,7 @@ public partial class PlayZone
     public void CloseGameChatBoxWindow() { ClosePartWindow<ChatBox>(); GameChatBox = null; }
     public void ShowChatBoxEmotionContainerWindow() { ShowPart<ChatEmotionContainerPart>("表情", OnChatEmotionItemSelected); }
     public void CloseChatEmotionContainerWindow() { ClosePartWindow<ChatEmotionContainerPart>(); }
-    public void CloseArmyTeQuanpart() { ClosePartWindow<ArmyTeQuanPart>(); }
+    public void CloseArmyTeQuanpart() { ClosePartWindow<ArmyTeQuanpart>(); }
     public void CloseInteractionWindow() { ClosePartWindow<InteractionPart>(); }
     public void CloseTopListWindow() { ClosePartWindow<TopListPart>(); }
     public void CloseGongnengIconWindow() { ClosePartWindow<GongnengIconPart>(); }

@@ -9,7 +9,7 @@ public partial class PlayZone
     public void OpenAoYunDaTiWindow() { OpenPartWindow<AoYunDaTiPart>("奥运答题"); }
     public void OpenCaiDaXiaoWindow() { OpenPartWindow<CaiDaXiaoPart>("猜大小"); }
     public void OpenCaiShuZiWindow() { OpenPartWindow<CaiShuZiPart>("猜数字"); }
-    public void OpenChengJiuSystem() { OpenPartWindow<ChengJiuPart>("成就").DPSelectedItem = OnChengJiuSystemItemSelected; }
+    public void OpenChengJiuSystem() { OpenPartWindow<ChengJiuSystemPart>("成就").DPSelectedItem = OnChengJiuSystemItemSelected; }
     public void OpenEveryDayFanLiWindow() { OpenPartWindow<EveryDayFanLiPart>("每日福利"); }
     public void OpenEveryDayHuodongWindow() { OpenPartWindow<EveryDayHuodongPart>("每日签到").DPSelectedItem = OnEveryDayHuodongItemSelected; }
     public void OpenGrowFundWindow() { OpenPartWindow<GrowFundPart>("成长基金").DPSelectedItem = OnGrowFundItemSelected; }
@@ -39,7 +39,7 @@ public partial class PlayZone
     public void OpenShengWuSysytem() { OpenPartWindow<ShengWuPart>("生物").DPSelectedItem = OnShengWuSystemItemSelected; }
     public void OpenTaLuoPaiWindow() { OpenPartWindow<TaLuoPaiPart>("塔罗牌"); }
     public void OpenTeamCompeteCreatePart() { OpenPartWindow<TeamCompeteCreatePart>("创建战队"); }
-    public void OpenTeamCompeteMainPart() { OpenPartWindow<TeamCompeteMainPart>("战队"); }
+    public void OpenTeamCompeteMainPart() { OpenPartWindow<TeamCompetePart>("战队"); }
     public void OpenTianFuSystem() { OpenPartWindow<TianFuPart>("天赋").DPSelectedItem = OnTianFuSystemItemSelected; }
     public void OpenTuJian() { OpenPartWindow<TuJianPart>("图鉴").DPSelectedItem = OnTuJianItemSelected; }
     public void OpenTuiGuangWindow() { OpenPartWindow<TuiGuangPart>("推广").DPSelectedItem = OnTuiGuangItemSelected; }
@@ -53,7 +53,7 @@ public partial class PlayZone
     public void ShowArmorPart() { ShowPart<ArmorPart>("圣物", OnArmorClosed); }
     public void ShowArmyGroupCreatPart() { OpenPartWindow<ArmyGroupCreatPart>("创建军团").DPSelectedItem = OnArmyGroupCreatItemSelected; }
     public void ShowArmyGroupPart() { m_ArmyGroupPart = ShowPart<ArmyGroupPart>("军团", OnArmyGroupItemSelected); }
-    public void ShowArmyTeQuanWindow() { ShowPart<ArmyTeQuanPart>("军团特权", OnArmyTeQuanItemSelected); }
+    public void ShowArmyTeQuanWindow() { ShowPart<ArmyTeQuanpart>("军团特权", OnArmyTeQuanItemSelected); }
     public void ShowBuildMain(int type) { OpenPartWindow<BuildMainPart>("建筑"); }
     public void ShowCangBaoMiJing() { OpenPartWindow<CangBaoMiJingPart>("神兵"); }
     public void ShowFashionWardrobePart() { OpenPartWindow<FashionWardrobePart>("时装"); }

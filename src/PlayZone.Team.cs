@@ -96,7 +96,7 @@ public partial class PlayZone
     public void CloseDigTreasureWindow() { ClosePartWindow<DigTreasurePart>(); digtrPart = null; }
     public void ShowTiLianWindow() { tiLianPart = NewPart<TiLianPart>(ref tiLianWindow, "提炼", null, HandleTiLianClosing); }
     public void CloseTiLianWindow() { Close(ref tiLianWindow); tiLianPart = null; }
-    public void CloseMuDuiHuanWindow() { ClosePartWindow<MuDuiHuanPart>(); }
+    public void CloseMuDuiHuanWindow() { ClosePartWindow<MUDuiHuanPart>(); }
     public void CloseJingLingZhaoHuanWindow() { ClosePartWindow<JingLingZhaoHuanPart>(); jingLingZhaoHuanPart = null; }
     public void ShowChengJiuAwardWindow() { ShowPart<ChengJiuAwardPart>("成就奖励", HandleChengJiuAwardSelected); }
 

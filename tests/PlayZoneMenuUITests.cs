@@ -135,7 +135,7 @@ public class PlayZoneMenuUITests : GameTest
         Assert.NotNull(Object.FindObjectOfType<ChatBox>());
         Assert.NotNull(Object.FindObjectOfType<InteractionPart>());
         Assert.NotNull(Object.FindObjectOfType<GamePayerRolePart>());
-        Assert.NotNull(Object.FindObjectOfType<ArmyTeQuanPart>());
+        Assert.NotNull(Object.FindObjectOfType<ArmyTeQuanpart>());
         Menu("快捷菜单", "快速战斗");
         Assert.True(Zone.AutoPlaying);
         Teleport(23);
