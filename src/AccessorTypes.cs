@@ -92,7 +92,6 @@ public class SkillItem : UserControl { }
 public class SpiritTrackItemAttrPart : UserControl { }
 public class SpiritTrackPart : UserControl { }
 public class SuperDirectBuyPart : UserControl { }
-public class SystemWizardPartMU : UserControl { }
 public class TaLuoPaiJiHuoPart : UserControl { }
 public class TaLuoPaiTeQuanPart : UserControl { }
 public class TabWindow : UserControl { }

@@ -441,7 +441,7 @@ public class FuBenPassPart : SelectablePart
 }
 
 /// <summary>The wizard's panel: what it shows (goods that raise the fighting power, or a new achievement).</summary>
-public class SystemWizardPart : SelectablePart
+public class SystemWizardPartMU : SelectablePart
 {
     public int GoodsDbID;
     public int ZhanLiUp;

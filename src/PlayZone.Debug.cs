@@ -38,7 +38,7 @@ public partial class PlayZone
     public string SetLevelZhuanSheng = "0", SetLevelLevel = "", SetLevelPoint = "", SetToTaskID = "", npcID = "", mapID = "";
     public string DecoID = "", UIDecoID = "", activeHelpID = "", GonegNengID = "";
     public int nSetToTaskID = -1;
-    private SystemWizardPart _SystemWizardPart;
+    private SystemWizardPartMU _SystemWizardPart;
     private Modal3DShow RoleModal;
     private GSprite roleSprite;
     private int addedRoles;
