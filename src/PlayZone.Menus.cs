@@ -105,10 +105,7 @@ public partial class PlayZone
     private T OpenMenuPart<T>(ref GChildWindow window, string title, DPSelectedItemEventHandler selected) where T : SelectablePart
     {
         Close(ref window);
-        T part = U3DUtils.NEW<T>();
-        part.DPSelectedItem = selected;
-        window = NewWindow(Global.GetLang(title), part, null);
-        return part;
+        return NewPart<T>(ref window, title, selected, null);
     }
 
     public void ShowMeiRiBiZuoWindow() { OpenMenuPart<MeiRiBiZuoPart>(ref meiRiBiZuoWindow, "每日必做", OnDailyBookItemSelected); }
