@@ -20,7 +20,12 @@ namespace AldaRix.GameEngine.Logic
         }
 
         /// <summary>The experience each level takes (Config/LevelUp: Exp by level), and its share by rebirth count.</summary>
-        public System.Collections.Generic.List<double> LevelUpExperienceList = ConfigLevelUp.ExperienceList();
+        public System.Collections.Generic.List<double> LevelUpExperienceList
+        {
+            get { return levelUpExperienceList ?? (levelUpExperienceList = ConfigLevelUp.ExperienceList()); }
+        }
+
+        private System.Collections.Generic.List<double> levelUpExperienceList;
         public System.Collections.Generic.Dictionary<int, double> LevelUpExpProportionList = new System.Collections.Generic.Dictionary<int, double>();
         /// <summary>The goods of the goods pack the role opened.</summary>
         public System.Collections.Generic.List<Server.Data.GoodsData> CurrentGoodsPackListData;
