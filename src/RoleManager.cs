@@ -11,6 +11,7 @@ using AldaRix.GameFramework.Logic;
 public class RoleManager : UserControl
 {
     private TCPGame game;
+    private bool entering;
     public bool ConnectFailed;
     public EventHandler ConnectResult;
     public EventHandler ReturnToLogin;
@@ -66,7 +67,13 @@ public class RoleManager : UserControl
     private void AddRole(string[] role)
     {
         TextBlock item = new TextBlock { Name = role[1], Text = role[1] + " Lv." + role[2] };
-        item.MouseLeftButtonUp = (s, e) => game.InitGame(Global.Data.UserID, int.Parse(role[0]));
+        item.MouseLeftButtonUp = (s, e) =>
+        {
+            if (entering)
+                return;
+            entering = true;
+            game.InitGame(Global.Data.UserID, int.Parse(role[0]));
+        };
         Container.Children.Add(item);
     }
 }

@@ -81,6 +81,71 @@ public class GameFlowTests : GameTest
     }
 }
 
+public class HostInputTests : GameTest
+{
+    [Fact]
+    public void A_scripts_exception_is_logged_and_the_game_plays_on()
+    {
+        EnterGame();
+        System.IO.StringWriter log = new System.IO.StringWriter();
+        System.IO.TextWriter stderr = System.Console.Error;
+        System.Console.SetError(log);
+        try
+        {
+            Server.Push(1132, "1001:x:0:0");
+            WaitFor(() => log.ToString().Contains("FormatException"), "the exception");
+        }
+        finally
+        {
+            System.Console.SetError(stderr);
+        }
+        Input("click 音乐");
+        Assert.True(Global.Data.SysSetting.CloseGameMusic);
+    }
+
+    [Fact]
+    public void The_server_speaks_first_through_its_console_push()
+    {
+        EnterGame();
+        Server.Push(1132, "1001:2:100:200");
+        WaitFor("仙踪林");
+    }
+
+    [Fact]
+    public void A_choice_carries_the_fields_the_handler_reads()
+    {
+        EnterGame();
+        Input("click 快捷菜单");
+        Input("click 聊天");
+        Input("select ChatBox 1 0");
+        Input("select ChatEmotionContainerPart 1 0 Data=:)");
+        Assert.True(Shows(":)"));
+        Assert.False(UnityHost.Program.Input("select ChatEmotionContainerPart 1 0 Nothing=1"));
+    }
+
+    [Fact]
+    public void A_click_takes_a_path_of_names_to_an_icon()
+    {
+        EnterGame("bob", "Bob");
+        Assert.True(Shows("点击查看技能"));
+        Input("click LeaderQuickBar/GIcon");
+        Assert.False(Shows("点击查看技能"));
+    }
+
+    [Fact]
+    public void A_role_clicked_twice_enters_the_game_once()
+    {
+        Login("alice");
+        WaitFor("Alice");
+        Input("click Alice");
+        Input("click Alice");
+        WaitFor("音乐");
+        Input("wait 0.5");
+        Assert.Single(Server.Received, r => r.StartsWith("104 "));
+        Assert.Single(Screen(), l => l == "| Alice");
+    }
+}
+
 public class ServerDownTests : GameTest
 {
     public ServerDownTests() : base(false)
@@ -94,6 +159,7 @@ public class ServerDownTests : GameTest
         Input("wait 0.2");
         Assert.True(Super.ConnectToGameServerFailed);
         Assert.True(Shows("账号登录"));
+        Assert.True(Shows("连接服务器失败"));
         Assert.False(Shows("选择角色"));
     }
 }

@@ -44,43 +44,12 @@ public class MessageBoxTests : GameTest
     }
 
     [Fact]
-    public void The_hint_box_keeps_its_dont_ask_again_check()
+    public void The_ext_box_gives_the_pressed_button_to_the_handler_and_closes()
     {
         EnterGame();
-        Super.ShowMessageBoxHint(2, MessBoxIsHintTypes.UseZuanShi, "提示", "花费钻石？", Handler);
-        Input("click CheckBox");
-        Input("click 确定");
-        Assert.Equal(1, Super.MessageBoxIsHint[(int)MessBoxIsHintTypes.UseZuanShi]);
-
-        Super.ShowMessageBoxHint(2, MessBoxIsHintTypes.UseZuanShi, "提示", "花费钻石？", Handler);
-        Assert.Equal(new[] { 0, 0 }, results);
-        Assert.False(Shows("花费钻石？"));
-    }
-
-    [Fact]
-    public void The_hint_check_box_keeps_the_check_only_when_confirmed()
-    {
-        EnterGame();
-        Super.ShowMessageBoxHintCheck(2, MessBoxIsHintTypes.UseZuanShi, "提示", "花费钻石？", Handler);
-        Input("click CheckBox");
-        Input("click 取消");
-        Assert.Equal(new[] { 1 }, results);
-        Assert.Equal(0, Super.MessageBoxIsHint[(int)MessBoxIsHintTypes.UseZuanShi]);
-    }
-
-    [Fact]
-    public void The_ex_boxes_give_the_button_or_their_closing_result_to_the_handler()
-    {
-        EnterGame();
-        Super.ShowMessageBoxEx("提示", "一", Handler, new[] { "甲", "乙" });
-        Input("click 乙");
-        Super.ShowMessageBoxEx("提示", "二", Handler, new[] { "甲", "乙" });
-        Input("click CloseButton");
-        Super.ShowMessageBoxExCancel("提示", "三", Handler, new[] { "甲" });
-        Input("click CloseButton");
         Super.ShowMessageBoxExt("提示", "四", 12f, Handler, new[] { "甲", "乙" });
-        Input("click 甲");
-        Assert.Equal(new[] { 1, -1, -1000, 0 }, results);
-        Assert.False(Shows("一") || Shows("二") || Shows("三") || Shows("四"));
+        Input("click 乙");
+        Assert.Equal(new[] { 1 }, results);
+        Assert.False(Shows("四"));
     }
 }

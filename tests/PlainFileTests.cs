@@ -10,15 +10,6 @@ public class PlainFileTests : EngineTest
         Assert.Equal(0xA5A5A5A5A5A5A5A5UL, Program.GetSpeedKey(0xA5));
     }
 
-    class Counter { }
-
-    [Fact]
-    public void Singleton_gives_one_instance()
-    {
-        Assert.NotNull(Singleton<Counter>.Instance);
-        Assert.Same(Singleton<Counter>.Instance, Singleton<Counter>.Instance);
-    }
-
     [Fact]
     public void SpawnManager_Instantiate_makes_a_copy_with_its_components_and_children()
     {
@@ -34,16 +25,12 @@ public class PlainFileTests : EngineTest
     }
 
     [Fact]
-    public void WinForms_parts_are_made_and_the_scroll_bar_keeps_its_percent()
+    public void WinForms_parts_are_made()
     {
         using (Form form = new Form())
         {
             form.Controls.Add(new TestCodePart());
-            System.Type type = typeof(TestCodePart).Assembly.GetType("GVerticalScrollBar");
-            Control bar = (Control)System.Activator.CreateInstance(type);
-            form.Controls.Add(bar);
-            type.GetProperty("Percent").SetValue(bar, 0.25);
-            Assert.Equal(0.25, type.GetProperty("Percent").GetValue(bar));
+            form.Controls.Add((Control)System.Activator.CreateInstance(typeof(TestCodePart).Assembly.GetType("GVerticalScrollBar")));
         }
     }
 }

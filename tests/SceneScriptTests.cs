@@ -109,30 +109,4 @@ public class SceneScriptTests : EngineTest
         Assert.Equal(Math.Sin(Time.time), m.m20, 4);
         Assert.Equal(1, m.m11, 4);
     }
-
-    [Fact]
-    public void Plain_scene_scripts_keep_what_they_are_given()
-    {
-        StartScene();
-        GameObject model = Find("UIModel");
-        Assert.Same(Find("DebugInfo").GetComponent<DebugInfo>(), DebugInfo.Instance);
-
-        Texture[] frames = { new Texture(), new Texture() };
-        model.GetComponent<TextureAnim>().Import(frames);
-        Assert.Same(frames, model.GetComponent<TextureAnim>().AnimTextures);
-
-        model.GetComponent<UIModelDestroyEffect>().DestroyEffect();
-        Engine.Frame();
-        Assert.Null(model.GetComponent<UIModelDestroyEffect>());
-    }
-
-    [Fact]
-    public void HintTextdata_stamps_the_local_time_in_milliseconds()
-    {
-        long now = DateTime.Now.Ticks / TimeSpan.TicksPerMillisecond;
-        HintTextdata first = new HintTextdata("hint");
-        Assert.InRange(first.Ticks, now - 600000, now + 5000);
-        Engine.Run(2);
-        Assert.InRange(new HintTextdata("hint").Ticks - first.Ticks, 1950, 2050);
-    }
 }

@@ -10,8 +10,8 @@ namespace UnityHost
 {
     /// <summary>
     /// Builds the scene, plays frames and takes the player's input from stdin, one line at a time:
-    /// wait SECONDS (frames of game time, each given a moment of real time for the network), click TEXT-OR-NAME,
-    /// type NAME TEXT, select PART ID IDTYPE (the player's choice in a part), move NAME X Y Z, quit. After each line it prints the screen: the scene's objects with
+    /// wait SECONDS (frames of game time, each given a moment of real time for the network), click TEXT-OR-NAME[/NAME...],
+    /// type NAME TEXT, select PART ID IDTYPE [Field=Value ...] (the player's choice in a part), move NAME X Y Z, quit. After each line it prints the screen: the scene's objects with
     /// their positions, and the texts the UI shows.
     /// </summary>
     public static class Program
@@ -61,7 +61,7 @@ namespace UnityHost
                 GUILayout.Type(field, rest.Substring(words[1].Length).Trim());
             else if (words[0] == "type" && target != null && target.GetComponent<UILabel>() != null)
                 target.GetComponent<UILabel>().text = rest.Substring(words[1].Length).Trim();
-            else if (words[0] == "select" && words.Length == 4 && Select(words[1], int.Parse(words[2]), int.Parse(words[3])))
+            else if (words[0] == "select" && words.Length >= 4 && Select(words[1], words.Skip(2)))
             {
             }
             else if (words[0] == "move" && words.Length == 5 && target != null)
@@ -72,16 +72,49 @@ namespace UnityHost
             return true;
         }
 
-        /// <summary>The player's choice in a part shown on the screen: raises the part's DPSelectedItem.</summary>
-        static bool Select(string part, int id, int idType)
+        /// <summary>
+        /// The player's choice in a part shown on the screen: raises the part's DPSelectedItem with ID, IDType and
+        /// the other fields given as Field=Value (a list comma-separated).
+        /// </summary>
+        static bool Select(string part, System.Collections.Generic.IEnumerable<string> values)
         {
             Component shown = Engine.Roots.Where(r => r.layer != UILayer).SelectMany(Shown).SelectMany(t => t.gameObject.GetComponents<Component>())
                 .LastOrDefault(c => c.GetType().Name == part);
             Delegate selected = shown == null ? null : shown.GetType().GetField("DPSelectedItem")?.GetValue(shown) as Delegate;
             if (selected == null)
                 return false;
-            selected.DynamicInvoke(shown, new DPSelectedItemEventArgs { ID = id, IDType = idType });
+            DPSelectedItemEventArgs e = new DPSelectedItemEventArgs();
+            foreach (string value in values.Select((v, i) => i == 0 ? "ID=" + v : i == 1 ? "IDType=" + v : v))
+            {
+                int equals = value.IndexOf('=');
+                System.Reflection.FieldInfo field = equals < 0 ? null : typeof(DPSelectedItemEventArgs).GetField(value.Substring(0, equals));
+                if (field == null)
+                    return false;
+                field.SetValue(e, Parse(value.Substring(equals + 1), field.FieldType));
+            }
+            try
+            {
+                selected.DynamicInvoke(shown, e);
+            }
+            catch (System.Reflection.TargetInvocationException error)
+            {
+                Debug.LogException(error.InnerException);
+            }
             return true;
+        }
+
+        /// <summary>A typed value as the field's type: a number, a flag, a text, or a comma-separated list.</summary>
+        static object Parse(string text, Type type)
+        {
+            if (type.IsArray)
+            {
+                string[] items = text.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
+                Array list = Array.CreateInstance(type.GetElementType(), items.Length);
+                for (int i = 0; i < items.Length; i++)
+                    list.SetValue(Parse(items[i], type.GetElementType()), i);
+                return list;
+            }
+            return type == typeof(object) ? text : Convert.ChangeType(text, type, CultureInfo.InvariantCulture);
         }
 
         static float Number(string text)
@@ -89,10 +122,24 @@ namespace UnityHost
             return float.Parse(text, CultureInfo.InvariantCulture);
         }
 
-        /// <summary>The last shown object with this text or name: the one on top.</summary>
+        /// <summary>
+        /// The last shown object with this text or name: the one on top. A path of names (YaBiaoBar/GIcon) walks
+        /// down from a shown object to the one under it.
+        /// </summary>
         static GameObject Find(string textOrName)
         {
-            return Engine.Roots.Where(r => r.layer != UILayer).SelectMany(Shown).LastOrDefault(t => t.name == textOrName || Text(t) == textOrName)?.gameObject;
+            Transform[] shown = Engine.Roots.Where(r => r.layer != UILayer).SelectMany(Shown).ToArray();
+            Transform found = shown.LastOrDefault(t => t.name == textOrName || Text(t) == textOrName);
+            if (found != null)
+                return found.gameObject;
+            foreach (string name in textOrName.Split('/'))
+            {
+                found = shown.LastOrDefault(t => t.name == name || Text(t) == name);
+                if (found == null)
+                    return null;
+                shown = Shown(found.gameObject).Skip(1).ToArray();
+            }
+            return found.gameObject;
         }
 
         static Transform[] Shown(GameObject root)

@@ -57,6 +57,21 @@ namespace GameServer
             }
         }
 
+        /// <summary>The server speaking first: sends the command to each connected client (the console's `push CMD TEXT`).</summary>
+        public void Push(int cmd, string text)
+        {
+            lock (clients)
+            {
+                foreach (TcpClient client in clients)
+                {
+                    lock (client)
+                    {
+                        Send(client.GetStream(), cmd, text);
+                    }
+                }
+            }
+        }
+
         void AcceptLoop()
         {
             try
@@ -200,13 +215,20 @@ namespace GameServer
                     }
                     if (reply != null)
                     {
-                        Send(stream, cmd, reply);
+                        lock (client)
+                        {
+                            Send(stream, cmd, reply);
+                        }
                     }
                 }
             }
             catch (Exception)
             {
                 // The client went away or the server was stopped.
+            }
+            lock (clients)
+            {
+                clients.Remove(client);
             }
             client.Close();
         }

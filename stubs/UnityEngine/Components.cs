@@ -112,6 +112,9 @@ namespace UnityEngine
     {
         /// <summary>The console is the program's screen: the log goes to stderr.</summary>
         public static void Log(object message) { Console.Error.WriteLine(message); }
+
+        /// <summary>A script's exception: its message and stack.</summary>
+        public static void LogException(Exception exception) { Console.Error.WriteLine(exception); }
     }
 
     public static class Resources

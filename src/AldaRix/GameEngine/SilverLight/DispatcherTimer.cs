@@ -35,7 +35,16 @@ namespace AldaRix.GameEngine.SilverLight
             private void Update()
             {
                 foreach (DispatcherTimer timer in Running.ToArray())
-                    timer.Advance();
+                {
+                    try
+                    {
+                        timer.Advance();
+                    }
+                    catch (Exception e)
+                    {
+                        Debug.LogException(e);
+                    }
+                }
             }
         }
 

@@ -75,57 +75,7 @@ namespace AldaRix.GameFramework.Logic
             return h.messageBoxWindow;
         }
 
-        /// <summary>A box asking to refresh the page.</summary>
-        public static GChildWindow ShowMessageBoxRefresh(Canvas root, string title, string text, bool refreshPage)
-        {
-            RefreshMessageBoxHandler h = new RefreshMessageBoxHandler { root = root, refreshPage = refreshPage };
-            MyMessageBoxPart part;
-            h.messageBoxWindow = NewMessageBox(root, title, text, OkButtons, out part);
-            part.MessageBoxClosed = (s, e) => h.messageBoxWindow.NotifyClose(part.MyMessageBoxPartReturn);
-            h.messageBoxWindow.ChildWindowClose += h.OnCloseRequested;
-            return h.messageBoxWindow;
-        }
-
-        /// <summary>A box of boxType 2 whose "don't ask again" was checked confirms at once.</summary>
-        private static bool NotAskedAgain(int boxType, MessBoxIsHintTypes hintType, DPSelectedItemEventHandler handler)
-        {
-            if (boxType != 2 || MessageBoxIsHint[(int)hintType] != 1)
-                return false;
-            handler(null, new DPSelectedItemEventArgs { ID = 0 });
-            return true;
-        }
-
-        /// <summary>A box on the main screen whose "don't ask again" check is kept when boxType is 2.</summary>
-        public static void ShowMessageBoxHint(int boxType, MessBoxIsHintTypes hintType, string title, string text, DPSelectedItemEventHandler handler)
-        {
-            if (NotAskedAgain(boxType, hintType, handler))
-                return;
-            MessageBoxHintHandler h = new MessageBoxHintHandler { boxType = boxType, messBoxIsHintTypes = hintType, handler = handler };
-            h.messageBoxWindow = NewMessageBox(PlayZoneRoot, title, text, ConfirmButtons, out h.messageBoxPart, Global.GetLang("不再提示"));
-            h.messageBoxPart.MessageBoxClosed = h.OnConfirmClicked;
-        }
-
-        /// <summary>As ShowMessageBoxHint; the check is kept only when the player confirms.</summary>
-        public static void ShowMessageBoxHintCheck(int boxType, MessBoxIsHintTypes hintType, string title, string text, DPSelectedItemEventHandler handler)
-        {
-            if (NotAskedAgain(boxType, hintType, handler))
-                return;
-            MessageBoxHintCheckHandler h = new MessageBoxHintCheckHandler { boxType = boxType, messBoxIsHintTypes = hintType, handler = handler };
-            h.messageBoxWindow = NewMessageBox(PlayZoneRoot, title, text, ConfirmButtons, out h.messageBoxPart, Global.GetLang("不再提示"));
-            h.messageBoxPart.MessageBoxClosed = h.OnConfirmClicked;
-        }
-
-        /// <summary>A box on the main screen whose pressed button, or -1 on closing, goes to the handler.</summary>
-        public static void ShowMessageBoxEx(string title, string text, DPSelectedItemEventHandler handler, string[] buttons)
-        {
-            MessageBoxExHandler h = new MessageBoxExHandler { handler = handler };
-            h.messageBoxWindow = NewMessageBox(PlayZoneRoot, title, text, buttons, out h.messageBoxPart);
-            m_MessageBoxPart = h.messageBoxPart;
-            h.messageBoxPart.MessageBoxClosed = h.OnClosed;
-            h.messageBoxWindow.CloseRequested = h.OnClosedWithResult;
-        }
-
-        /// <summary>As ShowMessageBoxEx, with OK and cancel.</summary>
+        /// <summary>A box on the main screen with OK and cancel: the pressed button, or -1 on closing, goes to the handler.</summary>
         public static void ShowMessageBoxExConfirm(string title, string text, DPSelectedItemEventHandler handler)
         {
             MessageBoxExConfirmHandler h = new MessageBoxExConfirmHandler { handler = handler };
@@ -135,29 +85,12 @@ namespace AldaRix.GameFramework.Logic
             h.messageBoxWindow.CloseRequested = h.OnClosedWithResult;
         }
 
-        /// <summary>As ShowMessageBoxEx; closing the window gives -1000 (cancelled).</summary>
-        public static void ShowMessageBoxExCancel(string title, string text, DPSelectedItemEventHandler handler, string[] buttons)
-        {
-            MessageBoxExCancelHandler h = new MessageBoxExCancelHandler { handler = handler };
-            h.messageBoxWindow = NewMessageBox(PlayZoneRoot, title, text, buttons, out h.messageBoxPart);
-            m_MessageBoxPart = h.messageBoxPart;
-            h.messageBoxPart.MessageBoxClosed = h.OnClosed;
-            h.messageBoxWindow.CloseRequested = h.OnCancelled;
-        }
-
         /// <summary>A box on the main screen with its text at the given font size.</summary>
         public static void ShowMessageBoxExt(string title, string text, float fontSize, DPSelectedItemEventHandler handler, string[] buttons)
         {
             MessageBoxExtHandler h = new MessageBoxExtHandler { handler = handler };
             h.messageBoxWindow = NewMessageBox(PlayZoneRoot, title, text, buttons, out h.messageBoxtPart, null, (int)fontSize);
             h.messageBoxtPart.MessageBoxClosed = h.OnClosed;
-        }
-
-        public static void ShowAccountWarning(Canvas root, string text)
-        {
-            AccountWarningHandler h = new AccountWarningHandler { root = root };
-            h.messageBoxWindow = NewMessageBox(root, Global.GetLang("账号警告"), text, OkButtons, out h.messageBoxPart);
-            h.messageBoxPart.MessageBoxClosed = h.OnOkClicked;
         }
 
         /// <summary>
