@@ -178,11 +178,22 @@ public class OtherAttributePart : SelectablePart { }
 public class VIPPart : SelectablePart
 {}
 
-/// <summary>The team box: the member chosen (its name) for a private chat.</summary>
+/// <summary>The team box: the member chosen (its name, typed into its box) for a private chat.</summary>
 public class TeamGroupBox : SelectablePart
 {
-    public string RoleName = string.Empty;
+    public TextBox RoleNameBox;
     public int MemberNum;
+
+    public TeamGroupBox()
+    {
+        RoleNameBox = new TextBox { Name = "TeamRoleName" };
+        Container.Children.Add(RoleNameBox);
+    }
+
+    public string RoleName
+    {
+        get { return RoleNameBox.text; }
+    }
 }
 
 /// <summary>The main quick bar: a newly learned skill flies into its slot.</summary>

@@ -40,9 +40,7 @@ public class HuoDongPart : SelectablePart
 public class JoinHunYanPart : SelectablePart { }
 public class MUVipPart : SelectablePart { }
 public class ErrMsgPart : SelectablePart { }
-public class ExceptionPart : SelectablePart { }
 public class SortListPart : SelectablePart { }
-public class EmailPart : SelectablePart { }
 public class DailyTasksPart : SelectablePart { }
 public class WorldMapPart : SelectablePart { }
 public class FriendsPart : SelectablePart { }
@@ -77,7 +75,7 @@ public class GoodIconsPart : SelectablePart
 
 public class QiFuPart : GoodIconsPart { }
 public class JingLingZhaoHuanPart : GoodIconsPart { }
-/// <summary>The smashed-egg storage: the goods it lists.</summary>
+/// <summary>The smashed-egg storage: the goods it lists, one line each.</summary>
 public class ZaDanCangKuPart : SelectablePart
 {
     public System.Collections.Generic.List<Server.Data.GoodsData> GoodsDataList;
@@ -85,17 +83,23 @@ public class ZaDanCangKuPart : SelectablePart
     public void RefreshGoodsDataList(System.Collections.Generic.List<Server.Data.GoodsData> goodsDataList)
     {
         GoodsDataList = goodsDataList;
+        ShowLines(goodsDataList.ConvertAll(g => ConfigGoods.GetGoodVO(g.GoodsID).ResName + " x" + g.GCount).ToArray());
     }
 }
 public class JingLingCangKuPart : SelectablePart { }
 public class MingXiangPart : SelectablePart { }
-/// <summary>The recharge: its button pays through the platform's billing; unpaid, the player is told.</summary>
+/// <summary>The recharge: its button pays the amount the player typed through the platform's billing; unpaid, the player is told.</summary>
 public class ChongZhiPart : SelectablePart
 {
+    public AldaRix.GameEngine.SilverLight.TextBox Amount;
+
     public ChongZhiPart()
     {
+        Amount = new AldaRix.GameEngine.SilverLight.TextBox { Name = "Amount" };
+        Container.Children.Add(Amount);
         AldaRix.GameEngine.SilverLight.TextBlock pay = new AldaRix.GameEngine.SilverLight.TextBlock { Name = "Pay", Text = AldaRix.GameEngine.Logic.Global.GetLang("立即充值") };
-        pay.MouseLeftButtonUp = (s, e) => PlatformSDK.Billing.Pay(AldaRix.GameEngine.Logic.Global.Data.UserID, 10,
+        AldaRix.GameEngine.SilverLight.Canvas.SetTop(pay, 20);
+        pay.MouseLeftButtonUp = (s, e) => PlatformSDK.Billing.Pay(AldaRix.GameEngine.Logic.Global.Data.UserID, Amount.text.SafeToInt32(0),
             paid => AldaRix.GameFramework.Logic.Super.HintMainText(AldaRix.GameEngine.Logic.Global.GetLang(paid ? "充值成功" : "充值未完成")));
         Container.Children.Add(pay);
     }
@@ -163,6 +167,9 @@ public class HunYanPart : SelectablePart
     public void SetDateTime(int year, int month, int day)
     {
         WeddingDate = new System.DateTime(year, month, day);
+        AldaRix.GameEngine.SilverLight.TextBlock date = new AldaRix.GameEngine.SilverLight.TextBlock { Name = "WeddingDate", Text = WeddingDate.ToString("yyyy-MM-dd") };
+        AldaRix.GameEngine.SilverLight.Canvas.SetTop(date, 20);
+        Container.Children.Add(date);
     }
 }
 
@@ -174,6 +181,7 @@ public class LuolanchengzhanResultPart : SelectablePart
     public void Init(Server.Data.LuoLanChengZhanResultInfo result)
     {
         Result = result;
+        ShowLines(result.BHName, AldaRix.GameEngine.Logic.Global.GetLang("经验") + " " + result.ExpAward, AldaRix.GameEngine.Logic.Global.GetLang("战功") + " " + result.ZhanGongAward);
     }
 }
 

@@ -57,6 +57,9 @@ public partial class PlayZone
         DengluDaliIcon = AddActivityIcon("登陆大礼", OnDengluDaliClicked);
         XinQuDaLiIcon = AddActivityIcon("新区活动", OnXinQuDaLiClicked);
         VipIcon = AddActivityIcon("VIP特惠", OnVipClicked);
+        AddActivityIcon("首充大礼", HandleShouChongDaLiClick);
+        AddActivityIcon("激情回馈", HandleJiqinHuikuiClick);
+        AddActivityIcon("月度大转盘", HandleYueduDazhunpanClick);
         AddMenuButton("系统设置", ShowSystemSetting);
         AddMenuButton("摆摊", OpenBaiTan);
         AddMenuButton("仙境", ShowFirstWorldWindow);

@@ -67,9 +67,16 @@ public partial class PlayZone
     }
 
     public void ProcessErrMsgEvent() { OpenPartWindow<ErrMsgPart>("错误信息"); }
-    public void ProcessExceptionEvent() { OpenPartWindow<ExceptionPart>("异常信息"); }
-    public void ProcessSortListEvent() { OpenPartWindow<SortListPart>("排行榜"); }
+    public void ProcessExceptionEvent() { viewExceptionPart = NewPart<ViewExceptionPart>(ref AppExceptionWindow, "异常信息", HandleAppExceptionSelected, null); }
+    public void ProcessSortListEvent() { ShowPart<SortListPart>("排行榜", HandleOtherRoleAttribRequest); }
     public void ProcessEmailEvent() { emailPart = NewPart<EmailPart>(ref EmailWindow, "邮件", HandleEmailItemSelected, null); }
+
+    /// <summary>The server's answer to the email window asking for the role's mails: one line each.</summary>
+    public void RefreshEmailList(string[] mails)
+    {
+        if (emailPart != null)
+            emailPart.ShowLines(mails);
+    }
     public void ProcessDailyTasksEvent() { OpenPartWindow<DailyTasksPart>("日常任务"); }
     public void ProcessWorldMapEvent() { OpenPartWindow<WorldMapPart>("世界地图"); }
     public void ProcessFriendsEvent() { ShowFriendsWindow(true); }

@@ -29,6 +29,8 @@ public partial class PlayZone
         GameTeamGroupBox = U3DUtils.NEW<TeamGroupBox>();
         GameTeamGroupBox.DPSelectedItem = OnTeamMemberItemSelected;
         Container.Children.Add(GameTeamGroupBox);
+        _SystemWizardPart = U3DUtils.NEW<SystemWizardPartMU>();
+        Container.Children.Add(_SystemWizardPart);
         MainQuickBar = U3DUtils.NEW<QuickBar>();
         MainQuickBar.DPSelectedItem = OnSkillItemSelected;
         BottomMenu.Add(MainQuickBar);
@@ -65,7 +67,7 @@ public partial class PlayZone
     public void CloseNPCSaleWindow() { ClosePartWindow<NPCSalePart>(); }
     public void ProcessMallEvent(int goodsID) { ShowMallWindow(false, 0, goodsID); }
     public void ProcessMarketEvent(int page, int roleID, string roleName) { ShowMarketWin(); }
-    public void ShowYijianChushouWindow(HuiShouType type) { ShowPart<YijianChushouPart>(type == HuiShouType.Pet ? "回收宠物" : "回收装备", null); }
+    public void ShowYijianChushouWindow(HuiShouType type) { ShowPart<YijianChushouPart>(type == HuiShouType.Pet ? "回收宠物" : "回收装备", HandleYijianChushouSelected); }
     public void ShowDigTreasureByYaoShiWindow(bool fromBag, int goodsID) { ShowPart<DigTreasureByYaoShiPart>("钥匙挖宝", null); }
     public void ShowDigTreasureWindow(bool fromBag) { ShowPart<DigTreasurePart>("挖宝", null); }
     public void ProcessSkillEvent(int skillID, bool fromMenu) { ShowPart<SkillPart>("技能", null); }

@@ -127,7 +127,7 @@ public partial class PlayZone
 
     public void ShowEnchaseBijouWindow() { OpenPartWindow<EnchaseBijouPart>("镶嵌"); }
     public void ShowSyntesizeWindow(bool fromBag, int page) { ShowPart<SyntesizePart>("炼化", (s, e) => HandleSyntesizeSelected(s, e)); }
-    public void ShowEquipUpgradeWindow() { OpenPartWindow<EquipUpgradePart>("装备升级"); }
+    public void ShowEquipUpgradeWindow() { NewPart<EquipUpgradePart>(ref EquipUpgradeWindow, "装备升级", HandleEquipUpgradeSelected, null); }
     public void ShowRepetitionWindow(int npcID, bool fromBag, ActivityCategorys category, int page) { OpenPartWindow<RepetitionPart>("副本"); }
     public void ShowYabiaoWindow() { ShowPart<YabiaoPart>("押镖", HandleYabiaoSelected); }
     public void ShowShiLianTaWindow() { ShowPart<ShiLianTaPart>("试炼塔", HandleShiLianTaItemSelected); }

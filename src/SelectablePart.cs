@@ -15,8 +15,22 @@ public class SelectablePart : UserControl
         get { return 0; }
     }
 
+    /// <summary>Shows the part's data afresh: the server is asked for it.</summary>
     public void InitPartData()
     {
+        GetNewData();
+    }
+
+    /// <summary>The part's data as text lines, one under the other.</summary>
+    public void ShowLines(params string[] lines)
+    {
+        Container.Children.Clear();
+        foreach (string line in lines)
+        {
+            TextBlock text = new TextBlock { Text = line };
+            Canvas.SetTop(text, Container.Children.Count * 20);
+            Container.Children.Add(text);
+        }
     }
 
     public void Destroy()
@@ -41,4 +55,5 @@ public class OnlineGiftPart : SelectablePart { protected override TCPGameServerC
 public class CampaignGiftPart : SelectablePart { protected override TCPGameServerCmds DataCmd { get { return TCPGameServerCmds.CMD_SPR_GETCAMPAIGNGIFTDATA; } } }
 public class ActivitiesGiftPart : SelectablePart { protected override TCPGameServerCmds DataCmd { get { return TCPGameServerCmds.CMD_SPR_GETACTIVITIESGIFTDATA; } } }
 public class ServerNoticePart : SelectablePart { protected override TCPGameServerCmds DataCmd { get { return TCPGameServerCmds.CMD_SPR_GETSERVERNOTICE; } } }
+public class EmailPart : SelectablePart { protected override TCPGameServerCmds DataCmd { get { return TCPGameServerCmds.CMD_SPR_GETUSERMAILLIST; } } }
 public class PersonalInfoPart : SelectablePart { protected override TCPGameServerCmds DataCmd { get { return TCPGameServerCmds.CMD_SPR_GETPERSONALINFO; } } }

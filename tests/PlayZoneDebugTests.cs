@@ -31,7 +31,7 @@ public class PlayZoneDebugTests : GameTest
         EnterGame("bob", "Bob");
         OpenGmPanel();
         Input("click 显示结算");
-        Assert.Equal("嘤嘤哦元翁", Object.FindObjectOfType<LuolanchengzhanResultPart>().Result.BHName);
+        Assert.True(Shows("嘤嘤哦元翁"));
         Input("click 副本通关");
         Input("wait 3.1");
         Assert.True(Shows("总分1950"));
@@ -58,5 +58,21 @@ public class PlayZoneDebugTests : GameTest
         WaitForCommand("520 1001:1002:Bob:5:0");
         Global.Data.roleData.GoodsDataList.Add(new GoodsData { Id = 4, GoodsID = 1200 });
         Assert.Equal(1200, Zone.FindModGoods(new SCModGoods { ID = 4 }).GoodsID);
+    }
+
+    [Fact]
+    public void The_wizard_panel_shows_an_achievement_and_the_power_of_worn_goods_and_emblems_are_set_by_level()
+    {
+        EnterGame();
+        OpenGmPanel();
+        Input("click 成就面板");
+        Assert.True(Shows("name x100"));
+        Input("click 智慧面板");
+        Assert.True(ShowsPart("战力提升"));
+        Input("type #25 1");
+        Input("type #26 1");
+        Input("type #27 300");
+        Input("click 设置徽记");
+        WaitForCommand("517 1001:@huiji 0 2 300");
     }
 }

@@ -40,4 +40,14 @@ public class PlayZoneFamilyTests : GameTest
         Input("select MallDialogPart 1 0");
         Assert.True(Shows("充值") && !Shows("商城"));
     }
+
+    [Fact]
+    public void The_email_refresh_shows_the_mails_the_server_holds()
+    {
+        EnterGame();
+        Input("click 邮件");
+        Assert.False(ShowsPart("欢迎来到奇迹大陆"));
+        Input("select EmailPart 1 0");
+        WaitFor("系统: 欢迎来到奇迹大陆");
+    }
 }

@@ -55,14 +55,45 @@ public class PlayZoneLogicTests : GameTest
         Input("click VIP");
         Input("select MUVipPart 10 0");
         Assert.Null(Object.FindObjectOfType<MUVipPart>());
+        Input("type Amount 50");
         Input("click 立即充值");
         Assert.True(Shows("充值未完成"));
+        Assert.Contains("alice 50", PlatformSDK.Billing.Asked);
         Input("select ChongZhiPart 1 0");
         Assert.True(Object.FindObjectOfType<MUVipPart>() != null && !Shows("充值"));
         Input("select MUVipPart 2 0");
         Assert.True(Shows("商店"));
         Input("select NPCSalePart -1 0");
         Assert.False(Shows("商店"));
+    }
+
+    [Fact]
+    public void The_mall_closes_and_leads_to_the_recharge_and_the_yuanbao_activity()
+    {
+        EnterGame();
+        Input("click 快捷");
+        Input("click 商城");
+        Input("select MallPart 2 0");
+        Assert.True(Shows("活动中心") && Object.FindObjectOfType<MallPart>() == null);
+        Input("click 快捷");
+        Input("click 商城");
+        Input("select MallPart 0 -10");
+        Assert.Null(Object.FindObjectOfType<MallPart>());
+        Input("click 快捷");
+        Input("click 商城");
+        Input("select MallPart 1 0");
+        Assert.True(Shows("立即充值") && Object.FindObjectOfType<MallPart>() == null);
+    }
+
+    [Fact]
+    public void The_team_box_whispers_to_the_member_typed()
+    {
+        EnterGame();
+        Input("click 快捷菜单");
+        Input("click 聊天");
+        Input("type TeamRoleName Bob");
+        Input("select TeamGroupBox 0 0");
+        Assert.True(Shows("/w Bob"));
     }
 
     [Fact]

@@ -33,4 +33,29 @@ public class PlayZoneTeamTests : GameTest
         Input("select QiFuPart -1 0");
         Assert.False(Shows("祈福"));
     }
+
+    [Fact]
+    public void Recycling_exceptions_ranks_equip_upgrade_and_gift_icons_reach_their_handlers()
+    {
+        EnterGame();
+        Input("click 快捷");
+        Input("click 回收装备");
+        Input("select YijianChushouPart 0 0");
+        Assert.Null(UnityEngine.Object.FindObjectOfType<YijianChushouPart>());
+        Input("click 异常");
+        Input("select ViewExceptionPart 0 0");
+        Assert.False(Shows("异常信息"));
+        Input("click 排行");
+        Input("select SortListPart 1002 1");
+        WaitForCommand("211 1001:1002");
+        Input("click 物品菜单");
+        Input("click 装备升级");
+        Input("select EquipUpgradePart 0 1");
+        Assert.False(Shows("装备升级"));
+        Input("click 首充大礼");
+        Input("click 激情回馈");
+        Input("click 月度大转盘");
+        Assert.True(UnityEngine.Object.FindObjectOfType<ShouChongDaLiPart>() != null && UnityEngine.Object.FindObjectOfType<JiqinHuikuiPart>() != null
+            && UnityEngine.Object.FindObjectOfType<YueduDazhunpanPart>() != null);
+    }
 }

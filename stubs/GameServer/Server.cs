@@ -1,5 +1,5 @@
 // Stand-in for the game server (the real server can't be had): speaks the client's packet format on loopback
-// and answers login, role list, enter game, teleport, dungeon, city, territory, new-step gift and tasks from a small world data file.
+// and answers login, role list, enter game, teleport, dungeon, city, territory, new-step gift, tasks and mails from a small world data file.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -145,7 +145,8 @@ namespace GameServer
                                     + ":" + Value(role, "Buffers", "") + ":" + Value(role, "Skills", "") + ":" + Value(role, "NewStep", "")
                                     + ":" + Value(role, "YaBiao", "") + ":" + Value(role, "LifeV", "1")
                                     + ":" + Value(role, "Tasks", "none") + ":" + Value(role, "CompletedMainTaskID", "0")
-                                    + ":" + Value(role, "VIPLevel", "0") + ":" + Value(role, "CompType", "0") + ":" + Value(role, "Marriage", "");
+                                    + ":" + Value(role, "VIPLevel", "0") + ":" + Value(role, "CompType", "0") + ":" + Value(role, "Marriage", "")
+                                    + ":" + Value(role, "Goods", "");
                                 break;
                             case 1132:
                                 if (role != null && fields.Length >= 3)
@@ -201,6 +202,11 @@ namespace GameServer
                                 // New-task list: the same ids for every role.
                                 XElement newTasks = world.Element("NewTasks");
                                 reply = newTasks == null ? null : (string)newTasks.Attribute("IDs");
+                                break;
+                            case 650:
+                                // The role's mails (roleID): "From: Subject" each, joined with '|'.
+                                reply = string.Join("|", world.Elements("Mail").Where(m => (string)m.Attribute("RoleID") == text)
+                                    .Select(m => (string)m.Attribute("From") + ": " + (string)m.Attribute("Subject")));
                                 break;
                             case 141:
                                 // Take a task (roleID:npcID:taskID): a new entry "taskID,val1,val2,focus" on the connection's role.

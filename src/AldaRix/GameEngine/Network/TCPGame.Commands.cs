@@ -80,6 +80,7 @@ namespace AldaRix.GameEngine.Network
         CMD_SPR_NOTIFYENTERFUBEN = 519,
         CMD_SPR_AGREEADDHUANGFEI = 520,
         CMD_SPR_COPYTEAM = 630,
+        CMD_SPR_GETUSERMAILLIST = 650,
         CMD_SPR_TELEPORT = 1132,
     }
 
@@ -496,6 +497,9 @@ namespace AldaRix.GameEngine.Network
                         Global.Data.roleData.TaskDataList.Add(new TaskData { DoingTaskID = int.Parse(fields[0]), DoingTaskFocus = 1, AddDateTime = Global.GetCorrectLocalTime() });
                         PlayZone.GlobalPlayZone.RefreshTasks();
                         break;
+                    case TCPGameServerCmds.CMD_SPR_GETUSERMAILLIST:
+                        PlayZone.GlobalPlayZone.RefreshEmailList(packet.Value.Split('|'));
+                        break;
                     case TCPGameServerCmds.CMD_SPR_GETNEWSTEPGIFT:
                         Global.Data.roleData.NewStep = int.Parse(fields[0]);
                         Global.Data.roleData.StepTime = Global.GetCorrectLocalTime();
@@ -513,7 +517,8 @@ namespace AldaRix.GameEngine.Network
         /// <summary>
         /// The role of the enter-game answer: RoleID:RoleName:Level:Occupation:MapCode:PosX:PosY:PKPoint, then its
         /// buffers (BufferID,BufferSecs,BufferVal;...), skills (ID,...), new-role step, escort (YaBiaoID,State,TakeGoods),
-        /// life, tasks (TaskID,Val1,Val2,Focus;... or "none": no task data), last main task, VIP level, camp and marriage (its type; empty: none). What runs on time
+        /// life, tasks (TaskID,Val1,Val2,Focus;... or "none": no task data), last main task, VIP level, camp, marriage (its type; empty: none)
+        /// and goods (Id,GoodsID,Using;...). What runs on time
         /// starts now.
         /// </summary>
         private static RoleData ParseRoleData(string[] fields)
@@ -545,6 +550,14 @@ namespace AldaRix.GameEngine.Network
                 {
                     int[] t = task.Split(',').Select(int.Parse).ToArray();
                     role.TaskDataList.Add(new TaskData { DoingTaskID = t[0], DoingTaskVal1 = t[1], DoingTaskVal2 = t[2], DoingTaskFocus = t[3], AddDateTime = now });
+                }
+            }
+            if (fields.Length >= 19)
+            {
+                foreach (string goods in fields[18].Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries))
+                {
+                    int[] g = goods.Split(',').Select(int.Parse).ToArray();
+                    role.GoodsDataList.Add(new GoodsData { Id = g[0], GoodsID = g[1], Using = g[2], GCount = 1 });
                 }
             }
             if (fields[11] != string.Empty)
