@@ -69,7 +69,11 @@ public partial class PlayZone
     public void ProcessMarketEvent(int page, int roleID, string roleName) { ShowMarketWin(); }
     public void ShowYijianChushouWindow(HuiShouType type) { ShowPart<YijianChushouPart>(type == HuiShouType.Pet ? "回收宠物" : "回收装备", HandleYijianChushouSelected); }
     public void ShowDigTreasureByYaoShiWindow(bool fromBag, int goodsID) { ShowPart<DigTreasureByYaoShiPart>("钥匙挖宝", null); }
-    public void ShowDigTreasureWindow(bool fromBag) { ShowPart<DigTreasurePart>("挖宝", null); }
+    public void ShowDigTreasureWindow(bool fromBag)
+    {
+        digtrPart = ShowPart<DigTreasurePart>("挖宝", null);
+        partWindows[typeof(DigTreasurePart)].CloseRequested = HandleDigTreasureClosing;
+    }
     public void ProcessSkillEvent(int skillID, bool fromMenu) { ShowPart<SkillPart>("技能", null); }
     public void ProcessHorseEvent(bool openWindow) { ShowPart<HorsePart>("坐骑", null); }
     public void ProcessPetEvent(bool openWindow) { ShowPart<PetPart>("宠物", null); }

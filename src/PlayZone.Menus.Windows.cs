@@ -75,7 +75,11 @@ public partial class PlayZone
     public void ShowTeQuanActivityMainPartWind() { OpenPartWindow<TeQuanActivityMainPart>("特权"); }
     public void ShowTopListPartWindow(int page = 0) { ShowPart<TopListPart>("排行榜", OnTopListItemSelected); }
     public void ProcessUserAttribEvent(int page) { OpenPartWindow<LeaderAttributePart>("属性"); }
-    public void ProcessParcelEvent() { AldaRix.GameFramework.Logic.Super._ParcelPart = parcelPart = OpenPartWindow<ParcelPart>("背包"); }
+    public void ProcessParcelEvent()
+    {
+        AldaRix.GameFramework.Logic.Super._ParcelPart = parcelPart = OpenPartWindow<ParcelPart>("背包");
+        parcelPart.DPSelectedItem = (s, e) => { OnItemUseSelected(s, e); return true; };
+    }
     public void ProcessBiGuanEvent() { OpenPartWindow<BiGuanPart>("闭关"); }
     public void ProcessFactionEvent() { OpenPartWindow<FactionPart>("军团"); }
     public void ShowHuoDongWindow(bool fromIcon, int icon) { OpenPartWindow<GiftBagsPart>("礼包中心").DPSelectedItem = OnHuoDongCloseSelected; }

@@ -86,6 +86,19 @@ public class PlayZoneLogicTests : GameTest
     }
 
     [Fact]
+    public void Goods_used_in_the_bag_open_their_windows_and_the_dig_treasure_closes()
+    {
+        EnterGame();
+        Input("click 系统菜单");
+        Input("click 背包");
+        Input("select ParcelPart 0 30");
+        Assert.NotNull(Object.FindObjectOfType<HorsePart>());
+        Input("select ParcelPart 0 10");
+        Input("click CloseButton");
+        Assert.True(Object.FindObjectOfType<DigTreasurePart>() == null && Object.FindObjectOfType<HorsePart>() != null);
+    }
+
+    [Fact]
     public void The_team_box_whispers_to_the_member_typed()
     {
         EnterGame();
