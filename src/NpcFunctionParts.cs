@@ -152,24 +152,25 @@ public class MarketItemListPart : SelectablePart
     }
 }
 
-/// <summary>The wedding: its date is set by the date picker.</summary>
+/// <summary>The wedding: its date is set by the date picker and shown under it.</summary>
 public class HunYanPart : SelectablePart
 {
     public System.DateTime WeddingDate { get; private set; }
+    private readonly AldaRix.GameEngine.SilverLight.TextBlock date = new AldaRix.GameEngine.SilverLight.TextBlock { Name = "WeddingDate" };
 
     public HunYanPart()
     {
         AldaRix.GameEngine.SilverLight.TextBlock selectDate = new AldaRix.GameEngine.SilverLight.TextBlock { Name = "SelectDate", Text = AldaRix.GameEngine.Logic.Global.GetLang("选择日期") };
         selectDate.MouseLeftButtonUp = (s, e) => PlayZone.GlobalPlayZone.ShowSelectDateWindow();
         Container.Children.Add(selectDate);
+        AldaRix.GameEngine.SilverLight.Canvas.SetTop(date, 20);
+        Container.Children.Add(date);
     }
 
     public void SetDateTime(int year, int month, int day)
     {
         WeddingDate = new System.DateTime(year, month, day);
-        AldaRix.GameEngine.SilverLight.TextBlock date = new AldaRix.GameEngine.SilverLight.TextBlock { Name = "WeddingDate", Text = WeddingDate.ToString("yyyy-MM-dd") };
-        AldaRix.GameEngine.SilverLight.Canvas.SetTop(date, 20);
-        Container.Children.Add(date);
+        date.Text = WeddingDate.ToString("yyyy-MM-dd");
     }
 }
 

@@ -77,6 +77,7 @@ public partial class PlayZone
         if (emailPart != null)
             emailPart.ShowLines(mails);
     }
+
     public void ProcessDailyTasksEvent() { OpenPartWindow<DailyTasksPart>("日常任务"); }
     public void ProcessWorldMapEvent() { OpenPartWindow<WorldMapPart>("世界地图"); }
     public void ProcessFriendsEvent() { ShowFriendsWindow(true); }
