@@ -103,6 +103,16 @@ public partial class PlayZone
     /// <summary>The achievements' hint on the bottom bar goes once the award is fetched.</summary>
     public void OnRemoveChengJiuURLImg() { ChengJiuIcon.EnableHint = false; }
 
+    /// <summary>The system help over the screen; a click on it closes it.</summary>
+    public void ShowSystemHelp(string text)
+    {
+        HandleSystemHelpClosed(this, EventArgs.Empty);
+        systemHelpPart = U3DUtils.NEW<SystemHelpPart>();
+        systemHelpPart.ShowLines(text);
+        systemHelpPart.Container.MouseLeftButtonUp = (s, e) => HandleSystemHelpClosed(s, EventArgs.Empty);
+        Root.Children.Add(systemHelpPart);
+    }
+
     public void ShowShouChongDaLiWindow() { ShowPart<ShouChongDaLiPart>("首充大礼", null); }
     public bool IsShowShouChongDaLiWindow() { return IsOpen<ShouChongDaLiPart>(); }
     public void ShowJiqinHuikuiWindow(int page) { ShowPart<JiqinHuikuiPart>("激情回馈", null); }

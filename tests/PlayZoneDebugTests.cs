@@ -75,4 +75,16 @@ public class PlayZoneDebugTests : GameTest
         Input("click 设置徽记");
         WaitForCommand("517 1001:@huiji 0 2 300");
     }
+
+    [Fact]
+    public void The_help_hint_shows_over_the_screen_until_clicked()
+    {
+        EnterGame();
+        OpenGmPanel();
+        Input("type #14 5");
+        Input("click ShowHint");
+        Assert.True(Shows("帮助5"));
+        Input("click 帮助5");
+        Assert.False(Shows("帮助5"));
+    }
 }

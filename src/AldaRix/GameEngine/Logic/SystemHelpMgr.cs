@@ -49,10 +49,10 @@ namespace AldaRix.GameFramework.Logic
         /// <summary>The help step the hint shows.</summary>
         public static int ActiveHelpID { get; set; }
 
-        /// <summary>Shows the help's hint (its text of the string table) on the main screen.</summary>
+        /// <summary>Shows the help's hint (its text of the string table) over the main screen.</summary>
         public static void ShowHint(int helpID, int type)
         {
-            Super.HintMainText(Global.GetLang("帮助") + helpID);
+            PlayZone.GlobalPlayZone.ShowSystemHelp(Global.GetLang("帮助") + helpID);
         }
 
         public static void OnGuideRequest(int guideID)
