@@ -68,22 +68,23 @@ public class FirstWorldPart : SelectablePart
     }
 }
 
-/// <summary>The role's stall: its name, the time it stalls for and the state of its bottom buttons.</summary>
+/// <summary>The role's stall: its name, the time it stalls for (a line in hours) and the state of its bottom buttons.</summary>
 public class StallPart : SelectablePart
 {
     public UILabel m_LblStallName;
-    public int TotalTime;
     public int BottomBtnState;
+    private readonly TextBlock totalTimeText = new TextBlock { Name = "StallTime" };
 
     public StallPart()
     {
         m_LblStallName = gameObject.AddComponent<UILabel>();
         m_LblStallName.text = Global.Data.roleData.RoleName + Global.GetLang("的摊位");
+        Container.Children.Add(totalTimeText);
     }
 
     public void SetTotalTime(int totalTime)
     {
-        TotalTime = totalTime;
+        totalTimeText.Text = totalTime / 3600 + Global.GetLang("小时");
     }
 
     public void SetBottomBtnState(int state)
@@ -92,10 +93,20 @@ public class StallPart : SelectablePart
     }
 }
 
-/// <summary>The stall's outline: how long the role stalls (seconds).</summary>
+/// <summary>The stall's outline: how long the role stalls (seconds), from the hours the player types into its box.</summary>
 public class StallOutLineSetPart : SelectablePart
 {
-    public int m_nOutLineTotalTime = 8 * 3600;
+    private readonly TextBlock hoursBox = new TextBlock { Name = "OutLineHours" };
+
+    public StallOutLineSetPart()
+    {
+        Container.Children.Add(hoursBox);
+    }
+
+    public int m_nOutLineTotalTime
+    {
+        get { return int.Parse(hoursBox.Text) * 3600; }
+    }
 }
 
 /// <summary>The exchange: its new stall page once opened.</summary>
@@ -115,10 +126,20 @@ public class XingHunPart
     }
 }
 
-/// <summary>The date picker: the day it shows, from today.</summary>
+/// <summary>The date picker: the day the player types into its box (year-month-day).</summary>
 public class SelectDatePart : SelectablePart
 {
-    public DateTime Date = DateTime.Today;
+    private readonly TextBlock dateBox = new TextBlock { Name = "Date" };
+
+    public SelectDatePart()
+    {
+        Container.Children.Add(dateBox);
+    }
+
+    private DateTime Date
+    {
+        get { return DateTime.Parse(dateBox.Text, System.Globalization.CultureInfo.InvariantCulture); }
+    }
 
     public int GetYear() { return Date.Year; }
     public int GetMonth() { return Date.Month; }

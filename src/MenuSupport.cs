@@ -124,6 +124,15 @@ public static class HuoDongCommonFlag
     {
         return ActiveTreeActivities;
     }
+
+    /// <summary>The server's answer: the open top icons and tree activities, each comma-separated.</summary>
+    public static void SetOpen(string topIcons, string treeActivities)
+    {
+        OpenTopIcons.Clear();
+        OpenTopIcons.AddRange(topIcons.Split(new[] { ',' }, System.StringSplitOptions.RemoveEmptyEntries).Select(int.Parse));
+        ActiveTreeActivities.Clear();
+        ActiveTreeActivities.AddRange(treeActivities.Split(new[] { ',' }, System.StringSplitOptions.RemoveEmptyEntries).Select(int.Parse));
+    }
 }
 
 /// <summary>The preview of the functions the role's level opens next.</summary>

@@ -148,21 +148,22 @@ public class MarketItemListPart : SelectablePart
     }
 }
 
-/// <summary>The wedding: its date is set by the date picker.</summary>
+/// <summary>The wedding: its date, set by the date picker, shows as a line.</summary>
 public class HunYanPart : SelectablePart
 {
-    public System.DateTime WeddingDate { get; private set; }
+    private readonly AldaRix.GameEngine.SilverLight.TextBlock dateText = new AldaRix.GameEngine.SilverLight.TextBlock { Name = "WeddingDate" };
 
     public HunYanPart()
     {
         AldaRix.GameEngine.SilverLight.TextBlock selectDate = new AldaRix.GameEngine.SilverLight.TextBlock { Name = "SelectDate", Text = AldaRix.GameEngine.Logic.Global.GetLang("选择日期") };
         selectDate.MouseLeftButtonUp = (s, e) => PlayZone.GlobalPlayZone.ShowSelectDateWindow();
         Container.Children.Add(selectDate);
+        Container.Children.Add(dateText);
     }
 
     public void SetDateTime(int year, int month, int day)
     {
-        WeddingDate = new System.DateTime(year, month, day);
+        dateText.Text = new System.DateTime(year, month, day).ToString("yyyy-MM-dd");
     }
 }
 
@@ -329,11 +330,8 @@ public class CaiJiBar : SelectablePart
 /// <summary>The preview of the functions the role's level opens next.</summary>
 public class GongnengYugaoPart : SelectablePart
 {
-    public int ShownLevel { get; private set; }
-
     public void SetItemByLevel(bool animate)
     {
-        ShownLevel = AldaRix.GameEngine.Logic.Global.Data.roleData.Level;
     }
 
     public void OnUIReady()

@@ -1,5 +1,6 @@
 using System;
 using AldaRix.GameEngine.Logic;
+using AldaRix.GameEngine.Network;
 using AldaRix.GameEngine.SilverLight;
 using AldaRix.GameFramework.Logic;
 using UnityEngine;
@@ -68,6 +69,7 @@ public partial class PlayZone
         AddMenuButton("炫富", ShowXuanFuWindow);
         AddMenuButton("祈福说明", ShowQiFuShuoMing);
         AddMenuButton("战斥堂", ShowGuardStatueWindow);
+        GameInstance.Game.SpriteGetPartData(TCPGameServerCmds.CMD_SPR_GETHUODONGICONS);
     }
 
     /// <summary>Opens the part's window with the handler of its choices.</summary>
@@ -94,7 +96,6 @@ public partial class PlayZone
     public bool IsWeiDuanHaoLiWindow() { return IsOpen<WeiDuanHaoLiPart>(); }
     public void ShowZaDanWindow(bool fromIcon) { ShowPart<ZaDanPart>("宝库", OnCangKuItemSelected); }
     public bool IsShowingBaoKuDaJiangWindow() { return IsOpen<ZaDanPart>(); }
-    public void ShowGiftBagsWindow(bool fromIcon, int page) { ShowGiftBagsWindow(); }
     public void OnGetDengluDaliLingquDataCompleted(int page) { ShowPart<DengluDaliPart>("登陆大礼", null); }
     public bool IsShowDengluDaliWindow() { return IsOpen<DengluDaliPart>(); }
     public bool IsShowHuoDongWindow() { return IsOpen<GiftBagsPart>(); }

@@ -137,12 +137,9 @@ public partial class PlayZone
         ClickNPC(npcID);
     }
 
-    /// <summary>The function's image flying to its place.</summary>
-    public int LastImgAnimation { get; private set; }
-
+    /// <summary>The function's image flying to its place (the engine stand-in plays no graphics).</summary>
     public void ProcessImgAnimation(int functionID)
     {
-        LastImgAnimation = functionID;
     }
 
     public void ProcessQuickFightEvent()
@@ -157,7 +154,7 @@ public partial class PlayZone
 
     public void OnQiRiKuangHuanActivityIconClicked(DPSelectedItemEventArgs e)
     {
-        OpenQiRiKuangHuanWindow();
+        OpenQiRiKuanghaunMergedActivityWindow();
     }
 
     public void OPenHuoDongWindow(int page, int subPage)

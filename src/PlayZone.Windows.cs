@@ -160,7 +160,8 @@ public partial class PlayZone
         Close(ref taskManagerWindow);
     }
 
-    public void ShowGiftBagsWindow()
+    /// <summary>The gift bags on the page's tab.</summary>
+    public void ShowGiftBagsWindow(bool fromIcon, int page)
     {
         GiftBagsTabHandler h = new GiftBagsTabHandler { Zone = this };
         giftBagsWindow = ShowTabWindow("礼包中心", new[] { "等级礼包", "邀请奖励", "登陆时间", "在线奖励", "庆典礼包", "活动礼包" }, out h.TabControl, h.OnGiftBagsCloseRequested);
@@ -171,6 +172,7 @@ public partial class PlayZone
         onlingGiftPart = U3DUtils.NEW<OnlineGiftPart>();
         campaignFiftPart = U3DUtils.NEW<CampaignGiftPart>();
         activitiesGiftPart = U3DUtils.NEW<ActivitiesGiftPart>();
+        h.TabControl.SelectItem(page);
     }
 
     public void CloseGiftBagsWindow()

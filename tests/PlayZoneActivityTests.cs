@@ -24,6 +24,17 @@ public class PlayZoneActivityTests : GameTest
     }
 
     [Fact]
+    public void The_gift_bag_icons_open_the_gift_bags_on_their_page()
+    {
+        EnterGame();
+        Input("click 礼包4");
+        WaitForCommand("314 1001");
+        Input("click X");
+        Input("click 礼包5");
+        WaitForCommand("315 1001");
+    }
+
+    [Fact]
     public void Prison_first_world_and_the_ring_teleport()
     {
         EnterGame("gus", "Gus");
@@ -83,9 +94,10 @@ public class PlayZoneActivityTests : GameTest
         Input("click 爱情");
         Input("select MarryLoveTockenPart 3 0");
         Input("click SelectDate");
+        Input("type Date 2027-5-20");
         Input("select SelectDatePart 1 0");
         Assert.Single(Screen(), "| 选择日期");
-        Assert.Equal(System.DateTime.Today, Object.FindObjectOfType<HunYanPart>().WeddingDate);
+        Assert.True(Shows("2027-05-20"));
         Input("select MarryLoveTockenPart 4 0");
         Assert.False(Shows("爱情信物"));
         Assert.True(Shows("爱情副本"));
@@ -111,7 +123,6 @@ public class PlayZoneActivityTests : GameTest
         Assert.False(Shows("落岚城战结果"));
         Input("click 我要变强");
         Input("select BianQiangPart 1536 0");
-        Assert.Equal(1536, SystemHelpMgr.GuideID);
         Assert.Single(Screen(), "| 我要变强");
     }
 
@@ -121,8 +132,10 @@ public class PlayZoneActivityTests : GameTest
         EnterGame("gus", "Gus");
         Input("click 摆摊");
         Input("select StallPart 2 0");
+        Input("type OutLineHours 3");
         Input("select StallOutLineSetPart 2 0");
         WaitForCommand("342 1005:Gus的摊位:1");
+        Assert.True(Shows("3小时"));
         Assert.Equal(2, Object.FindObjectOfType<StallPart>().BottomBtnState);
         Assert.False(Shows("离线摆摊"));
         Input("select StallPart 0 0");

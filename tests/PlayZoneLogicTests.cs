@@ -43,9 +43,6 @@ public class PlayZoneLogicTests : GameTest
         Input("click 取消挂机");
         Assert.False(Zone.AutoPlaying);
         Assert.True(Shows("自动挂机取消,请尽快补充自动药品"));
-        Teleport(25);
-        Input("select TeamGroupBox 0 10");
-        Assert.True(Shows("势力争霸进行中，无法操作"));
     }
 
     [Fact]

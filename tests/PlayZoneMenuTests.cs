@@ -88,8 +88,6 @@ public class PlayZoneMenuTests : GameTest
         Input("select SelectablePart 1330 0");
         Assert.Equal(new[] { 1330 }, called);
         Assert.False(Shows("游戏宝典") || Shows("合成"));
-        Input("wait 0.1");
-        Assert.Equal(1330, SystemHelpMgr.GuideID);
 
         Zone.ShowGuideWindow((s, e) => called.Add(e.ID));
         Input("select SelectablePart 7 -10");
@@ -112,7 +110,7 @@ public class PlayZoneMenuTests : GameTest
     public void Each_tab_shows_its_part_and_asks_for_its_data()
     {
         EnterGame();
-        Zone.ShowGiftBagsWindow();
+        Input("click 礼包4");
         string[] tabs = { "等级礼包", "邀请奖励", "登陆时间", "在线奖励", "庆典礼包", "活动礼包" };
         for (int i = 0; i < tabs.Length; i++)
         {

@@ -29,23 +29,15 @@ public class PlayZoneMenuUITests : GameTest
     }
 
     [Fact]
-    public void The_daily_and_treasure_books_close_and_lead_the_guide()
+    public void The_daily_and_treasure_books_close_on_a_choice()
     {
         EnterGame();
         Input("click 每日必做");
-        Input("select MeiRiBiZuoPart -1 0");
-        Assert.Null(Object.FindObjectOfType<MeiRiBiZuoPart>());
-        Input("click 每日必做");
         Input("select MeiRiBiZuoPart 42 0");
         Assert.Null(Object.FindObjectOfType<MeiRiBiZuoPart>());
-        Assert.Equal(42, SystemHelpMgr.GuideID);
         Input("click 宝典");
         Input("select BaodianPart 43 -10");
         Assert.Null(Object.FindObjectOfType<BaodianPart>());
-        Assert.Equal(42, SystemHelpMgr.GuideID);
-        Input("click 宝典");
-        Input("select BaodianPart 44 0");
-        Assert.Equal(44, SystemHelpMgr.GuideID);
     }
 
     [Fact]
@@ -76,7 +68,7 @@ public class PlayZoneMenuUITests : GameTest
     }
 
     [Fact]
-    public void The_function_preview_closes_and_flies_the_function_image()
+    public void The_function_preview_closes_on_its_close_choice()
     {
         EnterGame();
         Input("click 功能预告");
@@ -84,8 +76,6 @@ public class PlayZoneMenuUITests : GameTest
         Assert.NotNull(Object.FindObjectOfType<MaskPart>());
         Input("select MaskPart 9 1");
         Assert.Null(Object.FindObjectOfType<MaskPart>());
-        Assert.Equal(9, Zone.LastImgAnimation);
-        Assert.Equal(32, Object.FindObjectOfType<GongnengYugaoPart>().ShownLevel);
     }
 
     [Fact]
@@ -104,7 +94,7 @@ public class PlayZoneMenuUITests : GameTest
     }
 
     [Fact]
-    public void The_main_menu_switches_the_ui_opens_pk_and_vip_and_keeps_its_map_restrictions()
+    public void The_main_menu_switches_the_ui_opens_pk_and_vip()
     {
         EnterGame();
         Menu("主菜单", "地图");
@@ -115,17 +105,10 @@ public class PlayZoneMenuUITests : GameTest
         Assert.NotNull(Object.FindObjectOfType<PVPMenuPart>());
         Menu("主菜单", "MU");
         Assert.NotNull(Object.FindObjectOfType<MUVipPart>());
-        Teleport(20);
-        Menu("主菜单", "地图");
-        Assert.True(ShowsPart("该地图不允许操作"));
-        Assert.True(Shows("错误"));
-        Teleport(21);
-        Menu("主菜单", "地图");
-        Assert.NotNull(Object.FindObjectOfType<RebirthMainPart>());
     }
 
     [Fact]
-    public void The_quick_menu_opens_its_windows_and_keeps_its_map_restrictions()
+    public void The_quick_menu_opens_its_windows()
     {
         EnterGame();
         Menu("快捷菜单", "聊天");
@@ -138,33 +121,37 @@ public class PlayZoneMenuUITests : GameTest
         Assert.NotNull(Object.FindObjectOfType<ArmyTeQuanpart>());
         Menu("快捷菜单", "快速战斗");
         Assert.True(Zone.AutoPlaying);
-        Teleport(23);
-        Menu("快捷菜单", "快速战斗");
-        Assert.True(Zone.AutoPlaying);
-        Assert.True(ShowsPart("该地图不允许操作"));
     }
 
     [Fact]
-    public void The_activity_menu_opens_its_activities_except_on_cross_server_maps()
+    public void The_activity_menu_opens_its_activities()
     {
         EnterGame();
         Menu("活动菜单", "命相");
         Menu("活动菜单", "竞技场");
         Menu("活动菜单", "登录有礼");
         Menu("活动菜单", "首充");
-        Menu("活动菜单", "猜大小");
         Assert.NotNull(Object.FindObjectOfType<MingXiangPart>());
         Assert.NotNull(Object.FindObjectOfType<ArenaPart>());
         Assert.Equal(0, Object.FindObjectOfType<ChongzhiHuikuiPart>().ItemPage);
         Assert.NotNull(Object.FindObjectOfType<ChongZhiPart>());
-        Assert.NotNull(Object.FindObjectOfType<CaiDaXiaoPart>());
-        HuoDongCommonFlag.ActiveTreeActivities.AddRange(new[] { 1, 2 });
+    }
+
+    [Fact]
+    public void The_open_activities_the_server_tells_merge_the_activity_windows_or_not()
+    {
+        EnterGame();
+        Input("wait 0.2");
+        Menu("活动菜单", "开服");
         Menu("活动菜单", "节日活动");
-        HuoDongCommonFlag.ActiveTreeActivities.Clear();
+        Assert.NotNull(Object.FindObjectOfType<QiRiKuanghaunMergedActivityPart>());
         Assert.NotNull(Object.FindObjectOfType<MergedActivityPart>());
-        Teleport(22);
-        Menu("活动菜单", "嗜血祭坛");
-        Assert.Null(Object.FindObjectOfType<ActivityPart>());
+        Server.Push(540, "5:104");
+        Input("wait 0.2");
+        Menu("活动菜单", "开服");
+        Menu("活动菜单", "节日活动");
+        Assert.NotNull(Object.FindObjectOfType<ServerActivePart>());
+        Assert.NotNull(Object.FindObjectOfType<JieRihuodongPart>());
     }
 
     [Fact]

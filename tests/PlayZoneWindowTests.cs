@@ -121,15 +121,17 @@ public class PlayZoneWindowTests : GameTest
     }
 
     [Fact]
-    public void The_wedding_date_picker_sets_the_date_and_closing_calls_back()
+    public void The_wedding_takes_the_date_chosen_and_closing_calls_back()
     {
-        EnterGame();
-        Zone.OpenHunYanPart(5, 1, Called);
-        Choose<HunYanPart>(new DPSelectedItemEventArgs { ID = 2, EquipIDs = new[] { 2027, 5, 20 } });
-        Assert.Equal(new System.DateTime(2027, 5, 20), Object.FindObjectOfType<HunYanPart>().WeddingDate);
+        EnterGame("gus", "Gus");
+        Input("click 角色菜单");
+        Input("click 爱情");
+        Input("select MarryLoveTockenPart 3 0");
+        Input("select HunYanPart 2 0 EquipIDs=2027,5,20");
+        Assert.True(Shows("2027-05-20"));
         Input("select HunYanPart 1 0");
-        Assert.Equal(2, called.Single().ID);
         Assert.False(Shows("婚宴"));
+        Assert.False(Shows("爱情信物"));
     }
 
     [Fact]

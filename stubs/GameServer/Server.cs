@@ -1,5 +1,5 @@
 // Stand-in for the game server (the real server can't be had): speaks the client's packet format on loopback
-// and answers login, role list, enter game, teleport, dungeon, city, territory, new-step gift and tasks from a small world data file.
+// and answers login, role list, enter game, teleport, dungeon, city, territory, new-step gift, tasks and the open activities from a small world data file.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -210,6 +210,11 @@ namespace GameServer
                                     role["Tasks"] = (tasks == "" ? "" : tasks + ";") + fields[2] + ",0,0,1";
                                     reply = fields[2];
                                 }
+                                break;
+                            case 540:
+                                // The open activities: the top box's icons and the tree's activities, the same for every role.
+                                XElement huoDong = world.Element("HuoDong");
+                                reply = huoDong == null ? null : Attrs(huoDong, "TopIcons", "TreeActivities");
                                 break;
                         }
                     }

@@ -37,9 +37,6 @@ namespace AldaRix.GameFramework.Logic
         public static UIObjIDs LastPart { get; private set; }
         public static HelpStateEvents LastEvent { get; private set; }
 
-        /// <summary>The guide's step the player asked for last.</summary>
-        public static int GuideID { get; private set; }
-
         public static void OnAction(UIObjIDs part, HelpStateEvents state)
         {
             LastPart = part;
@@ -55,9 +52,9 @@ namespace AldaRix.GameFramework.Logic
             Super.HintMainText(Global.GetLang("帮助") + helpID);
         }
 
+        /// <summary>A guide step the player asked for (the guide keeps nothing of it).</summary>
         public static void OnGuideRequest(int guideID)
         {
-            GuideID = guideID;
         }
     }
 }

@@ -79,6 +79,7 @@ namespace AldaRix.GameEngine.Network
         CMD_SPR_LUOLANCHENGZHAN = 518,
         CMD_SPR_NOTIFYENTERFUBEN = 519,
         CMD_SPR_AGREEADDHUANGFEI = 520,
+        CMD_SPR_GETHUODONGICONS = 540,
         CMD_SPR_COPYTEAM = 630,
         CMD_SPR_TELEPORT = 1132,
     }
@@ -495,6 +496,9 @@ namespace AldaRix.GameEngine.Network
                             Global.Data.roleData.TaskDataList = new List<TaskData>();
                         Global.Data.roleData.TaskDataList.Add(new TaskData { DoingTaskID = int.Parse(fields[0]), DoingTaskFocus = 1, AddDateTime = Global.GetCorrectLocalTime() });
                         PlayZone.GlobalPlayZone.RefreshTasks();
+                        break;
+                    case TCPGameServerCmds.CMD_SPR_GETHUODONGICONS:
+                        HuoDongCommonFlag.SetOpen(fields[0], fields[1]);
                         break;
                     case TCPGameServerCmds.CMD_SPR_GETNEWSTEPGIFT:
                         Global.Data.roleData.NewStep = int.Parse(fields[0]);

@@ -40,6 +40,12 @@ namespace AldaRix.GameEngine.SilverLight
 
         private SpriteSL body;
 
+        /// <summary>Makes the tab at the index active, as its click does.</summary>
+        public void SelectItem(int index)
+        {
+            tabs[index].MouseLeftButtonUp(tabs[index], null);
+        }
+
         /// <summary>Shows the part as the body under the tabs, in the place of the last one.</summary>
         public void SetBody(SpriteSL part)
         {
