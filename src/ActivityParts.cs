@@ -381,7 +381,6 @@ public class MallDialogPart : SelectablePart { }
 public class MallPopupPart : SelectablePart { }
 public class XingYunExchangePart : SelectablePart { }
 public class XingYunZhiDuiHuanPart : SelectablePart { }
-public class OpenYangGongHintPart : SelectablePart { }
 public class FamilyListPart : SelectablePart { }
 public class FamilyCreatePart : SelectablePart { }
 public class FamilyHuangChengPart : SelectablePart { }

@@ -118,12 +118,18 @@ public class DiamondUplevelPart : SelectablePart { }
 public class FluorescentDiamondPart : SelectablePart { }
 public class DiamondDigAnimationPart : SelectablePart { }
 public class KuafuLianshaPart : SelectablePart { }
-public class LowPowerPart : SelectablePart { }
 public class NumberKeyboardPart : SelectablePart { }
 
-/// <summary>The server lines: it asks the server for them.</summary>
+/// <summary>The server lines: it asks the server for them; the player types the line to change to.</summary>
 public class ChangeServerLinePart : SelectablePart
 {
+    public AldaRix.GameEngine.SilverLight.TextBlock Line = new AldaRix.GameEngine.SilverLight.TextBlock { Name = "Line" };
+
+    public ChangeServerLinePart()
+    {
+        Container.Children.Add(Line);
+    }
+
     protected override AldaRix.GameEngine.Network.TCPGameServerCmds DataCmd
     {
         get { return AldaRix.GameEngine.Network.TCPGameServerCmds.CMD_SPR_GETLINEINFO; }

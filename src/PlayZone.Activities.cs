@@ -136,6 +136,7 @@ public partial class PlayZone
     public void CloseSystemSetting() { ClosePartWindow<SystemSettingPart>(); }
     public void ShowAutoPlayWindow(bool fromMenu) { ShowPart<AutoPart>("自动挂机", null); }
     public void ExitGame() { Application.Quit(); }
+    public void ShowFuhuo() { ShowPart<FuhuoPart>("复活", (s, e) => HandleMainPanelChoice(s, e)); }
     public void CloseFuhuo() { ClosePartWindow<FuhuoPart>(); }
     public void ShowReconnectionWindow() { ShowPart<ReconnectionPart>("断线重连", (s, e) => HandleReconnectChoice(s, e)); }
     public void CloseReconnectionWindow() { ClosePartWindow<ReconnectionPart>(); }
@@ -192,7 +193,15 @@ public partial class PlayZone
     public void CloseHefuhuodongWindow() { ClosePartWindow<HefuhuodongPart>(); }
     public void LoadAdendaView() { ShowPart<AdendaView>("广告", OnAdendaItemSelected); }
     public void UnloadAdendaView(object s, DPSelectedItemEventArgs e) { ClosePartWindow<AdendaView>(); }
-    public void ShowGuardStatueWindow() { guardStatue = ShowPart<GuardStatuePart>("战斥堂", OnGuardStatueItemSelected); }
+    public void ShowGuardStatueWindow()
+    {
+        guardStatue = ShowPart<GuardStatuePart>("战斥堂", OnGuardStatueItemSelected);
+        partWindows[typeof(GuardStatuePart)].CloseRequested = (s, e) =>
+        {
+            OnGuardStatueCloseRequested(s, null);
+            return true;
+        };
+    }
     public void CloseGuardStatueWindow() { ClosePartWindow<GuardStatuePart>(); guardStatue = null; }
     public void ShowAvailableSoulGuardWindow() { ShowPart<AvailableSoulGuardPart>("可用战斥", OnAvailableSoulGuardItemSelected); }
     public void CloseAvailableSoulGuardWindow() { ClosePartWindow<AvailableSoulGuardPart>(); }

@@ -96,7 +96,7 @@ public partial class PlayZone
     public void ClosePataPassWindow() { ClosePartWindow<PataPassPart>(); }
     public void CloseJingLingPartWindow() { ClosePartWindow<jinglingSystemPart>(); }
     public void CloseRelatedToParcelPart() { ClosePartWindow<ParcelPart>(); Super._ParcelPart = parcelPart = null; }
-    public void ShowJingLingZhaoHuanWindow(bool fromBag) { jingLingZhaoHuanPart = OpenPartWindow<JingLingZhaoHuanPart>("精灵召唤"); }
+    public void ShowJingLingZhaoHuanWindow(bool fromBag) { jingLingZhaoHuanPart = ShowPart<JingLingZhaoHuanPart>("精灵召唤", HandleJingLingZhaoHuanSelected); }
     /// <summary>The blood castle's end: its award (taken with the award choice) and ranking.</summary>
     public void ShowBloodCastleEndPart(bool success, int score, int exp, int money, string rank, string bestName)
     {

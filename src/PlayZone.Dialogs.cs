@@ -50,6 +50,20 @@ public partial class PlayZone
     public bool IsShowGuaJi;
     public bool IsShowHintQueueIcon;
 
+    /// <summary>The menu bar's entries of the windows no other control of the main screen opens.</summary>
+    private void InitDialogMenus()
+    {
+        AddMenuButton("线路", ShowChangeServerLineWin);
+        AddMenuButton("游戏宝典", () => ShowBaodianGuideWindow(null));
+        AddMenuButton("新手指导", () => ShowGuideWindow(null));
+        AddMenuButton("跳过", () => ShowSkipWindow(Object.FindObjectOfType<AldaRix.GameEngine.Decoration.GDecoration>()));
+        AddMenuButton("任务管理", ShowTaskManagerWindow);
+        AddMenuButton("数字键盘", () => ShowNumberKeyboardPart(null, null));
+        AddMenuButton("可用物品", () => ShowAvailableGoodsWindow(null));
+        AddMenuButton("宝石升级", () => ShowDiamondUplevelWindow(null));
+        AddMenuButton("宝石挖掘", () => ShowDiamondDigAnimationWindow(null));
+    }
+
     private T NewPart<T>(ref GChildWindow window, string title, DPSelectedItemEventHandler selected, ChildWindowCloseEventHandler closeRequested) where T : SelectablePart
     {
         T part = U3DUtils.NEW<T>();
@@ -70,11 +84,12 @@ public partial class PlayZone
         Close(ref zaDanCangKuWindow);
     }
 
-    /// <summary>The spirit storage; closing it refreshes the spirit summon's goods when the role levelled.</summary>
+    /// <summary>The spirit storage; closing it refreshes the spirit summon's goods when the role levelled; its
+    /// choices open the horse storage or lead the guide.</summary>
     public void ShowJingLingCangKuWindow(bool fromBag, bool sale, BaoGuoMode mode)
     {
         JingLingStorageHandler h = new JingLingStorageHandler { oldLevel = Global.Data.roleData.Level, Owner = this };
-        NewPart<JingLingCangKuPart>(ref jingLingCangKuWindow, "精灵仓库", h.HandleJingLingSelected, h.HandleJingLingClosed);
+        NewPart<JingLingCangKuPart>(ref jingLingCangKuWindow, "精灵仓库", (DPSelectedItemEventHandler)h.HandleJingLingSelected + OnJingLingCangKuItemSelected, h.HandleJingLingClosed);
     }
 
     public void CloseJingLingCangKuWindow()
@@ -108,10 +123,10 @@ public partial class PlayZone
         Close(ref changeServerLineWindow);
     }
 
-    /// <summary>Changes to the server line chosen.</summary>
+    /// <summary>Changes to the server line typed in the server line part.</summary>
     public void DoChangeLine()
     {
-        GameInstance.Game.SpriteChangeLine(1);
+        GameInstance.Game.SpriteChangeLine(Global.SafeConvertToInt32(changeServerLinePart.Line.Text));
     }
 
     public void ShowMarketWin()
@@ -128,7 +143,7 @@ public partial class PlayZone
         Close(ref marketWindow);
     }
 
-    /// <summary>The anti-addiction window: mode 0 may be closed, the others not.</summary>
+    /// <summary>The anti-addiction window (the server's command): mode 0 may be closed, the others not.</summary>
     public void ShowFangChenWindow(int mode)
     {
         NewPart<FangChenPart>(ref fangChenWindow, "防沉迷", null, new FangChenHandler { mode = mode, Owner = this }.HandleFangChenClosed);
@@ -221,18 +236,6 @@ public partial class PlayZone
         Close(ref numberKeyboardWindow);
     }
 
-    public void ShowLuolanchengzhanResultWindow(LuoLanChengZhanResultInfo item)
-    {
-        m_LuolanchengzhanResultPart = ShowPart<LuolanchengzhanResultPart>("落岚城战结果", OnLuolanResultClosed);
-        new LuoLanResultHandler { item = item, Owner = this }.HandleLuoLanResultShown(this, null);
-    }
-
-    public void ShowLangHunLingYuResultWindow(LangHunLingYuAwardsData item)
-    {
-        langhunlingyuResult = ShowPart<LangHunLingYuResultPart>("狼魂领域结果", OnLangHunLingYuResultItemSelected);
-        new LangHunAwardsHandler { item = item, Owner = this }.HandleLangHunAwardsShown(this, null);
-    }
-
     public void ShowTianTiJingSaiWindow()
     {
         TianTiArenaHandler h = new TianTiArenaHandler { Owner = this };
@@ -253,7 +256,7 @@ public partial class PlayZone
     /// <summary>The fluorescent diamonds, with the diamond upgrade or dig window the handler is for.</summary>
     public void ShowFluorescentDiamondWindow(FluorescentOpenTypes openType)
     {
-        OpenPartWindow<FluorescentDiamondPart>("萤石");
+        ShowPart<FluorescentDiamondPart>("萤石", OnFluorescentDiamondItemSelected);
         partWindows.TryGetValue(typeof(FluorescentDiamondPart), out fluorescentDiamondWindow);
     }
 
@@ -288,7 +291,7 @@ public partial class PlayZone
         Close(ref KuafuLianshaWindow);
     }
 
-    /// <summary>Tells the player the game must be reloaded; the reload button reloads it.</summary>
+    /// <summary>Tells the player the game must be reloaded (the server's command); the reload button reloads it.</summary>
     public void ShowReLoadMessageBox(string text)
     {
         ReLoadMessageHandler h = new ReLoadMessageHandler { root = Root, Owner = this };
@@ -300,14 +303,8 @@ public partial class PlayZone
         h.messageBoxWindow.SetContent(h.messageBoxWindow.BodyPresenter, h.messageBoxPart, 0, 0);
         h.messageBoxPart.MessageBoxClosed = (s, e) =>
         {
-            h.HandleReLoadSelected(s, new DPSelectedItemEventArgs { ID = 101 });
+            h.HandleReLoadSelected(s, new DPSelectedItemEventArgs { ID = h.messageBoxPart.MyMessageBoxPartReturn == 0 ? 101 : -1 });
             h.HandleMessageBoxClosed(s, e);
         };
-    }
-
-    /// <summary>The low-power hint: its choice goes to the handler.</summary>
-    public void ShowLowPowerWindow(DPSelectedItemEventHandler closeLowPower)
-    {
-        OpenPartWindow<LowPowerPart>("省电模式").DPSelectedItem = new LowPowerHandler { CloseLowPowerHandler = closeLowPower }.HandleLowPowerSelected;
     }
 }

@@ -50,7 +50,6 @@ public partial class PlayZone
     public void ShowXingYunExchangeWindow() { ShowPart<XingYunExchangePart>("星运兑换", HandleXingYunExchangeItemSelected); }
     public void ShowXingYunZhiDuiHuanWindow() { ShowPart<XingYunZhiDuiHuanPart>("星运之兑换", null); }
     public void ShowBaokuDaJiangWindow() { NewPart<SelectablePart>(ref BaokuDaJiangWindow, "宝库大奖", HandleBaokuDaJiangItemSelected, null); }
-    public void ShowOpenYangGongHintWindow() { ShowPart<OpenYangGongHintPart>("开启宝库", null); }
     public void CloseLianluWindow() { ClosePartWindow<LianluPart>(); }
 
     public void ShowFamilyWindow(int bhid, bool fromMenu) { familyPart = ShowPart<FamilyPart>("家族", HandleFamilyItemSelected); }

@@ -41,7 +41,11 @@ public partial class PlayZone
     public void OpenTeamCompeteCreatePart() { OpenPartWindow<TeamCompeteCreatePart>("创建战队"); }
     public void OpenTeamCompeteMainPart() { OpenPartWindow<TeamCompetePart>("战队"); }
     public void OpenTianFuSystem() { OpenPartWindow<TianFuPart>("天赋").DPSelectedItem = OnTianFuSystemItemSelected; }
-    public void OpenTuJian() { OpenPartWindow<TuJianPart>("图鉴").DPSelectedItem = OnTuJianItemSelected; }
+    public void OpenTuJian()
+    {
+        OpenPartWindow<TuJianPart>("图鉴").DPSelectedItem = OnTuJianItemSelected;
+        partWindows.TryGetValue(typeof(TuJianPart), out m_TuJianWindow);
+    }
     public void OpenTuiGuangWindow() { OpenPartWindow<TuiGuangPart>("推广").DPSelectedItem = OnTuiGuangItemSelected; }
     public void OpenUnMarryWindow() { OpenPartWindow<UnMarryPart>("求婚"); }
     public void OpenWelfareWindow() { OpenPartWindow<WelfarePart>("福利"); }

@@ -14,6 +14,7 @@ using Server.Data;
 public partial class PlayZone
 {
     private Canvas NpcLayer;
+    private int talkingNpcID;
 
     /// <summary>The names of the NPCs of the role's map.</summary>
     private void RefreshNPCs()
@@ -51,6 +52,7 @@ public partial class PlayZone
             return;
         }
         CloseNPCDialogWindow();
+        talkingNpcID = npcID;
         NpcDialogHandler h = new NpcDialogHandler { npcID = npcID, mapCode = Global.Data.roleData.MapCode, Zone = this };
         NPCDialogPart part = U3DUtils.NEW<NPCDialogPart>();
         part.NpcID = npcID;
@@ -82,10 +84,12 @@ public partial class PlayZone
             part.AddOption(option.Substring(option.IndexOf(':') + 1), int.Parse(option.Substring(0, option.IndexOf(':'))), idType);
     }
 
-    /// <summary>Runs the NPC's script (the server answers with its hint).</summary>
+    /// <summary>Asks the player to run the NPC's script (its option's text); OK runs it.</summary>
     public void ExecuteNPCScriptHint(int npcID, int scriptID)
     {
-        GameInstance.Game.SpriteRunNPCScript(npcID, scriptID);
+        XElement npc = Global.GetXElement(Global.GetGameResXml("NPCs.xml"), "NPC", "ID", npcID.ToString());
+        string script = Global.GetXElementAttributeStr(npc, "Scripts").Split(',').FirstOrDefault(o => o.StartsWith(scriptID + ":")) ?? ":";
+        ShowNPCScriptDialog(npcID, scriptID, script.Substring(script.IndexOf(':') + 1));
     }
 
     public void ShowNPCSaleWindow(int npcID, int saleType)
@@ -95,10 +99,10 @@ public partial class PlayZone
         part.SaleType = saleType;
     }
 
-    /// <summary>Sells the role's materials to the NPC at once.</summary>
+    /// <summary>Sells only the role's materials to the NPC the role talks to (its materials sale).</summary>
     public void StartSaleGoodsToNpc()
     {
-        ShowNPCSaleWindow(0, 1);
+        ShowNPCSaleWindow(talkingNpcID, 1);
     }
 
     private void ShowTaskWindow<T>(int npcID, int taskID, bool newTask) where T : NPCTaskPart

@@ -36,6 +36,7 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
         InitMenus();
         InitActivityIcons();
         InitLogicParts();
+        InitDialogMenus();
         RefreshRoleInfo();
         RefreshTasks();
     }

@@ -193,7 +193,7 @@ public partial class PlayZone
     }
 
     /// <summary>Asks the player to confirm the escort; OK opens the escort.</summary>
-    public void ShowYangGongMessageBox()
+    public void ShowOpenYangGongHintWindow()
     {
         YangGongMessageBoxHandler h = new YangGongMessageBoxHandler { Zone = this };
         h.messageBoxWindow = Super.ShowMessageBoxConfirm(Root, Global.GetLang("护送"), Global.GetLang("是否开始护送？"), h.OnMessageBoxClosed);

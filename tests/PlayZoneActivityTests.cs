@@ -106,7 +106,8 @@ public class PlayZoneActivityTests : GameTest
         Input("select InvitePart 2 0");
         Assert.True(Shows("截图已分享"));
         Assert.Single(Screen(), "| 邀请");
-        Zone.ShowLuolanchengzhanResultWindow(new LuoLanChengZhanResultInfo());
+        OpenGmPanel();
+        Input("click 显示结算");
         Input("select LuolanchengzhanResultPart 1 0");
         Assert.False(Shows("落岚城战结果"));
         Input("click 我要变强");

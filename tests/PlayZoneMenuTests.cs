@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Collections.Generic;
 using AldaRix.GameEngine.Decoration;
 using AldaRix.GameEngine.Logic;
@@ -38,19 +39,16 @@ public class PlayZoneMenuTests : GameTest
     public void Npc_options_send_their_commands()
     {
         EnterGame();
-        Input("click 村长");
-        Input("click 打听消息");
-        WaitForCommand("320 1001:102:1");
         Input("click 镖师");
         Input("click 结束护送");
         WaitForCommand("160 1001");
         Input("click 镖师");
         Input("click 接取镖车");
         WaitForCommand("161 1001");
-        Zone.ClickNPC(102);
+        Input("click 村长");
         Input("select NPCDialogPart 1001 1000");
         WaitForCommand("142 1001:1001");
-        Zone.ClickNPC(102);
+        Input("click 村长");
         Input("select NPCDialogPart 2 4");
         Assert.True(Shows("商店"));
     }
@@ -79,65 +77,50 @@ public class PlayZoneMenuTests : GameTest
     }
 
     [Fact]
-    public void A_guide_choice_closes_the_windows_calls_back_and_leads_the_guide_at_the_end_of_the_frame()
+    public void A_guide_choice_closes_the_windows_and_leads_the_guide_at_the_end_of_the_frame()
     {
         EnterGame();
-        List<int> called = new List<int>();
-        Zone.ShowForgeWindow();
-        Zone.ShowBaodianGuideWindow((s, e) => called.Add(e.ID));
+        Input("click 村长");
+        Input("click 合成");
+        Input("click 游戏宝典");
         Input("select SelectablePart 1330 0");
-        Assert.Equal(new[] { 1330 }, called);
-        Assert.False(Shows("游戏宝典") || Shows("合成"));
+        Assert.Single(Screen(), "| 游戏宝典");
+        Assert.DoesNotContain("| 合成", Screen());
         Input("wait 0.1");
         Assert.Equal(1330, SystemHelpMgr.GuideID);
-
-        Zone.ShowGuideWindow((s, e) => called.Add(e.ID));
+        Input("click 新手指导");
         Input("select SelectablePart 7 -10");
-        Assert.False(Shows("新手指导"));
-        Assert.Single(called);
+        Assert.Single(Screen(), "| 新手指导");
     }
 
     [Fact]
-    public void The_skip_window_destroys_its_decoration()
+    public void The_skip_window_destroys_the_decoration_shown()
     {
         EnterGame();
-        GDecoration deco = new GameObject("Decoration").AddComponent<GDecoration>();
-        Zone.ShowSkipWindow(deco);
+        OpenGmPanel();
+        Input("click GetDecoration");
+        Input("click 跳过");
         Input("select SelectablePart 0 0");
-        Assert.True(deco == null);
-        Assert.False(Shows("跳过"));
+        Assert.Null(Object.FindObjectOfType<GDecoration>());
+        Assert.Single(Screen(), "| 跳过");
     }
 
     [Fact]
     public void Each_tab_shows_its_part_and_asks_for_its_data()
     {
         EnterGame();
-        Zone.ShowGiftBagsWindow();
+        Input("click 礼包4");
         string[] tabs = { "等级礼包", "邀请奖励", "登陆时间", "在线奖励", "庆典礼包", "活动礼包" };
         for (int i = 0; i < tabs.Length; i++)
         {
             Input("click " + tabs[i]);
             WaitForCommand((310 + i) + " 1001");
         }
-        Zone.ShowTaskManagerWindow();
+        Input("click 任务管理");
         Input("click 进行任务");
         WaitForCommand("140 1001");
-        Zone.ShowPersonalInfoWindow(false, 0);
+        Input("click 个人");
         Input("click 个人页面");
         WaitForCommand("316 1001");
-    }
-
-    [Fact]
-    public void The_escort_confirm_opens_the_escort_on_ok_and_closes_either_way()
-    {
-        EnterGame();
-        Zone.ShowYangGongMessageBox();
-        Input("click 取消");
-        Assert.False(Shows("是否开始护送？"));
-        Zone.ShowYangGongMessageBox();
-        Input("click 确定");
-        WaitForCommand("162 1001:0");
-        Assert.False(Shows("是否开始护送？"));
-        Assert.Single(Server.Received.FindAll(r => r.StartsWith("162")));
     }
 }

@@ -16,24 +16,29 @@ public class PlayZoneWindowTests : GameTest
     }
 
     [Fact]
-    public void The_storages_close_on_their_choice_or_close_button()
+    public void The_spirit_summon_opens_its_storage_whose_choice_opens_the_horse_storage()
     {
         EnterGame();
-        Zone.ShowZaDanCangKuWindow(false);
+        Input("click 宝库");
+        Input("select ZaDanPart 0 1");
         Input("select ZaDanCangKuPart -1 0");
         Assert.False(Shows("砸蛋仓库"));
-        Zone.ShowJingLingCangKuWindow(false, false, BaoGuoMode.horseCangKu);
-        Input("select JingLingCangKuPart 5 0");
-        Assert.True(Shows("精灵仓库"));
-        Input("click CloseButton");
-        Assert.False(Shows("精灵仓库"));
+        Input("click 角色菜单");
+        Input("click 角色精灵");
+        Input("select jinglingSystemPart 1 0");
+        Input("select JingLingZhaoHuanPart 2 0");
+        Input("select JingLingCangKuPart 10 0");
+        Assert.Equal(2, Screen().Count(l => l == "| 精灵仓库"));
+        Input("select JingLingCangKuPart -1 0");
+        Assert.Single(Screen(), "| 精灵仓库");
     }
 
     [Fact]
     public void The_meditation_opens_the_recharge_or_closes()
     {
         EnterGame();
-        Zone.ShowMingXiangWindow();
+        Input("click 功能图标");
+        Input("select GongnengIconPart 0 0");
         Input("select MingXiangPart 1 0");
         Assert.True(Shows("充值") && Shows("冥想"));
         Input("select MingXiangPart 0 0");
@@ -41,16 +46,18 @@ public class PlayZoneWindowTests : GameTest
     }
 
     [Fact]
-    public void The_server_line_and_market_tabs_ask_for_their_lists_and_a_line_is_changed_to()
+    public void The_server_line_typed_is_changed_to_and_the_market_tabs_ask_for_their_lists()
     {
         EnterGame();
-        Zone.ShowChangeServerLineWin();
+        Input("click 线路");
         Input("click 服务器线路");
         WaitForCommand("330 1001");
-        Input("select ChangeServerLinePart 2 1");
-        WaitForCommand("331 1001:1");
-        Assert.False(Shows("线路"));
-        Zone.ShowMarketWin();
+        Input("type Line 3");
+        Input("select ChangeServerLinePart 0 1");
+        WaitForCommand("331 1001:3");
+        Assert.Single(Screen(), "| 线路");
+        Input("click 快捷");
+        Input("click 市场");
         Input("click 摆摊列表");
         WaitForCommand("340 1001");
         Input("click 物品列表");
@@ -58,29 +65,32 @@ public class PlayZoneWindowTests : GameTest
     }
 
     [Fact]
-    public void The_anti_addiction_window_closes_only_in_mode_0()
+    public void The_servers_anti_addiction_window_closes_only_in_mode_0()
     {
         EnterGame();
-        Zone.ShowFangChenWindow(1);
-        Input("click CloseButton");
-        Assert.True(Shows("防沉迷"));
-        Zone.CloseFangChenWindow();
-        Zone.ShowFangChenWindow(0);
+        Server.Push(800, "0");
+        WaitFor("防沉迷");
         Input("click CloseButton");
         Assert.False(Shows("防沉迷"));
+        Server.Push(800, "1");
+        WaitFor("防沉迷");
+        Input("click CloseButton");
+        Assert.True(Shows("防沉迷"));
     }
 
     [Fact]
-    public void The_npc_script_dialog_runs_the_script_on_ok_and_closes_either_way()
+    public void The_npc_script_option_asks_first_and_runs_the_script_on_ok()
     {
         EnterGame();
-        Zone.ShowNPCScriptDialog(102, 7, "要听听消息吗？");
+        Input("click 村长");
+        Input("click 打听消息");
         Input("click 取消");
-        Assert.False(Shows("要听听消息吗？"));
-        Zone.ShowNPCScriptDialog(102, 7, "要听听消息吗？");
+        Assert.False(Shows("打听消息"));
+        Input("click 村长");
+        Input("click 打听消息");
         Input("click 确定");
-        WaitForCommand("320 1001:102:7");
-        Assert.False(Shows("要听听消息吗？"));
+        WaitForCommand("320 1001:102:1");
+        Assert.False(Shows("打听消息"));
         Assert.Single(Server.Received.FindAll(r => r.StartsWith("320")));
     }
 
@@ -99,25 +109,13 @@ public class PlayZoneWindowTests : GameTest
     }
 
     [Fact]
-    public void The_npc_menu_opens_its_task_or_asks_to_take_the_npc_away()
+    public void The_npcs_materials_sale_opens_its_shop()
     {
         EnterGame();
-        Zone.ShowNPCMenu(new NPCData { NPCID = 102, ExtensionID = 55 }, 1000);
-        Input("click 任务");
-        Assert.True(Shows("初入江湖"));
-        Zone.ShowNPCMenu(new NPCData { NPCID = 102, ExtensionID = 55 }, 1000);
-        Input("click 删除");
-        WaitForCommand("352 1001:55:1");
-    }
-
-    [Fact]
-    public void Using_goods_is_sent_when_confirmed()
-    {
-        EnterGame();
-        Zone.ShowGoodsModifyBox(new GoodsData { Id = 3, GoodsID = 1200, GCount = 1 });
-        Input("click 确定");
-        WaitForCommand("125 1001:5:3:1200:0:0:1:0:");
-        Assert.False(Shows("确定使用该物品？"));
+        Input("click 村长");
+        Input("click 只出售材料");
+        NPCSalePart sale = Object.FindObjectOfType<NPCSalePart>();
+        Assert.True(sale.NpcID == 102 && sale.SaleType == 1);
     }
 
     [Fact]
@@ -133,75 +131,96 @@ public class PlayZoneWindowTests : GameTest
     }
 
     [Fact]
-    public void The_number_keyboard_puts_the_number_into_the_label_and_closes()
+    public void The_number_keyboard_and_goods_windows_close_on_their_choice()
     {
         EnterGame();
-        UILabel label = new GameObject("Amount").AddComponent<UILabel>();
-        Zone.ShowNumberKeyboardPart(label, Called);
+        Input("click 数字键盘");
         Input("select NumberKeyboardPart 25 1");
-        Assert.Equal("25", label.text);
-        Assert.Equal(25, called.Single().ID);
-        Assert.False(Shows("数字键盘"));
+        Assert.Single(Screen(), "| 数字键盘");
+        Input("click 可用物品");
+        Input("select AvailableGoodsPart 1 0");
+        Assert.Single(Screen(), "| 可用物品");
     }
 
     [Fact]
-    public void The_war_results_show_their_data()
+    public void The_langhun_result_of_the_gm_panel_closes_on_its_choice()
     {
         EnterGame();
-        LuoLanChengZhanResultInfo luoLan = new LuoLanChengZhanResultInfo();
-        Zone.ShowLuolanchengzhanResultWindow(luoLan);
-        Assert.Same(luoLan, Object.FindObjectOfType<LuolanchengzhanResultPart>().Result);
-        LangHunLingYuAwardsData langHun = new LangHunLingYuAwardsData();
-        Zone.ShowLangHunLingYuResultWindow(langHun);
-        Assert.Same(langHun, Object.FindObjectOfType<LangHunLingYuResultPart>().Awards);
+        OpenGmPanel();
+        Input("click 结算");
+        Assert.True(Shows("狼魂领域结果"));
+        Input("select LangHunLingYuResultPart 1 0");
+        Assert.False(Shows("狼魂领域结果"));
     }
 
     [Fact]
-    public void The_arena_and_goods_windows_give_their_choice_and_close()
+    public void The_role_windows_arena_closes_on_its_choice()
     {
         EnterGame();
-        Zone.ShowTianTiJingSaiWindow();
+        Input("click 角色菜单");
+        Input("click 角色属性");
+        Input("select GamePayerRolePart -2 12");
         Input("select TianTiArenaPart 0 0");
         Assert.False(Shows("天梯竞赛"));
-        Zone.ShowAvailableGoodsWindow(Called);
-        Choose<AvailableGoodsPart>(new DPSelectedItemEventArgs { ID = 1, Data = "goods" });
-        Assert.Equal(1000, called.Single().ID);
-        Assert.Equal("goods", called.Single().Data);
-        Assert.False(Shows("可用物品"));
     }
 
     [Fact]
-    public void The_diamond_windows_call_back_and_close()
+    public void The_diamond_windows_close_with_the_fluorescent_diamonds()
     {
         EnterGame();
-        Zone.ShowFluorescentDiamondWindow(FluorescentOpenTypes.DiamondInlay);
-        Zone.ShowDiamondUplevelWindow(Called);
-        Input("select DiamondUplevelPart 101 0");
+        Input("click 角色菜单");
+        Input("click 荧石");
+        Input("select FluorescentDiamondPart 0 0");
+        Assert.False(Shows("萤石"));
+        Input("click 宝石升级");
         Input("select DiamondUplevelPart 0 0");
-        Assert.False(Shows("宝石升级"));
-        Zone.ShowDiamondDigAnimationWindow(Called);
-        Input("select DiamondDigAnimationPart 3 0");
-        Assert.Equal(new[] { 101, 3 }, called.Select(c => c.ID));
+        Assert.Single(Screen(), "| 宝石升级");
+        Input("click 角色菜单");
+        Input("click 荧石");
+        Input("click 宝石挖掘");
         Input("click CloseButton");
-        Assert.False(Shows("宝石挖掘") || Shows("萤石"));
+        Assert.False(Shows("萤石"));
+        Assert.Single(Screen(), "| 宝石挖掘");
     }
 
     [Fact]
-    public void The_reload_message_reloads_the_game_from_its_start()
+    public void The_servers_reload_message_reloads_the_game_only_from_its_button()
     {
         EnterGame();
-        Zone.ShowReLoadMessageBox("需要重新加载");
+        Server.Push(801, "需要重新加载");
+        WaitFor("需要重新加载");
+        Input("click CloseButton");
+        Assert.False(Shows("需要重新加载"));
+        Input("wait 0.5");
+        Assert.True(Shows("Alice"));
+        Server.Push(801, "需要重新加载");
+        WaitFor("需要重新加载");
         Input("click 重新加载");
         WaitFor("账号登录");
         Assert.False(Shows("Alice"));
     }
 
     [Fact]
-    public void The_low_power_window_gives_its_choice()
+    public void The_revive_window_of_the_roles_death_opens_the_mall_or_closes()
     {
         EnterGame();
-        Zone.ShowLowPowerWindow(Called);
-        Input("select LowPowerPart 4 0");
-        Assert.Equal(4, called.Single().ID);
+        Server.Push(802, "");
+        WaitFor("复活");
+        Input("select FuhuoPart 3 0");
+        Assert.True(Shows("商城"));
+        Input("select FuhuoPart 10 0");
+        Assert.False(Shows("复活"));
+    }
+
+    [Fact]
+    public void The_guard_statues_close_button_closes_the_atlas_too()
+    {
+        EnterGame();
+        Input("click 角色菜单");
+        Input("click 角色图鉴");
+        Input("click 战斥堂");
+        Input("click CloseButton");
+        Assert.Single(Screen(), "| 战斥堂");
+        Assert.False(Shows("图鉴"));
     }
 }

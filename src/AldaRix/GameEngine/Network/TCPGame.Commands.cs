@@ -53,6 +53,9 @@ namespace AldaRix.GameEngine.Network
         CMD_SPR_CAIJI = 360,
         CMD_SPR_FINISHCAIJI = 361,
         CMD_SPR_PATANEXT = 370,
+        CMD_SPR_NOTIFYFANGCHEN = 800,
+        CMD_SPR_NOTIFYRELOADGAME = 801,
+        CMD_SPR_NOTIFYROLEDEAD = 802,
         CMD_SPR_GETFUBENBEGININFO = 470,
         CMD_SPR_GETFUBENHISTDATA = 471,
         CMD_SPR_GETHUANGCHENGMAPINFO = 480,
@@ -464,6 +467,15 @@ namespace AldaRix.GameEngine.Network
                         Global.Data.roleData.PosX = int.Parse(fields[2]);
                         Global.Data.roleData.PosY = int.Parse(fields[3]);
                         PlayZone.GlobalPlayZone.RefreshRoleInfo();
+                        break;
+                    case TCPGameServerCmds.CMD_SPR_NOTIFYFANGCHEN:
+                        PlayZone.GlobalPlayZone.ShowFangChenWindow(int.Parse(fields[0]));
+                        break;
+                    case TCPGameServerCmds.CMD_SPR_NOTIFYRELOADGAME:
+                        PlayZone.GlobalPlayZone.ShowReLoadMessageBox(packet.Value);
+                        break;
+                    case TCPGameServerCmds.CMD_SPR_NOTIFYROLEDEAD:
+                        PlayZone.GlobalPlayZone.ShowFuhuo();
                         break;
                     case TCPGameServerCmds.CMD_SPR_GETFUBENBEGININFO:
                         Global.Data.FuBenBeginTicks = long.Parse(fields[2]);
