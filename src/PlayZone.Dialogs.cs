@@ -62,6 +62,28 @@ public partial class PlayZone
         AddMenuButton("可用物品", () => ShowAvailableGoodsWindow(null));
         AddMenuButton("宝石升级", () => ShowDiamondUplevelWindow(null));
         AddMenuButton("宝石挖掘", () => ShowDiamondDigAnimationWindow(null));
+        AddMenuButton("断线重连", ShowReconnectionWindow);
+        AddMenuButton("他人摊位", OpenOtherStall);
+        AddMenuButton("星魂进阶", ShowXingHunJinJie);
+        AddMenuButton("物品包", ShowGoodsPackViewWindow);
+        AddMenuButton("批量使用", ShowPiliangUseWindow);
+        AddMenuButton("星卡粉碎", ShowDiamondPulverizationWindow);
+        AddMenuButton("狼魂奖励", ShowWolfSoulFieldAwardWindow);
+        AddMenuButton("狼魂攻略", ShowWolfSoulFieldAttackWindow);
+        AddMenuButton("狼魂之场", ShowWolfSoulFieldWorldWindow);
+        AddMenuButton("城池信息", ShowWolfSoulFieldCityInfoWindow);
+        AddMenuButton("魂彗星", ShowSoulCometStoneGroupWindow);
+        AddMenuButton("觉醒升级", ShowYuanSuJueXingUpLevelWindow);
+        AddMenuButton("好友附魔", ShowFriendFuMoWindow);
+        AddMenuButton("神器属性", ShowShenQiPropertyPart);
+        AddMenuButton("军团采集", ShowArmyCaiJiPart);
+        AddMenuButton("发红包", ShowZhanMengHongBaoPart);
+        AddMenuButton("拆红包", ShowChaiHongBaoPart);
+        AddMenuButton("红包详情", ShowHongBaoDetailsPart);
+        AddMenuButton("召唤BOSS", ShowYaoSaiCallBossPart);
+        AddMenuButton("BOSS排行", ShowYaoSaiBossInfoPart);
+        AddMenuButton("日常任务提示", ShowDialyTaskAlertPart);
+        AddMenuButton("坐骑猎取", ShowRidePetLieQuPartWindow);
     }
 
     private T NewPart<T>(ref GChildWindow window, string title, DPSelectedItemEventHandler selected, ChildWindowCloseEventHandler closeRequested) where T : SelectablePart
@@ -199,7 +221,7 @@ public partial class PlayZone
         npcDialogWindow = NewWindow(ConfigNPCs.GetNPCVOByID(npc.NPCID).SName, part, null);
     }
 
-    /// <summary>Asks the player to use the goods; OK sends it.</summary>
+    /// <summary>Asks the player to use the goods the server gave (its command); OK sends it.</summary>
     public void ShowGoodsModifyBox(GoodsData goods)
     {
         parcelPart = parcelPart ?? OpenPartWindow<ParcelPart>("背包");

@@ -29,10 +29,22 @@ public partial class PlayZone
         {
             int npcID = (int)npc.Attribute("ID");
             TextBlock name = new TextBlock { Name = "NPC" + npcID, Text = (string)npc.Attribute("SName") };
-            name.MouseLeftButtonUp = (s, e) => ClickNPC(npcID);
+            if ((string)npc.Attribute("CaiJi") == "1")
+                name.MouseLeftButtonUp = (s, e) => ShowCaijiBar(npcID, true);
+            else
+                name.MouseLeftButtonUp = (s, e) => ClickNPC(npcID);
             Canvas.SetTop(name, NpcLayer.Count * 20);
             NpcLayer.Add(name);
         }
+    }
+
+    /// <summary>An NPC the server puts into the scene (its command): a click opens its menu.</summary>
+    public void AddSceneNPC(NPCData npc, int taskID)
+    {
+        TextBlock name = new TextBlock { Name = "NPC" + npc.ExtensionID, Text = ConfigNPCs.GetNPCVOByID(npc.NPCID).SName };
+        name.MouseLeftButtonUp = (s, e) => ShowNPCMenu(npc, taskID);
+        Canvas.SetTop(name, NpcLayer.Count * 20);
+        NpcLayer.Add(name);
     }
 
     /// <summary>Opens the NPC's dialog (the script dialog for an NPC run by a script).</summary>

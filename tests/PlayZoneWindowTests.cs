@@ -223,4 +223,111 @@ public class PlayZoneWindowTests : GameTest
         Assert.Single(Screen(), "| 战斥堂");
         Assert.False(Shows("图鉴"));
     }
+
+    [Fact]
+    public void The_menu_bars_windows_close_on_their_choice()
+    {
+        EnterGame();
+        string[][] windows =
+        {
+            new[] { "他人摊位", "OtherStallPart 0 0" }, new[] { "星魂进阶", "XingHunJinJiePart 1 0" }, new[] { "批量使用", "PiliangUsePart 0 0" },
+            new[] { "星卡粉碎", "DiamondPulverizationPart 0 0" }, new[] { "狼魂奖励", "WolfSoulFieldAwardPart -10 0" },
+            new[] { "狼魂攻略", "WolfSoulFieldAttackPart -10 0" }, new[] { "狼魂之场", "WolfSoulFieldWorldPart -10 0" },
+            new[] { "城池信息", "WolfSoulFieldCityInfoPart -10 0" }, new[] { "魂彗星", "SoulCometStoneGroupPart 0 0" },
+            new[] { "觉醒升级", "YuanSuJueXingUpLevelPart 1 0" }, new[] { "好友附魔", "FriendFuMoPart 0 0" }, new[] { "神器属性", "ShenQiPropertyPart 0 0" },
+            new[] { "军团采集", "ArmyCaiJiPart 0 0" }, new[] { "发红包", "ZhanMengHongBaoPart 0 0" }, new[] { "拆红包", "ChaiHongBaoPart 0 0" },
+            new[] { "红包详情", "HongBaoDetailsPart 0 0" }, new[] { "召唤BOSS", "YaoSaiCallBossPart 0 0" }, new[] { "BOSS排行", "YaoSaiBossInfoPart 0 0" },
+            new[] { "日常任务提示", "DialyTaskAlertPart 0 0" }, new[] { "坐骑猎取", "RidePetLieQuPart 0 0" },
+        };
+        foreach (string[] window in windows)
+        {
+            Input("click " + window[0]);
+            Assert.Equal(2, Screen().Count(l => l == "| " + window[0]));
+            Input("select " + window[1]);
+            Assert.Single(Screen(), "| " + window[0]);
+        }
+        Input("click 物品包");
+        Input("select GoodsPackViewPart 0 0");
+        Assert.False(Shows("背包"));
+    }
+
+    [Fact]
+    public void Window_choices_lead_to_other_windows()
+    {
+        EnterGame();
+        Input("click 觉醒升级");
+        Input("select YuanSuJueXingUpLevelPart 2 0");
+        Assert.True(Shows("元素觉醒"));
+        Input("click 好友附魔");
+        Input("select FriendFuMoPart 0 0 Type=1");
+        Assert.True(Shows("炼炉"));
+        Input("click 坐骑猎取");
+        Input("select RidePetLieQuPart 0 3 Type=3");
+        Assert.True(Shows("商城"));
+        Input("select RidePetLieQuPart 1 0 Type=1");
+        Assert.True(Shows("精灵仓库"));
+    }
+
+    [Fact]
+    public void The_reconnection_reloads_the_game()
+    {
+        EnterGame();
+        Input("click 断线重连");
+        Input("select ReconnectionPart 1 0");
+        WaitFor("账号登录");
+        Assert.False(Shows("Alice"));
+    }
+
+    [Fact]
+    public void The_servers_results_close_on_their_choice()
+    {
+        EnterGame();
+        Server.Push(803, "");
+        WaitFor("竞技场结果");
+        Input("select ArenaResultPart 1 0");
+        Assert.False(Shows("竞技场结果"));
+        Server.Push(804, "");
+        WaitFor("战盟联赛结果");
+        Input("select ZhanMengLianSaiCompetitionResultPart 1 0");
+        Assert.False(Shows("战盟联赛结果"));
+    }
+
+    [Fact]
+    public void Goods_the_server_gives_are_used_when_confirmed()
+    {
+        EnterGame();
+        Server.Push(805, "3:1200:1");
+        WaitFor("确定使用该物品？");
+        Input("click 确定");
+        WaitForCommand("125 1001:5:3:1200:0:0:1:0:");
+        Assert.False(Shows("确定使用该物品？"));
+    }
+
+    [Fact]
+    public void An_npc_the_server_puts_in_the_scene_opens_its_task_or_is_taken_away()
+    {
+        EnterGame();
+        Server.Push(806, "102:55:1000");
+        WaitFor(() => Screen().Count(l => l == "| 村长") == 2, "村长");
+        Input("click NPC55");
+        Input("click 任务");
+        Assert.True(Shows("初入江湖"));
+        Input("click NPC55");
+        Input("click 删除");
+        WaitForCommand("352 1001:55:1");
+    }
+
+    [Fact]
+    public void Gathering_the_ore_sends_the_gathering_and_then_talks()
+    {
+        EnterGame();
+        Input("click 矿石");
+        Input("select CaiJiBar 0 1");
+        WaitForCommand("360 1001:105");
+        Input("select CaiJiBar 1 1");
+        Assert.True(Shows("矿石已采集。"));
+        Input("click 矿石");
+        Input("select CaiJiBar 0 -1");
+        Assert.False(Shows("采集"));
+    }
 }

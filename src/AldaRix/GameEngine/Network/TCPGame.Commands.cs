@@ -56,6 +56,10 @@ namespace AldaRix.GameEngine.Network
         CMD_SPR_NOTIFYFANGCHEN = 800,
         CMD_SPR_NOTIFYRELOADGAME = 801,
         CMD_SPR_NOTIFYROLEDEAD = 802,
+        CMD_SPR_ARENARESULT = 803,
+        CMD_SPR_ZHANMENGLIANSAIRESULT = 804,
+        CMD_SPR_NEWGOODS = 805,
+        CMD_SPR_NEWNPC = 806,
         CMD_SPR_GETFUBENBEGININFO = 470,
         CMD_SPR_GETFUBENHISTDATA = 471,
         CMD_SPR_GETHUANGCHENGMAPINFO = 480,
@@ -476,6 +480,18 @@ namespace AldaRix.GameEngine.Network
                         break;
                     case TCPGameServerCmds.CMD_SPR_NOTIFYROLEDEAD:
                         PlayZone.GlobalPlayZone.ShowFuhuo();
+                        break;
+                    case TCPGameServerCmds.CMD_SPR_ARENARESULT:
+                        PlayZone.GlobalPlayZone.ShowArenaResultWindow();
+                        break;
+                    case TCPGameServerCmds.CMD_SPR_ZHANMENGLIANSAIRESULT:
+                        PlayZone.GlobalPlayZone.ShowZhanMengLianSaiCompetitionResultWindow();
+                        break;
+                    case TCPGameServerCmds.CMD_SPR_NEWGOODS:
+                        PlayZone.GlobalPlayZone.ShowGoodsModifyBox(new GoodsData { Id = int.Parse(fields[0]), GoodsID = int.Parse(fields[1]), GCount = int.Parse(fields[2]) });
+                        break;
+                    case TCPGameServerCmds.CMD_SPR_NEWNPC:
+                        PlayZone.GlobalPlayZone.AddSceneNPC(new NPCData { NPCID = int.Parse(fields[0]), ExtensionID = int.Parse(fields[1]) }, int.Parse(fields[2]));
                         break;
                     case TCPGameServerCmds.CMD_SPR_GETFUBENBEGININFO:
                         Global.Data.FuBenBeginTicks = long.Parse(fields[2]);
