@@ -138,7 +138,8 @@ public class HostInputTests : GameTest
         Login("alice");
         WaitFor("Alice");
         Input("click Alice");
-        Input("click Alice");
+        // The second click, where the answer hasn't yet taken the list away.
+        UnityHost.Program.Input("click Alice");
         WaitFor("音乐");
         Input("wait 0.5");
         Assert.Single(Server.Received, r => r.StartsWith("104 "));
