@@ -1,14 +1,29 @@
+using AldaRix.GameEngine.Logic;
 using AldaRix.GameEngine.SilverLight;
 
 /// <summary>
-/// The folded dungeon box on the mini task box: a click on its text unfolds the dungeon box; its leave icon leaves
-/// the dungeon.
+/// The folded dungeon box, shown on a dungeon's map: a click on its text (or on the mini task box's dungeon icon)
+/// unfolds the dungeon box; its leave icon leaves the dungeon.
 /// </summary>
 public class FubenBoxMini : UserControl
 {
+    protected override void InitializeComponent()
+    {
+        TextBlock text = new TextBlock { Name = "FubenBoxMiniText", Text = Global.GetLang("副本进度") };
+        text.MouseLeftButtonUp = (s, e) => OnClickTxt();
+        Container.Children.Add(text);
+        GIcon leave = new GIcon { Name = "LeaveFuBen", Text = Global.GetLang("离开副本") };
+        leave.MouseLeftButtonUp = (s, e) => OnLeaveFuBenIconClick(this, System.EventArgs.Empty);
+        Canvas.SetTop(leave, 20);
+        Container.Children.Add(leave);
+        Visibility = false;
+    }
+
+    /// <summary>Unfolds the dungeon box, on a dungeon's map only.</summary>
     public void OnClickTxt()
     {
-        PlayZone.GlobalPlayZone.GameFubenBox.Visibility = true;
+        if (Global.GetMapSceneUIClass() == SceneUIClasses.FuBen)
+            PlayZone.GlobalPlayZone.GameFubenBox.Visibility = true;
     }
 
     /// <summary>The climbing tower's run ended: the box folds away.</summary>

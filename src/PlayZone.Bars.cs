@@ -1,6 +1,8 @@
 using System.Linq;
 using AldaRix.GameEngine.Logic;
+using AldaRix.GameEngine.Network;
 using AldaRix.GameEngine.SilverLight;
+using AldaRix.GameFramework.Logic;
 using Server.Data;
 
 /// <summary>
@@ -34,12 +36,14 @@ public partial class PlayZone
     {
         GameFubenBox = AddBar<FubenBox>();
         GameFubenBox.Init();
+        GameFubenBox.DPSelectedItem = OnFubenBoxSelected;
         GameTimeLimitBar = AddBar<TimeLimitBar>();
         GameTimeLimitBar.Init();
         GameLaoFangBar = AddBar<LaoFangBar>();
         GameLaoFangBar.Init();
         GameYaBiaoBar = AddBar<YaBiaoBar>();
         GameYaBiaoBar.Init();
+        GameYaBiaoBar.DPSelectedItem = OnYaBiaoBarSelected;
         GameWangChengBar = AddBar<WangChengBar>();
         GameWangChengBar.Init();
         GameWangChengTimeBar = AddBar<WangChengTimeBar>();
@@ -55,6 +59,7 @@ public partial class PlayZone
         BufferBox = AddBar<DBSkillBufferBox>();
         GameLeaderQuickBar = AddBar<LeaderQuickBar>();
         GameLeaderQuickBar.InitBar();
+        GameLeaderQuickBar.DPSelectedItem = OnLeaderQuickBarSelected;
         GameLianzhan = AddBar<GLianzhan>();
         GameLianzhan.Visibility = false;
         GameNewRoleGiftBox = AddBar<NewRoleGiftBox>();
@@ -70,6 +75,7 @@ public partial class PlayZone
             GameFubenBox.Show();
         else
             GameFubenBox.Hide();
+        GameFubenBoxMini.Visibility = scene == SceneUIClasses.FuBen;
         if (scene == SceneUIClasses.MingJie || scene == SceneUIClasses.GuMu)
             GameTimeLimitBar.StartTimer();
         else
@@ -136,8 +142,36 @@ public partial class PlayZone
         }
     }
 
+    /// <summary>The dungeon box's link to the list of dungeons (ID 1): the dungeon window.</summary>
+    private void OnFubenBoxSelected(object sender, DPSelectedItemEventArgs e)
+    {
+        if (e.ID == 1)
+            ShowRepetitionWindow(0, false, ActivityCategorys.JuQingFuBen, -1);
+    }
+
+    /// <summary>The escort bar: its end asked for (ID 1) goes to the server; its time out (ID 2) shows it again as run out.</summary>
+    private void OnYaBiaoBarSelected(object sender, DPSelectedItemEventArgs e)
+    {
+        if (e.ID == 1)
+            GameInstance.Game.SpriteEndYaBiao();
+        else if (e.ID == 2)
+        {
+            GameYaBiaoBar.Show();
+            GameTaskBox.RefreshTasks();
+        }
+    }
+
+    /// <summary>The leader bar's icon (ID 1): the skill window.</summary>
+    private void OnLeaderQuickBarSelected(object sender, DPSelectedItemEventArgs e)
+    {
+        if (e.ID == 1)
+            ProcessSkillEvent(0, false);
+    }
+
     private void Update()
     {
+        if (GameWangChengBar.Visibility)
+            GameWangChengTimeBar.TryShow();
         BufferBox.CheckBufferDataList();
         GameNewRoleGiftBox.ProcessStepTime();
     }

@@ -128,7 +128,14 @@ public partial class PlayZone
     public void ShowEnchaseBijouWindow() { OpenPartWindow<EnchaseBijouPart>("镶嵌"); }
     public void ShowSyntesizeWindow(bool fromBag, int page) { ShowPart<SyntesizePart>("炼化", (s, e) => HandleSyntesizeSelected(s, e)); }
     public void ShowEquipUpgradeWindow() { OpenPartWindow<EquipUpgradePart>("装备升级"); }
-    public void ShowRepetitionWindow(int npcID, bool fromBag, ActivityCategorys category, int page) { OpenPartWindow<RepetitionPart>("副本"); }
+    public void ShowRepetitionWindow(int npcID, bool fromBag, ActivityCategorys category, int page) { ShowPart<RepetitionPart>("副本", HandleRepetitionSelected); }
+
+    /// <summary>The dungeon chosen (its ID): the dungeon's hint, whose confirmation enters it.</summary>
+    private void HandleRepetitionSelected(object s, DPSelectedItemEventArgs e)
+    {
+        ClosePartWindow<RepetitionPart>();
+        ShowFuBenTiShiPartWindow(e.ID);
+    }
     public void ShowYabiaoWindow() { ShowPart<YabiaoPart>("押镖", HandleYabiaoSelected); }
     public void ShowShiLianTaWindow() { ShowPart<ShiLianTaPart>("试炼塔", HandleShiLianTaItemSelected); }
     public void ShowPortableBagWindow(bool fromNpc, bool sale)

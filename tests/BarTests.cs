@@ -6,19 +6,11 @@ using Xunit;
 
 public class BarTests : GameTest
 {
-    /// <summary>The icon under the bar.</summary>
-    static GameObject Icon(Transform bar)
-    {
-        if (bar.GetComponent<AldaRix.GameEngine.SilverLight.GIcon>() != null)
-            return bar.gameObject;
-        return Enumerable.Range(0, bar.childCount).Select(i => Icon(bar.GetChild(i))).FirstOrDefault(g => g != null);
-    }
-
     [Fact]
     public void The_dungeon_box_counts_the_time_up_and_shows_monsters_limit_and_the_fastest_record()
     {
         EnterGame();
-        Teleport(10);
+        EnterDungeon();
         WaitFor("最快通关:Bob");
         Assert.True(Shows("还剩20个小怪"));
         Assert.True(Shows("还剩1个boss"));
@@ -30,15 +22,38 @@ public class BarTests : GameTest
         Input("wait 5");
         Assert.NotEqual(before, Screen().First(l => l.Contains("已历时")));
 
-        Teleport(1);
+        Input("click 离开副本");
+        WaitFor(() => Global.Data.roleData.MapCode == 1, "the map left from");
         Assert.False(ShowsPart("已历时"));
+        Assert.Contains("351 1001", Server.Received);
+    }
+
+    [Fact]
+    public void The_dungeon_box_list_link_opens_the_dungeon_window_and_the_game_plays_on()
+    {
+        EnterGame();
+        EnterDungeon();
+        WaitFor("查看通关卡列表");
+        Input("click 查看通关卡列表");
+        Assert.True(Shows("副本"));
+        Input("click 音乐");
+        Assert.True(Global.Data.SysSetting.CloseGameMusic);
+    }
+
+    [Fact]
+    public void The_mini_task_box_dungeon_icon_unfolds_no_dungeon_box_off_a_dungeon_map()
+    {
+        EnterGame();
+        Input("click 任务");
+        Input("click TaskBoxMiniFuBen");
+        Assert.False(ShowsPart("副本进度"));
     }
 
     [Fact]
     public void The_time_limit_bar_counts_the_buffer_down_in_minutes_and_stops_at_0()
     {
         EnterGame();
-        Teleport(11);
+        NextTrialFloor(11);
         Input("wait 1");
         Assert.True(Shows("剩余时间 1分 39秒"));
         Input("wait 100");
@@ -51,7 +66,8 @@ public class BarTests : GameTest
     public void Above_an_hour_the_time_limit_bar_shows_hours()
     {
         EnterGame();
-        Teleport(12);
+        NextTrialFloor(11);
+        NextTrialFloor(12);
         Input("wait 1");
         Assert.True(Shows("剩余时间 1时 0分 29秒"));
     }
@@ -64,7 +80,8 @@ public class BarTests : GameTest
         Assert.True(ShowsPart("劳役时间：[00分5"));
         Assert.True(Zone.GameLaoFangBar.Visibility);
 
-        Teleport(1);
+        Server.Push(1132, "1003:1:100:200");
+        WaitFor(() => Global.Data.roleData.MapCode == 1, "the map");
         Assert.False(Zone.GameLaoFangBar.Visibility);
     }
 
@@ -78,40 +95,73 @@ public class BarTests : GameTest
     }
 
     [Fact]
+    public void The_escort_picked_up_at_its_npc_shows_so_and_ended_there_goes()
+    {
+        EnterGame("eve", "Eve");
+        Input("click 镖师");
+        Input("click 结束护送");
+        Input("wait 0.5");
+        Assert.True(Zone.GameYaBiaoBar.Visibility);
+        Input("click 镖师");
+        Input("click 接取镖车");
+        WaitFor("第1次押镖(已取货)");
+        Input("click 镖师");
+        Input("click 结束护送");
+        WaitFor(() => !Zone.GameYaBiaoBar.Visibility, "the escort's end");
+        Assert.False(ShowsPart("[运镖]"));
+    }
+
+    [Fact]
+    public void An_escort_that_runs_out_shows_it_ran_out_with_its_way_back_to_the_escort_npc()
+    {
+        EnterGame("fay", "Fay");
+        Assert.True(ShowsPart("第1次押镖(未取货)"));
+        Input("wait 6");
+        Assert.True(ShowsPart("第1次押镖(已超时)"));
+        Input("click YaBiaoBar/GIcon");
+        Assert.True(Shows("自动寻路前往勇者大陆 镖师"));
+    }
+
+    [Fact]
     public void The_city_bars_show_the_server_answer_and_their_timers()
     {
-        EnterGame();
-        Input("wait 1.5");
-        Teleport(14);
+        EnterGame("gus", "Gus");
+        GoToTaskNpc("王城", "王城守卫");
         WaitFor("沙城城主：<龙腾>");
         Input("wait 2");
         Assert.True(ShowsPart("距离沙城战争结束还剩"));
         Assert.True(ShowsPart("王城争夺已经开始，剩余0小时"));
 
-        Teleport(15);
+        GoToTaskNpc("皇城", "皇城守卫");
         WaitFor("当前玩家帝王：Bob");
         Assert.True(ShowsPart("当前玩家所在的北海道政权：龙腾"));
         Assert.False(ShowsPart("沙城城主"));
 
-        Teleport(17);
+        GoToTaskNpc("领地", "领地使者");
         WaitFor("金矿必获奖励:龙腾");
         Input("wait 2");
         Assert.True(ShowsPart("土矿必获奖励:狼牙"));
         Assert.True(ShowsPart("结束 (1"));
 
-        Teleport(16);
+        GoToTaskNpc("皇陵", "皇陵守陵人");
         Input("wait 2");
         Assert.True(ShowsPart("灵地占领赛将在") || System.DateTime.Now.Hour == 23);
     }
 
     [Fact]
-    public void The_battle_bar_shows_the_title_and_kill_counts()
+    public void The_battle_bar_shows_the_title_and_the_kill_counts_and_streak_the_server_pushes()
     {
-        EnterGame();
-        Teleport(18);
+        EnterGame("gus", "Gus");
+        GoToTaskNpc("战场", "战场使者");
         Input("wait 2");
         Assert.True(ShowsPart("联军阵营战"));
         Assert.True(ShowsPart("炎黄联军消灭0个敌人"));
+        Assert.False(Zone.GameLianzhan.Visibility);
+
+        Server.Push(530, "3:1:2:5");
+        WaitFor("炎黄联军消灭3个敌人");
+        Assert.True(ShowsPart("隋消灭1个三级士兵"));
+        Assert.True(Zone.GameLianzhan.Visibility);
     }
 
     [Fact]
@@ -131,27 +181,12 @@ public class BarTests : GameTest
     {
         EnterGame("bob", "Bob");
         Assert.True(Shows("点击查看技能"));
-        int selected = 0;
-        Zone.GameLeaderQuickBar.DPSelectedItem = (s, e) => selected = e.ID;
-        Click(Icon(Zone.GameLeaderQuickBar.transform));
-        Assert.Equal(1, selected);
+        Input("click LeaderQuickBar/GIcon");
+        Assert.True(Shows("技能"));
         Assert.False(Shows("点击查看技能"));
 
         Zone.GameLeaderQuickBar.Show();
         Assert.False(Shows("点击查看技能"));
-    }
-
-    [Fact]
-    public void The_kill_streak_shows_its_number_and_hides_when_its_progress_runs_out()
-    {
-        EnterGame();
-        Zone.GameLianzhan.IntervalSecond = 2;
-        Zone.GameLianzhan.Num = "5";
-        Assert.True(Zone.GameLianzhan.Visibility);
-        Input("wait 1");
-        Assert.True(Zone.GameLianzhan.Visibility);
-        Input("wait 3");
-        Assert.False(Zone.GameLianzhan.Visibility);
     }
 
     [Fact]
@@ -163,7 +198,7 @@ public class BarTests : GameTest
         Assert.True(ShowsPart("后可领取成长礼包"));
         Input("wait 59");
         Assert.True(Shows("成长礼包可以领取了"));
-        Click(Icon(Zone.GameNewRoleGiftBox.transform));
+        Input("click NewRoleGiftBox/GIcon");
         WaitFor("01:59后可领取成长礼包");
         Assert.Contains("490 0", Server.Received);
     }

@@ -38,28 +38,75 @@ public class GameFlowTests : GameTest
     }
 
     [Fact]
-    public void A_teleport_the_player_confirms_goes_to_the_server_and_changes_the_map()
+    public void A_task_link_to_teleport_opens_the_teleport_box_and_confirmed_changes_the_map()
     {
-        EnterGame();
-        GameInstance.Game.SpriteTaskTransport(2, 100, 200, 7, 1);
+        EnterGame("gus", "Gus");
+        Input("click 我是新兵(马永)");
         WaitFor("是否传送到仙踪林？");
         Input("click 确定");
         WaitFor("仙踪林");
-        Assert.Contains("1132 2:100:200:7:1", Server.Received);
+        Assert.Contains("1132 2:700:900:0:0", Server.Received);
         Assert.False(Shows("勇者大陆"));
     }
 
     [Fact]
     public void A_declined_teleport_sends_nothing()
     {
-        EnterGame();
-        GameInstance.Game.SpriteTaskTransport(2, 100, 200, 7, 1);
+        EnterGame("gus", "Gus");
+        Input("click 我是新兵(马永)");
         WaitFor("是否传送到仙踪林？");
         Input("click 取消");
         Input("wait 0.5");
         Assert.DoesNotContain(Server.Received, r => r.StartsWith("1132"));
         Assert.False(Shows("是否传送到仙踪林？"));
         Assert.True(Shows("勇者大陆"));
+    }
+
+    [Fact]
+    public void The_teleport_ring_takes_a_vip_2_role_to_the_end_of_its_road()
+    {
+        EnterGame("gus", "Gus");
+        GoToTaskNpc("王城", "王城守卫");
+        Assert.Contains("1132 14:400:500:0:0", Server.Received);
+    }
+
+    [Fact]
+    public void The_teleport_ring_is_refused_below_vip_2()
+    {
+        EnterGame();
+        Input("click 传送戒指");
+        Assert.True(Shows("VIP2级或更换传送戒指拥有该功能!"));
+        Assert.DoesNotContain(Server.Received, r => r.StartsWith("1132"));
+    }
+
+    [Fact]
+    public void The_jail_button_takes_the_role_to_the_jail_map()
+    {
+        EnterGame();
+        Input("click 牢房");
+        WaitFor(() => Global.Data.roleData.MapCode == 13, "the jail");
+        Assert.Contains("190 1001", Server.Received);
+    }
+
+    [Fact]
+    public void The_team_dungeon_notice_agreed_to_enters_the_dungeon()
+    {
+        EnterGame();
+        Server.Push(519, "1:7");
+        WaitFor("是否进入副本？");
+        Input("click 进入");
+        WaitFor(() => Global.Data.roleData.MapCode == 10, "the dungeon");
+        Assert.Contains("519 1001:1:7", Server.Received);
+    }
+
+    [Fact]
+    public void The_team_dungeon_choice_window_enters_the_dungeon()
+    {
+        EnterGame();
+        Server.Push(519, "1:7:1");
+        WaitFor("进入副本");
+        Input("select FuBenSelectPart 0 0");
+        WaitFor(() => Global.Data.roleData.MapCode == 10, "the dungeon");
     }
 
     [Fact]

@@ -127,11 +127,44 @@ public abstract class GameTest : EngineTest, IDisposable
         WaitFor("音乐");
     }
 
-    /// <summary>Teleports the role to the map, confirmed in its message box, and waits for the map's name.</summary>
-    protected static void Teleport(int mapCode)
+    /// <summary>The server moves the role to the map (its own teleport command) and the test waits for the map.</summary>
+    protected void Teleport(int mapCode)
     {
-        GameInstance.Game.SpriteTaskTransport(mapCode, 100, 200, 0);
+        Server.Push(1132, Global.Data.roleData.RoleID + ":" + mapCode + ":100:200");
+        WaitFor(() => Global.Data.roleData.MapCode == mapCode, ConfigSettings.GetMapNameByCode(mapCode));
+    }
+
+    /// <summary>Gus (VIP 2) takes the task of the NPC from the tracker's list, sets the road to the NPC by the task's
+    /// link and goes there by the teleport ring, confirmed; waits for the NPC's map.</summary>
+    protected static void GoToTaskNpc(string mapName, string npcName)
+    {
+        Input("click 指定");
+        WaitFor("接取：" + mapName + " " + npcName);
+        Input("click 接取：" + mapName + " " + npcName);
+        WaitFor(() => !ShowsPart("接取：" + mapName + " " + npcName), "the list without the task taken");
+        Input("click 自动");
+        WaitFor("交付：" + mapName + " " + npcName);
+        Input("click 交付：" + mapName + " " + npcName);
+        Input("click 传送戒指");
         Input("click 确定");
+        WaitFor(() => ConfigSettings.GetMapNameByCode(Global.Data.roleData.MapCode) == mapName, mapName);
+    }
+
+    /// <summary>The dungeon of 村长's 剧情副本, its hint confirmed: waits for the dungeon's map.</summary>
+    protected static void EnterDungeon()
+    {
+        Input("click 村长");
+        Input("click 剧情副本");
+        Input("select RepetitionPart 1 0");
+        Input("select FuBenTiShiPart 1 0");
+        WaitFor(() => Global.Data.roleData.MapCode == 10, "the dungeon");
+    }
+
+    /// <summary>The climbing tower's next floor from its menu: waits for the floor's map.</summary>
+    protected static void NextTrialFloor(int mapCode)
+    {
+        Input("click 爬塔");
+        Input("click 下一个试炼");
         WaitFor(() => Global.Data.roleData.MapCode == mapCode, ConfigSettings.GetMapNameByCode(mapCode));
     }
 

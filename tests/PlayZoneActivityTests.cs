@@ -27,8 +27,6 @@ public class PlayZoneActivityTests : GameTest
     public void Prison_first_world_and_the_ring_teleport()
     {
         EnterGame("gus", "Gus");
-        Input("click 牢房");
-        WaitForCommand("190 1005");
         Input("click 仙境");
         Assert.False(Shows("村长"));
         Input("select FirstWorldPart 0 0");
@@ -40,6 +38,8 @@ public class PlayZoneActivityTests : GameTest
         Teleport(25);
         Input("click 传送戒指");
         Assert.True(Shows("处于副本地图或者战场状态不允许使用传送戒指"));
+        Input("click 牢房");
+        WaitForCommand("190 1005");
     }
 
     [Fact]

@@ -50,17 +50,23 @@ public class TaskBoxTests : GameTest
     }
 
     [Fact]
-    public void Accepting_a_task_asks_its_source_npc_for_it_and_the_tracker_shows_it()
+    public void A_take_link_asks_its_source_npc_for_the_task_and_the_tracker_shows_it_with_its_navigation_hint()
     {
         EnterGame("gus", "Gus");
-        Zone.GameTaskBox.AutoAcceptTask(2002);
+        Input("click 指定");
         WaitFor("[悬赏]捕头悬赏");
-        Assert.Contains("141 1005:2130706535:2002", Server.Received);
+        Input("click 接取：仙踪林 捕头");
+        WaitFor(() => !ShowsPart("接取：仙踪林 捕头"), "the list without the task taken");
         Assert.True(ShowsPart("接受任务：捕头悬赏"));
+        Assert.Contains("141 1005:2130706535:2002", Server.Received);
+        Input("click 自动");
+        Assert.True(Shows("[悬赏]捕头悬赏"));
+        Assert.True(Shows("点击任务目标前往"));
 
-        Zone.GameTaskBox.AutoAcceptTask(2003);
+        Input("click 指定");
+        WaitFor(() => Server.Received.Count(r => r == "140 1005") == 2, "the list asked again");
         Input("wait 0.5");
-        Assert.DoesNotContain(Server.Received, r => r.Contains(":2003"));
+        Assert.False(Shows("[悬赏]捕头悬赏"));
     }
 
     [Fact]

@@ -1,5 +1,6 @@
 // Stand-in for the game server (the real server can't be had): speaks the client's packet format on loopback
-// and answers login, role list, enter game, teleport, dungeon, city, territory, new-step gift and tasks from a small world data file.
+// and answers login, role list, enter game, teleport, jail, entering and leaving a dungeon, the trial tower, the escort, dungeon,
+// city, territory, new-step gift and tasks from a small world data file and what each role did.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -21,6 +22,7 @@ namespace GameServer
         readonly List<TcpClient> clients = new List<TcpClient>();
         readonly XElement world;
         readonly int port;
+        readonly long startedMs = NowMs();
         TcpListener listener;
 
         /// <summary>Every command line printed, e.g. "1132 2:100:200:0:0". Lock it before reading.</summary>
@@ -123,6 +125,7 @@ namespace GameServer
                     Console.Out.Flush();
                     string[] fields = text.Split(':');
                     string reply = null;
+                    int replyCmd = cmd;
                     lock (users)
                     {
                         switch (cmd)
@@ -140,12 +143,19 @@ namespace GameServer
                                 if (chosen != null)
                                 {
                                     role["MapEnterTicks"] = NowMs().ToString();
+                                    // What runs on time (buffers, escort) started at the role's first login, or StartedSecs before it:
+                                    // its start stays with the role.
+                                    if (!role.ContainsKey("StartTicks"))
+                                    {
+                                        role["StartTicks"] = (NowMs() - long.Parse(Value(role, "StartedSecs", "0")) * 1000).ToString();
+                                    }
                                 }
                                 reply = chosen == null ? "-1" : Join(role, "RoleID", "RoleName", "Level", "Occupation", "MapCode", "PosX", "PosY", "PKPoints")
                                     + ":" + Value(role, "Buffers", "") + ":" + Value(role, "Skills", "") + ":" + Value(role, "NewStep", "")
                                     + ":" + Value(role, "YaBiao", "") + ":" + Value(role, "LifeV", "1")
                                     + ":" + Value(role, "Tasks", "none") + ":" + Value(role, "CompletedMainTaskID", "0")
-                                    + ":" + Value(role, "VIPLevel", "0") + ":" + Value(role, "CompType", "0") + ":" + Value(role, "Marriage", "");
+                                    + ":" + Value(role, "VIPLevel", "0") + ":" + Value(role, "CompType", "0") + ":" + Value(role, "Marriage", "")
+                                    + ":" + role["StartTicks"];
                                 break;
                             case 1132:
                                 if (role != null && fields.Length >= 3)
@@ -157,13 +167,67 @@ namespace GameServer
                                     reply = Join(role, "RoleID", "MapCode", "PosX", "PosY");
                                 }
                                 break;
+                            case 190:
+                                // The jail button: the role goes to the jail of the world file.
+                                reply = role == null ? null : MoveTo(role, world.Element("LaoFang"));
+                                break;
+                            case 350:
+                            case 519:
+                                // Entering a dungeon (alone, or the team's notice agreed to): the role goes to the map of its FuBen row,
+                                // its kills start at 0 and the place it left is kept for leaving; the answer is the enter-dungeon command.
+                                XElement entered = world.Elements("FuBen").FirstOrDefault(f => fields.Length > 1 && (string)f.Attribute("FuBenID") == fields[1]);
+                                if (role != null && entered != null)
+                                {
+                                    role["FuBenReturn"] = Join(role, "MapCode", "PosX", "PosY");
+                                    role["FuBenKilledNormal"] = role["FuBenKilledBoss"] = "0";
+                                    reply = MoveTo(role, entered);
+                                    replyCmd = 350;
+                                }
+                                break;
+                            case 351:
+                                // Leaving the dungeon: back to the place the role entered it from.
+                                if (role != null && role.ContainsKey("FuBenReturn"))
+                                {
+                                    string[] back = role["FuBenReturn"].Split(':');
+                                    role.Remove("FuBenReturn");
+                                    reply = MoveTo(role, back[0], back[1], back[2]);
+                                }
+                                break;
+                            case 370:
+                                // The trial tower's next floor: the PaTa row after the role's floor.
+                                int floor = int.Parse(role == null ? "0" : Value(role, "PaTaFloor", "0")) + 1;
+                                XElement pata = world.Elements("PaTa").FirstOrDefault(f => (int)f.Attribute("Floor") == floor);
+                                if (role != null && pata != null)
+                                {
+                                    role["PaTaFloor"] = floor.ToString();
+                                    reply = MoveTo(role, pata);
+                                }
+                                break;
+                            case 160:
+                                // Ending the escort: only once its goods were picked up; the answer is the role's escort, empty when ended.
+                                if (role != null && Value(role, "YaBiao", "").EndsWith(",1"))
+                                {
+                                    role.Remove("YaBiao");
+                                    reply = role["RoleID"] + ":";
+                                }
+                                break;
+                            case 161:
+                                // Picking up the escort's goods.
+                                if (role != null && Value(role, "YaBiao", "") != "")
+                                {
+                                    string[] yaBiao = role["YaBiao"].Split(',');
+                                    role["YaBiao"] = yaBiao[0] + "," + yaBiao[1] + ",1";
+                                    reply = role["RoleID"] + ":" + role["YaBiao"];
+                                }
+                                break;
                             case 470:
-                                // Dungeon begin info for the connection's role: start ticks = map entry, end ticks and kills 0.
+                                // Dungeon begin info for the connection's role: start ticks = map entry, end ticks 0, the kills since it entered.
                                 XElement fuBen = role == null ? null : world.Elements("FuBen").FirstOrDefault(f => (string)f.Attribute("MapCode") == Value(role, "MapCode", ""));
                                 if (fuBen != null)
                                 {
                                     reply = role["RoleID"] + ":" + (string)fuBen.Attribute("FuBenID") + ":" + Value(role, "MapEnterTicks", "0")
-                                        + ":0:0:" + (string)fuBen.Attribute("TotalNormal") + ":0:" + (string)fuBen.Attribute("TotalBoss");
+                                        + ":0:" + Value(role, "FuBenKilledNormal", "0") + ":" + (string)fuBen.Attribute("TotalNormal")
+                                        + ":" + Value(role, "FuBenKilledBoss", "0") + ":" + (string)fuBen.Attribute("TotalBoss");
                                 }
                                 break;
                             case 471:
@@ -184,9 +248,11 @@ namespace GameServer
                                 XElement lingDi = world.Element("LingDi");
                                 if (lingDi != null)
                                 {
+                                    // The war started StartedSecs before the server did and ends FightingEndSecs after.
                                     bool fighting = ((int?)lingDi.Attribute("FightingState") ?? 0) > 0;
-                                    long lingDiEnd = NowMs() + ((long?)lingDi.Attribute("FightingEndSecs") ?? 0) * 1000;
-                                    reply = (fighting ? (NowMs() - 60000) + ":" + lingDiEnd : "0:0") + ":" + (string)lingDi.Attribute("Names");
+                                    long lingDiStart = startedMs - ((long?)lingDi.Attribute("StartedSecs") ?? 0) * 1000;
+                                    long lingDiEnd = startedMs + ((long?)lingDi.Attribute("FightingEndSecs") ?? 0) * 1000;
+                                    reply = (fighting ? lingDiStart + ":" + lingDiEnd : "0:0") + ":" + (string)lingDi.Attribute("Names");
                                 }
                                 break;
                             case 490:
@@ -198,9 +264,12 @@ namespace GameServer
                                 }
                                 break;
                             case 140:
-                                // New-task list: the same ids for every role.
-                                XElement newTasks = world.Element("NewTasks");
-                                reply = newTasks == null ? null : (string)newTasks.Attribute("IDs");
+                                // New-task list: the role's NewTasks less the ones it took.
+                                if (role != null)
+                                {
+                                    string[] taken = Value(role, "Tasks", "").Split(';').Select(t => t.Split(',')[0]).ToArray();
+                                    reply = string.Join(",", Value(role, "NewTasks", "").Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).Where(t => !taken.Contains(t)));
+                                }
                                 break;
                             case 141:
                                 // Take a task (roleID:npcID:taskID): a new entry "taskID,val1,val2,focus" on the connection's role.
@@ -217,7 +286,7 @@ namespace GameServer
                     {
                         lock (client)
                         {
-                            Send(stream, cmd, reply);
+                            Send(stream, replyCmd, reply);
                         }
                     }
                 }
@@ -231,6 +300,21 @@ namespace GameServer
                 clients.Remove(client);
             }
             client.Close();
+        }
+
+        /// <summary>Moves the role to the row's MapCode, PosX and PosY; the answer is RoleID:MapCode:PosX:PosY, as a teleport's.</summary>
+        static string MoveTo(Dictionary<string, string> role, XElement place)
+        {
+            return place == null ? null : MoveTo(role, (string)place.Attribute("MapCode"), (string)place.Attribute("PosX"), (string)place.Attribute("PosY"));
+        }
+
+        static string MoveTo(Dictionary<string, string> role, string mapCode, string posX, string posY)
+        {
+            role["MapCode"] = mapCode;
+            role["PosX"] = posX;
+            role["PosY"] = posY;
+            role["MapEnterTicks"] = NowMs().ToString();
+            return Join(role, "RoleID", "MapCode", "PosX", "PosY");
         }
 
         List<Dictionary<string, string>> RolesOf(string userId)

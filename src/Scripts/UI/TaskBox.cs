@@ -216,7 +216,7 @@ public partial class TaskBox : UserControl
                                 int gotoType = -1;
                                 int gotoID = -1, gotoMapCode = -1;
                                 bool gotoObjIsNPC = Super.GetTaskSourceNPCID(taskDBItem, out gotoType, out gotoID, out gotoMapCode);
-                                string gotoFlag = StringUtil.substitute("SP{0}[{1},{2},{3},{4}]", gotoID, taskID, gotoMapCode, gotoType);
+                                string gotoFlag = StringUtil.substitute("SP{0}[{1},{2},{3},{4}]", gotoType, taskID, gotoID, gotoMapCode);
                                 item.TaskTarget1SetSpecialText(gotoName, new SolidColorBrush(ColorSL.FromArgb(255, 0, 255, 0)), true, gotoFlag);
                                 if (doingTaskFocus <= 0)
                                 {
@@ -392,7 +392,7 @@ public partial class TaskBox : UserControl
                 int gotoType = -1;
                 int gotoID = -1, gotoMapCode = -1;
                 bool gotoObjIsNPC = Super.GetTaskSourceNPCID(taskDBItem, out gotoType, out gotoID, out gotoMapCode);
-                string gotoFlag = StringUtil.substitute("SP{0}[{1},{2},{3},{4}]", gotoID, NextTaskID, gotoMapCode, gotoType);
+                string gotoFlag = StringUtil.substitute("SP{0}[{1},{2},{3},{4}]", gotoType, NextTaskID, gotoID, gotoMapCode);
                 item.TaskTarget1SetSpecialText(gotoName, new SolidColorBrush(ColorSL.FromArgb(255, 0, 255, 0)), true, gotoFlag);
                 item.TaskTarget1IconTag = gotoFlag;
             }
@@ -860,7 +860,7 @@ public partial class TaskBox : UserControl
                 int gotoType = -1;
                 int gotoID = -1, gotoMapCode = -1;
                 bool gotoObjIsNPC = Super.GetTaskSourceNPCID(taskDBItem, out gotoType, out gotoID, out gotoMapCode);
-                string gotoFlag = StringUtil.substitute("SP{0}[{1},{2},{3},{4}]", gotoID, taskID, gotoMapCode, gotoType);
+                string gotoFlag = StringUtil.substitute("SP{0}[{1},{2},{3},{4}]", gotoType, taskID, gotoID, gotoMapCode);
                 item.TaskTarget1SetSpecialText(gotoName, new SolidColorBrush(ColorSL.FromArgb(255, 0, 255, 0)), true, gotoFlag);
                 item.TaskTarget1IconTag = gotoFlag;
             }
@@ -1116,8 +1116,8 @@ public partial class TaskBox : UserControl
                         int gotoSourceID;
                         int gotoSourceMapCode = -1;
                         int endNPCChatID = -1;
-                        bool gotoObjIsNPC = Super.GetTaskTargetID(taskDBItem, 2, out gotoSourceType, out gotoType, out gotoID, out gotoMapCode, out gotoSourceID, false, out gotoSourceMapCode, out endNPCChatID);
-                        string gotoFlag = StringUtil.substitute("SP{0}[{1},{2},{3},{4}]", gotoID, taskData.DoingTaskID, gotoMapCode, gotoType);
+                        bool gotoObjIsNPC = Super.GetTaskTargetID(taskDBItem, 1, out gotoSourceType, out gotoType, out gotoID, out gotoMapCode, out gotoSourceID, false, out gotoSourceMapCode, out endNPCChatID);
+                        string gotoFlag = StringUtil.substitute("SP{0}[{1},{2},{3},{4}]", gotoType, taskData.DoingTaskID, gotoID, gotoMapCode);
                         item.TaskTarget1SetSpecialText(gotoName, new SolidColorBrush(ColorSL.FromArgb(255, 0, 255, 0)), true, gotoFlag);
                         if (item.TaskTarget1Text.IndexOf(gotoName) >= 0)
                         {
@@ -1187,7 +1187,7 @@ public partial class TaskBox : UserControl
                         int gotoSourceMapCode = -1;
                         int endNPCChatID = -1;
                         bool gotoObjIsNPC = Super.GetTaskTargetID(taskDBItem, 2, out gotoSourceType, out gotoType, out gotoID, out gotoMapCode, out gotoSourceID, false, out gotoSourceMapCode, out endNPCChatID);
-                        string gotoFlag = StringUtil.substitute("SP{0}[{1},{2},{3},{4}]", gotoID, taskData.DoingTaskID, gotoMapCode, gotoType);
+                        string gotoFlag = StringUtil.substitute("SP{0}[{1},{2},{3},{4}]", gotoType, taskData.DoingTaskID, gotoID, gotoMapCode);
                         item.TaskTarget2SetSpecialText(gotoName, new SolidColorBrush(ColorSL.FromArgb(255, 0, 255, 0)), true, gotoFlag);
                         if (item.TaskTarget2Text.IndexOf(gotoName) >= 0)
                         {

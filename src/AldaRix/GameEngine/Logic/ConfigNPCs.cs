@@ -20,6 +20,7 @@ namespace AldaRix.GameEngine.Logic
             return npc == null ? null : new NPCInfoVO
             {
                 ID = npcID, SName = Global.GetXElementAttributeStr(npc, "SName"), MapCode = Global.GetXElementAttributeInt(npc, "MapCode"),
+                PosX = Global.GetXElementAttributeInt(npc, "PosX"), PosY = Global.GetXElementAttributeInt(npc, "PosY"),
             };
         }
     }

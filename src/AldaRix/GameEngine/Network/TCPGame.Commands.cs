@@ -79,6 +79,7 @@ namespace AldaRix.GameEngine.Network
         CMD_SPR_LUOLANCHENGZHAN = 518,
         CMD_SPR_NOTIFYENTERFUBEN = 519,
         CMD_SPR_AGREEADDHUANGFEI = 520,
+        CMD_SPR_NOTIFYBATTLEKILLEDNUM = 530,
         CMD_SPR_COPYTEAM = 630,
         CMD_SPR_TELEPORT = 1132,
     }
@@ -459,11 +460,39 @@ namespace AldaRix.GameEngine.Network
                             State = GameStates.CLIENT_LOGON;
                         }
                         break;
+                    case TCPGameServerCmds.CMD_SPR_FORCETOLAOFANG:
+                    case TCPGameServerCmds.CMD_SPR_ENTERFUBEN:
+                    case TCPGameServerCmds.CMD_SPR_LEAVEFUBEN:
+                    case TCPGameServerCmds.CMD_SPR_PATANEXT:
                     case TCPGameServerCmds.CMD_SPR_TELEPORT:
                         Global.Data.roleData.MapCode = int.Parse(fields[1]);
                         Global.Data.roleData.PosX = int.Parse(fields[2]);
                         Global.Data.roleData.PosY = int.Parse(fields[3]);
                         PlayZone.GlobalPlayZone.RefreshRoleInfo();
+                        break;
+                    case TCPGameServerCmds.CMD_SPR_ENDYABIAO:
+                    case TCPGameServerCmds.CMD_SPR_TAKEYABIAOGOODS:
+                        // RoleID:YaBiaoID,State,TakeGoods (empty: the escort ended); it keeps its start.
+                        if (fields[1] == string.Empty)
+                            Global.Data.roleData.MyYaBiaoData = null;
+                        else if (Global.Data.roleData.MyYaBiaoData != null)
+                            Global.Data.roleData.MyYaBiaoData.TakeGoods = int.Parse(fields[1].Split(',')[2]);
+                        PlayZone.GlobalPlayZone.RefreshRoleInfo();
+                        PlayZone.GlobalPlayZone.RefreshTasks();
+                        break;
+                    case TCPGameServerCmds.CMD_SPR_NOTIFYENTERFUBEN:
+                        // The team's dungeon: FuBenID:FuBenSeqID, then 1 for the choice window.
+                        if (fields.Length > 2 && fields[2] == "1")
+                            PlayZone.GlobalPlayZone.ShowFuBenSelectWindow(int.Parse(fields[0]), int.Parse(fields[1]));
+                        else
+                            PlayZone.GlobalPlayZone.ShowFuBenEnterDialog(int.Parse(fields[0]), int.Parse(fields[1]));
+                        break;
+                    case TCPGameServerCmds.CMD_SPR_NOTIFYBATTLEKILLEDNUM:
+                        // The battle's kills: the role's side, the Sui's, the Tang's, then the role's kill streak.
+                        PlayZone.GlobalPlayZone.GameBattleBar.KillEnemiesNum = int.Parse(fields[0]);
+                        PlayZone.GlobalPlayZone.GameBattleBar.SuiEnemiesNum = int.Parse(fields[1]);
+                        PlayZone.GlobalPlayZone.GameBattleBar.TangEnemiesNum = int.Parse(fields[2]);
+                        PlayZone.GlobalPlayZone.GameLianzhan.Num = fields[3];
                         break;
                     case TCPGameServerCmds.CMD_SPR_GETFUBENBEGININFO:
                         Global.Data.FuBenBeginTicks = long.Parse(fields[2]);
@@ -513,12 +542,13 @@ namespace AldaRix.GameEngine.Network
         /// <summary>
         /// The role of the enter-game answer: RoleID:RoleName:Level:Occupation:MapCode:PosX:PosY:PKPoint, then its
         /// buffers (BufferID,BufferSecs,BufferVal;...), skills (ID,...), new-role step, escort (YaBiaoID,State,TakeGoods),
-        /// life, tasks (TaskID,Val1,Val2,Focus;... or "none": no task data), last main task, VIP level, camp and marriage (its type; empty: none). What runs on time
-        /// starts now.
+        /// life, tasks (TaskID,Val1,Val2,Focus;... or "none": no task data), last main task, VIP level, camp, marriage (its type; empty: none)
+        /// and the ticks of the role's first login, when its buffers and escort started.
         /// </summary>
         private static RoleData ParseRoleData(string[] fields)
         {
             long now = Global.GetCorrectLocalTime();
+            long started = fields.Length >= 19 ? long.Parse(fields[18]) : now;
             RoleData role = new RoleData
             {
                 RoleID = int.Parse(fields[0]), RoleName = fields[1], Level = int.Parse(fields[2]), Occupation = int.Parse(fields[3]),
@@ -528,7 +558,7 @@ namespace AldaRix.GameEngine.Network
             foreach (string buffer in fields[8].Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries))
             {
                 int[] b = buffer.Split(',').Select(int.Parse).ToArray();
-                role.BufferDataList.Add(new BufferData { BufferID = b[0], BufferSecs = b[1], BufferVal = b[2], StartTime = now });
+                role.BufferDataList.Add(new BufferData { BufferID = b[0], BufferSecs = b[1], BufferVal = b[2], StartTime = started });
             }
             foreach (string skill in fields[9].Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
                 role.SkillDataList.Add(new SkillData { SkillID = int.Parse(skill) });
@@ -550,7 +580,7 @@ namespace AldaRix.GameEngine.Network
             if (fields[11] != string.Empty)
             {
                 int[] y = fields[11].Split(',').Select(int.Parse).ToArray();
-                role.MyYaBiaoData = new YaBiaoData { YaBiaoID = y[0], State = y[1], TakeGoods = y[2], StartTime = now };
+                role.MyYaBiaoData = new YaBiaoData { YaBiaoID = y[0], State = y[1], TakeGoods = y[2], StartTime = started };
             }
             return role;
         }
