@@ -1,6 +1,5 @@
 using System.Linq;
 using AldaRix.GameEngine.Logic;
-using AldaRix.GameEngine.Network;
 using AldaRix.GameEngine.SilverLight;
 using AldaRix.GameFramework.Logic;
 using Server.Data;
@@ -149,12 +148,10 @@ public partial class PlayZone
             ShowRepetitionWindow(0, false, ActivityCategorys.JuQingFuBen, -1);
     }
 
-    /// <summary>The escort bar: its end asked for (ID 1) goes to the server; its time out (ID 2) shows it again as run out.</summary>
+    /// <summary>The escort bar's time out (ID 2): it shows again as run out, its icon leading back to the escort's NPC.</summary>
     private void OnYaBiaoBarSelected(object sender, DPSelectedItemEventArgs e)
     {
-        if (e.ID == 1)
-            GameInstance.Game.SpriteEndYaBiao();
-        else if (e.ID == 2)
+        if (e.ID == 2)
         {
             GameYaBiaoBar.Show();
             GameTaskBox.RefreshTasks();

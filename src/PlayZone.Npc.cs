@@ -136,6 +136,7 @@ public partial class PlayZone
         ClosePartWindow<RepetitionPart>();
         ShowFuBenTiShiPartWindow(e.ID);
     }
+
     public void ShowYabiaoWindow() { ShowPart<YabiaoPart>("押镖", HandleYabiaoSelected); }
     public void ShowShiLianTaWindow() { ShowPart<ShiLianTaPart>("试炼塔", HandleShiLianTaItemSelected); }
     public void ShowPortableBagWindow(bool fromNpc, bool sale)

@@ -158,10 +158,13 @@ public class BarTests : GameTest
         Assert.True(ShowsPart("炎黄联军消灭0个敌人"));
         Assert.False(Zone.GameLianzhan.Visibility);
 
-        Server.Push(530, "3:1:2:5");
+        Server.Push(530, "3:1:2:5:2");
         WaitFor("炎黄联军消灭3个敌人");
         Assert.True(ShowsPart("隋消灭1个三级士兵"));
+        Assert.Equal("5", Zone.GameLianzhan.Num);
         Assert.True(Zone.GameLianzhan.Visibility);
+        Input("wait 4");
+        Assert.False(Zone.GameLianzhan.Visibility);
     }
 
     [Fact]

@@ -488,10 +488,11 @@ namespace AldaRix.GameEngine.Network
                             PlayZone.GlobalPlayZone.ShowFuBenEnterDialog(int.Parse(fields[0]), int.Parse(fields[1]));
                         break;
                     case TCPGameServerCmds.CMD_SPR_NOTIFYBATTLEKILLEDNUM:
-                        // The battle's kills: the role's side, the Sui's, the Tang's, then the role's kill streak.
+                        // The battle's kills: the role's side, the Sui's, the Tang's, then the role's kill streak and the seconds it lasts.
                         PlayZone.GlobalPlayZone.GameBattleBar.KillEnemiesNum = int.Parse(fields[0]);
                         PlayZone.GlobalPlayZone.GameBattleBar.SuiEnemiesNum = int.Parse(fields[1]);
                         PlayZone.GlobalPlayZone.GameBattleBar.TangEnemiesNum = int.Parse(fields[2]);
+                        PlayZone.GlobalPlayZone.GameLianzhan.IntervalSecond = int.Parse(fields[4]);
                         PlayZone.GlobalPlayZone.GameLianzhan.Num = fields[3];
                         break;
                     case TCPGameServerCmds.CMD_SPR_GETFUBENBEGININFO:
