@@ -325,7 +325,7 @@ public class PlayZoneWindowTests : GameTest
         EnterGame();
         Input("click 矿石");
         Input("select CaiJiBar 0 1");
-        WaitForCommand("360 1001:105");
+        WaitForCommand("360 1001:110");
         Input("select CaiJiBar 1 1");
         Assert.True(Shows("矿石已采集。"));
         Input("click 矿石");
