@@ -172,7 +172,20 @@ public class WorldNavigationPart : SelectablePart { }
 public class FeedbackPart : SelectablePart { }
 public class SetSecondPasswordPart : SelectablePart { }
 public class SecondPasswordOptionsPart : SelectablePart { }
-public class OtherAttributePart : SelectablePart { }
+/// <summary>Another role's attributes as lines: its name opens the menu of what to do with the role.</summary>
+public class OtherAttributePart : SelectablePart
+{
+    public void ShowRole(Server.Data.RoleData role)
+    {
+        TextBlock name = new TextBlock { Name = "OtherRoleName", Text = role.RoleName };
+        name.MouseLeftButtonUp = (s, e) => PlayZone.GlobalPlayZone.ShowOtherRolePopupMenu();
+        Container.Children.Add(name);
+        Container.Children.Add(new TextBlock { Text = Global.GetLang("等级") + " " + role.Level });
+        TextBlock reborn = new TextBlock { Name = "OtherRebornAttribute", Text = Global.GetLang("轮回属性") };
+        reborn.MouseLeftButtonUp = (s, e) => PlayZone.GlobalPlayZone.ShowOtherRebornAttributeWindow();
+        Container.Children.Add(reborn);
+    }
+}
 
 /// <summary>The VIP window's part: destroyed with its window.</summary>
 public class VIPPart : SelectablePart
@@ -312,10 +325,22 @@ public class SaveGetMoneyPart : SelectablePart
     }
 }
 
-/// <summary>The team requests: closing refuses those not answered.</summary>
+/// <summary>The team requests, a line each: closing refuses those not answered; a choice's Tag, the role's name, picks its request.</summary>
 public class Team_Part_Request : SelectablePart
 {
     public System.Collections.Generic.List<TeamUIItem> Requests = new System.Collections.Generic.List<TeamUIItem>();
+
+    public void AddRequest(TeamUIItem request)
+    {
+        Requests.Add(request);
+        Container.Children.Add(new TextBlock { Text = request.OtherRoleName });
+    }
+
+    public DPSelectedItemEventArgs Pick(DPSelectedItemEventArgs e)
+    {
+        e.Tag = Requests.Find(r => r.OtherRoleName == e.Tag as string) ?? e.Tag;
+        return e;
+    }
 
     public void RefuseAllRequest()
     {
@@ -403,7 +428,23 @@ public class SubForgePart : WorkingPart { }
 public class EnhancePart : WorkingPart { }
 public class TianShengXiLianPart : WorkingPart { }
 public class ZhuangBeiChuanChengPart : WorkingPart { }
-public class Family_Part_Request : SelectablePart { }
+/// <summary>The family requests and invitations, a line each: a choice's Tag, the role's name, picks its request.</summary>
+public class Family_Part_Request : SelectablePart
+{
+    public List<BangHuiUIItem> Requests = new List<BangHuiUIItem>();
+
+    public void AddRequest(BangHuiUIItem request)
+    {
+        Requests.Add(request);
+        Container.Children.Add(new TextBlock { Text = request.OtherRoleName + " " + request.BHName });
+    }
+
+    public DPSelectedItemEventArgs Pick(DPSelectedItemEventArgs e)
+    {
+        e.Tag = Requests.Find(r => r.OtherRoleName == e.Tag as string) ?? e.Tag;
+        return e;
+    }
+}
 
 /// <summary>A goods pack on the ground: its ID.</summary>
 public class GetThingPart : SelectablePart

@@ -107,6 +107,14 @@ public class ParcelPart : SelectablePart
 {
     public new AldaRix.GameFramework.Logic.DPSelectedItemBoolEventHandler DPSelectedItem;
 
+    /// <summary>The bag's recycle button opens the recycle window.</summary>
+    public ParcelPart()
+    {
+        AldaRix.GameEngine.SilverLight.TextBlock huishou = new AldaRix.GameEngine.SilverLight.TextBlock { Name = "Huishou", Text = AldaRix.GameEngine.Logic.Global.GetLang("回收") };
+        huishou.MouseLeftButtonUp = (s, e) => PlayZone.GlobalPlayZone.ShowRecyclePart();
+        Container.Children.Add(huishou);
+    }
+
     public void Huishou(bool all)
     {
         AldaRix.GameEngine.Network.GameInstance.Game.SpriteHuishou(all ? 1 : 0);
@@ -259,6 +267,9 @@ public class ChatBox : SelectablePart
     {
         ChatTextBox = new AldaRix.GameEngine.SilverLight.TextBox { Name = "ChatTextBox" };
         Container.Children.Add(ChatTextBox);
+        AldaRix.GameEngine.SilverLight.TextBlock channel = new AldaRix.GameEngine.SilverLight.TextBlock { Name = "ChatChannel", Text = AldaRix.GameEngine.Logic.Global.GetLang("频道") };
+        channel.MouseLeftButtonUp = (s, e) => PlayZone.GlobalPlayZone.ShowChatChannelMenu();
+        Container.Children.Add(channel);
     }
 
     public void ShowInputBox(string text, bool focus)
@@ -274,9 +285,13 @@ public class ChatBox : SelectablePart
         SendMode = mode;
     }
 
+    /// <summary>The private chat's role, a line whose click opens the menu of what to do with the role.</summary>
     public void OpenPrivateChat(string roleName)
     {
         PrivateChatRoleName = roleName;
+        AldaRix.GameEngine.SilverLight.TextBlock role = new AldaRix.GameEngine.SilverLight.TextBlock { Name = "PrivateChatRole", Text = roleName };
+        role.MouseLeftButtonUp = (s, e) => PlayZone.GlobalPlayZone.ShowFormatedRoleMenu(roleName);
+        Container.Children.Add(role);
     }
 }
 public class GongnengIconPart : SelectablePart { }

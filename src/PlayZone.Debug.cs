@@ -214,19 +214,6 @@ public partial class PlayZone
         Super.ShowDialogBox(Root, huangDiRoleName + Global.GetLang("选你为皇妃"), new[] { Global.GetLang("同意"), Global.GetLang("拒绝") }, h.OnAddHuangFeiConfirmed, false);
     }
 
-    /// <summary>The server changed one of the role's goods: the bag's goods of that ID, if the role has it.</summary>
-    public GoodsData FindModGoods(SCModGoods modGoods)
-    {
-        return Global.Data.roleData.GoodsDataList.Find(new GoodsMatcher { ModGoods = modGoods }.MatchesGoods);
-    }
-
-    /// <summary>A window of the part that closes on its choice.</summary>
-    public void ShowClosingWindow(string title)
-    {
-        WindowCloser closer = new WindowCloser { Zone = this };
-        NewPart<SelectablePart>(ref closer.window, title, closer.OnWindowClosed, null);
-    }
-
     public void ShowLuolanchengzhanResultWindow(EventHandler shown)
     {
         m_LuolanchengzhanResultPart = ShowPart<LuolanchengzhanResultPart>("落岚城战结果", OnLuolanResultClosed);

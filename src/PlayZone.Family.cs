@@ -43,13 +43,16 @@ public partial class PlayZone
     public void CloseWorldNavigationWindow() { ClosePartWindow<WorldNavigationPart>(); }
     public void ShowPlayerTradingWindow() { ShowPart<PlayerTradingPart>("交易", HandlePlayerTradingItemSelected); }
     public void ClosePlayerTradingWindow() { ClosePartWindow<PlayerTradingPart>(); }
-    public void ShowMallDialog() { ShowPart<MallDialogPart>("商城", HandleMallDialogItemSelected); }
-    public void ShowMallPopup() { ShowPart<MallPopupPart>("商城", HandleMallPopupItemSelected); }
     public void CloseMallWindow() { ClosePartWindow<MallPart>(); ClosePartWindow<MallDialogPart>(); ClosePartWindow<MallPopupPart>(); }
     public void CloseEmailWindow() { Close(ref EmailWindow); emailPart = null; }
     public void ShowXingYunExchangeWindow() { ShowPart<XingYunExchangePart>("星运兑换", HandleXingYunExchangeItemSelected); }
     public void ShowXingYunZhiDuiHuanWindow() { ShowPart<XingYunZhiDuiHuanPart>("星运之兑换", null); }
-    public void ShowBaokuDaJiangWindow() { NewPart<SelectablePart>(ref BaokuDaJiangWindow, "宝库大奖", HandleBaokuDaJiangItemSelected, null); }
+    /// <summary>The treasury's grand prize: its choice closes it (NotifyClose) and opens the treasury.</summary>
+    public void ShowBaokuDaJiangWindow()
+    {
+        NewPart<SelectablePart>(ref BaokuDaJiangWindow, "宝库大奖", HandleBaokuDaJiangItemSelected, null);
+        BaokuDaJiangWindow.ChildWindowClose += (s, e) => { Close(ref BaokuDaJiangWindow); return true; };
+    }
     public void ShowOpenYangGongHintWindow() { ShowPart<OpenYangGongHintPart>("开启宝库", null); }
     public void CloseLianluWindow() { ClosePartWindow<LianluPart>(); }
 
@@ -63,11 +66,12 @@ public partial class PlayZone
     public void ShowFamilyHuangChengWindow(bool fromMenu) { ShowPart<FamilyHuangChengPart>("皇城", null); }
     public void OpenShenDianWindow() { ShowPart<ShenDianPart>("神殿", null); }
 
-    /// <summary>The requests to join the family, or its invitations: agreeing or refusing goes to the server.</summary>
-    public void ShowFamilyRequestWindow()
+    /// <summary>The requests to join the family, or its invitations (the server's): agreeing or refusing goes to the server.</summary>
+    public void ShowFamilyRequestWindow(BangHuiUIItem request)
     {
         if (familyRequestWindow == null)
-            family_Part_Request = NewPart<Family_Part_Request>(ref familyRequestWindow, "家族申请", HandleBangHuiRequestItemSelected, null);
+            family_Part_Request = NewPart<Family_Part_Request>(ref familyRequestWindow, "家族申请", (s, e) => HandleBangHuiRequestItemSelected(s, family_Part_Request.Pick(e)), null);
+        family_Part_Request.AddRequest(request);
     }
 
     public void ClosePortableBagWindow() { ClosePartWindow<PortableBagPart>(); PortableBagWindow = null; }

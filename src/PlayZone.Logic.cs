@@ -21,7 +21,13 @@ public partial class PlayZone
     private NoTitleWindow AutoFightingNoDrugDialogBoxWindow;
     private bool IsMeditateMsgBoxShowing;
 
-    private static readonly string[] FunctionMenu = { "0:0:邮件", "1:0:自动挂机", "2:0:世界导航", "3:0:异常", "4:0:分享", "5:0:视频", "6:0:互动", "7:0:Google" };
+    private static readonly string[] FunctionMenu =
+    {
+        "0:0:邮件", "1:0:自动挂机", "2:0:世界导航", "3:0:异常", "4:0:分享", "5:0:视频", "6:0:互动", "7:0:Google",
+        "100:0:膜拜", "101:0:VIP", "102:0:军团任务", "103:0:幸运抽奖", "104:0:荣耀殿堂", "105:0:跨服掠夺", "106:0:掠夺服务器", "107:0:掠夺竞标",
+        "108:0:服务器信息", "109:0:视频预览", "110:0:规则", "111:0:觉醒商店", "112:0:选择出战", "113:0:掠夺次数", "114:0:势力", "115:0:要塞",
+        "116:0:天使神殿", "117:0:积分回收", "118:0:组队设置", "119:0:提炼", "120:0:星运兑换", "121:0:宝库大奖", "122:0:家族",
+    };
     private static readonly string[] ShortcutMenu = { "1:0:商城", "2:0:随身仓库", "3:0:市场", "6:0:一键回收", "10:0:回收装备", "11:0:回收宠物", "12:0:砸蛋仓库" };
 
     private void InitLogicParts()
@@ -32,7 +38,7 @@ public partial class PlayZone
         MainQuickBar = U3DUtils.NEW<QuickBar>();
         MainQuickBar.DPSelectedItem = OnSkillItemSelected;
         BottomMenu.Add(MainQuickBar);
-        AddMenuButton("功能菜单", () => ShowMenu("功能菜单", FunctionMenu, OnFunctionMenuItemSelected));
+        AddMenuButton("功能菜单", () => ShowMenu("功能菜单", FunctionMenu, OnFunctionMenuWindowSelected));
         AddMenuButton("快捷", () => ShowMenu("快捷", ShortcutMenu, (s, e) => OnShortcutMenuItemSelected(s, e)));
         AddMenuButton("功能图标", () => ShowGongnengIconWindow(null));
         StartCoroutine(TimeSynTime());
@@ -41,6 +47,38 @@ public partial class PlayZone
         RoleNameText.MouseLeftButtonUp = (s, e) => ShowLeaderPopupMenu();
     }
 
+
+    /// <summary>The function menu: the windows no seed line opens (IDs from 100) open here under their titles, the rest go to the seed's handler.</summary>
+    private void OnFunctionMenuWindowSelected(object s, DPSelectedItemEventArgs e)
+    {
+        switch (e.ID)
+        {
+            case 100: ShowNPCMobaiWindow(); break;
+            case 101: ShowVIPWindow(); break;
+            case 102: ShowArmyGroupRenWuPart(); break;
+            case 103: ShowXingyunChoujiangWindow(); break;
+            case 104: ShowZhanMengLianSaiGloryhallWindow(); break;
+            case 105: ShowKuaFuPlunderPart(); break;
+            case 106: ShowKuaFuPlunderSeverListPart(); break;
+            case 107: ShowKuaFuPlunderBiddingPart(); break;
+            case 108: ShowKuaFuPlunderServerInFPart(); break;
+            case 109: ShowActivityCommonShiPinPreviewPart(); break;
+            case 110: ShowChangeableRuleWindow(); break;
+            case 111: ShowJueXingShopWindow(); break;
+            case 112: ShowKuaFuPlunderChoseFightWindow(); break;
+            case 113: ShowKuaFuPlunderActionNumberWindow(); break;
+            case 114: ShowShiLiSelectPart(); break;
+            case 115: ShowFortressPart(); break;
+            case 116: OnAngelTempleClicked(this, null); break;
+            case 117: ShowJiFenHuiShouWindow(); break;
+            case 118: ShowTeamOptionWindow(); break;
+            case 119: ShowTiLianWindow(); break;
+            case 120: ShowXingYunExchangeWindow(); break;
+            case 121: ShowBaokuDaJiangWindow(); break;
+            case 122: ShowFamilyWindow(0, true); break;
+            default: OnFunctionMenuItemSelected(s, e); break;
+        }
+    }
 
     public void ShowGoogleWindow() { m_GooglePart = NewPart<GooglePart>(ref m_GoogleWindow, "Google", OnGoogleSelected, null); }
     public void ShowNPCMobaiWindow() { ShowPart<NPCDialogMobaiPart>("膜拜", OnNpcMobaiWindowSelected); }
@@ -100,7 +138,7 @@ public partial class PlayZone
     public void ShowOtherAttributeWindow(Server.Data.RoleData role)
     {
         Global.Data.OtherRoleData = role;
-        ShowPart<OtherAttributePart>(role.RoleName, (s, e) => OnOtherAttributeItemSelected(s, e));
+        ShowPart<OtherAttributePart>(role.RoleName, (s, e) => OnOtherAttributeItemSelected(s, e)).ShowRole(role);
     }
 
     public void CloseOtherAttributeWindow() { ClosePartWindow<OtherAttributePart>(); }

@@ -80,12 +80,12 @@ public partial class PlayZone
     public void CloseTeamWindow() { ClosePartWindow<TeamPart>(); }
     public void ShowTeamOptionWindow() { ShowPart<TeamOptionPart>("组队设置", HandleTeamOptionSelected); }
 
-    /// <summary>The requests to join the role's team: closing refuses the rest.</summary>
+    /// <summary>The requests to join the role's team, or its invitations (the server's): closing refuses the rest.</summary>
     public void ShowTeamRequestWindow(TeamUIItem request)
     {
         if (teamRequestWindow == null)
-            team_Part_Request = NewPart<Team_Part_Request>(ref teamRequestWindow, "组队申请", HandleTeamRequestItemSelected, HandleTeamRequestClosed);
-        team_Part_Request.Requests.Add(request);
+            team_Part_Request = NewPart<Team_Part_Request>(ref teamRequestWindow, "组队申请", (s, e) => HandleTeamRequestItemSelected(s, team_Part_Request.Pick(e)), HandleTeamRequestClosed);
+        team_Part_Request.AddRequest(request);
     }
 
     public void ShowBattleHintWindow() { ShowPart<BattleHintPart>("战场", HandleBattleConfirmSelected); }
@@ -98,7 +98,11 @@ public partial class PlayZone
     public void CloseTiLianWindow() { Close(ref tiLianWindow); tiLianPart = null; }
     public void CloseMuDuiHuanWindow() { ClosePartWindow<MUDuiHuanPart>(); }
     public void CloseJingLingZhaoHuanWindow() { ClosePartWindow<JingLingZhaoHuanPart>(); jingLingZhaoHuanPart = null; }
-    public void ShowChengJiuAwardWindow() { ShowPart<ChengJiuAwardPart>("成就奖励", HandleChengJiuAwardSelected); }
+    /// <summary>An achievement reached (the server's): its award is fetched with the achievement's ID.</summary>
+    public void ShowChengJiuAwardWindow(int chengJiuID)
+    {
+        ShowPart<ChengJiuAwardPart>("成就奖励", HandleChengJiuAwardSelected).Container.Children.Add(new TextBlock { Text = Global.GetLang("成就") + " " + chengJiuID });
+    }
 
     /// <summary>The achievements' hint on the bottom bar goes once the award is fetched.</summary>
     public void OnRemoveChengJiuURLImg() { ChengJiuIcon.EnableHint = false; }

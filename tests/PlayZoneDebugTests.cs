@@ -43,20 +43,35 @@ public class PlayZoneDebugTests : GameTest
     }
 
     [Fact]
-    public void Exchange_dungeon_entry_and_concubine_answers_go_to_the_server()
+    public void Another_roles_exchange_request_agreed_opens_the_trade()
     {
         EnterGame();
-        Zone.ShowExchangeConfirm(1002, "Bob", 7);
+        Server.Push(212, "1002:Bob:1:7");
+        WaitFor("Bob请求与你交易");
         Input("click 确定");
         WaitForCommand("212 1001:1002:3:7");
         Assert.Equal(7, Global.Data.ExchangeID);
+        WaitFor(() => Object.FindObjectOfType<PlayerTradingPart>() != null, "交易");
+        Input("select PlayerTradingPart 1 -1");
+        Assert.Null(Object.FindObjectOfType<PlayerTradingPart>());
+    }
+
+    [Fact]
+    public void Dungeon_entry_answers_go_to_the_server()
+    {
+        EnterGame();
         Zone.ShowFuBenEnterDialog(9, 3);
         Input("click 进入");
         WaitForCommand("519 1001:9:3");
-        Zone.ShowHuangFeiDialog(1002, "Bob", 5);
+    }
+
+    [Fact]
+    public void The_emperors_choice_of_concubine_is_refused()
+    {
+        EnterGame();
+        Server.Push(701, "1002:Bob:5");
+        WaitFor("Bob选你为皇妃");
         Input("click 拒绝");
         WaitForCommand("520 1001:1002:Bob:5:0");
-        Global.Data.roleData.GoodsDataList.Add(new GoodsData { Id = 4, GoodsID = 1200 });
-        Assert.Equal(1200, Zone.FindModGoods(new SCModGoods { ID = 4 }).GoodsID);
     }
 }

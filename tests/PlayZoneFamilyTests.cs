@@ -5,7 +5,7 @@ using Xunit;
 public class PlayZoneFamilyTests : GameTest
 {
     [Fact]
-    public void Friends_forge_email_goods_pack_family_bag_and_mall()
+    public void Friends_forge_and_bag()
     {
         EnterGame();
         Input("click 好友");
@@ -19,25 +19,61 @@ public class PlayZoneFamilyTests : GameTest
         UnityEngine.Object.FindObjectOfType<ForgePart>().Forging = false;
         Input("click CloseButton");
         Assert.Null(UnityEngine.Object.FindObjectOfType<ForgePart>());
-        Zone.ShowGetThingWindow(7);
+        Input("click 快捷");
+        Input("click 随身仓库");
+        Input("select PortableBagPart -3 0");
+        Assert.True(Shows("重生仓库") && !Shows("随身仓库"));
+    }
+
+    [Fact]
+    public void A_goods_pack_for_the_role_is_taken_or_left()
+    {
+        EnterGame();
+        Server.Push(703, "7");
+        WaitFor("拾取");
         Input("select GetThingPart 0 0");
         WaitForCommand("513 1001:7:-1");
         Input("select GetThingPart 1 0");
         WaitForCommand("512 1001:7:0");
         Assert.False(Shows("拾取"));
-        Zone.ShowFamilyWindow(0, false);
+    }
+
+    [Fact]
+    public void The_family_window_leads_to_its_list_and_the_list_back_to_a_family()
+    {
+        EnterGame();
+        Input("click 功能菜单");
+        Input("click 家族");
         Input("select FamilyPart 0 0");
-        Assert.False(Shows("家族"));
+        Assert.True(Shows("家族列表") && !Shows("家族"));
+        Input("select FamilyListPart 0 3");
+        Assert.True(Shows("家族") && !Shows("家族列表"));
+        Input("select FamilyPart 0 0");
         Input("select FamilyListPart 1 0");
         Assert.True(Shows("军团") && !Shows("家族列表"));
-        Zone.ShowFamilyRequestWindow();
-        Choose<Family_Part_Request>(new DPSelectedItemEventArgs { IDType = 1, Tag = new BangHuiUIItem { BangHuiCmd = 1, BHID = 3, OtherRoleID = 1002, OtherRoleName = "Bob" } });
+    }
+
+    [Fact]
+    public void A_request_to_join_the_family_is_agreed()
+    {
+        EnterGame();
+        Server.Push(700, "1:3:龙腾:1002:Bob");
+        WaitFor("Bob 龙腾");
+        Input("select Family_Part_Request 0 1 Tag=Bob");
         WaitForCommand("514 1001:3:1002:Bob:0");
-        Zone.ShowPortableBagWindow(false, false);
-        Input("select PortableBagPart -3 0");
-        Assert.True(Shows("重生仓库") && !Shows("随身仓库"));
-        Zone.ShowMallDialog();
-        Input("select MallDialogPart 1 0");
-        Assert.True(Shows("充值") && !Shows("商城"));
+    }
+
+    [Fact]
+    public void The_function_menu_opens_the_star_exchange_and_the_treasury_prize()
+    {
+        EnterGame();
+        Input("click 功能菜单");
+        Input("click 星运兑换");
+        Input("select XingYunExchangePart 0 1");
+        Assert.True(Shows("星运之兑换"));
+        Input("click 功能菜单");
+        Input("click 宝库大奖");
+        Input("select SelectablePart 1 0");
+        Assert.False(Shows("宝库大奖"));
     }
 }

@@ -24,7 +24,7 @@ public class PlayZoneLogicTests : GameTest
     }
 
     [Fact]
-    public void Function_and_shortcut_menus_team_meditation_and_no_drug_auto_fight()
+    public void Function_and_shortcut_menus_and_team()
     {
         EnterGame("gus", "Gus");
         Input("click 功能菜单");
@@ -35,17 +35,47 @@ public class PlayZoneLogicTests : GameTest
         Assert.True(Shows("一键回收功能尚未开启，请等下个版本"));
         Input("select TeamGroupBox 0 10");
         Assert.True(Shows("组队"));
-        Zone.ShowMeditateMsgBox();
-        Input("click 停止冥想");
-        WaitForCommand("210 1005:0");
-        Input("click 挂机");
-        Zone.ShowAutoFightNoDrugDialog();
-        Input("click 取消挂机");
-        Assert.False(Zone.AutoPlaying);
-        Assert.True(Shows("自动挂机取消,请尽快补充自动药品"));
         Teleport(25);
         Input("select TeamGroupBox 0 10");
         Assert.True(Shows("势力争霸进行中，无法操作"));
+    }
+
+    [Fact]
+    public void The_server_puts_the_role_into_meditation_and_the_player_stops_it()
+    {
+        EnterGame();
+        Server.Push(210, "1");
+        WaitFor("停止冥想");
+        Input("click 停止冥想");
+        WaitForCommand("210 1001:0");
+        Assert.Equal(0, Global.Data.MeditateState);
+    }
+
+    [Fact]
+    public void Out_of_drugs_the_player_cancels_the_auto_fight()
+    {
+        EnterGame();
+        Input("click 挂机");
+        Server.Push(702, "");
+        WaitFor("取消挂机");
+        Input("click 取消挂机");
+        Assert.False(Zone.AutoPlaying);
+        Assert.True(Shows("自动挂机取消,请尽快补充自动药品"));
+    }
+
+    [Fact]
+    public void The_function_menu_opens_the_worship_and_vip_windows()
+    {
+        EnterGame();
+        Input("click 功能菜单");
+        Input("click 膜拜");
+        Input("select NPCDialogMobaiPart 0 -10");
+        Assert.Null(Object.FindObjectOfType<NPCDialogMobaiPart>());
+        Input("click 功能菜单");
+        Input("click VIP");
+        Assert.NotNull(Object.FindObjectOfType<VIPPart>());
+        Input("click CloseButton");
+        Assert.Null(Object.FindObjectOfType<VIPPart>());
     }
 
     [Fact]
@@ -66,27 +96,73 @@ public class PlayZoneLogicTests : GameTest
     }
 
     [Fact]
-    public void Chat_emotions_top_list_icons_and_other_roles_send_what_they_say()
+    public void Chat_emotions_and_a_private_chat_go_into_the_chat_box()
     {
         EnterGame();
-        Zone.ShowGameChatBoxWindow(0, "");
+        Input("click 快捷菜单");
+        Input("click 聊天");
         Input("select ChatBox 1 0");
-        Choose<ChatEmotionContainerPart>(new DPSelectedItemEventArgs { ID = 1, Data = ":)" });
+        Input("select ChatEmotionContainerPart 1 0 Data=:)");
         Assert.True(Shows(":)"));
-        Choose<ChatEmotionContainerPart>(new DPSelectedItemEventArgs { ID = 3, Title = "Bob" });
+        Input("select ChatEmotionContainerPart 3 0 Title=Bob");
         Assert.True(ShowsPart("/w Bob") && !Shows("表情"));
-        Zone.ShowTopListPartWindow();
+    }
+
+    [Fact]
+    public void The_chat_box_channel_menu_sets_the_channel_and_its_role_menu_asks_for_a_friend()
+    {
+        EnterGame();
+        Input("click 快捷菜单");
+        Input("click 聊天");
+        Input("click ChatChannel");
+        Input("click 世界");
+        Assert.Equal(1, Object.FindObjectOfType<ChatBox>().SendMode);
+        Input("select ChatBox 1 0");
+        Input("select ChatEmotionContainerPart 3 0 Title=Bob");
+        Input("click PrivateChatRole");
+        Input("click 加为好友");
+        WaitForCommand("213 1001:-1:Bob:0");
+    }
+
+    [Fact]
+    public void The_top_list_shows_another_roles_attributes_and_its_choices_go_to_the_server()
+    {
+        EnterGame();
+        Input("click 角色菜单");
+        Input("click 角色排行");
         Input("select TopListPart 1 1002");
         WaitForCommand("211 1001:1002");
+        WaitFor("等级 5");
+        Input("select OtherAttributePart 3 0 Type=0 Tag=Bob");
+        WaitForCommand("213 1001:-1:Bob:0");
+        Input("select OtherAttributePart 5 0 Tag=Bob GetThingOpt=1");
+        WaitForCommand("214 1001:1:1:0");
+        WaitForCommand("215 1001:Bob:1");
+    }
+
+    [Fact]
+    public void Another_roles_name_and_reborn_attributes_lead_to_a_private_chat()
+    {
+        EnterGame();
+        Input("click 角色菜单");
+        Input("click 角色排行");
+        Input("select TopListPart 1 1002");
+        WaitFor("等级 5");
+        Input("click OtherRoleName");
+        Input("click 私聊");
+        Assert.True(ShowsPart("/w Bob"));
+        Input("click OtherRebornAttribute");
+        Input("select OtherRebornAttributePart 2 0");
+        Assert.True(ShowsPart("/w Bob") && !Shows("等级 5"));
+    }
+
+    [Fact]
+    public void The_function_icons_open_the_settings()
+    {
+        EnterGame();
         Input("click 功能图标");
         Input("select GongnengIconPart 3 0");
         Assert.True(Shows("[ ] 关闭音乐"));
-        Zone.ShowOtherAttributeWindow(new RoleData { RoleID = 1002, RoleName = "Bob" });
-        Choose<OtherAttributePart>(new DPSelectedItemEventArgs { ID = 3, Type = 0, Tag = "Bob" });
-        WaitForCommand("213 1001:-1:Bob:0");
-        Choose<OtherAttributePart>(new DPSelectedItemEventArgs { ID = 5, Tag = "Bob", GetThingOpt = 1 });
-        WaitForCommand("214 1001:1:1:0");
-        WaitForCommand("215 1001:Bob:1");
     }
 
     [Fact]

@@ -5,7 +5,7 @@ using Xunit;
 public class PlayZoneTeamTests : GameTest
 {
     [Fact]
-    public void Menus_team_requests_battle_prayer_and_awards()
+    public void Item_and_leader_menus_open_their_windows()
     {
         EnterGame();
         Input("click 物品菜单");
@@ -14,23 +14,74 @@ public class PlayZoneTeamTests : GameTest
         Input("click RoleName");
         Input("click 人物属性");
         Assert.True(Shows("属性"));
-        Zone.ShowFormatedRoleMenu("Bob");
-        Input("click 加为好友");
-        WaitForCommand("213 1001:-1:Bob:0");
-        Zone.ShowTeamRequestWindow(new TeamUIItem { OtherRoleID = 1002, TeamCmd = 4 });
+    }
+
+    [Fact]
+    public void A_team_invitation_is_agreed_and_closing_refuses_the_rest()
+    {
+        EnterGame();
+        Server.Push(214, "4:1002:Bob");
+        WaitFor("组队申请");
+        Input("select Team_Part_Request 0 1 Tag=Bob");
+        WaitForCommand("214 1001:7:1002:0");
         Input("click CloseButton");
         WaitForCommand("214 1001:5:1002:0");
         Assert.False(Shows("组队申请"));
-        Zone.ShowBattleHintWindow();
+    }
+
+    [Fact]
+    public void The_battle_and_arena_calls_are_joined_or_closed()
+    {
+        EnterGame();
+        Server.Push(509, "");
+        WaitFor("战场");
         Input("select BattleHintPart 1 0");
         WaitForCommand("509 1001:4:0");
-        Zone.ShowChengJiuAwardWindow();
-        Choose<ChengJiuAwardPart>(new DPSelectedItemEventArgs { IDType = 1, ID = 7 });
+        Server.Push(510, "");
+        WaitFor("竞技场");
+        Input("select ArenaBattleHintPart 2 0");
+        Assert.False(Shows("竞技场"));
+    }
+
+    [Fact]
+    public void An_achievement_reached_fetches_its_award()
+    {
+        EnterGame();
+        Server.Push(711, "7");
+        WaitFor("成就 7");
+        Input("select ChengJiuAwardPart 7 1");
         WaitForCommand("511 1001:7");
-        Zone.ShowQiFuWindow(false);
+    }
+
+    [Fact]
+    public void The_role_window_opens_the_prayer_and_its_explanation()
+    {
+        EnterGame();
+        Input("click 角色菜单");
+        Input("click 角色属性");
+        Input("select GamePayerRolePart -2 17");
         Input("select QiFuPart 4 0");
         Assert.True(Shows("祈福说明"));
         Input("select QiFuPart -1 0");
         Assert.False(Shows("祈福"));
+    }
+
+    [Fact]
+    public void The_function_menu_opens_the_points_recycle_team_options_and_refining()
+    {
+        EnterGame();
+        Input("click 功能菜单");
+        Input("click 积分回收");
+        Input("select JiFenHuiShouPart -1 0");
+        Assert.False(Shows("积分回收"));
+        Input("click 功能菜单");
+        Input("click 组队设置");
+        Input("select TeamOptionPart 1 0 GetThingOpt=1");
+        WaitForCommand("214 1001:1:1:0");
+        Input("click 功能菜单");
+        Input("click 提炼");
+        TiLianPart tiLian = UnityEngine.Object.FindObjectOfType<TiLianPart>();
+        Input("click CloseButton");
+        Assert.True(tiLian.Hidden && !Shows("提炼"));
     }
 }

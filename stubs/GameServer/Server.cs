@@ -1,5 +1,6 @@
 // Stand-in for the game server (the real server can't be had): speaks the client's packet format on loopback
-// and answers login, role list, enter game, teleport, dungeon, city, territory, new-step gift and tasks from a small world data file.
+// and answers login, role list, enter game, teleport, dungeon, city, territory, new-step gift, tasks, another role's attributes
+// and an agreed exchange from a small world data file.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -197,6 +198,16 @@ namespace GameServer
                                     reply = role["NewStep"];
                                 }
                                 break;
+                            case 211:
+                                // Another role's attributes (roleID:otherRoleID): RoleID:RoleName:Level:Occupation.
+                                var other = fields.Length >= 2 ? RoleByID(fields[1]) : null;
+                                reply = other == null ? null : Join(other, "RoleID", "RoleName", "Level", "Occupation");
+                                break;
+                            case 212:
+                                // An exchange agreed (roleID:otherRoleID:3:exchangeID): the trade starts, OtherRoleID:OtherRoleName:3:exchangeID.
+                                var trader = fields.Length >= 4 && fields[2] == "3" ? RoleByID(fields[1]) : null;
+                                reply = trader == null ? null : trader["RoleID"] + ":" + trader["RoleName"] + ":3:" + fields[3];
+                                break;
                             case 140:
                                 // New-task list: the same ids for every role.
                                 XElement newTasks = world.Element("NewTasks");
@@ -237,6 +248,11 @@ namespace GameServer
         {
             List<Dictionary<string, string>> roles;
             return users.TryGetValue(userId, out roles) ? roles : new List<Dictionary<string, string>>();
+        }
+
+        Dictionary<string, string> RoleByID(string roleID)
+        {
+            return users.Values.SelectMany(r => r).FirstOrDefault(r => r["RoleID"] == roleID);
         }
 
         static string Join(Dictionary<string, string> role, params string[] names)

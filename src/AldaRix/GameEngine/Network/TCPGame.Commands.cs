@@ -80,6 +80,18 @@ namespace AldaRix.GameEngine.Network
         CMD_SPR_NOTIFYENTERFUBEN = 519,
         CMD_SPR_AGREEADDHUANGFEI = 520,
         CMD_SPR_COPYTEAM = 630,
+        CMD_SPR_BANGHUIREQUEST = 700,
+        CMD_SPR_ADDHUANGFEI = 701,
+        CMD_SPR_AUTOFIGHTNODRUG = 702,
+        CMD_SPR_NEWGOODSPACK = 703,
+        CMD_SPR_KUAFUDAOJISHI = 704,
+        CMD_SPR_COMPETITIONRESULT = 705,
+        CMD_SPR_KUAFUPLUNDERAWARD = 706,
+        CMD_SPR_PATAPASS = 707,
+        CMD_SPR_XINGYUNCHOUJIANG = 708,
+        CMD_SPR_YAOSAIJINGLINGAWARDS = 709,
+        CMD_SPR_GETSHENSHI = 710,
+        CMD_SPR_CHENGJIUFINISHED = 711,
         CMD_SPR_TELEPORT = 1132,
     }
 
@@ -495,6 +507,73 @@ namespace AldaRix.GameEngine.Network
                             Global.Data.roleData.TaskDataList = new List<TaskData>();
                         Global.Data.roleData.TaskDataList.Add(new TaskData { DoingTaskID = int.Parse(fields[0]), DoingTaskFocus = 1, AddDateTime = Global.GetCorrectLocalTime() });
                         PlayZone.GlobalPlayZone.RefreshTasks();
+                        break;
+                    case TCPGameServerCmds.CMD_SPR_GETOTHERATTRIB:
+                        PlayZone.GlobalPlayZone.ShowOtherAttributeWindow(new RoleData
+                        {
+                            RoleID = int.Parse(fields[0]), RoleName = fields[1], Level = int.Parse(fields[2]), Occupation = int.Parse(fields[3]),
+                        });
+                        break;
+                    case TCPGameServerCmds.CMD_SPR_GOODSEXCHANGE:
+                        if (fields[2] == "1")
+                            PlayZone.GlobalPlayZone.ShowExchangeConfirm(int.Parse(fields[0]), fields[1], int.Parse(fields[3]));
+                        else if (fields[2] == "3")
+                            PlayZone.GlobalPlayZone.ShowPlayerTradingWindow();
+                        break;
+                    case TCPGameServerCmds.CMD_SPR_TEAM:
+                        PlayZone.GlobalPlayZone.ShowTeamRequestWindow(new TeamUIItem { TeamCmd = int.Parse(fields[0]), OtherRoleID = int.Parse(fields[1]), OtherRoleName = fields[2] });
+                        break;
+                    case TCPGameServerCmds.CMD_SPR_BANGHUIREQUEST:
+                        PlayZone.GlobalPlayZone.ShowFamilyRequestWindow(new BangHuiUIItem
+                        {
+                            BangHuiCmd = int.Parse(fields[0]), BHID = int.Parse(fields[1]), BHName = fields[2], OtherRoleID = int.Parse(fields[3]), OtherRoleName = fields[4],
+                        });
+                        break;
+                    case TCPGameServerCmds.CMD_SPR_ADDHUANGFEI:
+                        PlayZone.GlobalPlayZone.ShowHuangFeiDialog(int.Parse(fields[0]), fields[1], int.Parse(fields[2]));
+                        break;
+                    case TCPGameServerCmds.CMD_SPR_STARTMEDITATE:
+                        Global.Data.MeditateState = int.Parse(fields[0]);
+                        PlayZone.GlobalPlayZone.ShowMeditateMsgBox();
+                        break;
+                    case TCPGameServerCmds.CMD_SPR_GETMEDITATEEXP:
+                        PlayZone.GlobalPlayZone.ShowMingXiangAwardBar();
+                        break;
+                    case TCPGameServerCmds.CMD_SPR_AUTOFIGHTNODRUG:
+                        PlayZone.GlobalPlayZone.ShowAutoFightNoDrugDialog();
+                        break;
+                    case TCPGameServerCmds.CMD_SPR_NEWGOODSPACK:
+                        PlayZone.GlobalPlayZone.ShowGetThingWindow(int.Parse(fields[0]));
+                        break;
+                    case TCPGameServerCmds.CMD_SPR_BATTLE:
+                        PlayZone.GlobalPlayZone.ShowBattleHintWindow();
+                        break;
+                    case TCPGameServerCmds.CMD_SPR_ARENABATTLE:
+                        PlayZone.GlobalPlayZone.ShowArenaBattleHintWindow();
+                        break;
+                    case TCPGameServerCmds.CMD_SPR_KUAFUDAOJISHI:
+                        PlayZone.GlobalPlayZone.ShowKuafuDaojishiWindow();
+                        break;
+                    case TCPGameServerCmds.CMD_SPR_COMPETITIONRESULT:
+                        PlayZone.GlobalPlayZone.ShowCompetitionResultPart();
+                        break;
+                    case TCPGameServerCmds.CMD_SPR_KUAFUPLUNDERAWARD:
+                        PlayZone.GlobalPlayZone.ShowKuaFuPlunderAwardPart();
+                        break;
+                    case TCPGameServerCmds.CMD_SPR_PATAPASS:
+                        PlayZone.GlobalPlayZone.ShowPataPassWindow();
+                        break;
+                    case TCPGameServerCmds.CMD_SPR_XINGYUNCHOUJIANG:
+                        PlayZone.GlobalPlayZone.ShowXingyunChoujiangAwardWindow();
+                        break;
+                    case TCPGameServerCmds.CMD_SPR_YAOSAIJINGLINGAWARDS:
+                        PlayZone.GlobalPlayZone.ShowYaoSaiJingLingBattleAwardsPart();
+                        break;
+                    case TCPGameServerCmds.CMD_SPR_GETSHENSHI:
+                        PlayZone.GlobalPlayZone.ShowShenShiPartGetShenShiWindow();
+                        break;
+                    case TCPGameServerCmds.CMD_SPR_CHENGJIUFINISHED:
+                        PlayZone.GlobalPlayZone.ShowChengJiuAwardWindow(int.Parse(fields[0]));
                         break;
                     case TCPGameServerCmds.CMD_SPR_GETNEWSTEPGIFT:
                         Global.Data.roleData.NewStep = int.Parse(fields[0]);
