@@ -12,14 +12,14 @@ public class PlayZoneArmyTests : GameTest
         EnterGame("gus", "Gus");
         Input("click 角色菜单");
         Input("click 军团");
-        Choose<ArmyGroupCreatPart>(new DPSelectedItemEventArgs { Index = 10, ID = 10 });
-        Choose<ArmyGroupPart>(new DPSelectedItemEventArgs { Index = 12 });
+        Input("select ArmyGroupCreatPart 10 0 Index=10");
+        Input("select ArmyGroupPart 0 0 Index=12");
         Assert.Equal(ArmyGropListPart.ArmyGroupListType.ShenQingLst, Object.FindObjectOfType<ArmyGropListPart>().ListType);
         Input("click 角色菜单");
         Input("click 角色转生");
-        Choose<RebirthFirstPart>(new DPSelectedItemEventArgs { Type = 4 });
+        Input("select RebirthFirstPart 0 0 Type=4");
         Assert.Null(Object.FindObjectOfType<RebirthFirstPart>());
-        Choose<RebirthMainPart>(new DPSelectedItemEventArgs { Type = 1, ID = (int)RebirthType.RebirthJinJie });
+        Input("select RebirthMainPart 1 0 Type=1");
         Assert.NotNull(Object.FindObjectOfType<RebirthFirstPart>());
         Assert.Null(Object.FindObjectOfType<RebirthMainPart>());
         Zone.ShowBloodCastleEndPart(true, 999, 5252525, 30000, "999", "Bob");

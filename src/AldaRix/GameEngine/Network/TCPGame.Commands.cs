@@ -534,7 +534,8 @@ namespace AldaRix.GameEngine.Network
                         break;
                     case TCPGameServerCmds.CMD_SPR_STARTMEDITATE:
                         Global.Data.MeditateState = int.Parse(fields[0]);
-                        PlayZone.GlobalPlayZone.ShowMeditateMsgBox();
+                        if (Global.Data.MeditateState == 1)
+                            PlayZone.GlobalPlayZone.ShowMeditateMsgBox();
                         break;
                     case TCPGameServerCmds.CMD_SPR_GETMEDITATEEXP:
                         PlayZone.GlobalPlayZone.ShowMingXiangAwardBar();
