@@ -1,6 +1,7 @@
 // Stand-in for the game server (the real server can't be had): speaks the client's packet format on loopback
 // and answers login, role list, enter game, teleport, jail, entering and leaving a dungeon, the trial tower, the escort, dungeon,
-// city, territory, new-step gift, tasks, mails and the open activities from a small world data file and what each role did.
+// city, territory, new-step gift, tasks, mails, the open activities, another role's attributes and an agreed exchange from a
+// small world data file and what each role did.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -263,6 +264,16 @@ namespace GameServer
                                     reply = role["NewStep"];
                                 }
                                 break;
+                            case 211:
+                                // Another role's attributes (roleID:otherRoleID): RoleID:RoleName:Level:Occupation.
+                                var other = fields.Length >= 2 ? RoleByID(fields[1]) : null;
+                                reply = other == null ? null : Join(other, "RoleID", "RoleName", "Level", "Occupation");
+                                break;
+                            case 212:
+                                // An exchange agreed (roleID:otherRoleID:3:exchangeID): the trade starts, OtherRoleID:OtherRoleName:3:exchangeID.
+                                var trader = fields.Length >= 4 && fields[2] == "3" ? RoleByID(fields[1]) : null;
+                                reply = trader == null ? null : trader["RoleID"] + ":" + trader["RoleName"] + ":3:" + fields[3];
+                                break;
                             case 140:
                                 // New-task list: the role's NewTasks less the ones it took.
                                 if (role != null)
@@ -331,6 +342,11 @@ namespace GameServer
         {
             List<Dictionary<string, string>> roles;
             return users.TryGetValue(userId, out roles) ? roles : new List<Dictionary<string, string>>();
+        }
+
+        Dictionary<string, string> RoleByID(string roleID)
+        {
+            return users.Values.SelectMany(r => r).FirstOrDefault(r => r["RoleID"] == roleID);
         }
 
         static string Join(Dictionary<string, string> role, params string[] names)
