@@ -64,7 +64,7 @@ public class PlayZoneFamilyTests : GameTest
     }
 
     [Fact]
-    public void The_function_menu_opens_the_star_exchange_and_the_treasury_prize()
+    public void The_function_menu_opens_the_star_exchange_and_the_treasury_prize_whose_escort_confirm_opens_the_treasury()
     {
         EnterGame();
         Input("click 功能菜单");
@@ -75,6 +75,8 @@ public class PlayZoneFamilyTests : GameTest
         Input("click 宝库大奖");
         Input("select SelectablePart 1 0");
         Assert.False(Shows("宝库大奖"));
+        Input("click 确定");
+        WaitForCommand("162 1001:0");
     }
 
     [Fact]
