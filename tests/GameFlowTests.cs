@@ -159,18 +159,6 @@ public class HostInputTests : GameTest
     }
 
     [Fact]
-    public void A_choice_carries_the_fields_the_handler_reads()
-    {
-        EnterGame();
-        Input("click 快捷菜单");
-        Input("click 聊天");
-        Input("select ChatBox 1 0");
-        Input("select ChatEmotionContainerPart 1 0 Data=:)");
-        Assert.True(Shows(":)"));
-        Assert.False(UnityHost.Program.Input("select ChatEmotionContainerPart 1 0 Nothing=1"));
-    }
-
-    [Fact]
     public void A_click_takes_a_path_of_names_to_an_icon()
     {
         EnterGame("bob", "Bob");

@@ -147,6 +147,7 @@ public class PlayZoneLogicTests : GameTest
         Assert.True(Shows(":)"));
         Input("select ChatEmotionContainerPart 3 0 Title=Bob");
         Assert.True(ShowsPart("/w Bob") && !Shows("表情"));
+        Assert.False(UnityHost.Program.Input("select ChatBox 1 0 Nothing=1"));
     }
 
     [Fact]
