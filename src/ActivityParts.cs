@@ -37,7 +37,6 @@ public class XingHunJinJiePart : SelectablePart { }
 public class GoodsPackViewPart : SelectablePart { }
 public class PiliangUsePart : SelectablePart { }
 public class AdendaView : SelectablePart { }
-public class AvailableSoulGuardPart : SelectablePart { }
 public class DiamondPulverizationPart : SelectablePart { }
 public class QiRiKuanghaunMergedActivityPart : SelectablePart { }
 public class WolfSoulFieldAwardPart : SelectablePart { }
@@ -146,12 +145,36 @@ public class SelectDatePart : SelectablePart
     public int GetDay() { return Date.Day; }
 }
 
-/// <summary>The guard statue: equipping a soul guard sends it to the server.</summary>
+/// <summary>The guard statue: its list of the available soul guards; equipping a soul guard sends it to the server.</summary>
 public class GuardStatuePart : SelectablePart
 {
+    public GuardStatuePart()
+    {
+        TextBlock available = new TextBlock { Name = "AvailableSoulGuards", Text = Global.GetLang("可用战斥列表") };
+        available.MouseLeftButtonUp = (s, e) => PlayZone.GlobalPlayZone.ShowAvailableSoulGuardWindow();
+        Container.Children.Add(available);
+    }
+
     public void EquipSoulGuardByGoodsID(int goodsID)
     {
         GameInstance.Game.SpriteModGoods(1, 0, goodsID, 1, 0, 1, 0, "");
+    }
+}
+
+/// <summary>The available soul guards, the goods of the role's bag a line each: a choice's Data, the goods' name, picks its goods.</summary>
+public class AvailableSoulGuardPart : SelectablePart
+{
+    public List<Server.Data.GoodsData> Guards = Global.Data.roleData.GoodsDataList.FindAll(g => g.Using == 0);
+
+    public AvailableSoulGuardPart()
+    {
+        ShowLines(Guards.ConvertAll(g => ConfigGoods.GetGoodVO(g.GoodsID).ResName).ToArray());
+    }
+
+    public DPSelectedItemEventArgs Pick(DPSelectedItemEventArgs e)
+    {
+        e.Data = Guards.Find(g => ConfigGoods.GetGoodVO(g.GoodsID).ResName == e.Data as string) ?? e.Data;
+        return e;
     }
 }
 

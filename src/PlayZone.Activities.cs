@@ -207,7 +207,11 @@ public partial class PlayZone
         };
     }
     public void CloseGuardStatueWindow() { ClosePartWindow<GuardStatuePart>(); guardStatue = null; }
-    public void ShowAvailableSoulGuardWindow() { ShowPart<AvailableSoulGuardPart>("可用战斥", OnAvailableSoulGuardItemSelected); }
+    public void ShowAvailableSoulGuardWindow()
+    {
+        AvailableSoulGuardPart part = null;
+        part = ShowPart<AvailableSoulGuardPart>("可用战斥", (s, e) => OnAvailableSoulGuardItemSelected(s, part.Pick(e)));
+    }
     public void CloseAvailableSoulGuardWindow() { ClosePartWindow<AvailableSoulGuardPart>(); }
     public void CloseFluorescentDiamondWindow() { ClosePartWindow<FluorescentDiamondPart>(); fluorescentDiamondWindow = null; }
     public void ShowDiamondPulverizationWindow() { ShowPart<DiamondPulverizationPart>("星卡粉碎", OnDiamondPulverizationItemSelected); }

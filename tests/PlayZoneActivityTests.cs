@@ -1,6 +1,5 @@
 using AldaRix.GameEngine.Logic;
 using AldaRix.GameFramework.Logic;
-using Server.Data;
 using UnityEngine;
 using Xunit;
 
@@ -46,11 +45,16 @@ public class PlayZoneActivityTests : GameTest
         Input("click 传送戒指");
         Assert.True(Shows("是否传送到仙踪林？"));
         Input("click 取消");
-        Teleport(25);
-        Input("click 传送戒指");
-        Assert.True(Shows("处于副本地图或者战场状态不允许使用传送戒指"));
         Input("click 牢房");
         WaitForCommand("190 1005");
+    }
+
+    [Fact]
+    public void The_ring_is_refused_on_the_other_camps_map()
+    {
+        EnterGame("ivy", "DongYing");
+        Input("click 传送戒指");
+        Assert.True(Shows("处于副本地图或者战场状态不允许使用传送戒指"));
     }
 
     [Fact]
@@ -101,7 +105,8 @@ public class PlayZoneActivityTests : GameTest
         Input("select MarryLoveTockenPart 4 0");
         Assert.False(Shows("爱情信物"));
         Assert.True(Shows("爱情副本"));
-        Zone.ShowArenaWindow();
+        Input("click 活动菜单");
+        Input("click 竞技场");
         Input("select ArenaPart 0 0");
         Assert.False(Shows("竞技场"));
         Assert.True(Shows("排行榜"));
@@ -141,13 +146,14 @@ public class PlayZoneActivityTests : GameTest
         Assert.False(Shows("离线摆摊"));
         Input("select StallPart 0 0");
         Assert.False(Shows("Gus的摊位"));
-        Zone.OpenMergedActivityWindow(null);
+        Input("click 活动菜单");
+        Input("click 节日活动");
         Input("select MergedActivityPart 8 0");
         Input("select EveryDayHuodongPart 1 0");
         WaitForCommand("501 1005:0");
-        Zone.ShowGuardStatueWindow();
-        Zone.ShowAvailableSoulGuardWindow();
-        Choose<AvailableSoulGuardPart>(new DPSelectedItemEventArgs { ID = 1, Data = new GoodsData { GoodsID = 3001 } });
+        Input("click 战斥堂");
+        Input("click 可用战斥列表");
+        Input("select AvailableSoulGuardPart 1 0 Data=守护战斥");
         WaitForCommand("125 1005:1:0:3001:1:0:1:0:");
         Assert.False(Shows("可用战斥"));
     }
