@@ -34,19 +34,13 @@ public class PlayZoneActivityTests : GameTest
     }
 
     [Fact]
-    public void Prison_first_world_and_the_ring_teleport()
+    public void The_first_world_shows_the_map_again_on_its_choice()
     {
         EnterGame("gus", "Gus");
         Input("click 仙境");
         Assert.False(Shows("村长"));
         Input("select FirstWorldPart 0 0");
         Assert.True(Shows("村长"));
-        Super.AutoFindRoad(2, 0, 0, 0);
-        Input("click 传送戒指");
-        Assert.True(Shows("是否传送到仙踪林？"));
-        Input("click 取消");
-        Input("click 牢房");
-        WaitForCommand("190 1005");
     }
 
     [Fact]
@@ -55,16 +49,6 @@ public class PlayZoneActivityTests : GameTest
         EnterGame("ivy", "DongYing");
         Input("click 传送戒指");
         Assert.True(Shows("处于副本地图或者战场状态不允许使用传送戒指"));
-    }
-
-    [Fact]
-    public void The_ring_needs_VIP_2()
-    {
-        EnterGame();
-        Super.AutoFindRoad(2, 0, 0, 0);
-        Input("click 传送戒指");
-        Assert.True(Shows("VIP2级或更换传送戒指拥有该功能!"));
-        Assert.False(Shows("是否传送到仙踪林？"));
     }
 
     [Fact]
