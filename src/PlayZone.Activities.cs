@@ -260,7 +260,7 @@ public partial class PlayZone
     public void CloseDialyTaskAlertPart() { ClosePartWindow<DialyTaskAlertPart>(); }
     public void CloseArmyGroupCreatPart() { ClosePartWindow<ArmyGroupCreatPart>(); }
     public void ShowArmyGroupListPart(ArmyGropListPart.ArmyGroupListType type) { ShowPart<ArmyGropListPart>("军团列表", OnArmyGroupListItemSelected).ListType = type; }
-    public void ShowRidePetLieQuPartWindow() { m_RidePetLieQuPart = ShowPart<RidePetLieQuPart>("坐骑猎取", OnRidePetItemSelected); }
+    public void ShowRidePetLieQuPartWindow() { m_RidePetLieQuPart = ShowPart<RidePetLieQuPart>("坐骑猎取", (s, e) => OnRidePetItemSelected(s, m_RidePetLieQuPart.Pick(e))); }
     public void CloseRidePetLieQuPartWindow() { ClosePartWindow<RidePetLieQuPart>(); m_RidePetLieQuPart = null; }
     public void CloseArmyGroupListPart() { ClosePartWindow<ArmyGropListPart>(); }
 }

@@ -1,11 +1,44 @@
+using System.Collections.Generic;
+using AldaRix.GameEngine.Logic;
 using AldaRix.GameEngine.SilverLight;
+using AldaRix.GameFramework.Logic;
+using Server.Data;
 
 /// <summary>
-/// The ride-pet hunting part: its animation plays while it is active.
+/// The ride-pet hunting part: the goods it hunts (Config/SystemParams RidePetLieQuGoods: ID,count|...), one line
+/// and icon each; its animation plays while it is active.
 /// </summary>
 public class RidePetLieQuPart : SelectablePart
 {
     public bool AnimationActive { get; private set; }
+    private List<GGoodIcon> GoodIcons = new List<GGoodIcon>();
+
+    public RidePetLieQuPart()
+    {
+        foreach (string item in ConfigSystemParam.GetSystemParamByName("RidePetLieQuGoods", true).Split('|'))
+        {
+            string[] fields = item.Split(',');
+            GoodIcons.Add(new GGoodIcon { ItemObject = new GoodsData { GoodsID = int.Parse(fields[0]), GCount = int.Parse(fields[1]) } });
+        }
+        ShowLines(GoodIcons.ConvertAll(i => ResName(i) + " x" + ((GoodsData)i.ItemObject).GCount).ToArray());
+        for (int i = 0; i < GoodIcons.Count; i++)
+        {
+            Canvas.SetTop(GoodIcons[i], i * 20);
+            Container.Children.Add(GoodIcons[i]);
+        }
+    }
+
+    private static string ResName(GGoodIcon icon)
+    {
+        return ConfigGoods.GetGoodVO(((GoodsData)icon.ItemObject).GoodsID).ResName;
+    }
+
+    /// <summary>The goods icon the player chose (its goods' name given as Data).</summary>
+    public DPSelectedItemEventArgs Pick(DPSelectedItemEventArgs e)
+    {
+        e.Data = GoodIcons.Find(i => ResName(i) == e.Data as string) ?? e.Data;
+        return e;
+    }
 
     public void ActiveAnimation(bool active)
     {

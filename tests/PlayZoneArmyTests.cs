@@ -22,7 +22,8 @@ public class PlayZoneArmyTests : GameTest
         Input("select RebirthMainPart 1 0 Type=1");
         Assert.NotNull(Object.FindObjectOfType<RebirthFirstPart>());
         Assert.Null(Object.FindObjectOfType<RebirthMainPart>());
-        Zone.ShowBloodCastleEndPart(true, 999, 5252525, 30000, "999", "Bob");
+        OpenGmPanel();
+        Input("click 血色城堡");
         Input("select SelectablePart 1 0");
         WaitForCommand("505 1005:0");
         Input("select SelectablePart -1 0");

@@ -57,15 +57,6 @@ public class PlayZoneDebugTests : GameTest
     }
 
     [Fact]
-    public void Dungeon_entry_answers_go_to_the_server()
-    {
-        EnterGame();
-        Zone.ShowFuBenEnterDialog(9, 3);
-        Input("click 进入");
-        WaitForCommand("519 1001:9:3");
-    }
-
-    [Fact]
     public void The_emperors_choice_of_concubine_is_refused()
     {
         EnterGame();

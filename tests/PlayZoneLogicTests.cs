@@ -210,10 +210,10 @@ public class PlayZoneLogicTests : GameTest
     public void Ride_pet_tip_and_the_gm_panel_where_the_settings_allow_it()
     {
         EnterGame();
-        Zone.ShowRidePetLieQuPartWindow();
+        Input("click 坐骑猎取");
         RidePetLieQuPart lieQu = Object.FindObjectOfType<RidePetLieQuPart>();
-        Choose<RidePetLieQuPart>(new DPSelectedItemEventArgs { Type = 2, Data = new GGoodIcon { ItemObject = new GoodsData { GoodsID = 1200, GCount = 1 } } });
-        Assert.False(lieQu.AnimationActive);
+        Input("select RidePetLieQuPart 0 0 Type=2 Data=坐骑");
+        Assert.True(Shows("物品1010801 x1") && !lieQu.AnimationActive);
         Input("click Tip");
         Assert.True(lieQu.AnimationActive);
         OpenGmPanel();

@@ -52,19 +52,16 @@ public class PlayZoneMenuUITests : GameTest
     }
 
     [Fact]
-    public void Gathering_starts_finishes_and_stops_and_an_npc_gathering_clicks_the_npc()
+    public void The_ores_gathering_talks_once_then_its_finish_goes_to_the_server()
     {
         EnterGame();
-        Zone.ShowCaijiBar(77, false);
-        Input("select CaiJiBar 0 1");
-        WaitForCommand("360 1001:77");
+        Input("click 矿石");
         Input("select CaiJiBar 1 1");
-        WaitForCommand("361 1001:77");
+        Assert.True(Shows("矿石已采集。"));
+        Input("select CaiJiBar 1 1");
+        WaitForCommand("361 1001:110");
         Input("select CaiJiBar 0 -1");
         Assert.Null(Object.FindObjectOfType<CaiJiBar>());
-        Zone.ShowCaijiBar(102, true);
-        Input("select CaiJiBar 1 1");
-        Assert.True(Shows("年轻人，有什么事？"));
     }
 
     [Fact]

@@ -98,11 +98,15 @@ public class PlayZoneWindowTests : GameTest
     public void The_dungeon_hint_enters_the_dungeon_or_leaves_it_on_closing()
     {
         EnterGame();
-        Zone.ShowFuBenTiShiPartWindow(9);
+        Input("click 村长");
+        Input("click 剧情副本");
+        Input("select RepetitionPart 9 0");
         Input("select FuBenTiShiPart 1 0");
         WaitForCommand("350 1001:9");
         Assert.False(Shows("副本提示"));
-        Zone.ShowFuBenTiShiPartWindow(9);
+        Input("click 村长");
+        Input("click 剧情副本");
+        Input("select RepetitionPart 9 0");
         Input("click CloseButton");
         WaitForCommand("351 1001");
         Assert.False(Shows("副本提示"));
