@@ -56,14 +56,6 @@ public abstract class GameTest : EngineTest, IDisposable
         WaitFor(() => Server.Received.Contains(command), command);
     }
 
-    /// <summary>The player's choice in the part shown, with what the part gives with it.</summary>
-    protected static void Choose<T>(DPSelectedItemEventArgs e) where T : SelectablePart
-    {
-        T part = UnityEngine.Object.FindObjectOfType<T>();
-        part.DPSelectedItem(part, e);
-        Engine.Frame();
-    }
-
     /// <summary>Opens the GM panel as the function menu does where the settings allow it (the overseas edition's
     /// Haiwai="1", ShowGmMenuInMobile="1"); the settings go back when the test ends.</summary>
     protected void OpenGmPanel()
@@ -125,13 +117,6 @@ public abstract class GameTest : EngineTest, IDisposable
         WaitFor(roleName);
         Input("click " + roleName);
         WaitFor("音乐");
-    }
-
-    /// <summary>The server moves the role to the map (its own teleport command) and the test waits for the map.</summary>
-    protected void Teleport(int mapCode)
-    {
-        Server.Push(1132, Global.Data.roleData.RoleID + ":" + mapCode + ":100:200");
-        WaitFor(() => Global.Data.roleData.MapCode == mapCode, ConfigSettings.GetMapNameByCode(mapCode));
     }
 
     /// <summary>Gus (VIP 2) takes the task of the NPC from the tracker's list, sets the road to the NPC by the task's
