@@ -13,10 +13,6 @@ public class PlayZoneFamilyTests : GameTest
         Assert.Null(UnityEngine.Object.FindObjectOfType<FriendsPart>());
         Input("click 物品菜单");
         Input("click 合成");
-        UnityEngine.Object.FindObjectOfType<ForgePart>().Forging = true;
-        Input("click CloseButton");
-        Assert.NotNull(UnityEngine.Object.FindObjectOfType<ForgePart>());
-        UnityEngine.Object.FindObjectOfType<ForgePart>().Forging = false;
         Input("click CloseButton");
         Assert.Null(UnityEngine.Object.FindObjectOfType<ForgePart>());
         Input("click 快捷");

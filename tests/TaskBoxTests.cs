@@ -116,13 +116,11 @@ public class TaskBoxTests : GameTest
     }
 
     [Fact]
-    public void The_mini_task_box_folds_its_body_to_the_scene_width_and_its_text_selects()
+    public void The_mini_task_box_folds_its_body_to_the_scene_width_and_its_text_unfolds_the_tracker()
     {
         EnterGame("bob", "Bob");
         TaskBoxMini mini = Zone.GameTaskBoxMini;
-        int selected = -1;
-        mini.DPSelectedItem = (s, e) => selected = e.ID;
-        mini.Visibility = true;
+        Input("select TaskBox 0 0");
         Transform icon = GameObject.Find("TaskBoxMiniSwitch").transform;
         Input("click TaskBoxMiniSwitch");
         Assert.False(mini.BodyVisible);
@@ -132,6 +130,7 @@ public class TaskBoxTests : GameTest
         Assert.Equal(180, icon.localPosition.x);
 
         Input("click TaskBoxMiniText");
-        Assert.Equal(1, selected);
+        Assert.False(mini.Visibility);
+        Assert.True(Zone.GameTaskBox.Visibility);
     }
 }
