@@ -214,7 +214,7 @@ public class PlayZoneLogicTests : GameTest
         Input("click 坐骑猎取");
         RidePetLieQuPart lieQu = Object.FindObjectOfType<RidePetLieQuPart>();
         Input("select RidePetLieQuPart 0 0 Type=2 Data=坐骑");
-        Assert.True(Shows("物品1010801 x1") && !lieQu.AnimationActive);
+        Assert.True(Shows("坐骑 x1") && !lieQu.AnimationActive);
         Input("click Tip");
         Assert.True(lieQu.AnimationActive);
         OpenGmPanel();
