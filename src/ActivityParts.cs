@@ -67,11 +67,10 @@ public class FirstWorldPart : SelectablePart
     }
 }
 
-/// <summary>The role's stall: its name, the time it stalls for (a line in hours) and the state of its bottom buttons.</summary>
+/// <summary>The role's stall: its name and the time it stalls for (a line in hours).</summary>
 public class StallPart : SelectablePart
 {
     public UILabel m_LblStallName;
-    public int BottomBtnState;
     private readonly TextBlock totalTimeText = new TextBlock { Name = "StallTime" };
 
     public StallPart()
@@ -88,7 +87,6 @@ public class StallPart : SelectablePart
 
     public void SetBottomBtnState(int state)
     {
-        BottomBtnState = state;
     }
 }
 

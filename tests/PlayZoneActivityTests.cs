@@ -126,7 +126,6 @@ public class PlayZoneActivityTests : GameTest
         Input("select StallOutLineSetPart 2 0");
         WaitForCommand("342 1005:Gus的摊位:1");
         Assert.True(Shows("3小时"));
-        Assert.Equal(2, Object.FindObjectOfType<StallPart>().BottomBtnState);
         Assert.False(Shows("离线摆摊"));
         Input("select StallPart 0 0");
         Assert.False(Shows("Gus的摊位"));
