@@ -161,11 +161,7 @@ namespace GameServer
                             case 1132:
                                 if (role != null && fields.Length >= 3)
                                 {
-                                    role["MapCode"] = fields[0];
-                                    role["PosX"] = fields[1];
-                                    role["PosY"] = fields[2];
-                                    role["MapEnterTicks"] = NowMs().ToString();
-                                    reply = Join(role, "RoleID", "MapCode", "PosX", "PosY");
+                                    reply = MoveTo(role, fields[0], fields[1], fields[2]);
                                 }
                                 break;
                             case 190:
