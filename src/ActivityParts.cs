@@ -166,12 +166,12 @@ public class AvailableSoulGuardPart : SelectablePart
 
     public AvailableSoulGuardPart()
     {
-        ShowLines(Guards.ConvertAll(g => ConfigGoods.GetGoodVO(g.GoodsID).ResName).ToArray());
+        ShowLines(Guards.ConvertAll(g => ConfigGoods.GetGoodsName(g.GoodsID)).ToArray());
     }
 
     public DPSelectedItemEventArgs Pick(DPSelectedItemEventArgs e)
     {
-        e.Data = Guards.Find(g => ConfigGoods.GetGoodVO(g.GoodsID).ResName == e.Data as string) ?? e.Data;
+        e.Data = Named(Guards, g => ConfigGoods.GetGoodsName(g.GoodsID), e.Data);
         return e;
     }
 }
@@ -391,7 +391,7 @@ public class Team_Part_Request : SelectablePart
 
     public DPSelectedItemEventArgs Pick(DPSelectedItemEventArgs e)
     {
-        e.Tag = Requests.Find(r => r.OtherRoleName == e.Tag as string) ?? e.Tag;
+        e.Tag = Named(Requests, r => r.OtherRoleName, e.Tag);
         return e;
     }
 
@@ -493,7 +493,7 @@ public class Family_Part_Request : SelectablePart
 
     public DPSelectedItemEventArgs Pick(DPSelectedItemEventArgs e)
     {
-        e.Tag = Requests.Find(r => r.OtherRoleName == e.Tag as string) ?? e.Tag;
+        e.Tag = Named(Requests, r => r.OtherRoleName, e.Tag);
         return e;
     }
 }

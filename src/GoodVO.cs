@@ -21,4 +21,11 @@ public static class ConfigGoods
         System.Xml.Linq.XElement item = Global.GetXElement(Global.GetGameResXml("Goods.xml"), "Item", "ID", goodsID.ToString());
         return item == null ? null : new GoodVO { ID = goodsID, Categoriy = Global.GetXElementAttributeInt(item, "Categoriy"), ResName = Global.GetXElementAttributeStr(item, "ResName") };
     }
+
+    /// <summary>The goods' name, or its ID where the table lacks it.</summary>
+    public static string GetGoodsName(int goodsID)
+    {
+        GoodVO vo = GetGoodVO(goodsID);
+        return vo == null ? Global.GetLang("物品") + goodsID : vo.ResName;
+    }
 }

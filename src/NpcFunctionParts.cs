@@ -83,7 +83,7 @@ public class ZaDanCangKuPart : SelectablePart
     public void RefreshGoodsDataList(System.Collections.Generic.List<Server.Data.GoodsData> goodsDataList)
     {
         GoodsDataList = goodsDataList;
-        ShowLines(goodsDataList.ConvertAll(g => ConfigGoods.GetGoodVO(g.GoodsID).ResName + " x" + g.GCount).ToArray());
+        ShowLines(goodsDataList.ConvertAll(g => ConfigGoods.GetGoodsName(g.GoodsID) + " x" + g.GCount).ToArray());
     }
 }
 public class JingLingCangKuPart : SelectablePart { }

@@ -30,13 +30,13 @@ public class RidePetLieQuPart : SelectablePart
 
     private static string ResName(GGoodIcon icon)
     {
-        return ConfigGoods.GetGoodVO(((GoodsData)icon.ItemObject).GoodsID).ResName;
+        return ConfigGoods.GetGoodsName(((GoodsData)icon.ItemObject).GoodsID);
     }
 
     /// <summary>The goods icon the player chose (its goods' name given as Data).</summary>
     public DPSelectedItemEventArgs Pick(DPSelectedItemEventArgs e)
     {
-        e.Data = GoodIcons.Find(i => ResName(i) == e.Data as string) ?? e.Data;
+        e.Data = Named(GoodIcons, ResName, e.Data);
         return e;
     }
 

@@ -15,6 +15,12 @@ public class SelectablePart : UserControl
         get { return 0; }
     }
 
+    /// <summary>The item of the part's list that the player named (a choice's Tag or Data, given as text), or what was given.</summary>
+    protected static object Named<T>(System.Collections.Generic.List<T> items, System.Func<T, string> name, object given) where T : class
+    {
+        return items.Find(i => name(i) == given as string) ?? given;
+    }
+
     /// <summary>Shows the part's data afresh: the server is asked for it.</summary>
     public void InitPartData()
     {

@@ -42,19 +42,12 @@ namespace AldaRix.GameEngine.Logic
         /// <summary>Called when the player closes the tip shown.</summary>
         public static DPSelectedItemEventHandler CloseHander;
 
-        /// <summary>The goods' name from the goods table, or its ID where the table lacks it.</summary>
-        private static string GoodsName(int goodsID)
-        {
-            GoodVO vo = ConfigGoods.GetGoodVO(goodsID);
-            return vo == null ? Global.GetLang("物品") + goodsID : vo.ResName;
-        }
-
         public static void ShowTip(SpriteSL target, TipTypes tipType, GoodsOwnerTypes ownerType, object data)
         {
             if (tip != null)
                 Super.MainWindowRoot.Children.Remove(tip, true);
             GoodsData goods = data as GoodsData;
-            tip = new TextBlock { Name = "Tip", Text = goods == null ? "" : GoodsName(goods.GoodsID) + " x" + goods.GCount };
+            tip = new TextBlock { Name = "Tip", Text = goods == null ? "" : ConfigGoods.GetGoodsName(goods.GoodsID) + " x" + goods.GCount };
             tip.MouseLeftButtonUp = (s, e) => CloseTip();
             Super.MainWindowRoot.Children.Add(tip);
             Canvas.SetLeft(tip, Canvas.GetLeft(target));
