@@ -80,7 +80,6 @@ public enum ShenHunType
 public enum Marriage_Type
 {
     Marriage_Type_QIUHUN,
-    Marriage_Type_MARRIED,
 }
 
 /// <summary>The role's marriage: proposed or married.</summary>

@@ -6,7 +6,6 @@ public class TaskVO
     public int ID;
     public string Title;
     public int TaskClass;
-    public int MinLevel;
     public int MaxLevel;
     public int LimitLevel;
     public int SourceNPC;

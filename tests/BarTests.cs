@@ -145,7 +145,7 @@ public class BarTests : GameTest
 
         GoToTaskNpc("皇陵", "皇陵守陵人");
         Input("wait 2");
-        Assert.True(ShowsPart("灵地占领赛将在") || System.DateTime.Now.Hour == 23);
+        Assert.Equal(System.DateTime.Now.Hour < 23, ShowsPart("灵地占领赛将在"));
     }
 
     [Fact]

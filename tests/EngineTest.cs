@@ -19,6 +19,11 @@ public abstract class EngineTest
         Engine.Frame();
     }
 
+    protected static void Input(string line)
+    {
+        Assert.True(UnityHost.Program.Input(line), line);
+    }
+
     protected static GameObject Find(string name)
     {
         return GameObject.Find(name);

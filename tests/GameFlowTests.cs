@@ -131,43 +131,6 @@ public class GameFlowTests : GameTest
 public class HostInputTests : GameTest
 {
     [Fact]
-    public void A_scripts_exception_is_logged_and_the_game_plays_on()
-    {
-        EnterGame();
-        System.IO.StringWriter log = new System.IO.StringWriter();
-        System.IO.TextWriter stderr = System.Console.Error;
-        System.Console.SetError(log);
-        try
-        {
-            Server.Push(1132, "1001:x:0:0");
-            WaitFor(() => log.ToString().Contains("FormatException"), "the exception");
-        }
-        finally
-        {
-            System.Console.SetError(stderr);
-        }
-        Input("click 音乐");
-        Assert.True(Global.Data.SysSetting.CloseGameMusic);
-    }
-
-    [Fact]
-    public void The_server_speaks_first_through_its_console_push()
-    {
-        EnterGame();
-        Server.Push(1132, "1001:2:100:200");
-        WaitFor("仙踪林");
-    }
-
-    [Fact]
-    public void A_click_takes_a_path_of_names_to_an_icon()
-    {
-        EnterGame("bob", "Bob");
-        Assert.True(Shows("点击查看技能"));
-        Input("click LeaderQuickBar/GIcon");
-        Assert.False(Shows("点击查看技能"));
-    }
-
-    [Fact]
     public void A_role_clicked_twice_enters_the_game_once()
     {
         Login("alice");

@@ -72,11 +72,6 @@ public abstract class GameTest : EngineTest, IDisposable
         Input("click 分享");
     }
 
-    protected static void Input(string line)
-    {
-        Assert.True(UnityHost.Program.Input(line), line);
-    }
-
     protected static string[] Screen()
     {
         return UnityHost.Program.Screen().Split('\n').Select(l => l.Trim()).ToArray();

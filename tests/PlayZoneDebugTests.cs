@@ -22,6 +22,8 @@ public class PlayZoneDebugTests : GameTest
         Assert.Equal(500, Global.Data.roleData.PosX);
         Input("click 测试消息框");
         Assert.True(Shows("这是一条测试消息"));
+        Input("click 取消");
+        Assert.False(Shows("这是一条测试消息"));
         Assert.DoesNotContain("[设置级别]", UnityHost.Program.Screen());
     }
 

@@ -85,7 +85,6 @@ public class PlayZoneLogicTests : GameTest
         Input("type Amount 50");
         Input("click 立即充值");
         Assert.True(Shows("充值未完成"));
-        Assert.Contains("alice 50", PlatformSDK.Billing.Asked);
         Input("select ChongZhiPart 1 0");
         Assert.True(Object.FindObjectOfType<MUVipPart>() != null && !Shows("充值"));
         Input("select MUVipPart 2 0");

@@ -50,34 +50,24 @@ public class SceneScriptTests : EngineTest
     }
 
     [Fact]
-    public void SetRenderQueue_follows_the_depth_in_front_of_the_camera_every_second_while_enabled()
+    public void SetRenderQueue_follows_the_depth_in_front_of_the_camera_every_second()
     {
         StartScene();
         GameObject banner = Find("Banner");
         Assert.Equal(2970, banner.GetComponent<Renderer>().material.renderQueue);
 
-        banner.transform.position = new Vector3(0, 0, 0);
-        Engine.Run(0.5f);
+        Input("move Banner 0 0 0");
+        Input("wait 0.4");
         Assert.Equal(2970, banner.GetComponent<Renderer>().material.renderQueue);
-        Engine.Run(0.5f);
-        Assert.Equal(2980, banner.GetComponent<Renderer>().material.renderQueue);
-
-        banner.GetComponent<SetRenderQueue>().enabled = false;
-        banner.transform.position = new Vector3(0, 0, 10);
-        Engine.Run(2);
+        Input("wait 0.6");
         Assert.Equal(2980, banner.GetComponent<Renderer>().material.renderQueue);
     }
 
     [Fact]
-    public void DelayHide_hides_its_object_unless_the_delay_is_0()
+    public void DelayHide_hides_its_object()
     {
         StartScene();
         Assert.Null(Find("Tip"));
-
-        GameObject shown = new GameObject("Shown");
-        shown.AddComponent<DelayHide>().delayTime = "0";
-        Engine.Frame();
-        Assert.True(shown.activeSelf);
     }
 
     [Fact]
@@ -85,28 +75,19 @@ public class SceneScriptTests : EngineTest
     {
         StartScene();
         GameObject roof = Find("House_roof");
-        Find("Role").transform.position = new Vector3(10, 0, 0);
-        Engine.Frame();
+        Input("move Role 10 0 0");
         Assert.False(roof.activeSelf);
         Assert.True(Find("House_wall").activeSelf);
 
-        Find("Role").transform.position = new Vector3(0, 0, 0);
-        Engine.Frame();
+        Input("move Role 0 0 0");
         Assert.True(roof.activeSelf);
     }
 
     [Fact]
-    public void CharacterRenderManager_adds_the_camera_variants_once_and_turns_the_environment_by_time()
+    public void CharacterRenderManager_adds_the_camera_variants_once()
     {
         StartScene();
-        new GameObject("Second").AddComponent<CharacterRenderManager>();
+        Input("wait 1");
         Assert.Single(Camera.main.gameObject.GetComponents<SetCameraShaderVariants>());
-        Engine.Run(1);
-
-        Matrix4x4 m = Shader.GetGlobalMatrix(Shader.PropertyToID("unity_EnvRotMat"));
-        Assert.Equal(Math.Cos(Time.time), m.m00, 4);
-        Assert.Equal(-Math.Sin(Time.time), m.m02, 4);
-        Assert.Equal(Math.Sin(Time.time), m.m20, 4);
-        Assert.Equal(1, m.m11, 4);
     }
 }

@@ -33,10 +33,7 @@ namespace UnityEngine
         }
     }
 
-    public class AsyncOperation : YieldInstruction
-    {
-        public bool isDone { get { return true; } }
-    }
+    public class AsyncOperation : YieldInstruction { }
 
     public sealed class WaitForEndOfFrame : YieldInstruction { }
 

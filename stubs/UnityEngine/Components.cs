@@ -43,7 +43,6 @@ namespace UnityEngine
     public static class Shader
     {
         static readonly List<string> ids = new List<string>();
-        internal static readonly Dictionary<int, Matrix4x4> globals = new Dictionary<int, Matrix4x4>();
 
         public static int PropertyToID(string name)
         {
@@ -52,14 +51,8 @@ namespace UnityEngine
             return ids.IndexOf(name);
         }
 
-        public static void SetGlobalMatrix(int nameID, Matrix4x4 value) { globals[nameID] = value; }
-
-        public static Matrix4x4 GetGlobalMatrix(int nameID)
-        {
-            Matrix4x4 m;
-            globals.TryGetValue(nameID, out m);
-            return m;
-        }
+        /// <summary>The engine plays no graphics: the value reaches no shader.</summary>
+        public static void SetGlobalMatrix(int nameID, Matrix4x4 value) { }
     }
 
     public class Collider : Component

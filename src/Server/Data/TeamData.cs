@@ -5,7 +5,6 @@ namespace Server.Data
     /// </summary>
     public class TeamData
     {
-        public long TeamID;
         public System.Collections.Generic.List<int> TeamRoles = new System.Collections.Generic.List<int>();
     }
 }

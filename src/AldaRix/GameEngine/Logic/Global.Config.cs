@@ -261,7 +261,7 @@ namespace AldaRix.GameEngine.Logic
 
         public static string GetWeekNums(int dayOfWeek)
         {
-            return new[] { "周日", "周一", "周二", "周三", "周四", "周五", "周六" }[dayOfWeek];
+            return new[] { GetLang("周日"), GetLang("周一"), GetLang("周二"), GetLang("周三"), GetLang("周四"), GetLang("周五"), GetLang("周六") }[dayOfWeek];
         }
 
         public static string GetUTF8StringFromBytes(byte[] bytes)

@@ -165,13 +165,6 @@ namespace AldaRix.GameEngine.SilverLight
             listeners[type] = had + listener;
         }
 
-        public void removeEventListener(string type, MouseEventHandler listener)
-        {
-            MouseEventHandler had;
-            if (listeners.TryGetValue(type, out had))
-                listeners[type] = had - listener;
-        }
-
         /// <summary>The UI camera's press and release of the mouse on this element.</summary>
         private void OnPress(bool pressed)
         {

@@ -58,6 +58,5 @@ namespace AldaRix.GameEngine.SilverLight
         public const int Disabled = 0;
         public const int Auto = 1;
         public const int Hidden = 2;
-        public const int Visible = 3;
     }
 }

@@ -40,18 +40,6 @@ namespace AldaRix.GameFramework.Logic
             get { return GData.GlobalPlayZone.Container; }
         }
 
-        /// <summary>A box with an OK button; the window's result goes to its close handler.</summary>
-        public static GChildWindow ShowMessageBox(Canvas root, string title, string text, ChildWindowCloseEventHandler closed)
-        {
-            MessageBoxOkHandler h = new MessageBoxOkHandler { root = root };
-            h.messageBoxWindow = NewMessageBox(root, title, text, OkButtons, out h.messageBoxPart);
-            m_MessageBoxPart = h.messageBoxPart;
-            h.messageBoxWindow.ChildWindowClose += closed;
-            h.messageBoxPart.MessageBoxClosed = h.OnOkClicked;
-            h.messageBoxWindow.CloseButton.MouseLeftButtonUp = h.OnCancelClicked;
-            return h.messageBoxWindow;
-        }
-
         /// <summary>A box with OK and cancel; the window's result goes to its close handler.</summary>
         public static GChildWindow ShowMessageBoxConfirm(Canvas root, string title, string text, ChildWindowCloseEventHandler closed)
         {

@@ -34,7 +34,6 @@ public class LingDiZhengduoTimeBar : UserControl
     private AldaRix.GameEngine.SilverLight.Image PanelImage = new AldaRix.GameEngine.SilverLight.Image();
 
     private LingDiMapInfoData MyLingDiMapInfoData;
-    private BitmapData canvasImage { get { return Super.GetCanvasImage(Panel, PanelImage.Width, PanelImage.Height); } }
 
     public LingDiZhengduoTimeBar()
     {
