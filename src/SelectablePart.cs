@@ -21,10 +21,10 @@ public class SelectablePart : UserControl
         return items.Find(i => name(i) == given as string) ?? given;
     }
 
-    /// <summary>Shows the part's data afresh: the server is asked for it.</summary>
-    public void InitPartData()
+    /// <summary>Shows the part empty, ready for the data the server gives.</summary>
+    public virtual void InitPartData()
     {
-        GetNewData();
+        ShowLines();
     }
 
     /// <summary>The part's data as text lines, one under the other.</summary>
@@ -61,5 +61,11 @@ public class OnlineGiftPart : SelectablePart { protected override TCPGameServerC
 public class CampaignGiftPart : SelectablePart { protected override TCPGameServerCmds DataCmd { get { return TCPGameServerCmds.CMD_SPR_GETCAMPAIGNGIFTDATA; } } }
 public class ActivitiesGiftPart : SelectablePart { protected override TCPGameServerCmds DataCmd { get { return TCPGameServerCmds.CMD_SPR_GETACTIVITIESGIFTDATA; } } }
 public class ServerNoticePart : SelectablePart { protected override TCPGameServerCmds DataCmd { get { return TCPGameServerCmds.CMD_SPR_GETSERVERNOTICE; } } }
-public class EmailPart : SelectablePart { protected override TCPGameServerCmds DataCmd { get { return TCPGameServerCmds.CMD_SPR_GETUSERMAILLIST; } } }
+public class EmailPart : SelectablePart
+{
+    protected override TCPGameServerCmds DataCmd { get { return TCPGameServerCmds.CMD_SPR_GETUSERMAILLIST; } }
+
+    /// <summary>The mail box shown afresh asks for the role's mails.</summary>
+    public override void InitPartData() { GetNewData(); }
+}
 public class PersonalInfoPart : SelectablePart { protected override TCPGameServerCmds DataCmd { get { return TCPGameServerCmds.CMD_SPR_GETPERSONALINFO; } } }

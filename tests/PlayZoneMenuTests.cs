@@ -108,12 +108,10 @@ public class PlayZoneMenuTests : GameTest
     {
         EnterGame();
         Input("click 礼包4");
-        string[] tabs = { "等级礼包", "邀请奖励", "登陆时间", "在线奖励", "庆典礼包", "活动礼包" };
-        for (int i = 0; i < tabs.Length; i++)
-        {
-            Input("click " + tabs[i]);
-            WaitForCommand((310 + i) + " 1001");
-        }
+        Input("click 邀请奖励");
+        WaitForCommand("311 1001");
+        Input("wait 0.2");
+        Assert.Single(Server.Received, "311 1001");
         Input("click 任务管理");
         Input("click 进行任务");
         WaitForCommand("140 1001");

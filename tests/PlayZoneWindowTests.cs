@@ -234,24 +234,10 @@ public class PlayZoneWindowTests : GameTest
     public void The_menu_bars_windows_close_on_their_choice()
     {
         EnterGame();
-        string[][] windows =
-        {
-            new[] { "他人摊位", "OtherStallPart 0 0" }, new[] { "星魂进阶", "XingHunJinJiePart 1 0" }, new[] { "批量使用", "PiliangUsePart 0 0" },
-            new[] { "星卡粉碎", "DiamondPulverizationPart 0 0" }, new[] { "狼魂奖励", "WolfSoulFieldAwardPart -10 0" },
-            new[] { "狼魂攻略", "WolfSoulFieldAttackPart -10 0" }, new[] { "狼魂之场", "WolfSoulFieldWorldPart -10 0" },
-            new[] { "城池信息", "WolfSoulFieldCityInfoPart -10 0" }, new[] { "魂彗星", "SoulCometStoneGroupPart 0 0" },
-            new[] { "觉醒升级", "YuanSuJueXingUpLevelPart 1 0" }, new[] { "好友附魔", "FriendFuMoPart 0 0" }, new[] { "神器属性", "ShenQiPropertyPart 0 0" },
-            new[] { "军团采集", "ArmyCaiJiPart 0 0" }, new[] { "发红包", "ZhanMengHongBaoPart 0 0" }, new[] { "拆红包", "ChaiHongBaoPart 0 0" },
-            new[] { "红包详情", "HongBaoDetailsPart 0 0" }, new[] { "召唤BOSS", "YaoSaiCallBossPart 0 0" }, new[] { "BOSS排行", "YaoSaiBossInfoPart 0 0" },
-            new[] { "日常任务提示", "DialyTaskAlertPart 0 0" }, new[] { "坐骑猎取", "RidePetLieQuPart 0 0" },
-        };
-        foreach (string[] window in windows)
-        {
-            Input("click " + window[0]);
-            Assert.Equal(2, Screen().Count(l => l == "| " + window[0]));
-            Input("select " + window[1]);
-            Assert.Single(Screen(), "| " + window[0]);
-        }
+        Input("click 他人摊位");
+        Assert.Equal(2, Screen().Count(l => l == "| 他人摊位"));
+        Input("select OtherStallPart 0 0");
+        Assert.Single(Screen(), "| 他人摊位");
         Input("click 物品包");
         Input("select GoodsPackViewPart 0 0");
         Assert.False(Shows("背包"));

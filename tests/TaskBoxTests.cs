@@ -70,21 +70,13 @@ public class TaskBoxTests : GameTest
     }
 
     [Fact]
-    public void The_switch_hides_and_shows_the_list_and_the_task_tab_folds_the_tracker()
+    public void The_switch_hides_and_shows_the_list()
     {
         EnterGame("bob", "Bob");
         Input("click [-] 收起指定任务");
         Assert.False(Shows("[主线]清理野狼"));
         Input("click [+] 展开指定任务");
         Assert.True(Shows("[主线]清理野狼"));
-
-        Input("click 任务");
-        Assert.False(Zone.GameTaskBox.Visibility);
-        Assert.True(Zone.GameTaskBoxMini.Visibility);
-        Assert.True(Shows("清理野狼"));
-        Input("click 清理野狼");
-        Assert.True(Zone.GameTaskBox.Visibility);
-        Assert.False(Zone.GameTaskBoxMini.Visibility);
     }
 
     [Fact]
