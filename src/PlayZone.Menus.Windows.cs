@@ -9,53 +9,52 @@ public partial class PlayZone
     public void OpenAoYunDaTiWindow() { OpenPartWindow<AoYunDaTiPart>("奥运答题"); }
     public void OpenCaiDaXiaoWindow() { OpenPartWindow<CaiDaXiaoPart>("猜大小"); }
     public void OpenCaiShuZiWindow() { OpenPartWindow<CaiShuZiPart>("猜数字"); }
-    public void OpenChengJiuSystem() { OpenPartWindow<ChengJiuSystemPart>("成就").DPSelectedItem = OnChengJiuSystemItemSelected; }
+    public void OpenChengJiuSystem() { ShowPart<ChengJiuSystemPart>("成就", OnChengJiuSystemItemSelected); }
     public void OpenEveryDayFanLiWindow() { OpenPartWindow<EveryDayFanLiPart>("每日福利"); }
-    public void OpenEveryDayHuodongWindow() { OpenPartWindow<EveryDayHuodongPart>("每日签到").DPSelectedItem = OnEveryDayHuodongItemSelected; }
-    public void OpenGrowFundWindow() { OpenPartWindow<GrowFundPart>("成长基金").DPSelectedItem = OnGrowFundItemSelected; }
-    public void OpenHefuhuodongWindow() { OpenPartWindow<HefuhuodongPart>("合服活动").DPSelectedItem = OnHefuhuodongItemSelected; }
+    public void OpenEveryDayHuodongWindow() { ShowPart<EveryDayHuodongPart>("每日签到", OnEveryDayHuodongItemSelected); }
+    public void OpenGrowFundWindow() { ShowPart<GrowFundPart>("成长基金", OnGrowFundItemSelected); }
+    public void OpenHefuhuodongWindow() { ShowPart<HefuhuodongPart>("合服活动", OnHefuhuodongItemSelected); }
     public void OpenHuiGuiHuoDongWindow() { OpenPartWindow<HuiGuiHuoDongPart>("回归活动"); }
     public void OpenHuiJiPartWindow() { OpenPartWindow<HuiJiPart>("回忆"); }
     public void OpenIDBindingWindow() { OpenPartWindow<IDBindingPart>("账号绑定"); }
     public void OpenJiYuanHuoDongWindow(int page) { OpenPartWindow<JiYuanHuoDongPart>("年度祈福"); }
-    public void OpenJieRihuodongWindow() { OpenPartWindow<JieRihuodongPart>("节日活动").DPSelectedItem = OnJieRihuodongItemSelected; }
+    public void OpenJieRihuodongWindow() { ShowPart<JieRihuodongPart>("节日活动", OnJieRihuodongItemSelected); }
     public void OpenJueXingPartWindow() { OpenPartWindow<JueXingPart>("觉醒"); }
     public void OpenLoversWishPartWindow() { OpenPartWindow<LoversWishPart>("恋缘"); }
     public void OpenMarryLoveTockenPart()
     {
-        m_MarryLoveTockenPart = OpenPartWindow<MarryLoveTockenPart>("爱情信物");
-        m_MarryLoveTockenPart.DPSelectedItem = HandleMarryTokenChoice;
+        m_MarryLoveTockenPart = ShowPart<MarryLoveTockenPart>("爱情信物", HandleMarryTokenChoice);
         m_MarryLoveTockenPart.CloseCallBack = (s, e) => CloseMarryTockenWindow();
     }
     public void OpenMeiLinMoFaShuWindow() { OpenPartWindow<MeiLinMoFaShuPart>("魔法书"); }
-    public void OpenMergedActivityWindow(Transform icon) { OpenPartWindow<MergedActivityPart>("活动").DPSelectedItem = OnMergedActivityItemSelected; }
-    public void OpenOlympicsWindow() { OpenPartWindow<OlympicsPart>("沙滩排球").DPSelectedItem = OnOlympicsItemSelected; }
-    public void OpenQiRiKuangHuanWindow() { OpenPartWindow<QiRiKuangHuanPart>("七日狂欢").DPSelectedItem = OnQiRiKuangHuanItemSelected; }
+    public void OpenMergedActivityWindow(Transform icon) { ShowPart<MergedActivityPart>("活动", OnMergedActivityItemSelected); }
+    public void OpenOlympicsWindow() { ShowPart<OlympicsPart>("沙滩排球", OnOlympicsItemSelected); }
+    public void OpenQiRiKuangHuanWindow() { ShowPart<QiRiKuangHuanPart>("七日狂欢", OnQiRiKuangHuanItemSelected); }
     public void OpenRidePetPartWindow(RidePetUIType type) { OpenPartWindow<RidePetPart>("坐骑"); }
-    public void OpenServerActiveWindow() { OpenPartWindow<ServerActivePart>("开服活动").DPSelectedItem = OnOpenServerActiveClosed; }
+    public void OpenServerActiveWindow() { ShowPart<ServerActivePart>("开服活动", OnOpenServerActiveClosed); }
     public void OpenShenHunPartWindow(ShenHunType type) { OpenPartWindow<ShenHunPart>("神魂"); }
-    public void OpenShenQiSystemPart() { OpenPartWindow<ShenQiSystemPart>("神器").DPSelectedItem = OnShenQiSystemItemSelected; }
+    public void OpenShenQiSystemPart() { ShowPart<ShenQiSystemPart>("神器", OnShenQiSystemItemSelected); }
     public void OpenShenShiPartWindow() { shenshiPart = OpenPartWindow<ShenShiPart>("神石"); }
-    public void OpenShengWuSysytem() { OpenPartWindow<ShengWuPart>("生物").DPSelectedItem = OnShengWuSystemItemSelected; }
+    public void OpenShengWuSysytem() { ShowPart<ShengWuPart>("生物", OnShengWuSystemItemSelected); }
     public void OpenTaLuoPaiWindow() { OpenPartWindow<TaLuoPaiPart>("塔罗牌"); }
     public void OpenTeamCompeteCreatePart() { OpenPartWindow<TeamCompeteCreatePart>("创建战队"); }
     public void OpenTeamCompeteMainPart() { OpenPartWindow<TeamCompetePart>("战队"); }
-    public void OpenTianFuSystem() { OpenPartWindow<TianFuPart>("天赋").DPSelectedItem = OnTianFuSystemItemSelected; }
+    public void OpenTianFuSystem() { ShowPart<TianFuPart>("天赋", OnTianFuSystemItemSelected); }
     public void OpenTuJian()
     {
-        OpenPartWindow<TuJianPart>("图鉴").DPSelectedItem = OnTuJianItemSelected;
+        ShowPart<TuJianPart>("图鉴", OnTuJianItemSelected);
         partWindows.TryGetValue(typeof(TuJianPart), out m_TuJianWindow);
     }
-    public void OpenTuiGuangWindow() { OpenPartWindow<TuiGuangPart>("推广").DPSelectedItem = OnTuiGuangItemSelected; }
+    public void OpenTuiGuangWindow() { ShowPart<TuiGuangPart>("推广", OnTuiGuangItemSelected); }
     public void OpenUnMarryWindow() { OpenPartWindow<UnMarryPart>("求婚"); }
     public void OpenWelfareWindow() { OpenPartWindow<WelfarePart>("福利"); }
-    public void OpenXingYunYiYuanPartWindow() { OpenPartWindow<XingYunYiYuanPart>("幸运一元").DPSelectedItem = OnXingYunYiYuanItemSelected; }
-    public void OpenYiYuanGouPartWindow() { OpenPartWindow<YiYuanGouPart>("一元购").DPSelectedItem = OnYiYuanGouItemSelected; }
+    public void OpenXingYunYiYuanPartWindow() { ShowPart<XingYunYiYuanPart>("幸运一元", OnXingYunYiYuanItemSelected); }
+    public void OpenYiYuanGouPartWindow() { ShowPart<YiYuanGouPart>("一元购", OnYiYuanGouItemSelected); }
     public void OpenZhuTiFuWindow(int page) { OpenPartWindow<ZhuTiFuPart>("天空卷轴"); }
-    public void OpenZhuanXiangHuodongWindow() { OpenPartWindow<ZhuanXiangHuodongPart>("转盘").DPSelectedItem = OnZhuanXiangItemSelected; }
-    public void ShowArenaWindow() { OpenPartWindow<ArenaPart>("竞技场").DPSelectedItem = OnArenaChoice; }
+    public void OpenZhuanXiangHuodongWindow() { ShowPart<ZhuanXiangHuodongPart>("转盘", OnZhuanXiangItemSelected); }
+    public void ShowArenaWindow() { ShowPart<ArenaPart>("竞技场", OnArenaChoice); }
     public void ShowArmorPart() { ShowPart<ArmorPart>("圣物", OnArmorClosed); }
-    public void ShowArmyGroupCreatPart() { OpenPartWindow<ArmyGroupCreatPart>("创建军团").DPSelectedItem = OnArmyGroupCreatItemSelected; }
+    public void ShowArmyGroupCreatPart() { ShowPart<ArmyGroupCreatPart>("创建军团", OnArmyGroupCreatItemSelected); }
     public void ShowArmyGroupPart() { m_ArmyGroupPart = ShowPart<ArmyGroupPart>("军团", OnArmyGroupItemSelected); }
     public void ShowArmyTeQuanWindow() { ShowPart<ArmyTeQuanpart>("军团特权", OnArmyTeQuanItemSelected); }
     public void ShowBuildMain(int type) { OpenPartWindow<BuildMainPart>("建筑"); }
@@ -86,5 +85,5 @@ public partial class PlayZone
     }
     public void ProcessBiGuanEvent() { OpenPartWindow<BiGuanPart>("闭关"); }
     public void ProcessFactionEvent() { OpenPartWindow<FactionPart>("军团"); }
-    public void ShowHuoDongWindow(bool fromIcon, int icon) { OpenPartWindow<GiftBagsPart>("礼包中心").DPSelectedItem = OnHuoDongCloseSelected; }
+    public void ShowHuoDongWindow(bool fromIcon, int icon) { ShowPart<GiftBagsPart>("礼包中心", OnHuoDongCloseSelected); }
 }

@@ -168,5 +168,5 @@ public partial class PlayZone
     public void ShowActivityWindow(bool fromIcon, int activityID, int page) { OpenPartWindow<ActivityPart>("活动"); }
     public void ShowMuDuiHuanWindow(int page, int goodsID) { ShowPart<MUDuiHuanPart>("兑换", (s, e) => HandleMuDuiHuanSelected(s, e)); }
     public void OPenHuoDongWindow(int page) { OPenHuoDongWindow(page, 0); }
-    public void OpenJoinHunYanPart() { OpenPartWindow<JoinHunYanPart>("参加婚宴").DPSelectedItem = OnJoinHunYanCloseSelected; }
+    public void OpenJoinHunYanPart() { ShowPart<JoinHunYanPart>("参加婚宴", OnJoinHunYanCloseSelected); }
 }

@@ -474,12 +474,9 @@ namespace AldaRix.GameEngine.Network
                 switch ((TCPGameServerCmds)packet.Key)
                 {
                     case TCPGameServerCmds.CMD_INIT_GAME:
-                        if (fields.Length >= 15)
-                        {
-                            Global.Data.roleData = ParseRoleData(fields);
-                            Global.Data.MarriageData = fields.Length >= 18 && fields[17] != "" ? new MarriageData { byMarrytype = int.Parse(fields[17]) } : null;
-                            State = GameStates.CLIENT_LOGON;
-                        }
+                        Global.Data.roleData = ParseRoleData(fields);
+                        Global.Data.MarriageData = fields[17] != "" ? new MarriageData { byMarrytype = int.Parse(fields[17]) } : null;
+                        State = GameStates.CLIENT_LOGON;
                         break;
                     case TCPGameServerCmds.CMD_SPR_FORCETOLAOFANG:
                     case TCPGameServerCmds.CMD_SPR_ENTERFUBEN:
@@ -665,7 +662,7 @@ namespace AldaRix.GameEngine.Network
         private static RoleData ParseRoleData(string[] fields)
         {
             long now = Global.GetCorrectLocalTime();
-            long started = fields.Length >= 20 ? long.Parse(fields[19]) : now;
+            long started = long.Parse(fields[19]);
             RoleData role = new RoleData
             {
                 RoleID = int.Parse(fields[0]), RoleName = fields[1], Level = int.Parse(fields[2]), Occupation = int.Parse(fields[3]),
@@ -680,11 +677,8 @@ namespace AldaRix.GameEngine.Network
             foreach (string skill in fields[9].Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
                 role.SkillDataList.Add(new SkillData { SkillID = int.Parse(skill) });
             role.CompletedMainTaskID = int.Parse(fields[14]);
-            if (fields.Length >= 17)
-            {
-                role.VIPLevel = int.Parse(fields[15]);
-                role.CompType = int.Parse(fields[16]);
-            }
+            role.VIPLevel = int.Parse(fields[15]);
+            role.CompType = int.Parse(fields[16]);
             if (fields[13] != "none")
             {
                 role.TaskDataList = new List<TaskData>();
@@ -694,13 +688,10 @@ namespace AldaRix.GameEngine.Network
                     role.TaskDataList.Add(new TaskData { DoingTaskID = t[0], DoingTaskVal1 = t[1], DoingTaskVal2 = t[2], DoingTaskFocus = t[3], AddDateTime = now });
                 }
             }
-            if (fields.Length >= 19)
+            foreach (string goods in fields[18].Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries))
             {
-                foreach (string goods in fields[18].Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries))
-                {
-                    int[] g = goods.Split(',').Select(int.Parse).ToArray();
-                    role.GoodsDataList.Add(new GoodsData { Id = g[0], GoodsID = g[1], Using = g[2], GCount = 1 });
-                }
+                int[] g = goods.Split(',').Select(int.Parse).ToArray();
+                role.GoodsDataList.Add(new GoodsData { Id = g[0], GoodsID = g[1], Using = g[2], GCount = 1 });
             }
             if (fields[11] != string.Empty)
             {
