@@ -61,7 +61,6 @@ public partial class PlayZone
         AddActivityIcon("首充大礼", HandleShouChongDaLiClick);
         AddActivityIcon("激情回馈", HandleJiqinHuikuiClick);
         AddActivityIcon("月度大转盘", HandleYueduDazhunpanClick);
-        AddMenuButton("系统设置", ShowSystemSetting);
         AddMenuButton("摆摊", OpenBaiTan);
         AddMenuButton("仙境", ShowFirstWorldWindow);
         AddMenuButton("传送戒指", () => TeleportToLastAutoRoad(null));
@@ -70,8 +69,6 @@ public partial class PlayZone
         AddMenuButton("我要变强", ShowBianQiang);
         AddMenuButton("邀请", () => ShowInviteWindow(true));
         AddMenuButton("炫富", ShowXuanFuWindow);
-        AddMenuButton("祈福说明", ShowQiFuShuoMing);
-        AddMenuButton("战斥堂", ShowGuardStatueWindow);
         GameInstance.Game.SpriteGetPartData(TCPGameServerCmds.CMD_SPR_GETHUODONGICONS);
     }
 
@@ -166,7 +163,6 @@ public partial class PlayZone
     public void CloseOpenServerActiveWindow() { ClosePartWindow<ServerActivePart>(); }
     public void OpenJiaoYiSuo() { m_JiaoYiSuoPart = ShowPart<JiaoYiSuoPart>("交易所", OnJiaoYiSuoClosed); }
     public void CloseJiaoYiSuo() { ClosePartWindow<JiaoYiSuoPart>(); m_JiaoYiSuoPart = null; }
-    public void ShowQiFuShuoMing() { ShowPart<QiFuShuoMingPart>("祈福说明", OnQiFuShuoMingClosed); }
     public void CloseQiFuShuoMing() { ClosePartWindow<QiFuShuoMingPart>(); }
     public void ShowBianQiang() { ShowPart<BianQiangPart>("我要变强", OnBianQiangChoice); }
     public void CloseBianQiang() { ClosePartWindow<BianQiangPart>(); }

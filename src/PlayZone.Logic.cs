@@ -42,7 +42,6 @@ public partial class PlayZone
         BottomMenu.Add(MainQuickBar);
         AddMenuButton("功能菜单", () => ShowMenu("功能菜单", FunctionMenu, OnFunctionMenuWindowSelected));
         AddMenuButton("快捷", () => ShowMenu("快捷", ShortcutMenu, (s, e) => OnShortcutMenuItemSelected(s, e)));
-        AddMenuButton("功能图标", () => ShowGongnengIconWindow(null));
         StartCoroutine(TimeSynTime());
         InitHintQueue();
         AddMenuButton("物品菜单", ShowQuickItemMenu);

@@ -130,6 +130,22 @@ public abstract class GameTest : EngineTest, IDisposable
         WaitFor(() => ConfigSettings.GetMapNameByCode(Global.Data.roleData.MapCode) == mapName, mapName);
     }
 
+    /// <summary>The settings, as the function icons (活动菜单's 功能) open them.</summary>
+    protected static void OpenSettings()
+    {
+        Input("click 活动菜单");
+        Input("click 功能");
+        Input("select GongnengIconPart 3 0");
+    }
+
+    /// <summary>The guard statue, as the role window opens it.</summary>
+    protected static void OpenGuardStatue()
+    {
+        Input("click 角色菜单");
+        Input("click 角色属性");
+        Input("select GamePayerRolePart -2 11");
+    }
+
     /// <summary>The dungeon of 村长's 剧情副本, its hint confirmed: waits for the dungeon's map.</summary>
     protected static void EnterDungeon()
     {

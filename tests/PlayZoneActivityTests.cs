@@ -55,7 +55,7 @@ public class PlayZoneActivityTests : GameTest
     public void System_settings_set_their_fields_pair_the_hidings_save_and_reload()
     {
         EnterGame();
-        Input("click 系统设置");
+        OpenSettings();
         Input("click Setting201");
         Assert.True(Global.Data.SysSetting.CloseGameMusic);
         Input("click Setting203");
@@ -69,7 +69,7 @@ public class PlayZoneActivityTests : GameTest
         Input("select SystemSettingPart 106 0");
         Assert.False(Shows("[x] 关闭音乐"));
         Assert.Contains("<CloseGameMusic>true</CloseGameMusic>", PlayerPrefs.GetString("SysSetting"));
-        Input("click 系统设置");
+        OpenSettings();
         Input("select SystemSettingPart 101 0");
         WaitFor("账号登录");
     }
@@ -134,7 +134,7 @@ public class PlayZoneActivityTests : GameTest
         Input("select MergedActivityPart 8 0");
         Input("select EveryDayHuodongPart 1 0");
         WaitForCommand("501 1005:0");
-        Input("click 战斥堂");
+        OpenGuardStatue();
         Input("click 可用战斥列表");
         Input("select AvailableSoulGuardPart 1 0 Data=守护战斥");
         WaitForCommand("125 1005:1:0:3001:1:0:1:0:");

@@ -198,15 +198,6 @@ public class PlayZoneLogicTests : GameTest
     }
 
     [Fact]
-    public void The_function_icons_open_the_settings()
-    {
-        EnterGame();
-        Input("click 功能图标");
-        Input("select GongnengIconPart 3 0");
-        Assert.True(Shows("[ ] 关闭音乐"));
-    }
-
-    [Fact]
     public void Ride_pet_tip_and_the_gm_panel_where_the_settings_allow_it()
     {
         EnterGame();

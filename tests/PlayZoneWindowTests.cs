@@ -37,7 +37,8 @@ public class PlayZoneWindowTests : GameTest
     public void The_meditation_opens_the_recharge_or_closes()
     {
         EnterGame();
-        Input("click 功能图标");
+        Input("click 活动菜单");
+        Input("click 功能");
         Input("select GongnengIconPart 0 0");
         Input("select MingXiangPart 1 0");
         Assert.True(Shows("充值") && Shows("冥想"));
@@ -224,9 +225,9 @@ public class PlayZoneWindowTests : GameTest
         EnterGame();
         Input("click 角色菜单");
         Input("click 角色图鉴");
-        Input("click 战斥堂");
+        OpenGuardStatue();
         Input("click CloseButton");
-        Assert.Single(Screen(), "| 战斥堂");
+        Assert.False(Shows("战斥堂"));
         Assert.False(Shows("图鉴"));
     }
 
