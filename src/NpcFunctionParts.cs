@@ -274,12 +274,13 @@ public class ChatBox : SelectablePart
 {
     public AldaRix.GameEngine.SilverLight.TextBox ChatTextBox;
     public string PrivateChatRoleName;
+    private AldaRix.GameEngine.SilverLight.TextBlock channel;
 
     public ChatBox()
     {
         ChatTextBox = new AldaRix.GameEngine.SilverLight.TextBox { Name = "ChatTextBox" };
         Container.Children.Add(ChatTextBox);
-        AldaRix.GameEngine.SilverLight.TextBlock channel = new AldaRix.GameEngine.SilverLight.TextBlock { Name = "ChatChannel", Text = AldaRix.GameEngine.Logic.Global.GetLang("频道") };
+        channel = new AldaRix.GameEngine.SilverLight.TextBlock { Name = "ChatChannel", Text = AldaRix.GameEngine.Logic.Global.GetLang("频道") };
         channel.MouseLeftButtonUp = (s, e) => PlayZone.GlobalPlayZone.ShowChatChannelMenu();
         Container.Children.Add(channel);
     }
@@ -289,12 +290,13 @@ public class ChatBox : SelectablePart
         ChatTextBox.text = text;
     }
 
-    /// <summary>The channel the chat sends to (0-4).</summary>
+    /// <summary>The channel the chat sends to (0-4), shown by its name.</summary>
     public int SendMode;
 
     public void SetSendMode(int mode)
     {
         SendMode = mode;
+        channel.Text = PlayZone.ChatChannelMenu[mode];
     }
 
     /// <summary>The private chat's role, a line whose click opens the menu of what to do with the role.</summary>

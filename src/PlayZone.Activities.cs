@@ -154,6 +154,15 @@ public partial class PlayZone
     public void CloseArenaWindow() { ClosePartWindow<ArenaPart>(); }
     public void ShowArenaResultWindow() { ShowPart<ArenaResultPart>("竞技场结果", OnArenaResultClosed); }
     public void CloseArenaResultWindow() { ClosePartWindow<ArenaResultPart>(); }
+    /// <summary>The league's call to its competition (the server's): entering goes to the server.</summary>
+    public void ShowZhanMengLianSaiEnterBox()
+    {
+        GChildWindow window = null;
+        NPCDialogPart box = NewPart<NPCDialogPart>(ref window, "战盟联赛", null, null);
+        box.AddOption(Global.GetLang("进入"), 0, 0);
+        box.AddOption(Global.GetLang("取消"), 1, 0);
+        box.DPSelectedItem = (s, e) => { Close(ref window); OnZhanMengLianSaiEnterSelected(s, e); };
+    }
     public void ShowZhanMengLianSaiCompetitionResultWindow() { ShowPart<ZhanMengLianSaiCompetitionResultPart>("战盟联赛结果", OnZhanMengResultClosed); }
     public void CloseZhanMengLianSaiCompetitionResultWindow() { ClosePartWindow<ZhanMengLianSaiCompetitionResultPart>(); }
     public void CloseLuolanchengzhanResultWindow() { ClosePartWindow<LuolanchengzhanResultPart>(); m_LuolanchengzhanResultPart = null; }

@@ -100,12 +100,19 @@ public partial class PlayZone
     /// <summary>The blood castle's end: its award (taken with the award choice) and ranking.</summary>
     public void ShowBloodCastleEndPart(bool success, int score, int exp, int money, string rank, string bestName)
     {
-        NewPart<SelectablePart>(ref BloodCastleEndwindow, "血色城堡奖励", OnBloodCastleAwardSelected, null);
+        NewPart<SelectablePart>(ref BloodCastleEndwindow, "血色城堡奖励", OnBloodCastleAwardSelected, null).ShowLines(EndLines(success, score, exp, money, rank, bestName));
     }
 
     public void ShowDemonEndPart(bool success, int score, int exp, int money, string rank, string bestName)
     {
-        NewPart<SelectablePart>(ref ErMoGuongChangEndwindow, "恶魔广场奖励", OnErMoGuongChangAwardSelected, null);
+        NewPart<SelectablePart>(ref ErMoGuongChangEndwindow, "恶魔广场奖励", OnErMoGuongChangAwardSelected, null).ShowLines(EndLines(success, score, exp, money, rank, bestName));
+    }
+
+    /// <summary>The lines of an activity's end: its outcome, score, awards, the role's rank and the best role.</summary>
+    private static string[] EndLines(bool success, int score, int exp, int money, string rank, string bestName)
+    {
+        return new[] { Global.GetLang(success ? "成功" : "失败"), Global.GetLang("积分") + " " + score, Global.GetLang("经验") + " " + exp,
+            Global.GetLang("金币") + " " + money, Global.GetLang("排名") + " " + rank, Global.GetLang("最佳") + " " + bestName };
     }
     public void ShowAngelTempleGuWuPart() { ShowPart<AngelTempleGuWuPart>("天使神殿鼓舞", null); }
     public void ShowMingXiangAwardBar() { ShowPart<MingXiangAwardBar>("冥想奖励", OnMeditateSelected); }

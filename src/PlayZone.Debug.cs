@@ -178,14 +178,18 @@ public partial class PlayZone
     {
         FuBenPassPart part = ShowPart<FuBenPassPart>("副本通关", null);
         part.Data = data;
-        part.Container.Children.Add(new TextBlock { Text = Global.GetLang("总分") + data.TotalScore });
+        part.ShowLines(new[] { Global.GetLang("总分") + data.TotalScore, Global.GetLang("击杀") + data.KillNum, Global.GetLang("击杀得分") + data.KillScore + "/" + data.MaxKillScore,
+            Global.GetLang("用时") + data.UsedSecs, Global.GetLang("时间得分") + data.TimeScore + "/" + data.MaxTimeScore, Global.GetLang("死亡") + data.DieCount,
+            Global.GetLang("死亡得分") + data.DieScore + "/" + data.MaxDieScore, Global.GetLang("经验") + data.AwardExp, Global.GetLang("金币") + data.AwardJinBi }
+            .Concat((data.GoodsIDList ?? new List<int>()).Select(ConfigGoods.GetGoodsName)).ToArray());
     }
 
     /// <summary>The angel temple's award: its window closes on its choice.</summary>
     public void ShowAngleTempleAwardPart(int rank, int exp, int money, string bestName, string lastName, bool success)
     {
         AngleTempleAwardCloser closer = new AngleTempleAwardCloser { Zone = this };
-        NewPart<SelectablePart>(ref closer.AngleTempleAwardwindow, "天使神殿奖励", closer.OnAngleTempleAwardClosed, null);
+        NewPart<SelectablePart>(ref closer.AngleTempleAwardwindow, "天使神殿奖励", closer.OnAngleTempleAwardClosed, null).ShowLines(Global.GetLang(success ? "成功" : "失败"),
+            Global.GetLang("排名") + " " + rank, Global.GetLang("经验") + " " + exp, Global.GetLang("金币") + " " + money, Global.GetLang("最佳") + " " + bestName, Global.GetLang("最后一击") + " " + lastName);
     }
 
     /// <summary>Another role asks to exchange goods: agreeing or refusing goes to the server.</summary>

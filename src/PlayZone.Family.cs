@@ -24,7 +24,11 @@ public partial class PlayZone
     private double HideForgeWindowTicks, HideSubForgeWindowTicks, HideEnchanceWindowTicks;
 
     public void ShowForgeWindow() { forgePart = NewPart<ForgePart>(ref ForgeWindow, "合成", HandleForgeWindowItemSelected, HandleForgeWindowClosed); }
-    public void ShowSubForgeWindow(int goodsID) { MySubForgePart = NewPart<SubForgePart>(ref SubForgeWindow, "追加", HandleSubForgeWindowItemSelected, HandleSubForgeWindowClosed); }
+    public void ShowSubForgeWindow(int goodsID)
+    {
+        MySubForgePart = NewPart<SubForgePart>(ref SubForgeWindow, "追加", HandleSubForgeWindowItemSelected, HandleSubForgeWindowClosed);
+        MySubForgePart.ShowLines(ConfigGoods.GetGoodsName(goodsID));
+    }
     public void ShowEnhanceWindow() { enhancePart = NewPart<EnhancePart>(ref EnhanceWindow, "强化", HandleEnhanceWindowItemSelected, HandleEnhanceWindowClosed); }
     public void ShowTianShengXiLianWindow() { tianShengXiLianPart = NewPart<TianShengXiLianPart>(ref TianShengXiLianWindow, "天生洗炼", null, HandleTianShengXiLianWindowClosed); }
     public void ShowZhuangBeiChuanChengWindow() { zhuangBeiChuanChengPart = NewPart<ZhuangBeiChuanChengPart>(ref ZhuangBeiChuanChengWindow, "装备传承", null, HandleZhuangBeiChuanChengWindowClosed); }

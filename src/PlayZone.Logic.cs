@@ -28,7 +28,7 @@ public partial class PlayZone
         "108:0:服务器信息", "109:0:视频预览", "110:0:规则", "111:0:觉醒商店", "112:0:选择出战", "113:0:掠夺次数", "114:0:势力", "115:0:要塞",
         "116:0:天使神殿", "117:0:积分回收", "118:0:组队设置", "119:0:提炼", "120:0:星运兑换", "121:0:宝库大奖", "122:0:家族",
     };
-    private static readonly string[] ShortcutMenu = { "1:0:商城", "2:0:随身仓库", "3:0:市场", "6:0:一键回收", "10:0:回收装备", "11:0:回收宠物", "12:0:砸蛋仓库" };
+    private static readonly string[] ShortcutMenu = { "1:0:商城", "2:0:随身仓库", "3:0:市场", "6:0:一键回收", "8:0:物品链接", "9:0:随身仓库物品", "10:0:回收装备", "11:0:回收宠物", "12:0:砸蛋仓库" };
 
     private void InitLogicParts()
     {
@@ -106,19 +106,20 @@ public partial class PlayZone
     public void ProcessMallEvent(int goodsID) { ShowMallWindow(false, 0, goodsID); }
     public void ProcessMarketEvent(int page, int roleID, string roleName) { ShowMarketWin(); }
     public void ShowYijianChushouWindow(HuiShouType type) { ShowPart<YijianChushouPart>(type == HuiShouType.Pet ? "回收宠物" : "回收装备", HandleYijianChushouSelected); }
-    public void ShowDigTreasureByYaoShiWindow(bool fromBag, int goodsID) { ShowPart<DigTreasureByYaoShiPart>("钥匙挖宝", null); }
+    public void ShowDigTreasureByYaoShiWindow(bool fromBag, int goodsID) { ShowPart<DigTreasureByYaoShiPart>("钥匙挖宝", null).ShowLines(ConfigGoods.GetGoodsName(goodsID)); }
     public void ShowDigTreasureWindow(bool fromBag)
     {
         digtrPart = ShowPart<DigTreasurePart>("挖宝", null);
         partWindows[typeof(DigTreasurePart)].CloseRequested = HandleDigTreasureClosing;
     }
-    public void ProcessSkillEvent(int skillID, bool fromMenu) { ShowPart<SkillPart>("技能", null); }
+    public void ProcessSkillEvent(int skillID, bool fromMenu) { ShowPart<SkillPart>("技能", null).ShowLines(Global.GetLang("技能") + " " + skillID); }
     public void ProcessHorseEvent(bool openWindow) { ShowPart<HorsePart>("坐骑", null); }
     public void ProcessPetEvent(bool openWindow) { ShowPart<PetPart>("宠物", null); }
 
     public void ShowVIPWindow()
     {
         vipPart = U3DUtils.NEW<VIPPart>();
+        vipPart.DPSelectedItem = OnMallItemSelected;
         vipWindow = NewWindow(Global.GetLang("VIP"), vipPart, OnVipWindowClosed);
     }
 

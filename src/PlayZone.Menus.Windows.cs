@@ -70,7 +70,7 @@ public partial class PlayZone
     public void ShowGongnengIconWindow(Transform icon) { ShowPart<GongnengIconPart>("功能", OnGongnengIconItemSelected); }
     public void ShowInteractionWindow() { ShowPart<InteractionPart>("互动", OnInteractionItemSelected); }
     public void ShowJingLingPart(jinglingSystemPart.BtnType type) { ShowPart<jinglingSystemPart>("精灵", OnJingLingSelected); }
-    public void ShowLianluWindow(int page, int goodsID) { ShowPart<LianluPart>("炼炉", HandleLianluItemSelected); }
+    public void ShowLianluWindow(int page, int goodsID) { ShowPart<LianluPart>("炼炉", HandleLianluItemSelected).ShowLines(AldaRix.GameEngine.Logic.Global.GetLang("页") + " " + page); }
     public void ShowMallWindow(bool fromShop, int page = 0, int goodsID = 0) { ShowPart<MallPart>("商城", HandleMallWindowItemSelected); }
     public void ShowRebirthBossPartWind() { ShowPart<RebirthBossPart>("转生BOSS", OnRebirthBossSelected); }
     public void ShowRebirthFirstPartWind() { ShowPart<RebirthFirstPart>("转生", OnRebirthFirstSelected); }

@@ -142,7 +142,7 @@ public partial class PlayZone
     }
 
     public void ShowEnchaseBijouWindow() { OpenPartWindow<EnchaseBijouPart>("镶嵌"); }
-    public void ShowSyntesizeWindow(bool fromBag, int page) { ShowPart<SyntesizePart>("炼化", (s, e) => HandleSyntesizeSelected(s, e)); }
+    public void ShowSyntesizeWindow(bool fromBag, int page) { ShowPart<SyntesizePart>("炼化", (s, e) => HandleSyntesizeSelected(s, e)).ShowLines(Global.GetLang("页") + " " + page); }
     public void ShowEquipUpgradeWindow() { NewPart<EquipUpgradePart>(ref EquipUpgradeWindow, "装备升级", HandleEquipUpgradeSelected, null); }
     public void ShowRepetitionWindow(int npcID, bool fromBag, ActivityCategorys category, int page) { ShowPart<RepetitionPart>("副本", HandleRepetitionSelected); }
 

@@ -13,7 +13,7 @@ public partial class PlayZone
     private GChildWindow tiLianWindow;
     private GIcon ChengJiuIcon;
     private static readonly string[] QuickItemMenu = { "合成", "强化", "装备升级", "追加", "镶嵌", "炼化", "天生洗炼", "装备传承" };
-    private static readonly string[] ChatChannelMenu = { "附近", "世界", "队伍", "战盟", "私聊" };
+    internal static readonly string[] ChatChannelMenu = { "附近", "世界", "队伍", "战盟", "私聊" };
     private static readonly string[] OtherRoleMenu = { "查看属性", "私聊", "加为好友", "邀请组队" };
     private static readonly string[] LeaderMenu = { "人物属性", "离开队伍" };
 

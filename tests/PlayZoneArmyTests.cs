@@ -24,6 +24,7 @@ public class PlayZoneArmyTests : GameTest
         Assert.Null(Object.FindObjectOfType<RebirthMainPart>());
         OpenGmPanel();
         Input("click 血色城堡");
+        Assert.True(Shows("成功") && Shows("积分 999") && Shows("经验 5252525") && Shows("最佳 猜的"));
         Input("select SelectablePart 1 0");
         WaitForCommand("505 1005:0");
         Input("select SelectablePart -1 0");

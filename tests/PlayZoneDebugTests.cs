@@ -34,7 +34,13 @@ public class PlayZoneDebugTests : GameTest
         Assert.True(Shows("嘤嘤哦元翁"));
         Input("click 副本通关");
         Input("wait 3.1");
-        Assert.True(Shows("总分1950"));
+        Assert.True(Shows("总分1950") && Shows("击杀得分1750/1750") && Shows("金币600000") && Shows("物品2003"));
+        OpenGmPanel();
+        Input("click 恶魔广场");
+        Assert.True(Shows("失败") && Shows("排名 999"));
+        OpenGmPanel();
+        Input("click 天庭寻宝");
+        Assert.True(Shows("排名 1") && Shows("最后一击 ddd"));
         OpenGmPanel();
         Input("type #20 1002");
         Input("click 直接跳到任务编号");
@@ -54,6 +60,17 @@ public class PlayZoneDebugTests : GameTest
         WaitFor(() => Object.FindObjectOfType<PlayerTradingPart>() != null, "交易");
         Input("select PlayerTradingPart 1 -1");
         Assert.Null(Object.FindObjectOfType<PlayerTradingPart>());
+    }
+
+    [Fact]
+    public void The_leagues_call_entered_goes_to_the_server()
+    {
+        EnterGame();
+        Server.Push(504, "");
+        WaitFor("进入");
+        Input("click 进入");
+        WaitForCommand("504 1001:0");
+        Assert.False(Shows("战盟联赛"));
     }
 
     [Fact]

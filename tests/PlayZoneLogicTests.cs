@@ -73,6 +73,10 @@ public class PlayZoneLogicTests : GameTest
         Assert.NotNull(Object.FindObjectOfType<VIPPart>());
         Input("click CloseButton");
         Assert.Null(Object.FindObjectOfType<VIPPart>());
+        Input("click 功能菜单");
+        Input("click VIP");
+        Input("select VIPPart 1 0");
+        Assert.NotNull(Object.FindObjectOfType<MallPart>());
     }
 
     [Fact]
@@ -123,6 +127,15 @@ public class PlayZoneLogicTests : GameTest
         Input("select ParcelPart 0 10");
         Input("click CloseButton");
         Assert.True(Object.FindObjectOfType<DigTreasurePart>() == null && Object.FindObjectOfType<HorsePart>() != null);
+        Input("select ParcelPart 2101 20");
+        Assert.True(Shows("技能 3"));
+        Input("select ParcelPart 9999 20");
+        Assert.True(Shows("技能 -1") && !Shows("技能 3"));
+        Input("select ParcelPart 1000 160");
+        Input("select ParcelPart 1200 140");
+        Input("select ParcelPart 0 250");
+        Input("select ParcelPart 0 270");
+        Assert.True(Shows("青铜剑") && Shows("铁盔") && Shows("页 1") && Shows("页 1000"));
     }
 
     [Fact]
@@ -158,7 +171,10 @@ public class PlayZoneLogicTests : GameTest
         Input("click 聊天");
         Input("click ChatChannel");
         Input("click 世界");
-        Assert.Equal(1, Object.FindObjectOfType<ChatBox>().SendMode);
+        Assert.True(Shows("世界"));
+        Input("click 快捷");
+        Input("click 物品链接");
+        Assert.True(Shows("[物品链接]"));
         Input("select ChatBox 1 0");
         Input("select ChatEmotionContainerPart 3 0 Title=Bob");
         Input("click PrivateChatRole");

@@ -503,6 +503,9 @@ namespace AldaRix.GameEngine.Network
                     case TCPGameServerCmds.CMD_SPR_ARENARESULT:
                         PlayZone.GlobalPlayZone.ShowArenaResultWindow();
                         break;
+                    case TCPGameServerCmds.CMD_SPR_ZHANMENGLIANSAIENTER:
+                        PlayZone.GlobalPlayZone.ShowZhanMengLianSaiEnterBox();
+                        break;
                     case TCPGameServerCmds.CMD_SPR_ZHANMENGLIANSAIRESULT:
                         PlayZone.GlobalPlayZone.ShowZhanMengLianSaiCompetitionResultWindow();
                         break;
