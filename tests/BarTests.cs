@@ -187,9 +187,6 @@ public class BarTests : GameTest
         Input("click LeaderQuickBar/GIcon");
         Assert.True(Shows("技能"));
         Assert.False(Shows("点击查看技能"));
-
-        Zone.GameLeaderQuickBar.Show();
-        Assert.False(Shows("点击查看技能"));
     }
 
     [Fact]

@@ -60,10 +60,15 @@ public class PlayZoneMenuTests : GameTest
         Input("click 村长");
         Input("click 修理装备");
         Assert.True(ShowsPart("我允许你停止修理"));
-        Global.Data.roleData.GoodsDataList.Add(new Server.Data.GoodsData { Using = 1, Strong = 5 });
+    }
+
+    [Fact]
+    public void Worn_goods_are_mended_by_the_server()
+    {
+        EnterGame("fay", "Fay");
         Input("click 村长");
         Input("click 修理装备");
-        WaitForCommand("170 1001:4001");
+        WaitForCommand("170 1006:4001");
     }
 
     [Fact]

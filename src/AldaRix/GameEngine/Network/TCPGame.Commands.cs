@@ -660,7 +660,7 @@ namespace AldaRix.GameEngine.Network
         /// The role of the enter-game answer: RoleID:RoleName:Level:Occupation:MapCode:PosX:PosY:PKPoint, then its
         /// buffers (BufferID,BufferSecs,BufferVal;...), skills (ID,...), new-role step, escort (YaBiaoID,State,TakeGoods),
         /// life, tasks (TaskID,Val1,Val2,Focus;... or "none": no task data), last main task, VIP level, camp, marriage (its type; empty: none)
-        /// goods (Id,GoodsID,Using;...) and the ticks of the role's first login, when its buffers and escort started.
+        /// goods (Id,GoodsID,Using,Strong;...) and the ticks of the role's first login, when its buffers and escort started.
         /// </summary>
         private static RoleData ParseRoleData(string[] fields)
         {
@@ -694,7 +694,7 @@ namespace AldaRix.GameEngine.Network
             foreach (string goods in fields[18].Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries))
             {
                 int[] g = goods.Split(',').Select(int.Parse).ToArray();
-                role.GoodsDataList.Add(new GoodsData { Id = g[0], GoodsID = g[1], Using = g[2], GCount = 1 });
+                role.GoodsDataList.Add(new GoodsData { Id = g[0], GoodsID = g[1], Using = g[2], Strong = g[3], GCount = 1 });
             }
             if (fields[11] != string.Empty)
             {
