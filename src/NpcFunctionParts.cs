@@ -11,7 +11,15 @@ public class NPCSalePart : SelectablePart
 public class EnchaseBijouPart : SelectablePart { }
 public class SyntesizePart : SelectablePart { }
 public class EquipUpgradePart : SelectablePart { }
-public class RepetitionPart : SelectablePart { }
+/// <summary>The dungeons (Resources/Config/FuBenData.xml), one line each: the ID to choose and what clearing it gives.</summary>
+public class RepetitionPart : SelectablePart
+{
+    public RepetitionPart()
+    {
+        ShowLines(System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Select(AldaRix.GameEngine.Logic.Global.GetGameResXml("FuBenData.xml").Elements("FuBen"),
+            f => AldaRix.GameEngine.Logic.Global.GetLang("副本") + " " + (string)f.Attribute("ID") + " " + Server.Tools.StringUtil.substitute(AldaRix.GameEngine.Logic.Global.GetLang("参与通关可获得[0]挑战点"), (string)f.Attribute("DayCity")))));
+    }
+}
 public class YabiaoPart : SelectablePart { }
 public class ShiLianTaPart : SelectablePart { }
 public class PortableBagPart : SelectablePart { }

@@ -183,16 +183,15 @@ public partial class PlayZone
         Super.ShowDialogBox(Root, text, new[] { Global.GetLang("确定"), Global.GetLang("取消") }, h.HandleNpcScriptClosed, false);
     }
 
-    /// <summary>The dungeon hint: entering, or leaving the dungeon.</summary>
+    /// <summary>The dungeon hint: its choice 1 enters the dungeon; choice 0 and the close button close it.</summary>
     public void ShowFuBenTiShiPartWindow(int fubenID)
     {
         FuBenHintHandler h = new FuBenHintHandler { fubenID = fubenID, Owner = this };
-        FuBenTiShiPart part = NewPart<FuBenTiShiPart>(ref fuBenTiShiWindow, "副本提示", h.HandleFuBenConfirm, null);
-        fuBenTiShiWindow.CloseRequested = (s, e) =>
+        NewPart<FuBenTiShiPart>(ref fuBenTiShiWindow, "副本提示", (DPSelectedItemEventHandler)h.HandleFuBenConfirm + OnFuBenTiShiItemSelected, (s, e) =>
         {
-            h.HandleFuBenHintSelected(s, null);
+            OnFuBenTiShiItemSelected(s, null);
             return true;
-        };
+        });
     }
 
     public void CloseFuBenTiShiPartWindow()

@@ -13,6 +13,8 @@ public class RoleManager : UserControl
     private TCPGame game;
     private bool entering;
     public bool ConnectFailed;
+    /// <summary>The last connect to the game server failed: the login screen says so.</summary>
+    public static bool Unreachable;
     public EventHandler ConnectResult;
     public EventHandler ReturnToLogin;
 
@@ -28,7 +30,8 @@ public class RoleManager : UserControl
     {
         game = GameInstance.Game;
         game.CmdReceived += OnCmd;
-        if (game.Connect(Global.Data.GameServerIP, Global.Data.GameServerPort))
+        Unreachable = !game.Connect(Global.Data.GameServerIP, Global.Data.GameServerPort);
+        if (!Unreachable)
             game.LoginGame(Global.Data.UserID);
         else
             Done(true);

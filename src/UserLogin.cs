@@ -24,7 +24,7 @@ public class UserLogin : UserControl
         Container.Children.Add(new TextBlock { Text = Global.GetLang("账号:") });
         Container.Children.Add(UserID);
         Container.Children.Add(loginButton);
-        if (Super.ConnectToGameServerFailed)
+        if (RoleManager.Unreachable)
             Container.Children.Add(new TextBlock { Text = Global.GetLang("连接服务器失败") });
         login3DMap = new GameObject("Login3DMap");
         U3DUtils.Objects3D.Add(login3DMap);

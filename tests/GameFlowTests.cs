@@ -35,6 +35,17 @@ public class GameFlowTests : GameTest
         WaitFor("账号 carol 不存在");
         WaitFor("账号登录");
         Assert.True(Super.ConnectToGameServerFailed);
+        Assert.False(Shows("连接服务器失败"));
+    }
+
+    [Fact]
+    public void Return_on_the_role_list_shows_the_login_screen_without_a_failure()
+    {
+        Login("alice");
+        WaitFor("Alice");
+        Input("click 返回");
+        WaitFor("账号登录");
+        Assert.False(Shows("连接服务器失败"));
     }
 
     [Fact]

@@ -95,21 +95,28 @@ public class PlayZoneWindowTests : GameTest
     }
 
     [Fact]
-    public void The_dungeon_hint_enters_the_dungeon_or_leaves_it_on_closing()
+    public void The_dungeon_list_shows_the_dungeons_and_its_hint_enters_or_closes_sending_nothing()
     {
         EnterGame();
         Input("click 村长");
         Input("click 剧情副本");
+        Assert.True(Shows("副本 1 参与通关可获得10挑战点"));
         Input("select RepetitionPart 9 0");
         Input("select FuBenTiShiPart 1 0");
         WaitForCommand("350 1001:9");
         Assert.False(Shows("副本提示"));
-        Input("click 村长");
-        Input("click 剧情副本");
-        Input("select RepetitionPart 9 0");
-        Input("click CloseButton");
-        WaitForCommand("351 1001");
-        Assert.False(Shows("副本提示"));
+        foreach (string close in new[] { "click CloseButton", "select FuBenTiShiPart 0 0" })
+        {
+            Input("click 村长");
+            Input("click 剧情副本");
+            Input("select RepetitionPart 9 0");
+            Input(close);
+            Assert.False(Shows("副本提示"));
+        }
+        Input("wait 0.5");
+        Assert.Single(Server.Received, r => r.StartsWith("350"));
+        Assert.DoesNotContain(Server.Received, r => r.StartsWith("351"));
+        Assert.True(Shows("勇者大陆"));
     }
 
     [Fact]
