@@ -11,6 +11,7 @@ public class BarTests : GameTest
     {
         EnterGame();
         EnterDungeon();
+        System.Diagnostics.Stopwatch inDungeon = System.Diagnostics.Stopwatch.StartNew();
         WaitFor("最快通关:Bob");
         Assert.True(Shows("还剩20个小怪"));
         Assert.True(Shows("还剩1个boss"));
@@ -21,6 +22,11 @@ public class BarTests : GameTest
         string before = Screen().First(l => l.Contains("已历时"));
         Input("wait 5");
         Assert.NotEqual(before, Screen().First(l => l.Contains("已历时")));
+        // The time sync answered from the server's clock: the time shown is the server's count since the entry.
+        WaitForSync();
+        Input("wait 1");
+        string used = Screen().First(l => l.Contains("已历时"));
+        Assert.InRange(System.TimeSpan.Parse(used.Substring(used.IndexOf("已历时") + 3)).TotalSeconds, inDungeon.Elapsed.TotalSeconds - 1, inDungeon.Elapsed.TotalSeconds + 2);
 
         Input("click 离开副本");
         WaitFor(() => Global.Data.roleData.MapCode == 1, "the map left from");
@@ -123,6 +129,30 @@ public class BarTests : GameTest
     }
 
     [Fact]
+    public void The_city_wars_end_counts_down_across_a_leave_and_return()
+    {
+        EnterGame("gus", "Gus");
+        WaitForSync();
+        GoToTaskNpc("王城", "王城守卫");
+        Assert.True(Shows("今日次数：1/10"));
+        WaitFor("距离沙城战争结束还剩");
+        int left = CityWarLeft();
+        Server.Push(1132, "1005:1:600:600");
+        WaitFor(() => Global.Data.roleData.MapCode == 1, "the map left");
+        Input("wait 30");
+        Server.Push(1132, "1005:14:400:500");
+        WaitFor(() => Global.Data.roleData.MapCode == 14, "the city");
+        Input("wait 1");
+        Assert.InRange(CityWarLeft(), 0, left - 30);
+    }
+
+    static int CityWarLeft()
+    {
+        string[] left = Screen().First(l => l.Contains("距离沙城战争结束还剩")).Split('剩', '分', '秒');
+        return int.Parse(left[1]) * 60 + int.Parse(left[2]);
+    }
+
+    [Fact]
     public void The_city_bars_show_the_server_answer_and_their_timers()
     {
         EnterGame("gus", "Gus");
@@ -200,7 +230,8 @@ public class BarTests : GameTest
         Assert.True(ShowsPart("00:5"));
         Assert.True(ShowsPart("后可领取成长礼包"));
         Input("wait 59");
-        Assert.True(Shows("成长礼包可以领取了"));
+        // The time sync at 15 s took the clock back to the server's, which the frames had run ahead of.
+        WaitFor("成长礼包可以领取了");
         Input("click NewRoleGiftBox/GIcon");
         WaitFor("01:59后可领取成长礼包");
         Assert.Contains("490 0", Server.Received);

@@ -110,6 +110,13 @@ public abstract class GameTest : EngineTest, IDisposable
         Input("click 登录");
     }
 
+    /// <summary>Plays until the client's time sync (15 s into the main screen) is sent and the server's answer taken.</summary>
+    protected void WaitForSync()
+    {
+        WaitFor(() => Server.Received.Exists(r => r.StartsWith("200 ")), "the time sync");
+        Input("wait 0.2");
+    }
+
     /// <summary>Logs the user in and enters the game with its role: the main screen.</summary>
     protected void EnterGame(string userID = "alice", string roleName = "Alice")
     {

@@ -217,13 +217,19 @@ namespace GameServer
                                     reply = role["RoleID"] + ":" + role["YaBiao"];
                                 }
                                 break;
+                            case 200:
+                                // The client's time sync: the answer is the server's clock.
+                                reply = NowMs().ToString();
+                                break;
                             case 470:
-                                // Dungeon begin info for the connection's role: start ticks = map entry, end ticks 0, the kills since it entered.
+                                // Dungeon begin info for the connection's role: start ticks = map entry, end ticks its FuBen row's EndSecs
+                                // after the entry (0, not ended, when it has none), the kills since it entered.
                                 XElement fuBen = role == null ? null : world.Elements("FuBen").FirstOrDefault(f => (string)f.Attribute("MapCode") == Value(role, "MapCode", ""));
                                 if (fuBen != null)
                                 {
+                                    long fuBenEndSecs = (long?)fuBen.Attribute("EndSecs") ?? 0;
                                     reply = role["RoleID"] + ":" + (string)fuBen.Attribute("FuBenID") + ":" + Value(role, "MapEnterTicks", "0")
-                                        + ":0:" + Value(role, "FuBenKilledNormal", "0") + ":" + (string)fuBen.Attribute("TotalNormal")
+                                        + ":" + (fuBenEndSecs > 0 ? long.Parse(Value(role, "MapEnterTicks", "0")) + fuBenEndSecs * 1000 : 0) + ":" + Value(role, "FuBenKilledNormal", "0") + ":" + (string)fuBen.Attribute("TotalNormal")
                                         + ":" + Value(role, "FuBenKilledBoss", "0") + ":" + (string)fuBen.Attribute("TotalBoss");
                                 }
                                 break;
@@ -233,10 +239,11 @@ namespace GameServer
                                 break;
                             case 480:
                                 // NextBattleTime holds ':' (e.g. "20:00"), so it goes last: the client joins the fields from the 7th on.
+                                // The war ends FightingEndSecs after the server started, as the territory's.
                                 XElement city = world.Element("City");
                                 if (city != null)
                                 {
-                                    long cityEnd = ((int?)city.Attribute("FightingState") ?? 0) > 0 ? NowMs() + ((long?)city.Attribute("FightingEndSecs") ?? 0) * 1000 : 0;
+                                    long cityEnd = ((int?)city.Attribute("FightingState") ?? 0) > 0 ? startedMs + ((long?)city.Attribute("FightingEndSecs") ?? 0) * 1000 : 0;
                                     reply = (string)city.Attribute("FightingState") + ":" + cityEnd + ":"
                                         + Attrs(city, "OwnerRoleID", "OwnerRoleName", "OwnerBHID", "OwnerBHName", "NextBattleTime");
                                 }

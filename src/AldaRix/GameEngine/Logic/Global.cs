@@ -23,6 +23,12 @@ namespace AldaRix.GameEngine.Logic
             return StartLocalTime + (long)(Time.realtimeSinceStartup * 1000);
         }
 
+        /// <summary>The server's answer to the time sync: the local time goes on from the server's.</summary>
+        public static void SetCorrectLocalTime(long serverTime)
+        {
+            StartLocalTime += serverTime - GetCorrectLocalTime();
+        }
+
         /// <summary>The game's data: the role, its settings and the screens it is on.</summary>
         public static GData Data = new GData();
 

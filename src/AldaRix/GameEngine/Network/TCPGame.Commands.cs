@@ -491,6 +491,9 @@ namespace AldaRix.GameEngine.Network
                         Global.Data.roleData.PosY = int.Parse(fields[3]);
                         PlayZone.GlobalPlayZone.RefreshRoleInfo();
                         break;
+                    case TCPGameServerCmds.CMD_SYNC_TIME_BY_CLIENT:
+                        Global.SetCorrectLocalTime(long.Parse(fields[0]));
+                        break;
                     case TCPGameServerCmds.CMD_SPR_NOTIFYFANGCHEN:
                         PlayZone.GlobalPlayZone.ShowFangChenWindow(int.Parse(fields[0]));
                         break;
