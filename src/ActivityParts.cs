@@ -378,7 +378,7 @@ public class SaveGetMoneyPart : SelectablePart
     }
 }
 
-/// <summary>The team requests, a line each: closing refuses those not answered; a choice's Tag, the role's name, picks its request.</summary>
+/// <summary>The team requests, a line each (an answered one leaves): closing refuses those not answered; a choice's Tag, the role's name, picks its request.</summary>
 public class Team_Part_Request : SelectablePart
 {
     public System.Collections.Generic.List<TeamUIItem> Requests = new System.Collections.Generic.List<TeamUIItem>();
@@ -392,6 +392,8 @@ public class Team_Part_Request : SelectablePart
     public DPSelectedItemEventArgs Pick(DPSelectedItemEventArgs e)
     {
         e.Tag = Named(Requests, r => r.OtherRoleName, e.Tag);
+        if ((e.IDType == 1 || e.IDType == 2) && Requests.Remove(e.Tag as TeamUIItem))
+            ShowLines(Requests.ConvertAll(r => r.OtherRoleName).ToArray());
         return e;
     }
 

@@ -69,7 +69,7 @@ public partial class PlayZone
     public void ProcessErrMsgEvent() { OpenPartWindow<ErrMsgPart>("错误信息"); }
     public void ProcessExceptionEvent() { viewExceptionPart = NewPart<ViewExceptionPart>(ref AppExceptionWindow, "异常信息", HandleAppExceptionSelected, null); }
     public void ProcessSortListEvent() { ShowPart<SortListPart>("排行榜", HandleOtherRoleAttribRequest); }
-    public void ProcessEmailEvent() { emailPart = NewPart<EmailPart>(ref EmailWindow, "邮件", HandleEmailItemSelected, null); }
+    public void ProcessEmailEvent() { emailPart = NewPart<EmailPart>(ref EmailWindow, "邮件", HandleEmailItemSelected, null); emailPart.InitPartData(); }
 
     /// <summary>The server's answer to the email window asking for the role's mails: one line each.</summary>
     public void RefreshEmailList(string[] mails)

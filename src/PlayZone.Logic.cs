@@ -86,9 +86,14 @@ public partial class PlayZone
     public void ShowNPCMobaiWindow() { ShowPart<NPCDialogMobaiPart>("膜拜", OnNpcMobaiWindowSelected); }
     public void CloseNPCMobaiWindow() { ClosePartWindow<NPCDialogMobaiPart>(); }
 
-    /// <summary>Out of drugs in the auto fight: go back to buy them, or stop the auto fight.</summary>
+    /// <summary>Out of drugs in the auto fight: go back to buy them, or stop the auto fight; once 回城 was chosen it goes back without asking.</summary>
     public void ShowAutoFightNoDrugDialog()
     {
+        if (scene.NoHintNoDrugGoBack)
+        {
+            AldaRix.GameEngine.Network.GameInstance.Game.SpriteGoBackCity();
+            return;
+        }
         AutoFightingNoDrugDialogBoxWindow = Super.ShowDialogBox(Root, Global.GetLang("自动挂机药品已用完，是否回城补充？"),
             new[] { Global.GetLang("回城"), Global.GetLang("取消挂机") }, OnAutoFightNoDrugDialogClosed, false);
     }
@@ -96,8 +101,11 @@ public partial class PlayZone
     /// <summary>Asks whether to stop meditating (the role meditates).</summary>
     public void ShowMeditateMsgBox()
     {
+        if (IsMeditateMsgBoxShowing)
+            return;
         IsMeditateMsgBoxShowing = true;
-        NPCDialogPart box = ShowPart<NPCDialogPart>("冥想", OnMeditateMsgBoxClosed);
+        NPCDialogPart box = ShowPart<NPCDialogPart>("冥想", (s, e) => { ClosePartWindow<NPCDialogPart>(); OnMeditateMsgBoxClosed(s, e); });
+        partWindows[typeof(NPCDialogPart)].CloseRequested = (s, e) => { IsMeditateMsgBoxShowing = false; return ClosePartWindow<NPCDialogPart>(); };
         box.AddOption(Global.GetLang("停止冥想"), 0, 0);
         box.AddOption(Global.GetLang("继续冥想"), 1, 0);
     }
@@ -152,7 +160,6 @@ public partial class PlayZone
     /// <summary>Opens the chat box in a private chat with the role.</summary>
     public void PrivateChat(string roleName)
     {
-        ShowGameChatBoxWindow(4, Server.Tools.StringUtil.substitute("/w {0} ", roleName));
-        GameChatBox.OpenPrivateChat(roleName);
+        ShowGameChatBoxWindow(4, roleName);
     }
 }

@@ -65,7 +65,10 @@ public partial class PlayZone
     public void ShowGameChatBoxWindow(int channel, string text)
     {
         GameChatBox = ShowPart<ChatBox>("聊天", OnChatBoxItemSelected);
-        GameChatBox.ChatTextBox.text = text ?? "";
+        GameChatBox.SetSendMode(channel);
+        GameChatBox.ChatTextBox.text = channel == 4 ? Server.Tools.StringUtil.substitute("/w {0} ", text) : text ?? "";
+        if (channel == 4)
+            GameChatBox.OpenPrivateChat(text);
     }
     public void ShowGongnengIconWindow(Transform icon) { ShowPart<GongnengIconPart>("功能", OnGongnengIconItemSelected); }
     public void ShowInteractionWindow() { ShowPart<InteractionPart>("互动", OnInteractionItemSelected); }
@@ -82,7 +85,7 @@ public partial class PlayZone
     public void ProcessParcelEvent()
     {
         AldaRix.GameFramework.Logic.Super._ParcelPart = parcelPart = OpenPartWindow<ParcelPart>("背包");
-        parcelPart.DPSelectedItem = (s, e) => { OnItemUseSelected(s, e); return true; };
+        parcelPart.DPSelectedItem = (s, e) => { OnItemUseSelected(s, e); return e.IDType != 0 || OnShortcutMenuItemSelected(s, e); };
     }
     public void ProcessBiGuanEvent() { OpenPartWindow<BiGuanPart>("闭关"); }
     public void ProcessFactionEvent() { OpenPartWindow<FactionPart>("军团"); }

@@ -43,6 +43,9 @@ public class PlayZoneArmyTests : GameTest
         Input("click 系统菜单");
         Input("click 背包");
         Input("click Huishou");
+        Input("select RecyclePart 1 0");
+        Assert.True(Shows("回收宠物") && Object.FindObjectOfType<RecyclePart>() == null);
+        Input("click Huishou");
         Input("select RecyclePart -1 0");
         WaitForCommand("503 1001:1");
         Assert.Null(Object.FindObjectOfType<RecyclePart>());

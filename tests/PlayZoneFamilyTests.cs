@@ -1,3 +1,4 @@
+using System.Linq;
 using AldaRix.GameFramework.Logic;
 using Xunit;
 
@@ -76,12 +77,12 @@ public class PlayZoneFamilyTests : GameTest
     }
 
     [Fact]
-    public void The_email_refresh_shows_the_mails_the_server_holds()
+    public void The_email_shows_the_mails_the_server_holds_on_opening_and_refresh()
     {
         EnterGame();
         Input("click 邮件");
-        Assert.False(ShowsPart("欢迎来到奇迹大陆"));
-        Input("select EmailPart 1 0");
         WaitFor("系统: 欢迎来到奇迹大陆");
+        Input("select EmailPart 1 0");
+        WaitFor(() => Server.Received.Count(l => l == "650 1001") == 2, "the refresh");
     }
 }

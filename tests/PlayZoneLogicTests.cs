@@ -1,3 +1,4 @@
+using System.Linq;
 using AldaRix.GameEngine.Logic;
 using AldaRix.GameFramework.Logic;
 using Server.Data;
@@ -35,21 +36,30 @@ public class PlayZoneLogicTests : GameTest
         Assert.True(Shows("一键回收功能尚未开启，请等下个版本"));
         Input("select TeamGroupBox 0 10");
         Assert.True(Shows("组队"));
+        Input("select TeamPart 0 1 Title=Bob");
+        Assert.True(ShowsPart("/w Bob") && Shows("Bob") && Object.FindObjectOfType<TeamPart>() == null);
     }
 
     [Fact]
-    public void The_server_puts_the_role_into_meditation_and_the_player_stops_it()
+    public void The_server_puts_the_role_into_meditation_and_either_choice_closes_its_box()
     {
         EnterGame();
         Server.Push(210, "1");
+        Server.Push(210, "1");
         WaitFor("停止冥想");
+        Input("wait 0.5");
+        Assert.Single(Screen(), "| 停止冥想");
         Input("click 停止冥想");
         WaitForCommand("210 1001:0");
-        Assert.Equal(0, Global.Data.MeditateState);
+        Assert.True(Global.Data.MeditateState == 0 && !Shows("冥想"));
+        Server.Push(210, "1");
+        WaitFor("继续冥想");
+        Input("click 继续冥想");
+        Assert.False(Shows("冥想"));
     }
 
     [Fact]
-    public void Out_of_drugs_the_player_cancels_the_auto_fight()
+    public void Out_of_drugs_the_player_cancels_the_auto_fight_or_goes_back_to_town()
     {
         EnterGame();
         Input("click 挂机");
@@ -58,6 +68,13 @@ public class PlayZoneLogicTests : GameTest
         Input("click 取消挂机");
         Assert.False(Zone.AutoPlaying);
         Assert.True(Shows("自动挂机取消,请尽快补充自动药品"));
+        Server.Push(702, "");
+        WaitFor("取消挂机");
+        Input("click 回城");
+        WaitFor(() => Global.Data.roleData.PosX == 1000, "the town");
+        Server.Push(702, "");
+        WaitFor(() => Server.Received.Count(l => l == "191 1001") == 2, "back again without asking");
+        Assert.False(Shows("取消挂机"));
     }
 
     [Fact]

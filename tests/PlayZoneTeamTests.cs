@@ -17,16 +17,18 @@ public class PlayZoneTeamTests : GameTest
     }
 
     [Fact]
-    public void A_team_invitation_is_agreed_and_closing_refuses_the_rest()
+    public void A_team_invitation_agreed_leaves_the_list_and_closing_refuses_the_rest()
     {
         EnterGame();
         Server.Push(214, "4:1002:Bob");
-        WaitFor("组队申请");
+        Server.Push(214, "4:1003:Dan");
+        WaitFor("Dan");
         Input("select Team_Part_Request 0 1 Tag=Bob");
         WaitForCommand("214 1001:7:1002:0");
+        Assert.False(Shows("Bob"));
         Input("click CloseButton");
-        WaitForCommand("214 1001:5:1002:0");
-        Assert.False(Shows("组队申请"));
+        WaitForCommand("214 1001:5:1003:0");
+        Assert.True(!Server.Received.Contains("214 1001:5:1002:0") && !Shows("组队申请"));
     }
 
     [Fact]

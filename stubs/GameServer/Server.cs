@@ -1,5 +1,5 @@
 // Stand-in for the game server (the real server can't be had): speaks the client's packet format on loopback
-// and answers login, role list, enter game, teleport, jail, entering and leaving a dungeon, the trial tower, the escort, dungeon,
+// and answers login, role list, enter game, teleport, jail, going back to town, entering and leaving a dungeon, the trial tower, the escort, dungeon,
 // city, territory, new-step gift, tasks, mails, the open activities, another role's attributes and an agreed exchange from a
 // small world data file and what each role did.
 using System;
@@ -167,6 +167,10 @@ namespace GameServer
                             case 190:
                                 // The jail button: the role goes to the jail of the world file.
                                 reply = role == null ? null : MoveTo(role, world.Element("LaoFang"));
+                                break;
+                            case 191:
+                                // Back to the town (the auto fight out of drugs): the role goes to the town of the world file.
+                                reply = role == null ? null : MoveTo(role, world.Element("HuiCheng"));
                                 break;
                             case 350:
                             case 519:

@@ -80,9 +80,11 @@ namespace AldaRix.GameEngine.Logic
         /// <summary>Out of drugs, the auto fight goes back without asking again.</summary>
         public bool NoHintNoDrugGoBack { get; private set; }
 
+        /// <summary>The role goes back to the town now, and from now on whenever the drugs run out.</summary>
         public void SetNoHintNoDrugGoBack()
         {
             NoHintNoDrugGoBack = true;
+            AldaRix.GameEngine.Network.GameInstance.Game.SpriteGoBackCity();
         }
 
         public void CancelAutoFight(int reason, bool hint)

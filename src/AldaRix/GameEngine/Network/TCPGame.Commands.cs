@@ -25,6 +25,7 @@ namespace AldaRix.GameEngine.Network
         CMD_SPR_FETCHVIPDAILYAWARD = 170,
         CMD_SPR_GETYANHUIINFO = 180,
         CMD_SPR_FORCETOLAOFANG = 190,
+        CMD_SPR_GOBACKCITY = 191,
         CMD_SPR_GETLUOLANCHENGZHUINFO = 181,
         CMD_SYNC_TIME_BY_CLIENT = 200,
         CMD_SPR_STARTMEDITATE = 210,
@@ -440,6 +441,12 @@ namespace AldaRix.GameEngine.Network
             Send(TCPGameServerCmds.CMD_SPR_FORCETOLAOFANG, Global.Data.roleData.RoleID);
         }
 
+        /// <summary>Takes the role back to the town (the auto fight out of drugs).</summary>
+        public void SpriteGoBackCity()
+        {
+            Send(TCPGameServerCmds.CMD_SPR_GOBACKCITY, Global.Data.roleData.RoleID);
+        }
+
         /// <summary>Opens (1) or closes the role's stall under its name.</summary>
         public void SpriteOpenMarketCmd(string stallName, int open)
         {
@@ -482,6 +489,7 @@ namespace AldaRix.GameEngine.Network
                         }
                         break;
                     case TCPGameServerCmds.CMD_SPR_FORCETOLAOFANG:
+                    case TCPGameServerCmds.CMD_SPR_GOBACKCITY:
                     case TCPGameServerCmds.CMD_SPR_ENTERFUBEN:
                     case TCPGameServerCmds.CMD_SPR_LEAVEFUBEN:
                     case TCPGameServerCmds.CMD_SPR_PATANEXT:
