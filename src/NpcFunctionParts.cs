@@ -6,6 +6,16 @@ public class NPCSalePart : SelectablePart
 {
     public int NpcID;
     public int SaleType;
+
+    /// <summary>The kinds of sale by SaleType, as the NPC's functions name them; a higher one is a sale list of that ID.</summary>
+    private static readonly string[] Kinds = { "出售", "材料出售", "绑定材料出售", "宝石出售" };
+
+    /// <summary>Shows the NPC (its ID where the NPC table lacks it) and the sale's kind as lines.</summary>
+    public void ShowSale()
+    {
+        NPCInfoVO npc = AldaRix.GameEngine.Logic.ConfigNPCs.GetNPCVOByID(NpcID);
+        ShowLines(npc == null ? "NPC " + NpcID : npc.SName, AldaRix.GameEngine.Logic.Global.GetLang(SaleType < Kinds.Length ? Kinds[SaleType] : "出售") + (SaleType < Kinds.Length ? "" : " " + SaleType));
+    }
 }
 
 public class EnchaseBijouPart : SelectablePart { }

@@ -60,8 +60,6 @@ public partial class PlayZone
         AddMenuButton("任务管理", ShowTaskManagerWindow);
         AddMenuButton("数字键盘", () => ShowNumberKeyboardPart(null, null));
         AddMenuButton("可用物品", () => ShowAvailableGoodsWindow(null));
-        AddMenuButton("宝石升级", () => ShowDiamondUplevelWindow(null));
-        AddMenuButton("宝石挖掘", () => ShowDiamondDigAnimationWindow(null));
         AddMenuButton("断线重连", ShowReconnectionWindow);
         AddMenuButton("他人摊位", OpenOtherStall);
         AddMenuButton("星魂进阶", ShowXingHunJinJie);
@@ -84,6 +82,7 @@ public partial class PlayZone
         AddMenuButton("BOSS排行", ShowYaoSaiBossInfoPart);
         AddMenuButton("日常任务提示", ShowDialyTaskAlertPart);
         AddMenuButton("坐骑猎取", ShowRidePetLieQuPartWindow);
+        AddMenuButton("广告", LoadAdendaView);
     }
 
     private T NewPart<T>(ref GChildWindow window, string title, DPSelectedItemEventHandler selected, ChildWindowCloseEventHandler closeRequested) where T : SelectablePart
@@ -106,12 +105,23 @@ public partial class PlayZone
         Close(ref zaDanCangKuWindow);
     }
 
-    /// <summary>The spirit storage; closing it refreshes the spirit summon's goods when the role levelled; its
-    /// choices open the horse storage or lead the guide.</summary>
+    /// <summary>The spirit or the horse storage (its mode); closing it refreshes the spirit summon's goods when the role levelled; its
+    /// choices open the horse storage or lead the guide, and its -1 closes it whichever storage opened last.</summary>
     public void ShowJingLingCangKuWindow(bool fromBag, bool sale, BaoGuoMode mode)
     {
         JingLingStorageHandler h = new JingLingStorageHandler { oldLevel = Global.Data.roleData.Level, Owner = this };
-        NewPart<JingLingCangKuPart>(ref jingLingCangKuWindow, "精灵仓库", (DPSelectedItemEventHandler)h.HandleJingLingSelected + OnJingLingCangKuItemSelected, h.HandleJingLingClosed);
+        GChildWindow window = null;
+        NewPart<JingLingCangKuPart>(ref window, mode == BaoGuoMode.horseCangKu ? "坐骑仓库" : "精灵仓库", (s, e) =>
+        {
+            jingLingCangKuWindow = window;
+            h.HandleJingLingSelected(s, e);
+            OnJingLingCangKuItemSelected(s, e);
+        }, (s, e) =>
+        {
+            jingLingCangKuWindow = window;
+            return h.HandleJingLingClosed(s, e);
+        });
+        jingLingCangKuWindow = window;
     }
 
     public void CloseJingLingCangKuWindow()
@@ -275,17 +285,27 @@ public partial class PlayZone
         Close(ref availableGoodsWindow);
     }
 
-    /// <summary>The fluorescent diamonds, with the diamond upgrade or dig window the handler is for.</summary>
+    /// <summary>The fluorescent diamonds, with the diamond upgrade (its inlay) or dig (its soul comet stones) off them; their choices go to its handler.</summary>
     public void ShowFluorescentDiamondWindow(FluorescentOpenTypes openType)
     {
         ShowPart<FluorescentDiamondPart>("萤石", OnFluorescentDiamondItemSelected);
         partWindows.TryGetValue(typeof(FluorescentDiamondPart), out fluorescentDiamondWindow);
+        if (openType == FluorescentOpenTypes.DiamondInlay)
+            ShowDiamondUplevelWindow(OnFluorescentDiamondItemSelected);
+        else
+            ShowDiamondDigAnimationWindow(OnFluorescentDiamondItemSelected);
     }
 
+    /// <summary>The diamond upgrade off the fluorescent diamonds: closing those closes it too.</summary>
     public void ShowDiamondUplevelWindow(DPSelectedItemEventHandler uplevelCallBack)
     {
         DiamondUplevelHandler h = new DiamondUplevelHandler { uplevelCallBack = uplevelCallBack, Owner = this };
         diamondUplevel = NewPart<DiamondUplevelPart>(ref diamondUplevelWindow, "宝石升级", h.HandleDiamondUplevelSelected, h.HandleDiamondUplevelClosed);
+        fluorescentDiamondWindow.CloseRequested = (s, e) =>
+        {
+            h.HandleFluorescentDiamondClosed(s, null);
+            return true;
+        };
     }
 
     public void CloseDiamondUplevelWindow()

@@ -96,7 +96,11 @@ public partial class PlayZone
         AddMenuButton("功能预告", ShowMaskWin);
         SwitchGameInfoBox = AddSwitch("收起信息", "展开信息", OnGameInfoBoxSwitched);
         SwitchBufferBox = AddSwitch("收起状态", "展开状态", OnBufferBoxSwitched);
-        MySwitchBufferBox = AddSwitch("收起图标", "展开所有图标", OnShowAllIconsSwitched);
+        MySwitchBufferBox = AddSwitch("收起图标", "展开所有图标", (s, e) =>
+        {
+            OnShowAllIconsSwitched(s, e);
+            ActivityIcons.Visibility = RightUpIconMgr.Instance().IsShowAll;
+        });
         yugao = U3DUtils.NEW<GongnengYugaoPart>();
         GongnengYugaoMgr.img = yugao;
         Container.Children.Add(yugao);

@@ -47,6 +47,14 @@ public partial class PlayZone
         NpcLayer.Add(name);
     }
 
+    /// <summary>The scene NPC the server took away (its answer to the delete): it leaves the screen.</summary>
+    public void RemoveSceneNPC(int extensionID)
+    {
+        for (int i = NpcLayer.Count - 1; i >= 0; i--)
+            if (NpcLayer[i].Name == "NPC" + extensionID)
+                NpcLayer.Remove(NpcLayer[i], true);
+    }
+
     /// <summary>Opens the NPC's dialog (the script dialog for an NPC run by a script).</summary>
     public void ClickNPC(int npcID)
     {
@@ -109,6 +117,7 @@ public partial class PlayZone
         NPCSalePart part = ShowPart<NPCSalePart>("商店", (s, e) => OnNpcSaleWindowSelected(s, e));
         part.NpcID = npcID;
         part.SaleType = saleType;
+        part.ShowSale();
     }
 
     /// <summary>Sells only the role's materials to the NPC the role talks to (its materials sale).</summary>

@@ -160,6 +160,13 @@ public partial class PlayZone
         Close(ref taskManagerWindow);
     }
 
+    /// <summary>The server's list of the tasks the role can take: the task manager's part shows them.</summary>
+    public void RefreshNewTasks(List<int> taskIDs)
+    {
+        if (NpcNewTasksPart != null)
+            NpcNewTasksPart.ShowLines(NPCNewTasksPart.Titles(taskIDs));
+    }
+
     /// <summary>The gift bags on the page's tab.</summary>
     public void ShowGiftBagsWindow(bool fromIcon, int page)
     {

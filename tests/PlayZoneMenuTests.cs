@@ -84,6 +84,7 @@ public class PlayZoneMenuTests : GameTest
         Input("click 合成");
         Input("click 游戏宝典");
         Input("select SelectablePart 1330 0");
+        Assert.True(Shows("帮助1330"));
         Assert.Single(Screen(), "| 游戏宝典");
         Assert.DoesNotContain("| 合成", Screen());
         Input("click 新手指导");
@@ -120,5 +121,23 @@ public class PlayZoneMenuTests : GameTest
         Input("click 个人");
         Input("click 个人页面");
         WaitForCommand("316 1001");
+    }
+
+    [Fact]
+    public void The_task_managers_tab_lists_the_servers_tasks_to_take()
+    {
+        EnterGame("gus", "Gus");
+        Input("click 任务管理");
+        Input("click 进行任务");
+        WaitFor("新手悬赏");
+    }
+
+    [Fact]
+    public void The_task_managers_tab_lists_the_tasks_being_done()
+    {
+        EnterGame("bob", "Bob");
+        Input("click 任务管理");
+        Input("click 可接任务");
+        Assert.True(Shows("清理野狼"));
     }
 }

@@ -21,9 +21,9 @@ public class PlayZoneMenuUITests : GameTest
         Input("click [+] 展开状态");
         Assert.True(Zone.BufferBox.Visibility);
         Input("click [-] 收起图标");
-        Assert.False(RightUpIconMgr.Instance().IsShowAll);
+        Assert.False(Shows("每日好礼"));
         Input("click [+] 展开所有图标");
-        Assert.True(RightUpIconMgr.Instance().IsShowAll);
+        Assert.True(Shows("每日好礼"));
         Input("click [-] 收起信息");
         Assert.True(Shows("[+] 展开信息"));
     }

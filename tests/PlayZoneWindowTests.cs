@@ -28,9 +28,10 @@ public class PlayZoneWindowTests : GameTest
         Input("select jinglingSystemPart 1 0");
         Input("select JingLingZhaoHuanPart 2 0");
         Input("select JingLingCangKuPart 10 0");
-        Assert.Equal(2, Screen().Count(l => l == "| 精灵仓库"));
+        Assert.True(Shows("坐骑仓库") && Shows("精灵仓库"));
         Input("select JingLingCangKuPart -1 0");
-        Assert.Single(Screen(), "| 精灵仓库");
+        Input("select JingLingCangKuPart -1 0");
+        Assert.False(Shows("坐骑仓库") || Shows("精灵仓库"));
     }
 
     [Fact]
@@ -118,8 +119,8 @@ public class PlayZoneWindowTests : GameTest
         EnterGame();
         Input("click 村长");
         Input("click 只出售材料");
-        NPCSalePart sale = Object.FindObjectOfType<NPCSalePart>();
-        Assert.True(sale.NpcID == 102 && sale.SaleType == 1);
+        Assert.Equal(2, Screen().Count(l => l == "| 村长"));
+        Assert.True(Shows("商店") && Shows("材料出售"));
     }
 
     [Fact]
@@ -176,17 +177,17 @@ public class PlayZoneWindowTests : GameTest
         EnterGame();
         Input("click 角色菜单");
         Input("click 荧石");
-        Input("select FluorescentDiamondPart 0 0");
-        Assert.False(Shows("萤石"));
-        Input("click 宝石升级");
-        Input("select DiamondUplevelPart 0 0");
-        Assert.Single(Screen(), "| 宝石升级");
-        Input("click 角色菜单");
-        Input("click 荧石");
-        Input("click 宝石挖掘");
+        Input("select DiamondUplevelPart 101 0");
+        Assert.True(Shows("萤石") && Shows("宝石升级"));
         Input("click CloseButton");
-        Assert.False(Shows("萤石"));
-        Assert.Single(Screen(), "| 宝石挖掘");
+        Input("click CloseButton");
+        Assert.False(Shows("萤石") || Shows("宝石升级"));
+        Input("click 角色菜单");
+        Input("click 角色属性");
+        Input("select GamePayerRolePart -2 14");
+        Input("select DiamondDigAnimationPart 3 0");
+        Input("click CloseButton");
+        Assert.False(Shows("萤石") || Shows("宝石挖掘"));
     }
 
     [Fact]
@@ -243,7 +244,7 @@ public class PlayZoneWindowTests : GameTest
             new[] { "觉醒升级", "YuanSuJueXingUpLevelPart 1 0" }, new[] { "好友附魔", "FriendFuMoPart 0 0" }, new[] { "神器属性", "ShenQiPropertyPart 0 0" },
             new[] { "军团采集", "ArmyCaiJiPart 0 0" }, new[] { "发红包", "ZhanMengHongBaoPart 0 0" }, new[] { "拆红包", "ChaiHongBaoPart 0 0" },
             new[] { "红包详情", "HongBaoDetailsPart 0 0" }, new[] { "召唤BOSS", "YaoSaiCallBossPart 0 0" }, new[] { "BOSS排行", "YaoSaiBossInfoPart 0 0" },
-            new[] { "日常任务提示", "DialyTaskAlertPart 0 0" }, new[] { "坐骑猎取", "RidePetLieQuPart 0 0" },
+            new[] { "日常任务提示", "DialyTaskAlertPart 0 0" }, new[] { "坐骑猎取", "RidePetLieQuPart 0 0" }, new[] { "广告", "AdendaView 0 0 Type=-10" },
         };
         foreach (string[] window in windows)
         {
@@ -271,7 +272,7 @@ public class PlayZoneWindowTests : GameTest
         Input("select RidePetLieQuPart 0 3 Type=3");
         Assert.True(Shows("商城"));
         Input("select RidePetLieQuPart 1 0 Type=1");
-        Assert.True(Shows("精灵仓库"));
+        Assert.True(Shows("坐骑仓库"));
     }
 
     [Fact]
@@ -321,6 +322,7 @@ public class PlayZoneWindowTests : GameTest
         Input("click NPC55");
         Input("click 删除");
         WaitForCommand("352 1001:55:1");
+        WaitFor(() => Screen().Count(l => l == "| 村长") == 1, "the NPC taken away");
     }
 
     [Fact]

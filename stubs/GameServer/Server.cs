@@ -1,6 +1,6 @@
 // Stand-in for the game server (the real server can't be had): speaks the client's packet format on loopback
 // and answers login, role list, enter game, teleport, jail, entering and leaving a dungeon, the trial tower, the escort, dungeon,
-// city, territory, new-step gift, tasks, mails, the open activities, another role's attributes and an agreed exchange from a
+// city, territory, new-step gift, tasks, a scene NPC taken away, mails, the open activities, another role's attributes and an agreed exchange from a
 // small world data file and what each role did.
 using System;
 using System.Collections.Generic;
@@ -291,6 +291,10 @@ namespace GameServer
                                     role["Tasks"] = (tasks == "" ? "" : tasks + ";") + fields[2] + ",0,0,1";
                                     reply = fields[2];
                                 }
+                                break;
+                            case 352:
+                                // Taking a scene NPC away (roleID:extensionID:mapCode): the NPC leaves the map, ExtensionID:MapCode.
+                                reply = fields.Length >= 3 ? fields[1] + ":" + fields[2] : null;
                                 break;
                             case 540:
                                 // The open activities: the top box's icons and the tree's activities, the same for every role.

@@ -52,9 +52,10 @@ namespace AldaRix.GameFramework.Logic
             PlayZone.GlobalPlayZone.ShowSystemHelp(Global.GetLang("帮助") + helpID);
         }
 
-        /// <summary>A guide step the player asked for (the guide keeps nothing of it).</summary>
+        /// <summary>A guide step the player asked for: its hint shows.</summary>
         public static void OnGuideRequest(int guideID)
         {
+            ShowHint(guideID, 0);
         }
     }
 }

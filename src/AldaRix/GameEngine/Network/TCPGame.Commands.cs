@@ -512,6 +512,9 @@ namespace AldaRix.GameEngine.Network
                     case TCPGameServerCmds.CMD_SPR_NEWNPC:
                         PlayZone.GlobalPlayZone.AddSceneNPC(new NPCData { NPCID = int.Parse(fields[0]), ExtensionID = int.Parse(fields[1]) }, int.Parse(fields[2]));
                         break;
+                    case TCPGameServerCmds.CMD_SPR_DELNPC:
+                        PlayZone.GlobalPlayZone.RemoveSceneNPC(int.Parse(fields[0]));
+                        break;
                     case TCPGameServerCmds.CMD_SPR_ENDYABIAO:
                     case TCPGameServerCmds.CMD_SPR_TAKEYABIAOGOODS:
                         // RoleID:YaBiaoID,State,TakeGoods (empty: the escort ended); it keeps its start.
@@ -561,6 +564,7 @@ namespace AldaRix.GameEngine.Network
                         break;
                     case TCPGameServerCmds.CMD_SPR_GETNEWTASKDATA:
                         PlayZone.GlobalPlayZone.GameTaskBox.RefreshAccessList(fields[0].Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).Select(int.Parse).ToList());
+                        PlayZone.GlobalPlayZone.RefreshNewTasks(fields[0].Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).Select(int.Parse).ToList());
                         break;
                     case TCPGameServerCmds.CMD_SPR_NEWTASK:
                         if (Global.Data.roleData.TaskDataList == null)
