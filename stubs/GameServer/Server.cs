@@ -26,8 +26,11 @@ namespace GameServer
         readonly long startedMs = NowMs();
         TcpListener listener;
 
-        /// <summary>Every command line printed, e.g. "1132 2:100:200:0:0". Lock it before reading.</summary>
-        public List<string> Received { get; } = new List<string>();
+        /// <summary>Every command line printed, e.g. "1132 2:100:200:0:0".</summary>
+        private readonly List<string> received = new List<string>();
+
+        /// <summary>A copy of the commands received so far, as the connections add to them.</summary>
+        public List<string> Received { get { lock (received) return new List<string>(received); } }
 
         /// <summary>Reads the world file: users, each with roles whose attributes are kept by name; FuBen, City and LingDi are looked up as needed.</summary>
         public Server(string worldFile, int port)
@@ -118,9 +121,9 @@ namespace GameServer
                     int cmd = BitConverter.ToUInt16(body, 0);
                     string text = Encoding.UTF8.GetString(body, 2, length - 2);
                     string line = cmd + " " + text;
-                    lock (Received)
+                    lock (received)
                     {
-                        Received.Add(line);
+                        received.Add(line);
                     }
                     Console.WriteLine(line);
                     Console.Out.Flush();
