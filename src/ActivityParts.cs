@@ -431,7 +431,7 @@ public class TiLianPart : SelectablePart
     }
 }
 
-/// <summary>The treasure dig: goods dug and not taken keep it open.</summary>
+/// <summary>The treasure dig: choice 0 digs (opens its goods pack, 0), 1 takes the goods dug; goods dug and not taken keep it open.</summary>
 public class DigTreasurePart : SelectablePart
 {
     public int GoodsNotTaken;
@@ -439,6 +439,21 @@ public class DigTreasurePart : SelectablePart
     public bool CanGetwaBaoGoods()
     {
         return GoodsNotTaken > 0;
+    }
+
+    public void OnSelected(object s, DPSelectedItemEventArgs e)
+    {
+        if (e.ID == 0)
+            GameInstance.Game.SpriteClickOnGoodsPack(0, 1);
+        else if (e.ID == 1)
+            GameInstance.Game.SpriteGetThing(0, -1);
+    }
+
+    /// <summary>The goods dug and not yet taken (the server's), a line each.</summary>
+    public void ShowGoods(List<Server.Data.GoodsData> goods)
+    {
+        GoodsNotTaken = goods.Count;
+        ShowLines(goods.ConvertAll(g => ConfigGoods.GetGoodsName(g.GoodsID)).ToArray());
     }
 }
 
@@ -468,6 +483,19 @@ public class ShenDianPart : SelectablePart { }
 public class WorkingPart : SelectablePart
 {
     public bool Forging;
+
+    /// <summary>A choice of IDType 0 names the role's goods (its ID) to work on: the server is asked to change it and
+    /// the part works until it answers.</summary>
+    public DPSelectedItemEventArgs Ask(DPSelectedItemEventArgs e)
+    {
+        Server.Data.GoodsData goods = e.IDType == 0 ? Global.Data.roleData.GoodsDataList.Find(g => g.Id == e.ID) : null;
+        if (goods != null)
+        {
+            Forging = true;
+            GameInstance.Game.SpriteModGoods(3, goods.Id, goods.GoodsID, goods.Using, goods.Site, goods.GCount, goods.BagIndex, "");
+        }
+        return e;
+    }
 
     public bool Enchancing
     {

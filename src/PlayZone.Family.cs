@@ -23,14 +23,14 @@ public partial class PlayZone
     private GChildWindow EmailWindow, BaokuDaJiangWindow, familyRequestWindow;
     private double HideForgeWindowTicks, HideSubForgeWindowTicks, HideEnchanceWindowTicks;
 
-    public void ShowForgeWindow() { forgePart = NewPart<ForgePart>(ref ForgeWindow, "合成", HandleForgeWindowItemSelected, HandleForgeWindowClosed); }
+    public void ShowForgeWindow() { forgePart = NewPart<ForgePart>(ref ForgeWindow, "合成", (s, e) => HandleForgeWindowItemSelected(s, forgePart.Ask(e)), HandleForgeWindowClosed); }
     public void ShowSubForgeWindow(int goodsID)
     {
-        MySubForgePart = NewPart<SubForgePart>(ref SubForgeWindow, "追加", HandleSubForgeWindowItemSelected, HandleSubForgeWindowClosed);
+        MySubForgePart = NewPart<SubForgePart>(ref SubForgeWindow, "追加", (s, e) => HandleSubForgeWindowItemSelected(s, MySubForgePart.Ask(e)), HandleSubForgeWindowClosed);
         MySubForgePart.ShowLines(ConfigGoods.GetGoodsName(goodsID));
     }
-    public void ShowEnhanceWindow() { enhancePart = NewPart<EnhancePart>(ref EnhanceWindow, "强化", HandleEnhanceWindowItemSelected, HandleEnhanceWindowClosed); }
-    public void ShowTianShengXiLianWindow() { tianShengXiLianPart = NewPart<TianShengXiLianPart>(ref TianShengXiLianWindow, "天生洗炼", null, HandleTianShengXiLianWindowClosed); }
+    public void ShowEnhanceWindow() { enhancePart = NewPart<EnhancePart>(ref EnhanceWindow, "强化", (s, e) => HandleEnhanceWindowItemSelected(s, enhancePart.Ask(e)), HandleEnhanceWindowClosed); }
+    public void ShowTianShengXiLianWindow() { tianShengXiLianPart = NewPart<TianShengXiLianPart>(ref TianShengXiLianWindow, "天生洗炼", (s, e) => tianShengXiLianPart.Ask(e), HandleTianShengXiLianWindowClosed); }
     public void ShowZhuangBeiChuanChengWindow() { zhuangBeiChuanChengPart = NewPart<ZhuangBeiChuanChengPart>(ref ZhuangBeiChuanChengWindow, "装备传承", null, HandleZhuangBeiChuanChengWindowClosed); }
 
     /// <summary>The goods of a goods pack on the ground: taking them, or closing, tells the server.</summary>
@@ -75,6 +75,14 @@ public partial class PlayZone
         if (familyRequestWindow == null)
             family_Part_Request = NewPart<Family_Part_Request>(ref familyRequestWindow, "家族申请", (s, e) => HandleBangHuiRequestItemSelected(s, family_Part_Request.Pick(e)), null);
         family_Part_Request.AddRequest(request);
+    }
+
+    /// <summary>The server changed one of the role's goods: the windows working on goods stop.</summary>
+    public void OnGoodsModified(Server.Data.SCModGoods modGoods)
+    {
+        if (Global.Data.roleData.GoodsDataList.Find(new GoodsMatcher { ModGoods = modGoods }.MatchesGoods) != null)
+            foreach (WorkingPart part in UnityEngine.Object.FindObjectsOfType<WorkingPart>())
+                part.Forging = false;
     }
 
     public void ClosePortableBagWindow() { ClosePartWindow<PortableBagPart>(); PortableBagWindow = null; }

@@ -109,7 +109,14 @@ public partial class PlayZone
     public void ShowDigTreasureWindow(bool fromBag)
     {
         digtrPart = ShowPart<DigTreasurePart>("挖宝", null);
+        digtrPart.DPSelectedItem = digtrPart.OnSelected;
         partWindows[typeof(DigTreasurePart)].CloseRequested = HandleDigTreasureClosing;
+    }
+    /// <summary>The dig's goods pack (the server's answer): what it holds until taken.</summary>
+    public void RefreshDigTreasure()
+    {
+        if (digtrPart != null)
+            digtrPart.ShowGoods(Global.Data.CurrentGoodsPackListData ?? new System.Collections.Generic.List<Server.Data.GoodsData>());
     }
     public void ProcessSkillEvent(int skillID, bool fromMenu) { ShowPart<SkillPart>("技能", null).ShowLines(Global.GetLang("技能") + " " + skillID); }
     public void ProcessHorseEvent(bool openWindow) { ShowPart<HorsePart>("坐骑", null); }

@@ -13,6 +13,11 @@ public class PlayZoneFamilyTests : GameTest
         Assert.Null(UnityEngine.Object.FindObjectOfType<FriendsPart>());
         Input("click 物品菜单");
         Input("click 合成");
+        Input("select ForgePart 1 0");
+        Input("click CloseButton");
+        Assert.True(Shows("合成") && ShowsPart("锻冶中,请等待"));
+        Assert.Contains("125 1001:3:1:1000:1:0:1:0:", Server.Received);
+        WaitFor(() => !UnityEngine.Object.FindObjectOfType<ForgePart>().Forging, "the forge's answer");
         Input("click CloseButton");
         Assert.Null(UnityEngine.Object.FindObjectOfType<ForgePart>());
         Input("click 快捷");

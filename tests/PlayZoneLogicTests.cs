@@ -124,6 +124,12 @@ public class PlayZoneLogicTests : GameTest
         Input("select ParcelPart 0 30");
         Assert.NotNull(Object.FindObjectOfType<HorsePart>());
         Input("select ParcelPart 0 10");
+        Input("select DigTreasurePart 0 0");
+        WaitFor("铁盔");
+        Input("click CloseButton");
+        Assert.True(Shows("生命药水") && ShowsPart("件物品可以领取"));
+        Input("select DigTreasurePart 1 0");
+        WaitFor(() => !Shows("铁盔"), "the goods taken");
         Input("click CloseButton");
         Assert.True(Object.FindObjectOfType<DigTreasurePart>() == null && Object.FindObjectOfType<HorsePart>() != null);
         Input("select ParcelPart 2101 20");

@@ -292,6 +292,30 @@ namespace GameServer
                                     reply = fields[2];
                                 }
                                 break;
+                            case 125:
+                                // A change of the role's goods (roleID:modType:id:...), when the role holds it: the answer names the goods
+                                // once the change is done, ModGoods Secs later (a forge takes its time).
+                                if (role != null && fields.Length > 2 && Value(role, "Goods", "").Split(';').Any(g => g.Split(',')[0] == fields[2]))
+                                {
+                                    string goodsId = fields[2];
+                                    System.Threading.Tasks.Task.Delay(1000 * ((int?)world.Element("ModGoods")?.Attribute("Secs") ?? 0)).ContinueWith(t =>
+                                    {
+                                        lock (client)
+                                        {
+                                            Send(stream, 125, goodsId);
+                                        }
+                                    });
+                                }
+                                break;
+                            case 512:
+                            case 513:
+                                // Opening (roleID:autoID:1) a goods pack of the world file: AutoID:its goods; taking its goods (roleID:autoID:-1): AutoID.
+                                XElement pack = world.Elements("GoodsPack").FirstOrDefault(p => fields.Length > 2 && (string)p.Attribute("AutoID") == fields[1]);
+                                if (pack != null && (cmd == 513 || fields[2] == "1"))
+                                {
+                                    reply = fields[1] + (cmd == 512 ? ":" + (string)pack.Attribute("Goods") : "");
+                                }
+                                break;
                             case 540:
                                 // The open activities: the top box's icons and the tree's activities, the same for every role.
                                 XElement huoDong = world.Element("HuoDong");

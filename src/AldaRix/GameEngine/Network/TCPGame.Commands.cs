@@ -609,6 +609,18 @@ namespace AldaRix.GameEngine.Network
                     case TCPGameServerCmds.CMD_SPR_AUTOFIGHTNODRUG:
                         PlayZone.GlobalPlayZone.ShowAutoFightNoDrugDialog();
                         break;
+                    case TCPGameServerCmds.CMD_SPR_MOD_GOODS:
+                        PlayZone.GlobalPlayZone.OnGoodsModified(new SCModGoods { ID = int.Parse(fields[0]) });
+                        break;
+                    case TCPGameServerCmds.CMD_SPR_CLICKONGOODSPACK:
+                        // The goods pack opened: AutoID:GoodsID,GoodsID...
+                        Global.Data.CurrentGoodsPackListData = fields[1].Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).Select(id => new GoodsData { GoodsID = int.Parse(id) }).ToList();
+                        PlayZone.GlobalPlayZone.RefreshDigTreasure();
+                        break;
+                    case TCPGameServerCmds.CMD_SPR_GETTHING:
+                        Global.Data.CurrentGoodsPackListData = null;
+                        PlayZone.GlobalPlayZone.RefreshDigTreasure();
+                        break;
                     case TCPGameServerCmds.CMD_SPR_NEWGOODSPACK:
                         PlayZone.GlobalPlayZone.ShowGetThingWindow(int.Parse(fields[0]));
                         break;
