@@ -22,6 +22,13 @@ public static class ConfigGoods
         return item == null ? null : new GoodVO { ID = goodsID, Categoriy = Global.GetXElementAttributeInt(item, "Categoriy"), ResName = Global.GetXElementAttributeStr(item, "ResName") };
     }
 
+    /// <summary>Every goods of the table, by its ID.</summary>
+    public static System.Collections.Generic.Dictionary<int, GoodVO> GetAllGoods()
+    {
+        return System.Linq.Enumerable.ToDictionary(System.Linq.Enumerable.Select(Global.GetGameResXml("Goods.xml").Elements("Item"),
+            i => GetGoodVO(Global.GetXElementAttributeInt(i, "ID"))), g => g.ID);
+    }
+
     /// <summary>The goods' name, or its ID where the table lacks it.</summary>
     public static string GetGoodsName(int goodsID)
     {

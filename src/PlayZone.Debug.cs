@@ -75,6 +75,28 @@ public partial class PlayZone
         foreach (Action<string[]> action in debugActions)
             if (showMenu)
                 action(null);
+        if (showMenu)
+            DrawGoodsCategoryPanel();
+    }
+
+    public string GoodsCategory = "", GoodsNamePart = "";
+    private string goodsOfCategory = "";
+
+    /// <summary>The goods table's goods of the category typed, and of the name part typed if any (EvbeMex's filters).</summary>
+    private void DrawGoodsCategoryPanel()
+    {
+        GUILayout.BeginHorizontal();
+        GUILayout.Label(Global.GetLang("物品分类"));
+        GoodsCategory = GUILayout.TextField(GoodsCategory, 4);
+        GoodsNamePart = GUILayout.TextField(GoodsNamePart, 20);
+        if (GUILayout.Button(Global.GetLang("查找物品")))
+        {
+            CategoryNameFilter filter = new CategoryNameFilter { Category = Global.SafeConvertToInt32(GoodsCategory), NameCapture = new NameCapture { str = GoodsNamePart } };
+            Func<KeyValuePair<int, GoodVO>, bool> matches = GoodsNamePart == "" ? new CategoryFilter { Category = filter.Category }.MatchesCategory : (Func<KeyValuePair<int, GoodVO>, bool>)filter.MatchesCategoryAndName;
+            goodsOfCategory = string.Join(",", ConfigGoods.GetAllGoods().Where(matches).Select(g => g.Value.ResName).ToArray());
+        }
+        GUILayout.Label(goodsOfCategory);
+        GUILayout.EndHorizontal();
     }
 
     /// <summary>A GM command, sent as the role's chat.</summary>
@@ -176,7 +198,8 @@ public partial class PlayZone
     /// <summary>A dungeon cleared: its scores and awards.</summary>
     public void ShowFuBenPassWindow(FuBenTongGuanData data)
     {
-        FuBenPassPart part = ShowPart<FuBenPassPart>("副本通关", null);
+        WindowCloser closer = new WindowCloser { Zone = this };
+        FuBenPassPart part = NewPart<FuBenPassPart>(ref closer.window, "副本通关", closer.OnWindowClosed, null);
         part.Data = data;
         part.ShowLines(new[] { Global.GetLang("总分") + data.TotalScore, Global.GetLang("击杀") + data.KillNum, Global.GetLang("击杀得分") + data.KillScore + "/" + data.MaxKillScore,
             Global.GetLang("用时") + data.UsedSecs, Global.GetLang("时间得分") + data.TimeScore + "/" + data.MaxTimeScore, Global.GetLang("死亡") + data.DieCount,

@@ -37,6 +37,8 @@ public class PlayZoneDebugTests : GameTest
         Input("click 副本通关");
         Input("wait 3.1");
         Assert.True(Shows("总分1950") && Shows("击杀得分1750/1750") && Shows("金币600000") && Shows("物品2003"));
+        Input("select FuBenPassPart 0 0");
+        Assert.False(Shows("总分1950"));
         OpenGmPanel();
         Input("click 恶魔广场");
         Assert.True(Shows("失败") && Shows("排名 999"));
@@ -48,6 +50,11 @@ public class PlayZoneDebugTests : GameTest
         Input("click 直接跳到任务编号");
         Input("wait 0.6");
         WaitForCommand("142 1002:1001");
+        OpenGmPanel();
+        Input("type #36 0");
+        Input("type #37 青铜");
+        Input("click 查找物品");
+        Assert.Contains("[青铜剑]", UnityHost.Program.Screen());
     }
 
     [Fact]

@@ -242,6 +242,22 @@ public class PlayZoneWindowTests : GameTest
         Input("click 物品包");
         Input("select GoodsPackViewPart 0 0");
         Assert.False(Shows("背包"));
+        Input("click 任务追踪");
+        Assert.Equal(2, Screen().Count(l => l == "| 任务追踪"));
+        Input("click CloseButton");
+        Assert.Single(Screen(), "| 任务追踪");
+    }
+
+    [Fact]
+    public void The_menu_bar_opens_the_scripts_panel_and_quits_once_confirmed()
+    {
+        EnterGame();
+        Input("click 打开面板");
+        WaitForCommand("320 1001:1000000:10");
+        Input("click 退出游戏");
+        Assert.True(Shows("是否退出游戏？") && !Application.isQuitting);
+        Input("click 确定");
+        Assert.True(Application.isQuitting);
     }
 
     [Fact]
