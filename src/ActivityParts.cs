@@ -115,11 +115,9 @@ public class JiaoYiSuoPart : SelectablePart
 /// <summary>The star soul page of the role's window.</summary>
 public class XingHunPart
 {
-    public bool StarNodeGray;
-
+    /// <summary>Greys the star nodes: the page draws none.</summary>
     public void SetStarNodeGray()
     {
-        StarNodeGray = true;
     }
 }
 
@@ -187,7 +185,6 @@ public class ArmyGropListPart : SelectablePart
         AllArmyGroupList,
     }
 
-    public ArmyGroupListType ListType;
 }
 
 /// <summary>The system settings: a check box for each setting (its ID), showing the saved value.</summary>
@@ -410,11 +407,9 @@ public class ViewExceptionPart : SelectablePart { }
 /// <summary>The tracked task's info: its heartbeat refreshes it while it shows.</summary>
 public class TrackingTaskInfoPart : SelectablePart
 {
-    public bool Heart = true;
-
+    /// <summary>Stops the heartbeat refreshing the info: nothing refreshes it here.</summary>
     public void StopHeart()
     {
-        Heart = false;
     }
 }
 
@@ -425,11 +420,9 @@ public class SystemHelpPart : SelectablePart
 /// <summary>The refining: hiding it tells it to stop.</summary>
 public class TiLianPart : SelectablePart
 {
-    public bool Hidden { get; private set; }
-
+    /// <summary>Tells the refining it is hidden: it has nothing running to stop.</summary>
     public void NotifyHide()
     {
-        Hidden = true;
     }
 }
 

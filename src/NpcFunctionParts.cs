@@ -1,20 +1,23 @@
+using System.Collections.Generic;
+using AldaRix.GameEngine.Logic;
+using AldaRix.GameEngine.Network;
+using AldaRix.GameEngine.SilverLight;
+using AldaRix.GameFramework.Logic;
+using Server.Data;
+
 // The parts of the windows the main screen opens from NPCs' functions and its menus: each shows its window and
 // gives the player's choices to DPSelectedItem.
 
 /// <summary>An NPC's shop: what it sells (its sale type: goods, materials, bound materials, gems, or a list).</summary>
 public class NPCSalePart : SelectablePart
 {
-    public int NpcID;
-    public int SaleType;
-
     /// <summary>The kinds of sale by SaleType, as the NPC's functions name them; a higher one is a sale list of that ID.</summary>
     private static readonly string[] Kinds = { "出售", "材料出售", "绑定材料出售", "宝石出售" };
 
     /// <summary>Shows the NPC (its ID where the NPC table lacks it) and the sale's kind as lines.</summary>
-    public void ShowSale()
+    public void ShowSale(int npcID, int saleType)
     {
-        NPCInfoVO npc = AldaRix.GameEngine.Logic.ConfigNPCs.GetNPCVOByID(NpcID);
-        ShowLines(npc == null ? "NPC " + NpcID : npc.SName, AldaRix.GameEngine.Logic.Global.GetLang(SaleType < Kinds.Length ? Kinds[SaleType] : "出售") + (SaleType < Kinds.Length ? "" : " " + SaleType));
+        ShowLines(ConfigNPCs.GetNPCName(npcID), Global.GetLang(saleType < Kinds.Length ? Kinds[saleType] : "出售") + (saleType < Kinds.Length ? "" : " " + saleType));
     }
 }
 
@@ -26,8 +29,8 @@ public class RepetitionPart : SelectablePart
 {
     public RepetitionPart()
     {
-        ShowLines(System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Select(AldaRix.GameEngine.Logic.Global.GetGameResXml("FuBenData.xml").Elements("FuBen"),
-            f => AldaRix.GameEngine.Logic.Global.GetLang("副本") + " " + (string)f.Attribute("ID") + " " + Server.Tools.StringUtil.substitute(AldaRix.GameEngine.Logic.Global.GetLang("参与通关可获得[0]挑战点"), (string)f.Attribute("DayCity")))));
+        ShowLines(System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Select(Global.GetGameResXml("FuBenData.xml").Elements("FuBen"),
+            f => Global.GetLang("副本") + " " + (string)f.Attribute("ID") + " " + Server.Tools.StringUtil.substitute(Global.GetLang("参与通关可获得[0]挑战点"), (string)f.Attribute("DayCity")))));
     }
 }
 public class YabiaoPart : SelectablePart { }
@@ -67,12 +70,7 @@ public class ChengJiuSystemPart : SelectablePart { }
 public class PVPMenuPart : GMenuPart { }
 
 /// <summary>A task's window at an NPC: taking it or handing it in.</summary>
-public class NPCTaskPart : SelectablePart
-{
-    public int NpcID;
-    public int TaskID;
-    public bool NewTask;
-}
+public class NPCTaskPart : SelectablePart { }
 
 /// <summary>A daily task's window at an NPC.</summary>
 public class RiChangTaskPart : NPCTaskPart { }
@@ -83,11 +81,9 @@ public class TaskPart : NPCTaskPart { }
 /// <summary>A part showing goods icons that depend on the role's level.</summary>
 public class GoodIconsPart : SelectablePart
 {
-    public int RefreshedLevel { get; private set; }
-
+    /// <summary>The icons follow the role's level: the part shows no icons.</summary>
     public void RefreshGoodIcons()
     {
-        RefreshedLevel = AldaRix.GameEngine.Logic.Global.Data.roleData.Level;
     }
 }
 
@@ -96,9 +92,9 @@ public class JingLingZhaoHuanPart : GoodIconsPart { }
 /// <summary>The smashed-egg storage: the goods it lists, one line each.</summary>
 public class ZaDanCangKuPart : SelectablePart
 {
-    public System.Collections.Generic.List<Server.Data.GoodsData> GoodsDataList;
+    public List<GoodsData> GoodsDataList;
 
-    public void RefreshGoodsDataList(System.Collections.Generic.List<Server.Data.GoodsData> goodsDataList)
+    public void RefreshGoodsDataList(List<GoodsData> goodsDataList)
     {
         GoodsDataList = goodsDataList;
         ShowLines(goodsDataList.ConvertAll(g => ConfigGoods.GetGoodsName(g.GoodsID) + " x" + g.GCount).ToArray());
@@ -109,16 +105,16 @@ public class MingXiangPart : SelectablePart { }
 /// <summary>The recharge: its button pays the amount the player typed through the platform's billing; unpaid, the player is told.</summary>
 public class ChongZhiPart : SelectablePart
 {
-    public AldaRix.GameEngine.SilverLight.TextBox Amount;
+    public TextBox Amount;
 
     public ChongZhiPart()
     {
-        Amount = new AldaRix.GameEngine.SilverLight.TextBox { Name = "Amount" };
+        Amount = new TextBox { Name = "Amount" };
         Container.Children.Add(Amount);
-        AldaRix.GameEngine.SilverLight.TextBlock pay = new AldaRix.GameEngine.SilverLight.TextBlock { Name = "Pay", Text = AldaRix.GameEngine.Logic.Global.GetLang("立即充值") };
-        AldaRix.GameEngine.SilverLight.Canvas.SetTop(pay, 20);
-        pay.MouseLeftButtonUp = (s, e) => PlatformSDK.Billing.Pay(AldaRix.GameEngine.Logic.Global.Data.UserID, Amount.text.SafeToInt32(0),
-            paid => AldaRix.GameFramework.Logic.Super.HintMainText(AldaRix.GameEngine.Logic.Global.GetLang(paid ? "充值成功" : "充值未完成")));
+        TextBlock pay = new TextBlock { Name = "Pay", Text = Global.GetLang("立即充值") };
+        Canvas.SetTop(pay, 20);
+        pay.MouseLeftButtonUp = (s, e) => PlatformSDK.Billing.Pay(Global.Data.UserID, Amount.text.SafeToInt32(0),
+            paid => Super.HintMainText(Global.GetLang(paid ? "充值成功" : "充值未完成")));
         Container.Children.Add(pay);
     }
 }
@@ -127,19 +123,19 @@ public class FuBenTiShiPart : SelectablePart { }
 /// <summary>The bag: its choices answer whether they were taken; recycling sells the goods it marks.</summary>
 public class ParcelPart : SelectablePart
 {
-    public new AldaRix.GameFramework.Logic.DPSelectedItemBoolEventHandler DPSelectedItem;
+    public new DPSelectedItemBoolEventHandler DPSelectedItem;
 
     /// <summary>The bag's recycle button opens the recycle window.</summary>
     public ParcelPart()
     {
-        AldaRix.GameEngine.SilverLight.TextBlock huishou = new AldaRix.GameEngine.SilverLight.TextBlock { Name = "Huishou", Text = AldaRix.GameEngine.Logic.Global.GetLang("回收") };
+        TextBlock huishou = new TextBlock { Name = "Huishou", Text = Global.GetLang("回收") };
         huishou.MouseLeftButtonUp = (s, e) => PlayZone.GlobalPlayZone.ShowRecyclePart();
         Container.Children.Add(huishou);
     }
 
     public void Huishou(bool all)
     {
-        AldaRix.GameEngine.Network.GameInstance.Game.SpriteHuishou(all ? 1 : 0);
+        GameInstance.Game.SpriteHuishou(all ? 1 : 0);
     }
 }
 public class TianTiArenaPart : SelectablePart { }
@@ -153,16 +149,16 @@ public class NumberKeyboardPart : SelectablePart { }
 /// <summary>The server lines: it asks the server for them; the player types the line to change to.</summary>
 public class ChangeServerLinePart : SelectablePart
 {
-    public AldaRix.GameEngine.SilverLight.TextBlock Line = new AldaRix.GameEngine.SilverLight.TextBlock { Name = "Line" };
+    public TextBlock Line = new TextBlock { Name = "Line" };
 
     public ChangeServerLinePart()
     {
         Container.Children.Add(Line);
     }
 
-    protected override AldaRix.GameEngine.Network.TCPGameServerCmds DataCmd
+    protected override TCPGameServerCmds DataCmd
     {
-        get { return AldaRix.GameEngine.Network.TCPGameServerCmds.CMD_SPR_GETLINEINFO; }
+        get { return TCPGameServerCmds.CMD_SPR_GETLINEINFO; }
     }
 }
 
@@ -171,7 +167,7 @@ public class MarketStallListPart : SelectablePart
 {
     public void GetNewData(int page, string name)
     {
-        AldaRix.GameEngine.Network.GameInstance.Game.SpriteGetPartData(AldaRix.GameEngine.Network.TCPGameServerCmds.CMD_SPR_GETSTALLLIST);
+        GameInstance.Game.SpriteGetPartData(TCPGameServerCmds.CMD_SPR_GETSTALLLIST);
     }
 }
 
@@ -180,18 +176,18 @@ public class MarketItemListPart : SelectablePart
 {
     public void GetNewData(int category)
     {
-        AldaRix.GameEngine.Network.GameInstance.Game.SpriteGetPartData(AldaRix.GameEngine.Network.TCPGameServerCmds.CMD_SPR_GETMARKETGOODS);
+        GameInstance.Game.SpriteGetPartData(TCPGameServerCmds.CMD_SPR_GETMARKETGOODS);
     }
 }
 
 /// <summary>The wedding: its date, set by the date picker, shows as a line.</summary>
 public class HunYanPart : SelectablePart
 {
-    private readonly AldaRix.GameEngine.SilverLight.TextBlock dateText = new AldaRix.GameEngine.SilverLight.TextBlock { Name = "WeddingDate" };
+    private readonly TextBlock dateText = new TextBlock { Name = "WeddingDate" };
 
     public HunYanPart()
     {
-        AldaRix.GameEngine.SilverLight.TextBlock selectDate = new AldaRix.GameEngine.SilverLight.TextBlock { Name = "SelectDate", Text = AldaRix.GameEngine.Logic.Global.GetLang("选择日期") };
+        TextBlock selectDate = new TextBlock { Name = "SelectDate", Text = Global.GetLang("选择日期") };
         selectDate.MouseLeftButtonUp = (s, e) => PlayZone.GlobalPlayZone.ShowSelectDateWindow();
         Container.Children.Add(selectDate);
         Container.Children.Add(dateText);
@@ -206,23 +202,18 @@ public class HunYanPart : SelectablePart
 /// <summary>The LuoLan city war's result.</summary>
 public class LuolanchengzhanResultPart : SelectablePart
 {
-    public Server.Data.LuoLanChengZhanResultInfo Result { get; private set; }
-
-    public void Init(Server.Data.LuoLanChengZhanResultInfo result)
+    public void Init(LuoLanChengZhanResultInfo result)
     {
-        Result = result;
-        ShowLines(result.BHName, AldaRix.GameEngine.Logic.Global.GetLang("经验") + " " + result.ExpAward, AldaRix.GameEngine.Logic.Global.GetLang("战功") + " " + result.ZhanGongAward);
+        ShowLines(result.BHName, Global.GetLang("经验") + " " + result.ExpAward, Global.GetLang("战功") + " " + result.ZhanGongAward);
     }
 }
 
 /// <summary>The LangHun territory's awards.</summary>
 public class LangHunLingYuResultPart : SelectablePart
 {
-    public Server.Data.LangHunLingYuAwardsData Awards { get; private set; }
-
-    public void Init(Server.Data.LangHunLingYuAwardsData awards)
+    /// <summary>The awards hold no fields to show.</summary>
+    public void Init(LangHunLingYuAwardsData awards)
     {
-        Awards = awards;
     }
 }
 
@@ -245,7 +236,7 @@ public class LoversWishPart : SelectablePart { }
 /// <summary>The love token: its choices; closing it calls back.</summary>
 public class MarryLoveTockenPart : SelectablePart
 {
-    public AldaRix.GameFramework.Logic.DPSelectedItemEventHandler CloseCallBack;
+    public DPSelectedItemEventHandler CloseCallBack;
 }
 public class MeiLinMoFaShuPart : SelectablePart { }
 public class MergedActivityPart : SelectablePart { }
@@ -290,15 +281,14 @@ public class FashionWardrobePart : SelectablePart { }
 /// <summary>The chat box: its input line and the private chat it is in.</summary>
 public class ChatBox : SelectablePart
 {
-    public AldaRix.GameEngine.SilverLight.TextBox ChatTextBox;
-    public string PrivateChatRoleName;
-    private AldaRix.GameEngine.SilverLight.TextBlock channel;
+    public TextBox ChatTextBox;
+    private TextBlock channel;
 
     public ChatBox()
     {
-        ChatTextBox = new AldaRix.GameEngine.SilverLight.TextBox { Name = "ChatTextBox" };
+        ChatTextBox = new TextBox { Name = "ChatTextBox" };
         Container.Children.Add(ChatTextBox);
-        channel = new AldaRix.GameEngine.SilverLight.TextBlock { Name = "ChatChannel", Text = AldaRix.GameEngine.Logic.Global.GetLang("频道") };
+        channel = new TextBlock { Name = "ChatChannel", Text = Global.GetLang("频道") };
         channel.MouseLeftButtonUp = (s, e) => PlayZone.GlobalPlayZone.ShowChatChannelMenu();
         Container.Children.Add(channel);
     }
@@ -320,8 +310,7 @@ public class ChatBox : SelectablePart
     /// <summary>The private chat's role, a line whose click opens the menu of what to do with the role.</summary>
     public void OpenPrivateChat(string roleName)
     {
-        PrivateChatRoleName = roleName;
-        AldaRix.GameEngine.SilverLight.TextBlock role = new AldaRix.GameEngine.SilverLight.TextBlock { Name = "PrivateChatRole", Text = roleName };
+        TextBlock role = new TextBlock { Name = "PrivateChatRole", Text = roleName };
         role.MouseLeftButtonUp = (s, e) => PlayZone.GlobalPlayZone.ShowFormatedRoleMenu(roleName);
         Container.Children.Add(role);
     }
@@ -354,11 +343,9 @@ public class jinglingSystemPart : SelectablePart
 /// <summary>The recharge rewards of the activity centre: the page of its items.</summary>
 public class ChongzhiHuikuiPart : SelectablePart
 {
-    public int ItemPage { get; private set; }
-
     public void initItemPart(int page)
     {
-        ItemPage = page;
+        ShowLines(Global.GetLang("页") + " " + page);
     }
 }
 

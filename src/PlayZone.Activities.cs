@@ -17,8 +17,8 @@ public enum MUVipWindowTypes
 public partial class PlayZone
 {
     private Canvas ActivityIcons;
-    private GIcon MeiriHaoliIcon, JieriHuodongIcon, HefuHuikuiIcon, DengluChoujiangIcon, ChongzhiFanliIcon, WeiDuanHaoLiIcon;
-    private GIcon BaoKuIcon, GiftBag4Icon, GiftBag5Icon, DengluDaliIcon, XinQuDaLiIcon, VipIcon;
+    private GIcon JieriHuodongIcon, HefuHuikuiIcon, WeiDuanHaoLiIcon;
+    private GIcon BaoKuIcon, DengluDaliIcon, XinQuDaLiIcon, VipIcon;
     private ZaDanCangKuPart zadancangkuPart;
     private FirstWorldPart firstWorldPart;
     private GamePayerRolePart gamePayerRolePart;
@@ -46,15 +46,15 @@ public partial class PlayZone
     {
         ActivityIcons = new Canvas { Name = "ActivityIcons" };
         Container.Children.Add(ActivityIcons);
-        MeiriHaoliIcon = AddActivityIcon("每日好礼", OnMeiriHaoliClicked);
+        AddActivityIcon("每日好礼", OnMeiriHaoliClicked);
         JieriHuodongIcon = AddActivityIcon("节日", OnJieriHuodongClicked);
         HefuHuikuiIcon = AddActivityIcon("合服回馈", OnHefuHuikuiClicked);
-        DengluChoujiangIcon = AddActivityIcon("登录抽奖", OnDengluChoujiangClicked);
-        ChongzhiFanliIcon = AddActivityIcon("充值返利", OnChongzhiFanliClicked);
+        AddActivityIcon("登录抽奖", OnDengluChoujiangClicked);
+        AddActivityIcon("充值返利", OnChongzhiFanliClicked);
         WeiDuanHaoLiIcon = AddActivityIcon("微端好礼", OnWeiDuanHaoLiClicked);
         BaoKuIcon = AddActivityIcon("宝库", OnBaoKuClicked);
-        GiftBag4Icon = AddActivityIcon("礼包4", OnGiftBag4Clicked);
-        GiftBag5Icon = AddActivityIcon("礼包5", OnGiftBag5Clicked);
+        AddActivityIcon("礼包4", OnGiftBag4Clicked);
+        AddActivityIcon("礼包5", OnGiftBag5Clicked);
         DengluDaliIcon = AddActivityIcon("登陆大礼", OnDengluDaliClicked);
         XinQuDaLiIcon = AddActivityIcon("新区活动", OnXinQuDaLiClicked);
         VipIcon = AddActivityIcon("VIP特惠", OnVipClicked);
@@ -268,7 +268,7 @@ public partial class PlayZone
     public void ShowDialyTaskAlertPart() { ShowPart<DialyTaskAlertPart>("日常任务提示", OnDialyTaskAlertItemSelected); }
     public void CloseDialyTaskAlertPart() { ClosePartWindow<DialyTaskAlertPart>(); }
     public void CloseArmyGroupCreatPart() { ClosePartWindow<ArmyGroupCreatPart>(); }
-    public void ShowArmyGroupListPart(ArmyGropListPart.ArmyGroupListType type) { ShowPart<ArmyGropListPart>("军团列表", OnArmyGroupListItemSelected).ListType = type; }
+    public void ShowArmyGroupListPart(ArmyGropListPart.ArmyGroupListType type) { ShowPart<ArmyGropListPart>("军团列表", OnArmyGroupListItemSelected).ShowLines(type.ToString()); }
     public void ShowRidePetLieQuPartWindow() { m_RidePetLieQuPart = ShowPart<RidePetLieQuPart>("坐骑猎取", (s, e) => OnRidePetItemSelected(s, m_RidePetLieQuPart.Pick(e))); }
     public void CloseRidePetLieQuPartWindow() { ClosePartWindow<RidePetLieQuPart>(); m_RidePetLieQuPart = null; }
     public void CloseArmyGroupListPart() { ClosePartWindow<ArmyGropListPart>(); }

@@ -114,10 +114,7 @@ public partial class PlayZone
 
     public void ShowNPCSaleWindow(int npcID, int saleType)
     {
-        NPCSalePart part = ShowPart<NPCSalePart>("商店", (s, e) => OnNpcSaleWindowSelected(s, e));
-        part.NpcID = npcID;
-        part.SaleType = saleType;
-        part.ShowSale();
+        ShowPart<NPCSalePart>("商店", (s, e) => OnNpcSaleWindowSelected(s, e)).ShowSale(npcID, saleType);
     }
 
     /// <summary>Sells only the role's materials to the NPC the role talks to (its materials sale).</summary>
@@ -129,10 +126,7 @@ public partial class PlayZone
     private void ShowTaskWindow<T>(int npcID, int taskID, bool newTask) where T : NPCTaskPart
     {
         TaskVO task = ConfigTasks.GetTaskXmlNodeByID(taskID);
-        T part = OpenPartWindow<T>(task == null ? "任务" : task.Title);
-        part.NpcID = npcID;
-        part.TaskID = taskID;
-        part.NewTask = newTask;
+        OpenPartWindow<T>(task == null ? "任务" : task.Title);
     }
 
     public void ShowNPCDoingTaskWindow(int npcID, int taskID, int extensionID, bool caching, bool newTask)

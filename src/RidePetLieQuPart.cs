@@ -6,11 +6,10 @@ using Server.Data;
 
 /// <summary>
 /// The ride-pet hunting part: the goods it hunts (Config/SystemParams RidePetLieQuGoods: ID,count|...), one line
-/// and icon each; its animation plays while it is active.
+/// and icon each.
 /// </summary>
 public class RidePetLieQuPart : SelectablePart
 {
-    public bool AnimationActive { get; private set; }
     private List<GGoodIcon> GoodIcons = new List<GGoodIcon>();
 
     public RidePetLieQuPart()
@@ -40,8 +39,8 @@ public class RidePetLieQuPart : SelectablePart
         return e;
     }
 
+    /// <summary>Plays or stops the hunt's animation: the engine stand-in plays none.</summary>
     public void ActiveAnimation(bool active)
     {
-        AnimationActive = active;
     }
 }

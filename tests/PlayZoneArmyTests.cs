@@ -14,7 +14,7 @@ public class PlayZoneArmyTests : GameTest
         Input("click 军团");
         Input("select ArmyGroupCreatPart 10 0 Index=10");
         Input("select ArmyGroupPart 0 0 Index=12");
-        Assert.Equal(ArmyGropListPart.ArmyGroupListType.ShenQingLst, Object.FindObjectOfType<ArmyGropListPart>().ListType);
+        Assert.True(Shows("ShenQingLst"));
         Input("click 角色菜单");
         Input("click 角色转生");
         Input("select RebirthFirstPart 0 0 Type=4");

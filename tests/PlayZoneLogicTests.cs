@@ -241,11 +241,10 @@ public class PlayZoneLogicTests : GameTest
     {
         EnterGame();
         Input("click 坐骑猎取");
-        RidePetLieQuPart lieQu = Object.FindObjectOfType<RidePetLieQuPart>();
         Input("select RidePetLieQuPart 0 0 Type=2 Data=坐骑");
-        Assert.True(Shows("坐骑 x1") && !lieQu.AnimationActive);
+        Assert.Equal(2, Screen().Count(l => l == "| 坐骑 x1"));
         Input("click Tip");
-        Assert.True(lieQu.AnimationActive);
+        Assert.Single(Screen(), "| 坐骑 x1");
         OpenGmPanel();
         Assert.False(Shows("分享"));
         Input("click 落岚城主信息");

@@ -130,7 +130,7 @@ public class PlayZoneMenuUITests : GameTest
         Menu("活动菜单", "首充");
         Assert.NotNull(Object.FindObjectOfType<MingXiangPart>());
         Assert.NotNull(Object.FindObjectOfType<ArenaPart>());
-        Assert.Equal(0, Object.FindObjectOfType<ChongzhiHuikuiPart>().ItemPage);
+        Assert.True(Shows("页 0"));
         Assert.NotNull(Object.FindObjectOfType<ChongZhiPart>());
     }
 

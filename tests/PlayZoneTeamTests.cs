@@ -107,8 +107,7 @@ public class PlayZoneTeamTests : GameTest
         WaitForCommand("214 1001:1:1:0");
         Input("click 功能菜单");
         Input("click 提炼");
-        TiLianPart tiLian = UnityEngine.Object.FindObjectOfType<TiLianPart>();
         Input("click CloseButton");
-        Assert.True(tiLian.Hidden && !Shows("提炼"));
+        Assert.False(Shows("提炼"));
     }
 }

@@ -14,6 +14,13 @@ namespace AldaRix.GameEngine.Logic
             return npc == null ? -1 : Global.GetXElementAttributeInt(npc, "ID");
         }
 
+        /// <summary>The NPC's name, or "NPC ID" where the table lacks it.</summary>
+        public static string GetNPCName(int npcID)
+        {
+            NPCInfoVO npc = GetNPCVOByID(npcID);
+            return npc == null ? "NPC " + npcID : npc.SName;
+        }
+
         public static NPCInfoVO GetNPCVOByID(int npcID)
         {
             XElement npc = Global.GetXElement(Global.GetGameResXml("NPCs.xml"), "NPC", "ID", npcID.ToString());

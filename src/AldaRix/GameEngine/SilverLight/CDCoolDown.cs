@@ -16,18 +16,13 @@ namespace AldaRix.GameEngine.SilverLight
     /// </summary>
     public class CDCoolDown : SpriteSL
     {
-        public long TotalTicks;
-        public long StartTicks;
-
+        /// <summary>Starts the shade: the stand-in draws none.</summary>
         public void MyStart(long totalTicks, bool reverse, int flashTicks, long startTicks, bool showText, bool loop)
         {
-            TotalTicks = totalTicks;
-            StartTicks = startTicks;
         }
 
         public void Clear()
         {
-            TotalTicks = 0;
             Visibility = false;
         }
     }
