@@ -465,8 +465,6 @@ public class YueduDazhunpanPart : SelectablePart { }
 
 public class OtherRebornAttributePart : SelectablePart { }
 public class PlayerTradingPart : SelectablePart { }
-public class MallDialogPart : SelectablePart { }
-public class MallPopupPart : SelectablePart { }
 public class XingYunExchangePart : SelectablePart { }
 public class XingYunZhiDuiHuanPart : SelectablePart { }
 public class FamilyListPart : SelectablePart { }

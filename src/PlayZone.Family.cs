@@ -47,7 +47,7 @@ public partial class PlayZone
     public void CloseWorldNavigationWindow() { ClosePartWindow<WorldNavigationPart>(); }
     public void ShowPlayerTradingWindow() { ShowPart<PlayerTradingPart>("交易", HandlePlayerTradingItemSelected); }
     public void ClosePlayerTradingWindow() { ClosePartWindow<PlayerTradingPart>(); }
-    public void CloseMallWindow() { ClosePartWindow<MallPart>(); ClosePartWindow<MallDialogPart>(); ClosePartWindow<MallPopupPart>(); }
+    public void CloseMallWindow() { ClosePartWindow<MallPart>(); }
     public void CloseEmailWindow() { Close(ref EmailWindow); emailPart = null; }
     public void ShowXingYunExchangeWindow() { ShowPart<XingYunExchangePart>("星运兑换", HandleXingYunExchangeItemSelected); }
     public void ShowXingYunZhiDuiHuanWindow() { ShowPart<XingYunZhiDuiHuanPart>("星运之兑换", null); }
