@@ -14,6 +14,6 @@ public class NPCNewTasksPart : SelectablePart
     /// <summary>The tasks' titles from the task table (the ID where the table lacks it).</summary>
     public static string[] Titles(IEnumerable<int> taskIDs)
     {
-        return taskIDs.Select(id => ConfigTasks.GetTaskXmlNodeByID(id) == null ? id.ToString() : ConfigTasks.GetTaskXmlNodeByID(id).Title).ToArray();
+        return taskIDs.Select(id => ConfigTasks.GetTaskXmlNodeByID(id)?.Title ?? id.ToString()).ToArray();
     }
 }

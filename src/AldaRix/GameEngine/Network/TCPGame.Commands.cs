@@ -574,8 +574,9 @@ namespace AldaRix.GameEngine.Network
                         });
                         break;
                     case TCPGameServerCmds.CMD_SPR_GETNEWTASKDATA:
-                        PlayZone.GlobalPlayZone.GameTaskBox.RefreshAccessList(fields[0].Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).Select(int.Parse).ToList());
-                        PlayZone.GlobalPlayZone.RefreshNewTasks(fields[0].Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).Select(int.Parse).ToList());
+                        List<int> newTasks = fields[0].Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).Select(int.Parse).ToList();
+                        PlayZone.GlobalPlayZone.GameTaskBox.RefreshAccessList(newTasks);
+                        PlayZone.GlobalPlayZone.RefreshNewTasks(newTasks);
                         break;
                     case TCPGameServerCmds.CMD_SPR_NEWTASK:
                         if (Global.Data.roleData.TaskDataList == null)
