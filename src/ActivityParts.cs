@@ -151,9 +151,10 @@ public class GuardStatuePart : SelectablePart
         Container.Children.Add(available);
     }
 
+    /// <summary>Equips the role's goods of that GoodsID.</summary>
     public void EquipSoulGuardByGoodsID(int goodsID)
     {
-        GameInstance.Game.SpriteModGoods(1, 0, goodsID, 1, 0, 1, 0, "");
+        GameInstance.Game.SpriteModGoods(1, Global.Data.roleData.GoodsDataList.Find(g => g.GoodsID == goodsID).Id, goodsID, 1, 0, 1, 0, "");
     }
 }
 

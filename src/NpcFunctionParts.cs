@@ -1,9 +1,11 @@
 using System.Collections.Generic;
+using System.Linq;
 using AldaRix.GameEngine.Logic;
 using AldaRix.GameEngine.Network;
 using AldaRix.GameEngine.SilverLight;
 using AldaRix.GameFramework.Logic;
 using Server.Data;
+using Server.Tools;
 
 // The parts of the windows the main screen opens from NPCs' functions and its menus: each shows its window and
 // gives the player's choices to DPSelectedItem.
@@ -29,8 +31,8 @@ public class RepetitionPart : SelectablePart
 {
     public RepetitionPart()
     {
-        ShowLines(System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Select(Global.GetGameResXml("FuBenData.xml").Elements("FuBen"),
-            f => Global.GetLang("副本") + " " + (string)f.Attribute("ID") + " " + Server.Tools.StringUtil.substitute(Global.GetLang("参与通关可获得[0]挑战点"), (string)f.Attribute("DayCity")))));
+        ShowLines(Global.GetGameResXml("FuBenData.xml").Elements("FuBen").Select(
+            f => Global.GetLang("副本") + " " + (string)f.Attribute("ID") + " " + StringUtil.substitute(Global.GetLang("参与通关可获得[0]挑战点"), (string)f.Attribute("DayCity"))).ToArray());
     }
 }
 public class YabiaoPart : SelectablePart { }

@@ -136,7 +136,7 @@ public partial class PlayZone
 
     public void CloseSystemSetting() { ClosePartWindow<SystemSettingPart>(); }
     public void ShowAutoPlayWindow(bool fromMenu) { ShowPart<AutoPart>("自动挂机", null); }
-    public void ExitGame() { Application.Quit(); }
+    public void ExitGame() { Super.ShowMessageBoxExt(Global.GetLang("退出游戏"), Global.GetLang("是否退出游戏？"), 14, OnApplicationQuit, new[] { Global.GetLang("确定") }); }
     public void ShowFuhuo() { ShowPart<FuhuoPart>("复活", (s, e) => HandleMainPanelChoice(s, e)); }
     public void CloseFuhuo() { ClosePartWindow<FuhuoPart>(); }
     public void ShowReconnectionWindow() { ShowPart<ReconnectionPart>("断线重连", (s, e) => HandleReconnectChoice(s, e)); }

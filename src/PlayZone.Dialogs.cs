@@ -83,20 +83,17 @@ public partial class PlayZone
         AddMenuButton("日常任务提示", ShowDialyTaskAlertPart);
         AddMenuButton("坐骑猎取", ShowRidePetLieQuPartWindow);
         AddMenuButton("广告", LoadAdendaView);
-        AddMenuButton("退出游戏", () => Super.ShowMessageBoxExt(Global.GetLang("退出游戏"), Global.GetLang("是否退出游戏？"), 14, OnApplicationQuit, new[] { Global.GetLang("确定") }));
         AddMenuButton("打开面板", () => DispatchPlayGameControlEvent(this, new DPSelectedItemEventArgs()));
         AddMenuButton("任务追踪", ShowTrackingTaskInfoWindow);
         Global.GlobalEventDispatcher.Listeners -= OnPlayGameControlEvent;
         Global.GlobalEventDispatcher.Listeners += OnPlayGameControlEvent;
     }
 
-    /// <summary>A panel asked for by its NPC script: run at once, or asked first where it hints.</summary>
+    /// <summary>A panel asked for by its NPC script: run at once.</summary>
     private static void OnPlayGameControlEvent(PlayGameContolEvent e)
     {
-        if (e.Type == "OpenPanel" && e.Args.Hint == 0)
+        if (e.Type == "OpenPanel")
             GameInstance.Game.SpriteRunNPCScript(e.Args.NpcID, e.Args.ScriptID);
-        else if (e.Type == "OpenPanel")
-            GlobalPlayZone.ExecuteNPCScriptHint(e.Args.NpcID, e.Args.ScriptID);
     }
 
     /// <summary>The tracked task's info (a window without title): closing it stops its heartbeat.</summary>

@@ -24,10 +24,13 @@ public partial class PlayZone
     private double HideForgeWindowTicks, HideSubForgeWindowTicks, HideEnchanceWindowTicks;
 
     public void ShowForgeWindow() { forgePart = NewPart<ForgePart>(ref ForgeWindow, "合成", (s, e) => HandleForgeWindowItemSelected(s, forgePart.Ask(e)), HandleForgeWindowClosed); }
+    /// <summary>The sub-forge window, once; it shows the goods chosen (none for -1).</summary>
     public void ShowSubForgeWindow(int goodsID)
     {
-        MySubForgePart = NewPart<SubForgePart>(ref SubForgeWindow, "追加", (s, e) => HandleSubForgeWindowItemSelected(s, MySubForgePart.Ask(e)), HandleSubForgeWindowClosed);
-        MySubForgePart.ShowLines(ConfigGoods.GetGoodsName(goodsID));
+        if (SubForgeWindow == null)
+            MySubForgePart = NewPart<SubForgePart>(ref SubForgeWindow, "追加", (s, e) => HandleSubForgeWindowItemSelected(s, MySubForgePart.Ask(e)), HandleSubForgeWindowClosed);
+        SubForgeWindow.Visibility = true;
+        MySubForgePart.ShowLines(goodsID < 0 ? new string[0] : new[] { ConfigGoods.GetGoodsName(goodsID) });
     }
     public void ShowEnhanceWindow() { enhancePart = NewPart<EnhancePart>(ref EnhanceWindow, "强化", (s, e) => HandleEnhanceWindowItemSelected(s, enhancePart.Ask(e)), HandleEnhanceWindowClosed); }
     public void ShowTianShengXiLianWindow() { tianShengXiLianPart = NewPart<TianShengXiLianPart>(ref TianShengXiLianWindow, "天生洗炼", (s, e) => tianShengXiLianPart.Ask(e), HandleTianShengXiLianWindowClosed); }

@@ -1,5 +1,6 @@
 using System;
 using AldaRix.GameEngine.Logic;
+using AldaRix.GameEngine.Network;
 using AldaRix.GameEngine.SilverLight;
 using AldaRix.GameFramework.Logic;
 
@@ -28,7 +29,7 @@ public partial class PlayZone
         "108:0:服务器信息", "109:0:视频预览", "110:0:规则", "111:0:觉醒商店", "112:0:选择出战", "113:0:掠夺次数", "114:0:势力", "115:0:要塞",
         "116:0:天使神殿", "117:0:积分回收", "118:0:组队设置", "119:0:提炼", "120:0:星运兑换", "121:0:宝库大奖", "122:0:家族",
     };
-    private static readonly string[] ShortcutMenu = { "1:0:商城", "2:0:随身仓库", "3:0:市场", "6:0:一键回收", "8:0:物品链接", "9:0:随身仓库物品", "10:0:回收装备", "11:0:回收宠物", "12:0:砸蛋仓库" };
+    private static readonly string[] ShortcutMenu = { "1:0:商城", "2:0:随身仓库", "3:0:市场", "6:0:一键回收", "10:0:回收装备", "11:0:回收宠物", "12:0:砸蛋仓库" };
 
     private void InitLogicParts()
     {
@@ -90,7 +91,7 @@ public partial class PlayZone
     {
         if (scene.NoHintNoDrugGoBack)
         {
-            AldaRix.GameEngine.Network.GameInstance.Game.SpriteGoBackCity();
+            GameInstance.Game.SpriteGoBackCity();
             return;
         }
         AutoFightingNoDrugDialogBoxWindow = Super.ShowDialogBox(Root, Global.GetLang("自动挂机药品已用完，是否回城补充？"),

@@ -73,7 +73,7 @@ public partial class PlayZone
     public void ShowInteractionWindow() { ShowPart<InteractionPart>("互动", OnInteractionItemSelected); }
     public void ShowJingLingPart(jinglingSystemPart.BtnType type) { ShowPart<jinglingSystemPart>("精灵", OnJingLingSelected); }
     public void ShowLianluWindow(int page, int goodsID) { ShowPart<LianluPart>("炼炉", HandleLianluItemSelected).ShowLines(AldaRix.GameEngine.Logic.Global.GetLang("页") + " " + page); }
-    public void ShowMallWindow(bool fromShop, int page = 0, int goodsID = 0) { ShowPart<MallPart>("商城", HandleMallWindowItemSelected); }
+    public void ShowMallWindow(bool fromShop, int page = 0, int goodsID = 0) { ShowPart<MallPart>("商城", HandleMallWindowItemSelected).ShowLines(AldaRix.GameEngine.Logic.Global.GetLang("页") + " " + page, ConfigGoods.GetGoodsName(goodsID)); }
     public void ShowRebirthBossPartWind() { ShowPart<RebirthBossPart>("转生BOSS", OnRebirthBossSelected); }
     public void ShowRebirthFirstPartWind() { ShowPart<RebirthFirstPart>("转生", OnRebirthFirstSelected); }
     public void ShowRebirthMianWind() { ShowPart<RebirthMainPart>("转生", OnRebirthSelected); }

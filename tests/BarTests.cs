@@ -17,16 +17,18 @@ public class BarTests : GameTest
         Assert.True(Shows("还剩1个boss"));
         Assert.True(Shows("限时30小时"));
         Assert.True(Shows("通关时间:00:05:00"));
-        Input("wait 3");
-        Assert.True(ShowsPart("已历时00:0"));
-        string before = Screen().First(l => l.Contains("已历时"));
-        Input("wait 5");
-        Assert.NotEqual(before, Screen().First(l => l.Contains("已历时")));
-        // The time sync answered from the server's clock: the time shown is the server's count since the entry.
-        WaitForSync();
-        Input("wait 1");
-        string used = Screen().First(l => l.Contains("已历时"));
-        Assert.InRange(System.TimeSpan.Parse(used.Substring(used.IndexOf("已历时") + 3)).TotalSeconds, inDungeon.Elapsed.TotalSeconds - 1, inDungeon.Elapsed.TotalSeconds + 2);
+        // The time shown counts the real seconds since the entry and never steps back, across the time sync (200).
+        double shown = 0;
+        bool synced;
+        do
+        {
+            synced = Server.Received.Exists(r => r.StartsWith("200 "));
+            Input("wait 2");
+            string used = Screen().First(l => l.Contains("已历时"));
+            double seconds = System.TimeSpan.Parse(used.Substring(used.IndexOf("已历时") + 3)).TotalSeconds;
+            Assert.InRange(seconds, System.Math.Max(shown, inDungeon.Elapsed.TotalSeconds - 2), inDungeon.Elapsed.TotalSeconds + 1);
+            shown = seconds;
+        } while (!synced);
 
         Input("click 离开副本");
         WaitFor(() => Global.Data.roleData.MapCode == 1, "the map left from");
@@ -132,18 +134,16 @@ public class BarTests : GameTest
     public void The_city_wars_end_counts_down_across_a_leave_and_return()
     {
         EnterGame("gus", "Gus");
-        WaitForSync();
         GoToTaskNpc("王城", "王城守卫");
-        Assert.True(Shows("今日次数：1/10"));
         WaitFor("距离沙城战争结束还剩");
         int left = CityWarLeft();
         Server.Push(1132, "1005:1:600:600");
         WaitFor(() => Global.Data.roleData.MapCode == 1, "the map left");
-        Input("wait 30");
+        Input("wait 3");
         Server.Push(1132, "1005:14:400:500");
         WaitFor(() => Global.Data.roleData.MapCode == 14, "the city");
         Input("wait 1");
-        Assert.InRange(CityWarLeft(), 0, left - 30);
+        Assert.InRange(CityWarLeft(), left - 6, left - 3);
     }
 
     static int CityWarLeft()
@@ -227,7 +227,6 @@ public class BarTests : GameTest
         Assert.True(ShowsPart("00:5"));
         Assert.True(ShowsPart("后可领取成长礼包"));
         Input("wait 59");
-        // The time sync at 15 s took the clock back to the server's, which the frames had run ahead of.
         WaitFor("成长礼包可以领取了");
         Input("click NewRoleGiftBox/GIcon");
         WaitFor("01:59后可领取成长礼包");

@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using AldaRix.GameEngine.Logic;
 using AldaRix.GameEngine.Network;
 using AldaRix.GameFramework.Logic;
@@ -82,7 +81,7 @@ public abstract class GameTest : EngineTest, IDisposable
         return Screen().Contains("| " + text);
     }
 
-    /// <summary>Plays frames, giving the network real time, until a line of the screen holds the text.</summary>
+    /// <summary>Plays frames in real time until a line of the screen holds the text (30 s at most).</summary>
     protected static void WaitFor(string text)
     {
         WaitFor(() => ShowsPart(text), text);
@@ -91,10 +90,7 @@ public abstract class GameTest : EngineTest, IDisposable
     protected static void WaitFor(Func<bool> shown, string what)
     {
         for (int i = 0; i < 600 && !shown(); i++)
-        {
-            Engine.Frame();
-            Thread.Sleep(5);
-        }
+            Input("wait 0.05");
         Assert.True(shown(), what + " not shown:\n" + string.Join("\n", Screen()));
     }
 
@@ -103,13 +99,6 @@ public abstract class GameTest : EngineTest, IDisposable
         WaitFor("账号登录");
         Input("type UserID " + userID);
         Input("click 登录");
-    }
-
-    /// <summary>Plays until the client's time sync (15 s into the main screen) is sent and the server's answer taken.</summary>
-    protected void WaitForSync()
-    {
-        WaitFor(() => Server.Received.Exists(r => r.StartsWith("200 ")), "the time sync");
-        Input("wait 0.2");
     }
 
     /// <summary>Logs the user in and enters the game with its role: the main screen.</summary>
@@ -131,6 +120,7 @@ public abstract class GameTest : EngineTest, IDisposable
         WaitFor(() => !ShowsPart("接取：" + mapName + " " + npcName), "the list without the task taken");
         Input("click 自动");
         WaitFor("交付：" + mapName + " " + npcName);
+        Assert.True(ShowsPart("今日次数：1/10"));
         Input("click 交付：" + mapName + " " + npcName);
         Input("click 传送戒指");
         Input("click 确定");
@@ -169,14 +159,6 @@ public abstract class GameTest : EngineTest, IDisposable
         Input("click 爬塔");
         Input("click 下一个试炼");
         WaitFor(() => Global.Data.roleData.MapCode == mapCode, ConfigSettings.GetMapNameByCode(mapCode));
-    }
-
-    /// <summary>The mouse's press and release on the object, as the UI camera sends them.</summary>
-    protected static void Click(GameObject target)
-    {
-        UICamera.Notify(target, "OnPress", true);
-        UICamera.Notify(target, "OnPress", false);
-        Engine.Frame();
     }
 
     /// <summary>Whether a line of the screen holds the text.</summary>

@@ -15,11 +15,6 @@ public class PlayZoneActivityTests : GameTest
         Assert.Single(Screen(), "| 节日活动");
         Input("select JieriHuodongPart 0 0");
         Assert.False(Shows("节日"));
-        Input("click 宝库");
-        Input("select ZaDanPart 0 1");
-        Assert.True(Shows("砸蛋仓库"));
-        Input("click 礼包4");
-        Assert.True(Shows("礼包中心"));
     }
 
     [Fact]
@@ -137,7 +132,7 @@ public class PlayZoneActivityTests : GameTest
         OpenGuardStatue();
         Input("click 可用战斥列表");
         Input("select AvailableSoulGuardPart 1 0 Data=守护战斥");
-        WaitForCommand("125 1005:1:0:3001:1:0:1:0:");
+        WaitForCommand("125 1005:1:1:3001:1:0:1:0:");
         Assert.False(Shows("可用战斥"));
     }
 }

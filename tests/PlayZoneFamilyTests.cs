@@ -18,9 +18,15 @@ public class PlayZoneFamilyTests : GameTest
         Input("click CloseButton");
         Assert.True(Shows("合成") && ShowsPart("锻冶中,请等待"));
         Assert.Contains("125 1001:3:1:1000:1:0:1:0:", Server.Received);
-        WaitFor(() => !UnityEngine.Object.FindObjectOfType<ForgePart>().Forging, "the forge's answer");
+        Input("wait 1.2");
         Input("click CloseButton");
         Assert.Null(UnityEngine.Object.FindObjectOfType<ForgePart>());
+        Input("click 物品菜单");
+        Input("click 追加");
+        Input("click 物品菜单");
+        Input("click 追加");
+        Assert.Single(Screen(), "| 追加");
+        Assert.False(ShowsPart("物品-1"));
         Input("click 快捷");
         Input("click 随身仓库");
         Input("select PortableBagPart -3 0");

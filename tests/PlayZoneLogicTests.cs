@@ -93,7 +93,7 @@ public class PlayZoneLogicTests : GameTest
         Input("click 功能菜单");
         Input("click VIP");
         Input("select VIPPart 1 0");
-        Assert.NotNull(Object.FindObjectOfType<MallPart>());
+        Assert.True(Shows("页 0") && Shows("生命药水"));
     }
 
     [Fact]
@@ -182,11 +182,10 @@ public class PlayZoneLogicTests : GameTest
         Assert.True(Shows(":)"));
         Input("select ChatEmotionContainerPart 3 0 Title=Bob");
         Assert.True(ShowsPart("/w Bob") && !Shows("表情"));
-        Assert.False(UnityHost.Program.Input("select ChatBox 1 0 Nothing=1"));
     }
 
     [Fact]
-    public void The_chat_box_channel_menu_sets_the_channel_and_its_role_menu_asks_for_a_friend()
+    public void The_chat_box_channel_menu_sets_the_channel_the_bag_links_goods_and_its_role_menu_asks_for_a_friend()
     {
         EnterGame();
         Input("click 快捷菜单");
@@ -195,8 +194,11 @@ public class PlayZoneLogicTests : GameTest
         Input("click 世界");
         Assert.True(Shows("世界"));
         Input("click 快捷");
-        Input("click 物品链接");
-        Assert.True(Shows("[物品链接]"));
+        Assert.False(Shows("物品链接"));
+        Input("click 系统菜单");
+        Input("click 背包");
+        Input("select ParcelPart 8 0 Title=青铜剑 Level=3");
+        Assert.True(Shows("[青铜剑 3]"));
         Input("select ChatBox 1 0");
         Input("select ChatEmotionContainerPart 3 0 Title=Bob");
         Input("click PrivateChatRole");

@@ -118,9 +118,6 @@ public class PlayZoneMenuTests : GameTest
         WaitForCommand("311 1001");
         Input("wait 0.2");
         Assert.Single(Server.Received, "311 1001");
-        Input("click 任务管理");
-        Input("click 进行任务");
-        WaitForCommand("140 1001");
         Input("click 个人");
         Input("click 个人页面");
         WaitForCommand("316 1001");

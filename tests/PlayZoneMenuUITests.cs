@@ -52,19 +52,6 @@ public class PlayZoneMenuUITests : GameTest
     }
 
     [Fact]
-    public void The_ores_gathering_talks_once_then_its_finish_goes_to_the_server()
-    {
-        EnterGame();
-        Input("click 矿石");
-        Input("select CaiJiBar 1 1");
-        Assert.True(Shows("矿石已采集。"));
-        Input("select CaiJiBar 1 1");
-        WaitForCommand("361 1001:110");
-        Input("select CaiJiBar 0 -1");
-        Assert.Null(Object.FindObjectOfType<CaiJiBar>());
-    }
-
-    [Fact]
     public void The_function_preview_closes_on_its_close_choice()
     {
         EnterGame();

@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System.Linq;
 using AldaRix.GameEngine.SilverLight;
 using AldaRix.GameFramework.Logic;
@@ -8,13 +7,6 @@ using Xunit;
 
 public class PlayZoneWindowTests : GameTest
 {
-    readonly List<DPSelectedItemEventArgs> called = new List<DPSelectedItemEventArgs>();
-
-    void Called(object s, DPSelectedItemEventArgs e)
-    {
-        called.Add(e);
-    }
-
     [Fact]
     public void The_spirit_summon_opens_its_storage_whose_choice_opens_the_horse_storage()
     {
@@ -122,13 +114,17 @@ public class PlayZoneWindowTests : GameTest
     }
 
     [Fact]
-    public void The_npcs_materials_sale_opens_its_shop()
+    public void The_npcs_materials_sale_and_groceries_open_their_shops()
     {
         EnterGame();
         Input("click 村长");
         Input("click 只出售材料");
         Assert.Equal(2, Screen().Count(l => l == "| 村长"));
         Assert.True(Shows("商店") && Shows("材料出售"));
+        Input("click CloseButton");
+        Input("click 村长");
+        Input("click 杂货");
+        Assert.True(Shows("出售 31"));
     }
 
     [Fact]
@@ -260,12 +256,13 @@ public class PlayZoneWindowTests : GameTest
     }
 
     [Fact]
-    public void The_menu_bar_opens_the_scripts_panel_and_quits_once_confirmed()
+    public void The_menu_bar_opens_the_scripts_panel_and_the_settings_quit_once_confirmed()
     {
         EnterGame();
         Input("click 打开面板");
         WaitForCommand("320 1001:1000000:10");
-        Input("click 退出游戏");
+        OpenSettings();
+        Input("select SystemSettingPart 105 0");
         Assert.True(Shows("是否退出游戏？") && !Application.isQuitting);
         Input("click 确定");
         Assert.True(Application.isQuitting);
@@ -347,7 +344,8 @@ public class PlayZoneWindowTests : GameTest
         WaitForCommand("360 1001:110");
         Input("select CaiJiBar 1 1");
         Assert.True(Shows("矿石已采集。"));
-        Input("click 矿石");
+        Input("select CaiJiBar 1 1");
+        WaitForCommand("361 1001:110");
         Input("select CaiJiBar 0 -1");
         Assert.False(Shows("采集"));
     }

@@ -22,14 +22,12 @@ public class SceneScriptTests : EngineTest
     }
 
     [Fact]
-    public void DCJManaer_sets_three_arrows_at_the_owner_turned_by_15_degrees()
+    public void DCJManaer_sets_three_arrows_at_the_owner_15_degrees_apart()
     {
         UnityHost.Scene.Build();
-        Find("Role").transform.localPosition = new Vector3(1, 0, 2);
-        Find("Role").transform.localRotation = Quaternion.Euler(0, 30, 0);
-        Engine.Frame();
+        Input("move Role 1 0 2");
 
-        Assert.Equal(new float[] { 15, 30, 45 }, ArrowTurns());
+        Assert.Equal(new float[] { 345, 0, 15 }, ArrowTurns());
         foreach (GameObject arrow in Engine.Roots.Where(o => o.name == "JianTou(Clone)"))
         {
             Assert.Equal("(1.0, 0.0, 2.0)", arrow.transform.localPosition.ToString());

@@ -10,7 +10,7 @@ namespace UnityHost
 {
     /// <summary>
     /// Builds the scene, plays frames and takes the player's input from stdin, one line at a time:
-    /// wait SECONDS (frames of game time, each given a moment of real time for the network), click TEXT-OR-NAME[/NAME...],
+    /// wait SECONDS (the frames of that time, played in real time), click TEXT-OR-NAME[/NAME...],
     /// type NAME TEXT, select PART ID IDTYPE [Field=Value ...] (the player's choice in a part), move NAME X Y Z, quit. After each line it prints the screen: the scene's objects with
     /// their positions, and the texts the UI shows.
     /// </summary>
@@ -42,10 +42,12 @@ namespace UnityHost
             GameObject target = words.Length > 1 ? Find(rest) ?? Find(words[1]) : null;
             if (words[0] == "wait" && words.Length == 2)
             {
-                for (float t = 0; t < Number(words[1]) - 1e-4f; t += Engine.FrameTime)
+                // As Unity plays them: the frames of N seconds take N seconds, giving the network its time.
+                System.Diagnostics.Stopwatch played = System.Diagnostics.Stopwatch.StartNew();
+                for (int frame = 1; frame * Engine.FrameTime < Number(words[1]) + 1e-4f; frame++)
                 {
                     Engine.Frame();
-                    Thread.Sleep(5);
+                    Thread.Sleep(Math.Max(1, (int)(frame * Engine.FrameTime * 1000 - played.ElapsedMilliseconds)));
                 }
                 return true;
             }

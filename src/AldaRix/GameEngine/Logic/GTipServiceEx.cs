@@ -1,3 +1,4 @@
+using AldaRix.GameEngine.Network;
 using AldaRix.GameEngine.SilverLight;
 using AldaRix.GameFramework.Logic;
 using Server.Data;
@@ -74,7 +75,7 @@ namespace AldaRix.GameEngine.Logic
         /// <summary>Asks the server to take the NPC away from the map.</summary>
         public void ServerDelNPC(int extensionID, int mapCode)
         {
-            AldaRix.GameEngine.Network.GameInstance.Game.SpriteDelNPC(extensionID, mapCode);
+            GameInstance.Game.SpriteDelNPC(extensionID, mapCode);
         }
 
         /// <summary>Out of drugs, the auto fight goes back without asking again.</summary>
@@ -84,7 +85,7 @@ namespace AldaRix.GameEngine.Logic
         public void SetNoHintNoDrugGoBack()
         {
             NoHintNoDrugGoBack = true;
-            AldaRix.GameEngine.Network.GameInstance.Game.SpriteGoBackCity();
+            GameInstance.Game.SpriteGoBackCity();
         }
 
         public void CancelAutoFight(int reason, bool hint)
