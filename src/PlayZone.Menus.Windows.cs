@@ -1,3 +1,6 @@
+using AldaRix.GameEngine.Logic;
+using AldaRix.GameFramework.Logic;
+using Server.Tools;
 using UnityEngine;
 
 /// <summary>
@@ -65,15 +68,15 @@ public partial class PlayZone
     {
         GameChatBox = ShowPart<ChatBox>("聊天", OnChatBoxItemSelected);
         GameChatBox.SetSendMode(channel);
-        GameChatBox.ChatTextBox.text = channel == 4 ? Server.Tools.StringUtil.substitute("/w {0} ", text) : text ?? "";
+        GameChatBox.ChatTextBox.text = channel == 4 ? StringUtil.substitute("/w {0} ", text) : text ?? "";
         if (channel == 4)
             GameChatBox.OpenPrivateChat(text);
     }
     public void ShowGongnengIconWindow(Transform icon) { ShowPart<GongnengIconPart>("功能", OnGongnengIconItemSelected); }
     public void ShowInteractionWindow() { ShowPart<InteractionPart>("互动", OnInteractionItemSelected); }
     public void ShowJingLingPart(jinglingSystemPart.BtnType type) { ShowPart<jinglingSystemPart>("精灵", OnJingLingSelected); }
-    public void ShowLianluWindow(int page, int goodsID) { ShowPart<LianluPart>("炼炉", HandleLianluItemSelected).ShowLines(AldaRix.GameEngine.Logic.Global.GetLang("页") + " " + page); }
-    public void ShowMallWindow(bool fromShop, int page = 0, int goodsID = 0) { ShowPart<MallPart>("商城", HandleMallWindowItemSelected).ShowLines(AldaRix.GameEngine.Logic.Global.GetLang("页") + " " + page, ConfigGoods.GetGoodsName(goodsID)); }
+    public void ShowLianluWindow(int page, int goodsID) { ShowPart<LianluPart>("炼炉", HandleLianluItemSelected).ShowLines(Global.GetLang("页") + " " + page); }
+    public void ShowMallWindow(bool fromShop, int page = 0, int goodsID = 0) { ShowPart<MallPart>("商城", HandleMallWindowItemSelected).ShowLines(Global.GetLang("页") + " " + page, ConfigGoods.GetGoodsName(goodsID)); }
     public void ShowRebirthBossPartWind() { ShowPart<RebirthBossPart>("转生BOSS", OnRebirthBossSelected); }
     public void ShowRebirthFirstPartWind() { ShowPart<RebirthFirstPart>("转生", OnRebirthFirstSelected); }
     public void ShowRebirthMianWind() { ShowPart<RebirthMainPart>("转生", OnRebirthSelected); }
@@ -83,7 +86,7 @@ public partial class PlayZone
     public void ProcessUserAttribEvent(int page) { OpenPartWindow<LeaderAttributePart>("属性"); }
     public void ProcessParcelEvent()
     {
-        AldaRix.GameFramework.Logic.Super._ParcelPart = parcelPart = OpenPartWindow<ParcelPart>("背包");
+        Super._ParcelPart = parcelPart = OpenPartWindow<ParcelPart>("背包");
         parcelPart.DPSelectedItem = (s, e) => { OnItemUseSelected(s, e); return e.IDType != 0 || OnShortcutMenuItemSelected(s, e); };
     }
     public void ProcessBiGuanEvent() { OpenPartWindow<BiGuanPart>("闭关"); }

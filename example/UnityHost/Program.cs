@@ -43,8 +43,9 @@ namespace UnityHost
             if (words[0] == "wait" && words.Length == 2)
             {
                 // As Unity plays them: the frames of N seconds take N seconds, giving the network its time.
+                float seconds = Number(words[1]);
                 System.Diagnostics.Stopwatch played = System.Diagnostics.Stopwatch.StartNew();
-                for (int frame = 1; frame * Engine.FrameTime < Number(words[1]) + 1e-4f; frame++)
+                for (int frame = 1; frame * Engine.FrameTime < seconds + 1e-4f; frame++)
                 {
                     Engine.Frame();
                     Thread.Sleep(Math.Max(1, (int)(frame * Engine.FrameTime * 1000 - played.ElapsedMilliseconds)));
