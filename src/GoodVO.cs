@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Xml.Linq;
 using AldaRix.GameEngine.Logic;
 
 /// <summary>
@@ -18,15 +21,19 @@ public static class ConfigGoods
     /// <summary>The goods of that ID, or null.</summary>
     public static GoodVO GetGoodVO(int goodsID)
     {
-        System.Xml.Linq.XElement item = Global.GetXElement(Global.GetGameResXml("Goods.xml"), "Item", "ID", goodsID.ToString());
-        return item == null ? null : new GoodVO { ID = goodsID, Categoriy = Global.GetXElementAttributeInt(item, "Categoriy"), ResName = Global.GetXElementAttributeStr(item, "ResName") };
+        XElement item = Global.GetXElement(Global.GetGameResXml("Goods.xml"), "Item", "ID", goodsID.ToString());
+        return item == null ? null : FromItem(item);
     }
 
     /// <summary>Every goods of the table, by its ID.</summary>
-    public static System.Collections.Generic.Dictionary<int, GoodVO> GetAllGoods()
+    public static Dictionary<int, GoodVO> GetAllGoods()
     {
-        return System.Linq.Enumerable.ToDictionary(System.Linq.Enumerable.Select(Global.GetGameResXml("Goods.xml").Elements("Item"),
-            i => GetGoodVO(Global.GetXElementAttributeInt(i, "ID"))), g => g.ID);
+        return Global.GetGameResXml("Goods.xml").Elements("Item").Select(FromItem).ToDictionary(g => g.ID);
+    }
+
+    private static GoodVO FromItem(XElement item)
+    {
+        return new GoodVO { ID = Global.GetXElementAttributeInt(item, "ID"), Categoriy = Global.GetXElementAttributeInt(item, "Categoriy"), ResName = Global.GetXElementAttributeStr(item, "ResName") };
     }
 
     /// <summary>The goods' name, or its ID where the table lacks it.</summary>

@@ -278,7 +278,7 @@ namespace AldaRix.GameEngine.Logic
         /// <summary>The first goods of the list of that category, worn (using 1) or not (0).</summary>
         public static GoodsData GetGoodsDataByCatetoriy(List<GoodsData> goodsList, int category, int usingFlag)
         {
-            return goodsList.FirstOrDefault(g => g.Using == usingFlag && ConfigGoods.GetGoodVO(g.GoodsID) != null && ConfigGoods.GetGoodVO(g.GoodsID).Categoriy == category);
+            return goodsList.FirstOrDefault(g => g.Using == usingFlag && ConfigGoods.GetGoodVO(g.GoodsID)?.Categoriy == category);
         }
 
         /// <summary>The emblems' levels and stars by ID (Config/SystemParams: Emblem_ID = level,star).</summary>
