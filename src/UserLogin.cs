@@ -27,7 +27,7 @@ public class UserLogin : UserControl
         if (RoleManager.Unreachable)
             Container.Children.Add(new TextBlock { Text = Global.GetLang("连接服务器失败") });
         login3DMap = new GameObject("Login3DMap");
-        U3DUtils.Objects3D.Add(login3DMap);
+        U3DUtils.Maps3D.Add(login3DMap);
     }
 
     public string Title

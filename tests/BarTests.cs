@@ -193,6 +193,8 @@ public class BarTests : GameTest
         Assert.True(ShowsPart("隋消灭1个三级士兵"));
         Assert.Equal("5", Zone.GameLianzhan.Num);
         Assert.True(Zone.GameLianzhan.Visibility);
+        Assert.Equal(new[] { 33.0, 123, 60 }, Enumerable.Range(0, Zone.GameLianzhan.Container.transform.childCount)
+            .Select(i => AldaRix.GameEngine.SilverLight.Canvas.GetLeft(Zone.GameLianzhan.Container.transform.GetChild(i).GetComponent<AldaRix.GameEngine.SilverLight.Bitmap>())));
         Input("wait 4");
         Assert.False(Zone.GameLianzhan.Visibility);
     }

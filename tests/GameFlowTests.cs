@@ -100,6 +100,22 @@ public class GameFlowTests : GameTest
     }
 
     [Fact]
+    public void After_the_server_closes_the_link_a_request_is_not_sent_and_raises_nothing()
+    {
+        EnterGame();
+        Server.Stop();
+        Input("wait 0.5");
+        System.IO.TextWriter stderr = System.Console.Error;
+        System.IO.StringWriter logged = new System.IO.StringWriter();
+        System.Console.SetError(logged);
+        Input("click 牢房");
+        Input("wait 0.5");
+        Input("click 牢房");
+        System.Console.SetError(stderr);
+        Assert.Equal("", logged.ToString());
+    }
+
+    [Fact]
     public void The_team_dungeon_notice_agreed_to_enters_the_dungeon()
     {
         EnterGame();

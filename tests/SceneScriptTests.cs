@@ -62,9 +62,12 @@ public class SceneScriptTests : EngineTest
     }
 
     [Fact]
-    public void DelayHide_hides_its_object()
+    public void DelayHide_hides_its_object_after_its_delay()
     {
         StartScene();
+        Input("wait 0.5");
+        Assert.NotNull(Find("Tip"));
+        Input("wait 0.6");
         Assert.Null(Find("Tip"));
     }
 

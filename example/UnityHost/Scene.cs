@@ -44,7 +44,10 @@ namespace UnityHost
             banner.AddComponent<Renderer>();
             banner.AddComponent<SetRenderQueue>();
 
-            new GameObject("Tip").AddComponent<DelayHide>();
+            GameObject tip = new GameObject("Tip");
+            tip.SetActive(false);
+            tip.AddComponent<DelayHide>().delayTime = "1.0";
+            tip.SetActive(true);
 
             GameObject model = new GameObject("UIModel");
             model.AddComponent<TextureAnim>();

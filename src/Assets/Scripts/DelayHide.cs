@@ -10,7 +10,7 @@ public class DelayHide : MonoBehaviour {
 			CancelInvoke("ExecuteToggle");
 		}
 		
-		Invoke("ExecuteToggle", 0);		
+		Invoke("ExecuteToggle", float.Parse(delayTime));		
 	}
     // Execute the toggle.
 	void ExecuteToggle()

@@ -5,8 +5,11 @@ namespace AldaRix.GameEngine.Logic
 {
     public static class U3DUtils
     {
-        /// <summary>The 3D objects the game has put into the scene (maps, models).</summary>
+        /// <summary>The 3D models the game has put into the scene.</summary>
         public static readonly List<GameObject> Objects3D = new List<GameObject>();
+
+        /// <summary>The 3D maps the game has put into the scene.</summary>
+        public static readonly List<GameObject> Maps3D = new List<GameObject>();
 
         /// <summary>A new game object named after the component, carrying it.</summary>
         public static T NEW<T>() where T : Component
@@ -28,9 +31,17 @@ namespace AldaRix.GameEngine.Logic
 
         public static void ClearAll3DObjects(bool clearMap, bool clearModels)
         {
-            foreach (GameObject go in Objects3D)
+            if (clearMap)
+                Clear(Maps3D);
+            if (clearModels)
+                Clear(Objects3D);
+        }
+
+        private static void Clear(List<GameObject> objects)
+        {
+            foreach (GameObject go in objects)
                 Object.Destroy(go);
-            Objects3D.Clear();
+            objects.Clear();
         }
     }
 

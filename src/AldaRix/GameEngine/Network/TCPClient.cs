@@ -92,7 +92,8 @@ namespace AldaRix.GameEngine.Network
             }
             catch (Exception)
             {
-                // the connection is closed
+                // the connection is closed: Connected reports it
+                stream.Close();
             }
         }
 
@@ -100,8 +101,22 @@ namespace AldaRix.GameEngine.Network
         {
             if (!Connected)
                 return false;
-            socket.GetStream().Write(packet.PacketBytes, 0, packet.PacketBytes.Length);
-            OutPacketPool.Push(packet);
+            try
+            {
+                socket.GetStream().Write(packet.PacketBytes, 0, packet.PacketBytes.Length);
+            }
+            catch (IOException)
+            {
+                return false;
+            }
+            catch (ObjectDisposedException)
+            {
+                return false;
+            }
+            finally
+            {
+                OutPacketPool.Push(packet);
+            }
             return true;
         }
 

@@ -30,7 +30,9 @@ namespace AldaRix.GameEngine.SilverLight
 
         internal static void Show(GameObject go, BitmapData bitmap)
         {
-            UILabel label = go.GetComponent<UILabel>() ?? go.AddComponent<UILabel>();
+            UILabel label = go.GetComponent<UILabel>();
+            if (label == null)
+                label = go.AddComponent<UILabel>();
             label.text = bitmap == null ? "" : string.Join(" ", bitmap.Texts.ToArray());
         }
     }

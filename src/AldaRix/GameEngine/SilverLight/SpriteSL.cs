@@ -185,8 +185,8 @@ namespace AldaRix.GameEngine.SilverLight
                 UserControl dragged = t.GetComponent<UserControl>();
                 if (dragged != null && dragged.dragging)
                 {
-                    dragged.Left = Math.Min(Math.Max(dragged.Left + delta.x, dragged.dragBounds.X), dragged.dragBounds.Width);
-                    dragged.Top = Math.Min(Math.Max(dragged.Top - delta.y, dragged.dragBounds.Y), dragged.dragBounds.Height);
+                    dragged.Left = Math.Min(Math.Max(dragged.Left + delta.x, dragged.dragBounds.X), dragged.dragBounds.X + dragged.dragBounds.Width);
+                    dragged.Top = Math.Min(Math.Max(dragged.Top - delta.y, dragged.dragBounds.Y), dragged.dragBounds.Y + dragged.dragBounds.Height);
                     return;
                 }
             }

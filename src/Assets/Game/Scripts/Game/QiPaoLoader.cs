@@ -31,7 +31,7 @@ public class QiPaoLoader : MonoBehaviour
         }
     }
 
-    void Destroy()
+    void OnDestroy()
     {
         ms_Singleton = null;
     }

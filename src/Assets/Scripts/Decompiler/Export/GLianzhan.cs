@@ -42,6 +42,11 @@ public class GLianzhan : AldaRix.GameEngine.SilverLight.UserControl {
 		this.bmp_progress_null = new AldaRix.GameEngine.SilverLight.BitmapData(165,61,true,4294967295);
 		this.bmp_progress_full = new AldaRix.GameEngine.SilverLight.BitmapData(165,61,true,4294967295);
 		this.bmp_num = new AldaRix.GameEngine.SilverLight.BitmapData(60,32,true,4294967295);
+		this.img_progress = new AldaRix.GameEngine.SilverLight.Bitmap();
+		this.img_progress.Source = new AldaRix.GameEngine.SilverLight.ImageBrush(this.bmp_progress);
+		this.img_txt = new AldaRix.GameEngine.SilverLight.Bitmap();
+		this.img_num = new AldaRix.GameEngine.SilverLight.Bitmap();
+		this.img_num.Source = new AldaRix.GameEngine.SilverLight.ImageBrush(this.bmp_num);
 		this._Num = "";
 		this.rg_null = new AldaRix.Drawing.Rectangle();
 		this.rg_full = new AldaRix.Drawing.Rectangle();
@@ -96,6 +101,9 @@ public class GLianzhan : AldaRix.GameEngine.SilverLight.UserControl {
 		Container.Width = 198;
 		Container.Height = 102;
 		Container.BackgroundColor = 0;
+		Container.Children.Add(this.img_progress);
+		Container.Children.Add(this.img_txt);
+		Container.Children.Add(this.img_num);
 		AldaRix.GameEngine.SilverLight.Canvas.SetLeft(this.img_progress as UnityEngine.MonoBehaviour,33);
 		AldaRix.GameEngine.SilverLight.Canvas.SetTop(this.img_progress as UnityEngine.MonoBehaviour,39);
 		AldaRix.GameEngine.SilverLight.Canvas.SetLeft(this.img_txt as UnityEngine.MonoBehaviour,123);
