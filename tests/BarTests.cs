@@ -15,7 +15,7 @@ public class BarTests : GameTest
         WaitFor("最快通关:Bob");
         Assert.True(Shows("还剩20个小怪"));
         Assert.True(Shows("还剩1个boss"));
-        Assert.True(Shows("限时30小时"));
+        Assert.True(Shows("限时30分钟"));
         Assert.True(Shows("通关时间:00:05:00"));
         // The time shown counts the real seconds since the entry and never steps back, across the time sync (200).
         double shown = 0;
@@ -161,10 +161,18 @@ public class BarTests : GameTest
         Input("wait 2");
         Assert.True(ShowsPart("距离沙城战争结束还剩"));
         Assert.True(ShowsPart("王城争夺已经开始，剩余0小时"));
+        // The war over, the server names the next one, in an hour: the bar counts down to it.
+        Server.Push(480, "0:0:1002:Bob:7:龙腾:" + System.DateTime.Now.AddHours(1).ToString("yyyy-MM-dd HH:mm:ss"));
+        WaitFor("王城争夺将在0小时59分钟");
 
         GoToTaskNpc("皇城", "皇城守卫");
         WaitFor("当前玩家帝王：Bob");
         Assert.True(ShowsPart("当前玩家所在的北海道政权：龙腾"));
+        Input("wait 2");
+        string privilege = Screen().First(l => l.Contains("我持有皇城之主特权还剩余"));
+        int privilegeLeft = int.Parse(System.Text.RegularExpressions.Regex.Match(privilege, "还剩余(\\d+)秒").Groups[1].Value);
+        Assert.InRange(privilegeLeft, 7200, 9000);
+        Assert.Contains(string.Format("传送，剩余{0:D2}分{1:D2}秒", privilegeLeft / 60, privilegeLeft % 60), privilege);
         Assert.False(ShowsPart("沙城城主"));
 
         GoToTaskNpc("领地", "领地使者");
@@ -172,10 +180,14 @@ public class BarTests : GameTest
         Input("wait 2");
         Assert.True(ShowsPart("土矿必获奖励:狼牙"));
         Assert.True(ShowsPart("结束 (1"));
+        string war = Screen().First(l => l.Contains("结束 ("));
+        System.DateTime end = System.DateTime.ParseExact(war.Substring(war.IndexOf('至') + 1, 19), "yyyy/MM/dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
+        string[] warLeft = war.Substring(war.IndexOf("结束 (") + 4).Split('分', '秒');
+        Assert.InRange((end - System.DateTime.Now).TotalSeconds, int.Parse(warLeft[0]) * 60 + int.Parse(warLeft[1]) - 2, int.Parse(warLeft[0]) * 60 + int.Parse(warLeft[1]) + 2);
 
         GoToTaskNpc("皇陵", "皇陵守陵人");
         Input("wait 2");
-        Assert.Equal(System.DateTime.Now.Hour < 23, ShowsPart("灵地占领赛将在"));
+        Assert.Equal(System.DateTime.Now.TimeOfDay < new System.TimeSpan(23, 59, 0), ShowsPart("灵地占领赛将在"));
     }
 
     [Fact]
@@ -186,6 +198,7 @@ public class BarTests : GameTest
         Input("wait 2");
         Assert.True(ShowsPart("联军阵营战"));
         Assert.True(ShowsPart("炎黄联军消灭0个敌人"));
+        Assert.True(ShowsPart("已战斗19分5"));
         Assert.False(Zone.GameLianzhan.Visibility);
 
         Server.Push(530, "3:1:2:5:2");

@@ -33,7 +33,7 @@ public class HuangChengBar : UserControl
         txtTitle.TextColor = new SolidColorBrush(AldaRix.GameEngine.SilverLight.ColorSL.FromArgb(255, 0x00, 0x80, 0x00));
         txtTitle.TextSize = FontSizeMgr.LingDiUsedSecsFontSize;
 
-        txtSheLiHave.Text = StringUtil.substitute(Global.GetLang("我持有皇城之主特权还剩余{0}秒。"));
+        txtSheLiHave.Text = StringUtil.substitute(Global.GetLang("我持有皇城之主特权还剩余{0}秒。"), 0);
 
         PanelImage.Width = Panel.Width;
         PanelImage.Height = Panel.Height;
@@ -132,7 +132,7 @@ public class HuangChengBar : UserControl
                 {
                     int UsedMSecs = (int)(Global.GetCorrectLocalTime() - MyHuangChengMapInfoData.FightingEndTime);
                     HaveSheLiZhiYuanLeftSecs = Math.Max(0, (Global.GetMaxHavingSheLiZhiYuanSecs() - UsedMSecs) / 1000);
-                    this.UsedSecs.Text = StringUtil.substitute(Global.GetLang("可以随意以皇城之主的身份进行传送。"), Global.FormatStr("{0:2}", HaveSheLiZhiYuanLeftSecs / 60), Global.FormatStr("{0:2}", HaveSheLiZhiYuanLeftSecs%60));
+                    this.UsedSecs.Text = StringUtil.substitute(Global.GetLang("可以随意以皇城之主的身份进行传送，剩余{0}分{1}秒。"), Global.FormatStr("{0:D2}", HaveSheLiZhiYuanLeftSecs / 60), Global.FormatStr("{0:D2}", HaveSheLiZhiYuanLeftSecs%60));
                 }
                 else
                 {
@@ -140,6 +140,7 @@ public class HuangChengBar : UserControl
                 }
             }
         }
+        this.txtSheLiHave.Text = StringUtil.substitute(Global.GetLang("我持有皇城之主特权还剩余{0}秒。"), HaveSheLiZhiYuanLeftSecs);
         
         PanelImage.Width = Panel.Width;
         PanelImage.Height = Panel.Height;

@@ -126,7 +126,7 @@ public class HuangLingTimeBar : UserControl
 
         if (LingDiZhanfields[0] == Global.GetLang(Global.GetWeekNums(todayOfWeek)))
         {
-            if (Convert.ToInt32(LingDiZhantimeFields[0]) > systemHour)
+            if (Convert.ToInt32(LingDiZhantimeFields[0]) * 60 + Convert.ToInt32(LingDiZhantimeFields[1]) > systemHour * 60 + systemMin)
             {
                 this.IsLingDiZhan = true;
                 dateTime = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, Convert.ToInt32(LingDiZhantimeFields[0]), Convert.ToInt32(LingDiZhantimeFields[1]), 0, 0);
@@ -136,7 +136,7 @@ public class HuangLingTimeBar : UserControl
         }
         if (HuangChengZhanfields[0] == Global.GetLang(Global.GetWeekNums(todayOfWeek)))
         {
-            if (Convert.ToInt32(HuangChengZhantimeFields[0]) > systemHour)
+            if (Convert.ToInt32(HuangChengZhantimeFields[0]) * 60 + Convert.ToInt32(HuangChengZhantimeFields[1]) > systemHour * 60 + systemMin)
             {
                 this.IsHuangChengZhan = true;
                 dateTime = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, Convert.ToInt32(HuangChengZhantimeFields[0]), Convert.ToInt32(HuangChengZhantimeFields[1]), 0, 0);

@@ -933,6 +933,7 @@ public partial class TaskBox : UserControl
             realHeight = AddFuBenHintTask(realHeight);//强制增加三界副本
             realHeight = AddBossFuBenHintTask(realHeight);//强制增加boos副本
             realHeight = AddWaitingDailyPaoHuanTask(realHeight, 6);//增加特殊任务
+            realHeight = AddWaitingDailyPaoHuanTask(realHeight, 7);//增加特殊任务
             realHeight = AddKuangDongHintTask(realHeight);//强制增加矿洞
             realHeight = AddGuMuHintTask(realHeight);//强制增加古墓迷雏
             realHeight = AddBaoDianHintTask(realHeight);//强制增加堡殿保卫战

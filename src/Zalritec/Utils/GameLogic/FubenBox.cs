@@ -469,7 +469,11 @@ public class FubenBox : UserControl
         }
         else if (limitMinutes < 3600)
         {
-            TotalSecs.Text = StringUtil.substitute(Global.GetLang("限时[0]小时"), limitMinutes);
+            TotalSecs.Text = StringUtil.substitute(Global.GetLang("限时[0]分钟"), limitMinutes);
+        }
+        else
+        {
+            TotalSecs.Text = StringUtil.substitute(Global.GetLang("限时[0]小时"), limitMinutes / 60);
         }
 
         if (EndTicks >= StartTicks)

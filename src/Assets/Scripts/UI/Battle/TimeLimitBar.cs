@@ -122,9 +122,9 @@ public class TimeLimitBar : UserControl
         this.BindBufferData = bufferData;
         if (bufferData == null)
             return;
-        if (Global.IsInMingJieMap())
+        if (bufferData.BufferID == 35)
             this.LeftSecs = Math.Max(0L, bufferData.BufferVal);
-        else if (!Global.IsInGuMuMap())
+        else if (bufferData.BufferID != 34)
             return;
         else
             this.LeftSecs = Math.Max(0L, bufferData.BufferVal + bufferData.BufferSecs);

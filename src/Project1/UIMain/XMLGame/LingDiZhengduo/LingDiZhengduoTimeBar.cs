@@ -146,7 +146,7 @@ public class LingDiZhengduoTimeBar : UserControl
         }
         if (count > 0)
         {
-            UsedSecs.Text = StringUtil.substitute(Global.GetLang("至2018/08/25 21:00:00结束 ({0}分{1}秒).{1}.{2}"), new object[] { Global.FormatStr("{0:D2}", count / 60), Global.FormatStr("{0:D2}", count % 60) });
+            UsedSecs.Text = StringUtil.substitute(Global.GetLang("至{0}结束 ({1}分{2}秒)"), new object[] { new DateTime(MyLingDiMapInfoData.FightingEndTime * 10000).ToString("yyyy/MM/dd HH:mm:ss"), Global.FormatStr("{0:D2}", count / 60), Global.FormatStr("{0:D2}", count % 60) });
             int num = 0;
             if (MyLingDiMapInfoData != null && MyLingDiMapInfoData.FightingStartTime > 0)
             {

@@ -99,14 +99,14 @@ public class BattleBar : UserControl {
 	#region ShowYanHuangBattleInfo
 	private void ShowYanHuangBattleInfo() {
 		if (this.Clearance == true) {
-			this.BarName.Text = Server.Tools.StringUtil.substitute(Global.GetLang("跳过，fight共{0}秒, 当前胜利条件{1}"), GetTitleString());
-			this.TextLine1.Text = Server.Tools.StringUtil.substitute(Global.GetLang("结算，战斗中，请专注！本局战斗历时：{0}分{1}秒"), Global.FormatStr("{0:F0}", this.LeftSecs / 60), Global.FormatStr("{0:F0}", this.LeftSecs % 60));
+			this.BarName.Text = Server.Tools.StringUtil.substitute(Global.GetLang("跳过，fight共{0}秒, 当前胜利条件{1}"), Global.FormatStr("{0:F0}", this.LeftSecs), GetTitleString());
+			this.TextLine1.Text = Server.Tools.StringUtil.substitute(Global.GetLang("结算，战斗中，请专注！本局战斗历时：{0}分{1}秒"), Global.FormatStr("{0:F0}", (int)(this.LeftSecs / 60)), Global.FormatStr("{0:F0}", this.LeftSecs % 60));
 			this.TextLine2.Text = Server.Tools.StringUtil.substitute(Global.GetLang("隋消灭{0}个三级士兵"), this.SuiEnemiesNum);
 			this.TextLine3.Text = Server.Tools.StringUtil.substitute(Global.GetLang("唐消灭{0}个三级士兵"), this.TangEnemiesNum);
 			this.TextLine4.Text = Server.Tools.StringUtil.substitute(Global.GetLang("炎黄联军消灭{0}个敌人"), this.KillEnemiesNum);
 		} else {
 			this.BarName.Text = GetTitleString();
-			this.TextLine1.Text = Server.Tools.StringUtil.substitute("战斗中，请专注！正在进攻的阵营：{0}, 已战斗{1}分{2}秒", this.ShowType, Global.FormatStr("{0:F0}", this.LeftSecs / 60), Global.FormatStr("{0:F0}", this.LeftSecs % 60));
+			this.TextLine1.Text = Server.Tools.StringUtil.substitute("战斗中，请专注！正在进攻的阵营：{0}, 已战斗{1}分{2}秒", this.ShowType, Global.FormatStr("{0:F0}", (int)(this.LeftSecs / 60)), Global.FormatStr("{0:F0}", this.LeftSecs % 60));
 			this.TextLine2.Text = Server.Tools.StringUtil.substitute(Global.GetLang("炎黄联军消灭{0}个敌人"), this.KillEnemiesNum);
 			this.TextLine3.Text = Server.Tools.StringUtil.substitute(Global.GetLang("隋消灭{0}个三级士兵"), this.SuiEnemiesNum);
 			this.TextLine4.Text = Server.Tools.StringUtil.substitute(Global.GetLang("唐消灭{0}个三级士兵"), this.TangEnemiesNum);
@@ -166,14 +166,14 @@ public class BattleBar : UserControl {
 	#region ShowArenaBattleInfo
 	private void ShowArenaBattleInfo() {
 		if (this.Clearance == true) {
-			this.BarName.Text = Server.Tools.StringUtil.substitute(Global.GetLang("战斗已经结束!fight共{0}秒, 当前胜利条件{1}"), GetTitleString());
-			this.TextLine1.Text       = Server.Tools.StringUtil.substitute(Global.GetLang("结算，战斗中，请专注！本局战斗历时：{0}分{1}秒"), Global.FormatStr("{0:F0}", this.LeftSecs / 60), Global.FormatStr("{0:F0}", this.LeftSecs % 60));
+			this.BarName.Text = Server.Tools.StringUtil.substitute(Global.GetLang("战斗已经结束!fight共{0}秒, 当前胜利条件{1}"), Global.FormatStr("{0:F0}", this.LeftSecs), GetTitleString());
+			this.TextLine1.Text       = Server.Tools.StringUtil.substitute(Global.GetLang("结算，战斗中，请专注！本局战斗历时：{0}分{1}秒"), Global.FormatStr("{0:F0}", (int)(this.LeftSecs / 60)), Global.FormatStr("{0:F0}", this.LeftSecs % 60));
 			this.TextLine2.Text       = Server.Tools.StringUtil.substitute(Global.GetLang("本次战斗中您的初始兵力:{0}"), _StartTotalRoleNum);
 			this.TextLine3.Text       = Server.Tools.StringUtil.substitute(Global.GetLang("开战时场上兵力:{0}"), _ArenaNowTotalRoleNum);
 			this.TextLine4.Text       = Server.Tools.StringUtil.substitute(Global.GetLang("消灭敌人所产生的奖励兵力:{0}"), _MyArenaKillEnemiesNum);
 		} else {
 			this.BarName.Text         = GetTitleString();
-			this.TextLine1.Text       = Server.Tools.StringUtil.substitute("战斗中，请专注！正在进攻的阵营：{0}, 已战斗{1}分{2}秒", this.ShowType, Global.FormatStr("{0:F0}", this.LeftSecs / 60), Global.FormatStr("{0:F0}", this.LeftSecs % 60));
+			this.TextLine1.Text       = Server.Tools.StringUtil.substitute("战斗中，请专注！正在进攻的阵营：{0}, 已战斗{1}分{2}秒", this.ShowType, Global.FormatStr("{0:F0}", (int)(this.LeftSecs / 60)), Global.FormatStr("{0:F0}", this.LeftSecs % 60));
 			if (Global.Data.IsArenaBattling) {
 				this.TextLine2.Text   = Server.Tools.StringUtil.substitute(Global.GetLang("本次战斗中您的初始兵力:{0}"), _StartTotalRoleNum);
 				this.TextLine3.Text   = Server.Tools.StringUtil.substitute(Global.GetLang("开战时场上兵力:{0}"), _ArenaNowTotalRoleNum);

@@ -130,7 +130,7 @@ public class WangChengBar : UserControl
         if (MyWangChengMapInfoData != null)
         {
             if ( MyWangChengMapInfoData.FightingState > 0 ) {
-                UsedSec = (int)(MyWangChengMapInfoData.FightingEndTime - Global.GetCorrectLocalTime()) / 1000;
+                UsedSec = (int)Math.Max(0L, MyWangChengMapInfoData.FightingEndTime - Global.GetCorrectLocalTime()) / 1000;
                 UsedSecs.Text = StringUtil.substitute(Global.GetLang("距离沙城战争结束还剩{0}分{1}秒"), Global.FormatStr("{0}", UsedSec / 60), Global.FormatStr("{0}", UsedSec % 60));
             }
         }
