@@ -473,7 +473,7 @@ public class FubenBox : UserControl
         }
         else
         {
-            TotalSecs.Text = StringUtil.substitute(Global.GetLang("限时[0]小时"), limitMinutes / 60);
+            TotalSecs.Text = StringUtil.substitute(Global.GetLang("限时[0]小时"), (int)(limitMinutes / 60));
         }
 
         if (EndTicks >= StartTicks)
