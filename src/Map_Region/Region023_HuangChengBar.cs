@@ -131,7 +131,7 @@ public class HuangChengBar : UserControl
                 if (MyHuangChengMapInfoData.HuangDiRoleID > 0)
                 {
                     int UsedMSecs = (int)(Global.GetCorrectLocalTime() - MyHuangChengMapInfoData.FightingEndTime);
-                    HaveSheLiZhiYuanLeftSecs = Math.Max(0, (Global.GetMaxHavingSheLiZhiYuanSecs() - UsedMSecs) / 1000);
+                    HaveSheLiZhiYuanLeftSecs = Math.Max(0, Global.GetMaxHavingSheLiZhiYuanSecs() - UsedMSecs / 1000);
                     this.UsedSecs.Text = StringUtil.substitute(Global.GetLang("可以随意以皇城之主的身份进行传送，剩余{0}分{1}秒。"), Global.FormatStr("{0:D2}", HaveSheLiZhiYuanLeftSecs / 60), Global.FormatStr("{0:D2}", HaveSheLiZhiYuanLeftSecs%60));
                 }
                 else

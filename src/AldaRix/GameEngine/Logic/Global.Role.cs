@@ -15,10 +15,10 @@ namespace AldaRix.GameEngine.Logic
         /// <summary>How long an escort may take, in milliseconds.</summary>
         public const long MaxYaBiaoTicks = 30 * 60 * 1000;
 
-        /// <summary>How long the imperial city's lord keeps his privilege after the war, in milliseconds.</summary>
+        /// <summary>How long the imperial city's lord keeps his privilege after the war, in seconds.</summary>
         public static int GetMaxHavingSheLiZhiYuanSecs()
         {
-            return 2 * 3600 * 1000;
+            return 2 * 3600;
         }
 
         public static BufferData GetBufferDataByID(int bufferID)
