@@ -102,7 +102,7 @@ public class StallOutLineSetPart : SelectablePart
 
     public int m_nOutLineTotalTime
     {
-        get { return int.Parse(hoursBox.Text) * 3600; }
+        get { return Global.SafeConvertToInt32(hoursBox.Text) * 3600; }
     }
 }
 

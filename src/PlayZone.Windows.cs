@@ -187,6 +187,7 @@ public partial class PlayZone
         Close(ref giftBagsWindow);
     }
 
+    /// <summary>The personal info on the page's tab (the server notice's where asked).</summary>
     public void ShowPersonalInfoWindow(bool showNotice, int page)
     {
         PersonalInfoTabHandler h = new PersonalInfoTabHandler { Zone = this };
@@ -194,6 +195,7 @@ public partial class PlayZone
         h.TabControl.SelectionChanged = h.OnPersonalTabSelected;
         activityServerNoticePart = U3DUtils.NEW<ServerNoticePart>();
         activityPersonalInfoPart = U3DUtils.NEW<PersonalInfoPart>();
+        h.TabControl.SelectItem(showNotice ? 1 : page);
     }
 
     public void ClosePersonalInfoWindow()

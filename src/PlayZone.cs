@@ -447,12 +447,12 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
 				{
 	                       case 0:
 							TabControl.Container.BackgroundURL = new ImageURL(Global.GetGameResImageURL("00251-13034-0"),false);
-							navigationTabControl.SetBody(Zone.NpcDoingTasksPart);
+							navigationTabControl.SetBody(Zone.NpcNewTasksPart);
+			                Zone.NpcNewTasksPart.GetNewData();
 							break;
 	                       case 1:
 							TabControl.Container.BackgroundURL = new ImageURL(Global.GetGameResImageURL("00251-13020-1"),false);
-							navigationTabControl.SetBody(Zone.NpcNewTasksPart);
-			                Zone.NpcNewTasksPart.GetNewData();
+							navigationTabControl.SetBody(Zone.NpcDoingTasksPart);
 							break;
 					default:
 							break;
@@ -585,13 +585,13 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
 						{
                    case 0:
 							TabControl.Container.BackgroundURL = new ImageURL(Global.GetGameResImageURL("00251-13032-0"),false);
-							navigationTabControl.SetBody(Zone.activityServerNoticePart);
-							Zone.activityServerNoticePart.GetNewData();
+							navigationTabControl.SetBody(Zone.activityPersonalInfoPart);
+							Zone.activityPersonalInfoPart.GetNewData();
 							break;
                    case 1:
 							TabControl.Container.BackgroundURL = new ImageURL(Global.GetGameResImageURL("00251-13032-0"),false);
-							navigationTabControl.SetBody(Zone.activityPersonalInfoPart);
-							Zone.activityPersonalInfoPart.GetNewData();
+							navigationTabControl.SetBody(Zone.activityServerNoticePart);
+							Zone.activityServerNoticePart.GetNewData();
 							break;
 							default:
 								break;

@@ -124,6 +124,11 @@ public class PlayZoneActivityTests : GameTest
         Assert.False(Shows("离线摆摊"));
         Input("select StallPart 0 0");
         Assert.False(Shows("Gus的摊位"));
+        Input("click 摆摊");
+        Input("select StallPart 2 0");
+        Input("select StallOutLineSetPart 2 0");
+        Assert.True(Shows("0小时"));
+        Input("select StallPart 0 0");
         Input("click 活动菜单");
         Input("click 节日活动");
         Input("select MergedActivityPart 8 0");

@@ -119,7 +119,8 @@ public class PlayZoneMenuTests : GameTest
         Input("wait 0.2");
         Assert.Single(Server.Received, "311 1001");
         Input("click 个人");
-        Input("click 个人页面");
+        WaitForCommand("317 1001");
+        Input("click 服务器公文");
         WaitForCommand("316 1001");
     }
 
@@ -128,7 +129,7 @@ public class PlayZoneMenuTests : GameTest
     {
         EnterGame("gus", "Gus");
         Input("click 任务管理");
-        Input("click 进行任务");
+        Input("click 可接任务");
         WaitFor("新手悬赏");
     }
 
@@ -137,7 +138,7 @@ public class PlayZoneMenuTests : GameTest
     {
         EnterGame("bob", "Bob");
         Input("click 任务管理");
-        Input("click 可接任务");
+        Input("click 进行任务");
         Assert.True(Shows("清理野狼"));
     }
 }

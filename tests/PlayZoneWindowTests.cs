@@ -53,9 +53,9 @@ public class PlayZoneWindowTests : GameTest
         Input("click 快捷");
         Input("click 市场");
         Input("click 摆摊列表");
-        WaitForCommand("340 1001");
+        WaitForCommand("340 1001:0:");
         Input("click 物品列表");
-        WaitForCommand("341 1001");
+        WaitForCommand("341 1001:-1");
     }
 
     [Fact]

@@ -478,7 +478,7 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
        {
            if (digtrPart.CanGetwaBaoGoods() == true)
            {
-               GGameInfocs.AddGameInfoMessage(GameInfoTypeIndexes.Error, ShowGameInfoTypes.ErrAndBox, StringUtil.substitute(Global.GetLang("红色的可以取走,绿色的必须战斗取得,您有 {0}件物品可以领取！")), 0, -1, -1, 0);
+               GGameInfocs.AddGameInfoMessage(GameInfoTypeIndexes.Error, ShowGameInfoTypes.ErrAndBox, StringUtil.substitute(Global.GetLang("红色的可以取走,绿色的必须战斗取得,您有 {0}件物品可以领取！"), digtrPart.GoodsNotTaken), 0, -1, -1, 0);
                return false;
            }
            else
