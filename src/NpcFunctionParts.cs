@@ -169,7 +169,7 @@ public class MarketStallListPart : SelectablePart
 {
     public void GetNewData(int page, string name)
     {
-        GameInstance.Game.tcpClient.SendData(TCPOutPacket.MakeTCPOutPacket(GameInstance.Game.tcpClient.OutPacketPool, StringUtil.substitute("{0}:{1}:{2}", Global.Data.roleData.RoleID, page, name), (int)TCPGameServerCmds.CMD_SPR_GETSTALLLIST));
+        GameInstance.Game.SpriteGetPartData(TCPGameServerCmds.CMD_SPR_GETSTALLLIST, page, name);
     }
 }
 
@@ -178,7 +178,7 @@ public class MarketItemListPart : SelectablePart
 {
     public void GetNewData(int category)
     {
-        GameInstance.Game.tcpClient.SendData(TCPOutPacket.MakeTCPOutPacket(GameInstance.Game.tcpClient.OutPacketPool, StringUtil.substitute("{0}:{1}", Global.Data.roleData.RoleID, category), (int)TCPGameServerCmds.CMD_SPR_GETMARKETGOODS));
+        GameInstance.Game.SpriteGetPartData(TCPGameServerCmds.CMD_SPR_GETMARKETGOODS, category);
     }
 }
 

@@ -66,9 +66,9 @@ public class SceneScriptTests : EngineTest
     {
         StartScene();
         Input("wait 0.5");
-        Assert.NotNull(Find("Tip"));
+        Assert.NotNull(Find("DelayTip"));
         Input("wait 0.6");
-        Assert.Null(Find("Tip"));
+        Assert.Null(Find("DelayTip"));
     }
 
     [Fact]

@@ -44,7 +44,7 @@ namespace UnityHost
             banner.AddComponent<Renderer>();
             banner.AddComponent<SetRenderQueue>();
 
-            GameObject tip = new GameObject("Tip");
+            GameObject tip = new GameObject("DelayTip");
             tip.SetActive(false);
             tip.AddComponent<DelayHide>().delayTime = "1.0";
             tip.SetActive(true);

@@ -172,10 +172,10 @@ namespace AldaRix.GameEngine.Network
             get { return Global.Data; }
         }
 
-        /// <summary>Asks the server for a part's data.</summary>
-        public void SpriteGetPartData(TCPGameServerCmds cmd)
+        /// <summary>Asks the server for a part's data (with the part's own fields after the role's ID).</summary>
+        public void SpriteGetPartData(TCPGameServerCmds cmd, params object[] fields)
         {
-            Send(cmd, Global.Data.roleData.RoleID);
+            Send(cmd, new object[] { Global.Data.roleData.RoleID }.Concat(fields).ToArray());
         }
 
         public void SpriteEnterFuBen(int fuBenID)
