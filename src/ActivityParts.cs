@@ -477,15 +477,17 @@ public class ShenDianPart : SelectablePart { }
 public class WorkingPart : SelectablePart
 {
     public bool Forging;
+    public string GoodsName;
 
     /// <summary>A choice of IDType 0 names the role's goods (its ID) to work on: the server is asked to change it and
-    /// the part works until it answers.</summary>
+    /// the part works on the goods of that name until it answers.</summary>
     public DPSelectedItemEventArgs Ask(DPSelectedItemEventArgs e)
     {
         Server.Data.GoodsData goods = e.IDType == 0 ? Global.Data.roleData.GoodsDataList.Find(g => g.Id == e.ID) : null;
         if (goods != null)
         {
             Forging = true;
+            GoodsName = ConfigGoods.GetGoodsName(goods.GoodsID);
             GameInstance.Game.SpriteModGoods(3, goods.Id, goods.GoodsID, goods.Using, goods.Site, goods.GCount, goods.BagIndex, "");
         }
         return e;

@@ -161,7 +161,7 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
         }
         else
         {
-            GGameInfocs.AddGameInfoMessage(GameInfoTypeIndexes.Error, ShowGameInfoTypes.ErrAndBox, StringUtil.substitute(Global.GetLang("{0}锻冶中,请等待")), 0, -1, -1, 0);
+            GGameInfocs.AddGameInfoMessage(GameInfoTypeIndexes.Error, ShowGameInfoTypes.ErrAndBox, StringUtil.substitute(Global.GetLang("{0}锻冶中,请等待"), forgePart.GoodsName), 0, -1, -1, 0);
             return false;
         }
     }
@@ -189,7 +189,7 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
         }
         else
         {
-            GGameInfocs.AddGameInfoMessage(GameInfoTypeIndexes.Error, ShowGameInfoTypes.ErrAndBox, StringUtil.substitute(Global.GetLang("{0}锻冶中,请等待")), 0, -1, -1, 0);
+            GGameInfocs.AddGameInfoMessage(GameInfoTypeIndexes.Error, ShowGameInfoTypes.ErrAndBox, StringUtil.substitute(Global.GetLang("{0}锻冶中,请等待"), MySubForgePart.GoodsName), 0, -1, -1, 0);
             return false;
         }
     }
@@ -218,7 +218,7 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
         }
         else
         {
-            GGameInfocs.AddGameInfoMessage(GameInfoTypeIndexes.Error, ShowGameInfoTypes.ErrAndBox, StringUtil.substitute(Global.GetLang("{0}淬灵中,请等待")), 0, -1, -1, 0);
+            GGameInfocs.AddGameInfoMessage(GameInfoTypeIndexes.Error, ShowGameInfoTypes.ErrAndBox, StringUtil.substitute(Global.GetLang("{0}淬灵中,请等待"), enhancePart.GoodsName), 0, -1, -1, 0);
             return false;
         }
     }
@@ -246,7 +246,7 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
         }
         else
         {
-            GGameInfocs.AddGameInfoMessage(GameInfoTypeIndexes.Error, ShowGameInfoTypes.ErrAndBox, StringUtil.substitute(Global.GetLang("{0}洗练中,请等待")), 0, -1, -1, 0);
+            GGameInfocs.AddGameInfoMessage(GameInfoTypeIndexes.Error, ShowGameInfoTypes.ErrAndBox, StringUtil.substitute(Global.GetLang("{0}洗练中,请等待"), tianShengXiLianPart.GoodsName), 0, -1, -1, 0);
             return false;
         }
     }
