@@ -27,7 +27,7 @@ public class TextureAnim : MonoBehaviour
     /// </summary>
 	public int fps = 25;
 
-    private string AnimTextureName = Accessors.LangKeys.ceb78fd452a3c7b3c3176daaa2c4e5969(5472);
+    private string AnimTextureName = Accessors.LangKeys.Get(5472);
 
 	/// <summary>
 	/// 把一个数组创建出来

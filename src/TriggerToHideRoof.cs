@@ -16,7 +16,7 @@ public class TriggerToHideRoof : MonoBehaviour {
         for(int i = 0; i < length; i++)
         {
             Transform childTran = parent.GetChild(i);
-            if(childTran.gameObject.name.EndsWith(Accessors.LangKeys.ceb78fd452a3c7b3c3176daaa2c4e5969(5568)))
+            if(childTran.gameObject.name.EndsWith(Accessors.LangKeys.Get(5568)))
             {
                 childTran.gameObject.SetActive(false);
                 hideGameObjects.Add(childTran.gameObject);

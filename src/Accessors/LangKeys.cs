@@ -40,10 +40,5 @@ namespace Accessors
         {
             return Get(id);
         }
-
-        public static string ceb78fd452a3c7b3c3176daaa2c4e5969(int id)
-        {
-            return Get(id);
-        }
     }
 }
