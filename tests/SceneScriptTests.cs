@@ -22,7 +22,7 @@ public class SceneScriptTests : EngineTest
     }
 
     [Fact]
-    public void DCJManaer_sets_three_arrows_at_the_owner_15_degrees_apart()
+    public void DCJManager_sets_three_arrows_at_the_owner_15_degrees_apart()
     {
         UnityHost.Scene.Build();
         Input("move Role 1 0 2");
@@ -36,11 +36,11 @@ public class SceneScriptTests : EngineTest
     }
 
     [Fact]
-    public void DCJManaer_without_its_owner_sets_the_arrows_at_the_origin()
+    public void DCJManager_without_its_owner_sets_the_arrows_at_the_origin()
     {
         GameObject go = new GameObject("DCJ");
         go.AddComponent<EffectManager>().OwnerName = "Nobody";
-        go.AddComponent<DCJManaer>().JianTouPrefab = (GameObject)Resources.Load("JianTou");
+        go.AddComponent<DCJManager>().JianTouPrefab = (GameObject)Resources.Load("JianTou");
         Engine.Frame();
 
         Assert.Equal(new float[] { 345, 0, 15 }, ArrowTurns());

@@ -37,7 +37,7 @@ namespace UnityHost
 
             GameObject arrows = new GameObject("DCJ");
             arrows.AddComponent<EffectManager>().OwnerName = "Role";
-            arrows.AddComponent<DCJManaer>().JianTouPrefab = (GameObject)Resources.Load("JianTou");
+            arrows.AddComponent<DCJManager>().JianTouPrefab = (GameObject)Resources.Load("JianTou");
 
             GameObject banner = new GameObject("Banner");
             banner.transform.position = new Vector3(0, 0, 5);

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class DCJManaer : MonoBehaviour
+public partial class DCJManager : MonoBehaviour
 {
 	public GameObject JianTouPrefab;
 	private EffectManager EffectMgr;

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class DCJManaer
+public partial class DCJManager
 {
 	// An arrow's effect belongs to the owner of this one.
 	private void ModifyEffectManager(GameObject go)
