@@ -15,7 +15,7 @@ public class CharacterRenderManager : ManualUpdateBehaviour {
 		{
 			if(Camera.main.GetComponent<SetCameraShaderVariants>() == null)
 			{
-				SetCameraShaderVariants scsv = Camera.main.gameObject.AddComponent<SetCameraShaderVariants>();
+				Camera.main.gameObject.AddComponent<SetCameraShaderVariants>();
 			}
 		}
 	}

@@ -7,7 +7,7 @@ public partial class DCJManager : MonoBehaviour
 
 	private void AddEffectRoot(GameObject go)
 	{
-		EffectRoot er = go.AddComponent<EffectRoot>();
+		go.AddComponent<EffectRoot>();
 	}
 
 	void Start ()
@@ -20,7 +20,7 @@ public partial class DCJManager : MonoBehaviour
 				GameObject sourceGo = null;
 				if (!string.IsNullOrEmpty(EffectMgr.OwnerName))
 				{
-					sourceGo = GameObject.Find(string.Format("{0}", EffectMgr.OwnerName));
+					sourceGo = GameObject.Find(EffectMgr.OwnerName);
 				}
 				
 				GameObject go = EffectRoot.GetNode(SpawnManager.Instantiate(JianTouPrefab));

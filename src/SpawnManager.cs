@@ -12,7 +12,6 @@ public class SpawnManager
     [DebuggerNonUserCode, DebuggerStepThrough]
     public static UnityEngine.Object Instantiate(UnityEngine.Object original)
     {
-        UnityEngine.Object original2 = UnityEngine.Object.Instantiate(original);
-        return original2;
+        return UnityEngine.Object.Instantiate(original);
     }
 }
