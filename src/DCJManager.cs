@@ -33,7 +33,7 @@ public partial class DCJManager : MonoBehaviour
 				}
 				else
 				{
-					go.transform.localPosition = new Vector3(0, 0, 0);
+					go.transform.localPosition = Vector3.zero;
 					go.transform.localRotation = Quaternion.Euler(0, 360f - 15f, 0);
 				}
 				ModifyEffectManager(go);
@@ -47,7 +47,7 @@ public partial class DCJManager : MonoBehaviour
 				}
 				else
 				{
-					go.transform.localPosition = new Vector3(0, 0, 0);
+					go.transform.localPosition = Vector3.zero;
 					go.transform.localRotation = Quaternion.Euler(0, 0, 0);
 				}
 				ModifyEffectManager(go);
@@ -64,7 +64,7 @@ public partial class DCJManager : MonoBehaviour
 				}	
 				else
 				{
-					go.transform.localPosition = new Vector3(0, 0, 0);
+					go.transform.localPosition = Vector3.zero;
 					go.transform.localRotation = Quaternion.Euler(0, 15, 0);
 				}
 				ModifyEffectManager(go);

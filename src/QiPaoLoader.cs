@@ -25,8 +25,8 @@ public class QiPaoLoader : MonoBehaviour
         {
                 GameObject goQiPao = (GameObject)SpawnManager.Instantiate(pref);
                 goQiPao.transform.parent = Camera.main.transform;
-                goQiPao.transform.localPosition = new Vector3(0, 0, 0);
-                goQiPao.transform.localRotation = Quaternion.Euler(new Vector3(0, 0, 0));
+                goQiPao.transform.localPosition = Vector3.zero;
+                goQiPao.transform.localRotation = Quaternion.Euler(Vector3.zero);
 
         }
     }
