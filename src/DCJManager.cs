@@ -1,13 +1,13 @@
 using UnityEngine;
 
-public partial class DCJManaer : MonoBehaviour
+public partial class DCJManager : MonoBehaviour
 {
 	public GameObject JianTouPrefab;
 	private EffectManager EffectMgr;
 
 	private void AddEffectRoot(GameObject go)
 	{
-		EffectRoot er = go.AddComponent<EffectRoot>();
+		go.AddComponent<EffectRoot>();
 	}
 
 	void Start ()
@@ -20,7 +20,7 @@ public partial class DCJManaer : MonoBehaviour
 				GameObject sourceGo = null;
 				if (!string.IsNullOrEmpty(EffectMgr.OwnerName))
 				{
-					sourceGo = GameObject.Find(string.Format("{0}", EffectMgr.OwnerName));
+					sourceGo = GameObject.Find(EffectMgr.OwnerName);
 				}
 				
 				GameObject go = EffectRoot.GetNode(SpawnManager.Instantiate(JianTouPrefab));
@@ -33,7 +33,7 @@ public partial class DCJManaer : MonoBehaviour
 				}
 				else
 				{
-					go.transform.localPosition = new Vector3(0, 0, 0);
+					go.transform.localPosition = Vector3.zero;
 					go.transform.localRotation = Quaternion.Euler(0, 360f - 15f, 0);
 				}
 				ModifyEffectManager(go);
@@ -47,7 +47,7 @@ public partial class DCJManaer : MonoBehaviour
 				}
 				else
 				{
-					go.transform.localPosition = new Vector3(0, 0, 0);
+					go.transform.localPosition = Vector3.zero;
 					go.transform.localRotation = Quaternion.Euler(0, 0, 0);
 				}
 				ModifyEffectManager(go);
@@ -64,7 +64,7 @@ public partial class DCJManaer : MonoBehaviour
 				}	
 				else
 				{
-					go.transform.localPosition = new Vector3(0, 0, 0);
+					go.transform.localPosition = Vector3.zero;
 					go.transform.localRotation = Quaternion.Euler(0, 15, 0);
 				}
 				ModifyEffectManager(go);
