@@ -89,7 +89,7 @@ public class FubenBox : UserControl
         okText.BodySource = new ImageBrush(Super.ConvertBitmapDataByGrid9(Global.GetLoginResImage("img_label_icon.png"), 175, 25, 6, 2));
         okText.NewSource = null;
         okText.Text = Global.GetLang("副本进度");
-        okText.TextColor = new SolidColorBrush((uint)0xA1E7DC);
+        okText.TextColor = new SolidColorBrush(0xA1E7DC);
         Canvas.SetLeft(okText, 24);
         Canvas.SetTop(okText, -25);
         Container.Children.Add(okText);
@@ -140,49 +140,49 @@ public class FubenBox : UserControl
         #endregion
 
         ListPanel.Children.Add(UsedSecs);
-        UsedSecs.TextColor = new SolidColorBrush((uint)0x00FF00);
+        UsedSecs.TextColor = new SolidColorBrush(0x00FF00);
         UsedSecs.IsHitTestVisible = false;
         UsedSecs.Height = 23;
         Canvas.SetLeft(UsedSecs, 0);
         Canvas.SetTop(UsedSecs, 0);
 
         ListPanel.Children.Add(TotalSecs);
-        TotalSecs.TextColor = new SolidColorBrush((uint)0x00FF00);
+        TotalSecs.TextColor = new SolidColorBrush(0x00FF00);
         TotalSecs.IsHitTestVisible = false;
         TotalSecs.Height = 23;
         Canvas.SetLeft(TotalSecs, 0);
         Canvas.SetTop(TotalSecs, 20);
 
         ListPanel.Children.Add(NormalLeftNum);
-        NormalLeftNum.TextColor = new SolidColorBrush((uint)0x00FF00);
+        NormalLeftNum.TextColor = new SolidColorBrush(0x00FF00);
         NormalLeftNum.IsHitTestVisible = false;
         NormalLeftNum.Height = 23;
         Canvas.SetLeft(NormalLeftNum, 0);
         Canvas.SetTop(NormalLeftNum, 40);
 
         ListPanel.Children.Add(BossLeftNum);
-        BossLeftNum.TextColor = new SolidColorBrush((uint)0x00FF00);
+        BossLeftNum.TextColor = new SolidColorBrush(0x00FF00);
         BossLeftNum.IsHitTestVisible = false;
         BossLeftNum.Height = 23;
         Canvas.SetLeft(BossLeftNum, 0);
         Canvas.SetTop(BossLeftNum, 60);
 
         ListPanel.Children.Add(HistRoleName);
-        HistRoleName.TextColor = new SolidColorBrush((uint)0x00FF00);
+        HistRoleName.TextColor = new SolidColorBrush(0x00FF00);
         HistRoleName.IsHitTestVisible = false;
         HistRoleName.Height = 23;
         Canvas.SetLeft(HistRoleName, 0);
         Canvas.SetTop(HistRoleName, 80);
 
         ListPanel.Children.Add(HistUsedSecs);
-        HistUsedSecs.TextColor = new SolidColorBrush((uint)0x00FF00);
+        HistUsedSecs.TextColor = new SolidColorBrush(0x00FF00);
         HistUsedSecs.IsHitTestVisible = false;
         HistUsedSecs.Height = 23;
         Canvas.SetLeft(HistUsedSecs, 0);
         Canvas.SetTop(HistUsedSecs, 100);
 
         ListPanel.Children.Add(Exp);
-        Exp.TextColor = new SolidColorBrush((uint)0x00FF00);
+        Exp.TextColor = new SolidColorBrush(0x00FF00);
         Exp.IsHitTestVisible = false;
         Canvas.SetLeft(Exp, 0);
         Canvas.SetTop(Exp, 120);

@@ -104,12 +104,12 @@ public class GLianzhan : AldaRix.GameEngine.SilverLight.UserControl {
 		Container.Children.Add(this.img_progress);
 		Container.Children.Add(this.img_txt);
 		Container.Children.Add(this.img_num);
-		AldaRix.GameEngine.SilverLight.Canvas.SetLeft(this.img_progress as UnityEngine.MonoBehaviour,33);
-		AldaRix.GameEngine.SilverLight.Canvas.SetTop(this.img_progress as UnityEngine.MonoBehaviour,39);
-		AldaRix.GameEngine.SilverLight.Canvas.SetLeft(this.img_txt as UnityEngine.MonoBehaviour,123);
-		AldaRix.GameEngine.SilverLight.Canvas.SetTop(this.img_txt as UnityEngine.MonoBehaviour,0);
-		AldaRix.GameEngine.SilverLight.Canvas.SetLeft(this.img_num as UnityEngine.MonoBehaviour,60);
-		AldaRix.GameEngine.SilverLight.Canvas.SetTop(this.img_num as UnityEngine.MonoBehaviour,30);
+		AldaRix.GameEngine.SilverLight.Canvas.SetLeft(this.img_progress,33);
+		AldaRix.GameEngine.SilverLight.Canvas.SetTop(this.img_progress,39);
+		AldaRix.GameEngine.SilverLight.Canvas.SetLeft(this.img_txt,123);
+		AldaRix.GameEngine.SilverLight.Canvas.SetTop(this.img_txt,0);
+		AldaRix.GameEngine.SilverLight.Canvas.SetLeft(this.img_num,60);
+		AldaRix.GameEngine.SilverLight.Canvas.SetTop(this.img_num,30);
 		this.timer = new AldaRix.GameEngine.SilverLight.Timer(1000);
 		this.timer.addEventListener(AldaRix.GameEngine.SilverLight.TimerEvent.TIMER,new AldaRix.GameEngine.SilverLight.Timer.TimerEventHnadler(this.Timer_Tick));
 		return;

@@ -60,21 +60,21 @@ public class HuangChengBar : UserControl
         txtSheLiHave.Height = 23;
         Canvas.SetLeft(txtSheLiHave, 0);
         Canvas.SetTop(txtSheLiHave, 47);
-        txtSheLiHave.TextColor = new SolidColorBrush((uint)(0x00ff00));
+        txtSheLiHave.TextColor = new SolidColorBrush(0x00ff00);
 
         Panel.Children.Add(txtShiLi);
         txtShiLi.IsHitTestVisible = false;
         txtShiLi.Height = 23;
         Canvas.SetLeft(txtShiLi, 15);
         Canvas.SetTop(txtShiLi, 67);
-        txtShiLi.TextColor = new SolidColorBrush((uint)(0x2ca3be));
+        txtShiLi.TextColor = new SolidColorBrush(0x2ca3be);
 
         Panel.Children.Add(txtRoleName);
         txtRoleName.IsHitTestVisible = false;
         txtRoleName.Height = 23;
         Canvas.SetLeft(txtRoleName, 15);
         Canvas.SetTop(txtRoleName, 87);
-        txtRoleName.TextColor = new SolidColorBrush((uint)(0xca9925));
+        txtRoleName.TextColor = new SolidColorBrush(0xca9925);
 
         Root.Children.Add(PanelImage);
         PanelImage.Stretch = StretchSL.None;
@@ -169,7 +169,7 @@ public class HuangChengBar : UserControl
 
         //秒定时
         Timer = new DispatcherTimer("HuangChengBarTimer");
-        Timer.Interval = TimeSpan.FromSeconds((double)1);
+        Timer.Interval = TimeSpan.FromSeconds(1);
         Timer.Tick = new DispatcherTimerEventHandler(Timer_Tick);
         Timer.Start();
     }

@@ -106,7 +106,7 @@ public class HuangLingTimeBar : UserControl
 
         //秒定时
         Timer = new DispatcherTimer("HuangLingTImeTimer");
-        Timer.Interval = TimeSpan.FromSeconds((double)1);
+        Timer.Interval = TimeSpan.FromSeconds(1);
         Timer.Tick = new DispatcherTimerEventHandler(Timer_Tick);
         Timer.Start();
     }

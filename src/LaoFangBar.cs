@@ -38,7 +38,7 @@ public class LaoFangBar : UserControl
 
     protected override void InitializeComponent()
     {
-        Root = (this.Container as Canvas);
+        Root = this.Container;
 
         //内容
         Panel.Children.Add( UsedSecs );

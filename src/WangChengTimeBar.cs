@@ -146,7 +146,7 @@ public class WangChengTimeBar : UserControl
                     dateTime = new DateTime();
                     bool result = DateTime.TryParse(MyWangChengMapInfoData.NextBattleTime, out dateTime);
                     long _tickms = dateTime.Ticks / 10000;
-                    if (_tickms - DateTime.Now.Ticks / 10000 <= (long)(1000 * 60 * 60 * 24))
+                    if (_tickms - DateTime.Now.Ticks / 10000 <= 1000 * 60 * 60 * 24)
                     {
                         if (_tickms - DateTime.Now.Ticks / 10000 > 0)
                         {
