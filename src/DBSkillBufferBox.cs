@@ -69,8 +69,7 @@ public class DBSkillBufferBox : UserControl
             {
                 //更新图标
                 int bufferIconCode = this.GetBufferIconCode(bufferData);
-                string iconUrl = string.Empty;
-                iconUrl = StringUtil.substitute(Global.GetLang("0x25B55"), bufferIconCode);
+                string iconUrl = StringUtil.substitute(Global.GetLang("0x25B55"), bufferIconCode);
                 boxIcons[i].ItemIcon.BodyURL = new ImageURL(iconUrl, false, 0);
                 foundBoxItemIndex = i;
                 boxIcons[i].ItemIcon.ItemObject = bufferData;
@@ -107,8 +106,7 @@ public class DBSkillBufferBox : UserControl
     private void AddIcon(BufferData bufferData)
     {
         int bufferIconCode = this.GetBufferIconCode(bufferData);
-        string iconUrl = string.Empty;
-        iconUrl = StringUtil.substitute(Global.GetLang("0x25B55"), bufferIconCode);
+        string iconUrl = StringUtil.substitute(Global.GetLang("0x25B55"), bufferIconCode);
 
         GIcon itemIcon = U3DUtils.NEW<GIcon>();
         itemIcon.Width = 20;
@@ -151,23 +149,14 @@ public class DBSkillBufferBox : UserControl
     /// </summary>
     public void CheckBufferDataList()
     {
-        long serverTime = Global.GetCorrectLocalTime();
-        long currTime = serverTime;
+        long currTime = Global.GetCorrectLocalTime();
         for (int i = 0; i < boxIcons.Count; i++)
         {
-            DBBufferBoxItem bI = boxIcons[i];
-            GIcon itemIcon = bI.ItemIcon;
-            object itemObject = itemIcon.ItemObject;
-            BufferData bufferData = itemObject as BufferData;
-            bool bufferFinish = Global.IsBufferDataOver(bufferData, currTime, true);
-            if (bufferFinish)
+            BufferData bufferData = boxIcons[i].ItemIcon.ItemObject as BufferData;
+            if (Global.IsBufferDataOver(bufferData, currTime, true))
             {
-                DBBufferBoxItem obj = boxIcons[i];
-                CDCoolDown coolDown = obj.CoolDown;
-                coolDown.Clear();
-                SpriteSL children = Container.Children;
-                DBBufferBoxItem item = boxIcons[i];
-                children.Remove(item, true);
+                boxIcons[i].CoolDown.Clear();
+                Container.Children.Remove(boxIcons[i], true);
                 boxIcons.RemoveRange(i, 1);
                 RepositionIcons();
                 break;

@@ -95,8 +95,7 @@ public class HuangChengBar : UserControl
         PanelImage.Width = Panel.Width;
         PanelImage.Height = Panel.Height;
         PanelImage.Source = new ImageBrush(Super.GetCanvasImage(Panel, PanelImage.Width, PanelImage.Height));
-        int TotalLeftSecs = Global.Data.roleData.PKPoint - AldaRix.GameEngine.Logic.Global.MinLeaveJailPKPoints;
-        this.TotalLeftSecs = TotalLeftSecs;
+        this.TotalLeftSecs = Global.Data.roleData.PKPoint - Global.MinLeaveJailPKPoints;
         this.StartTicks = AldaRix.GameEngine.Logic.Global.GetCorrectLocalTime();
         StartTimer();
         GameInstance.Game.SpriteGetHuangChengMapInfoData();

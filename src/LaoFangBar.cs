@@ -63,14 +63,13 @@ public class LaoFangBar : UserControl
         this.Visibility = true;
 
         //内容
-        UsedSecs.Text = Global.GetLang("劳役中");;
+        UsedSecs.Text = Global.GetLang("劳役中");
         PanelImage.Width = Panel.Width;
         PanelImage.Height = Panel.Height;
         PanelImage.Source = new ImageBrush(Super.GetCanvasImage(Panel, PanelImage.Width, PanelImage.Height));
 
 
-        RoleData rd = Global.Data.roleData;
-        TotalLeftSecs = rd.PKPoint - Global.MinLeaveJailPKPoints;
+        TotalLeftSecs = Global.Data.roleData.PKPoint - Global.MinLeaveJailPKPoints;
 
         StartTicks = Global.GetCorrectLocalTime();
 

@@ -47,8 +47,7 @@ public class LingDiZhengduoTimeBar : UserControl
         txtInfo.Text = string.Empty;
         PanelImage.Width = Panel.Width;
         PanelImage.Height = Panel.Height;
-        BitmapData canvasImage = Super.GetCanvasImage(Panel, PanelImage.Width, PanelImage.Height);
-        PanelImage.Source = new ImageBrush(canvasImage);
+        PanelImage.Source = new ImageBrush(Super.GetCanvasImage(Panel, PanelImage.Width, PanelImage.Height));
     }
 
     protected override void InitializeComponent()
@@ -121,11 +120,8 @@ public class LingDiZhengduoTimeBar : UserControl
         txtInfo.Text = string.Empty;
         PanelImage.Width = Panel.Width;
         PanelImage.Height = Panel.Height;
-        AldaRix.GameEngine.SilverLight.Image panelImage = PanelImage;
-        BitmapData canvasImage = Super.GetCanvasImage(Panel, PanelImage.Width, PanelImage.Height);
-        panelImage.Source = new ImageBrush(canvasImage);
-        RoleData roleData = Global.Data.roleData;
-        TotalLeftSecs = roleData.PKPoint - Global.MinLeaveJailPKPoints;
+        PanelImage.Source = new ImageBrush(Super.GetCanvasImage(Panel, PanelImage.Width, PanelImage.Height));
+        TotalLeftSecs = Global.Data.roleData.PKPoint - Global.MinLeaveJailPKPoints;
         StartTicks = Global.GetCorrectLocalTime();
         StartTimer();
         GameInstance.Game.SpriteGetLingDiMapInfoData();
@@ -159,9 +155,7 @@ public class LingDiZhengduoTimeBar : UserControl
         }
         PanelImage.Width = Panel.Width;
         PanelImage.Height = Panel.Height;
-        AldaRix.GameEngine.SilverLight.Image panelImage = PanelImage;
-        BitmapData canvasImage = Super.GetCanvasImage(Panel, PanelImage.Width, PanelImage.Height);
-        panelImage.Source = new ImageBrush(canvasImage);
+        PanelImage.Source = new ImageBrush(Super.GetCanvasImage(Panel, PanelImage.Width, PanelImage.Height));
     }
 
     private void StopTimer()
@@ -203,26 +197,20 @@ public class LingDiZhengduoTimeBar : UserControl
     public void RefreshData(LingDiMapInfoData lingDiMapInfoData)
     {
         MyLingDiMapInfoData = lingDiMapInfoData;
-        List<string> list2;
         if (lingDiMapInfoData != null && lingDiMapInfoData.BHNameDict != null)
         {
             List<string> list = new List<string>();
-            using (Dictionary<int, string>.Enumerator enumerator = lingDiMapInfoData.BHNameDict.GetEnumerator())
+            foreach (KeyValuePair<int, string> current in lingDiMapInfoData.BHNameDict)
             {
-                while (enumerator.MoveNext())
-                {
-                    KeyValuePair<int, string> current = enumerator.Current;
-                    list.Add(current.Value);
-                }
+                list.Add(current.Value);
             }
-            list2 = list;
-            if (list2 != null && list2.Count >= 5)
+            if (list.Count >= 5)
             {
-                txtJin.Text = StringUtil.substitute(Global.GetLang("金矿必获奖励:{0}"), new object[] { list2[0] });
-                txtMu.Text = StringUtil.substitute(Global.GetLang("木矿必获奖励:{0}"), new object[] { list2[1] });
-                txtShui.Text = StringUtil.substitute(Global.GetLang("水矿必获奖励:{0}"), new object[] { list2[2] });
-                txtHuo.Text = StringUtil.substitute(Global.GetLang("火矿必获奖励:{0}"), new object[] { list2[3] });
-                txtTu.Text = StringUtil.substitute(Global.GetLang("土矿必获奖励:{0}"), new object[] { list2[4] });
+                txtJin.Text = StringUtil.substitute(Global.GetLang("金矿必获奖励:{0}"), list[0]);
+                txtMu.Text = StringUtil.substitute(Global.GetLang("木矿必获奖励:{0}"), list[1]);
+                txtShui.Text = StringUtil.substitute(Global.GetLang("水矿必获奖励:{0}"), list[2]);
+                txtHuo.Text = StringUtil.substitute(Global.GetLang("火矿必获奖励:{0}"), list[3]);
+                txtTu.Text = StringUtil.substitute(Global.GetLang("土矿必获奖励:{0}"), list[4]);
             }
         }
         else

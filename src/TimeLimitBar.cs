@@ -55,13 +55,10 @@ public class TimeLimitBar : UserControl
             --this.BindBufferData.BufferVal;
             if (this.DPSelectedItem != null)
             {
-                DPSelectedItemEventHandler dpSelectedItem = this.DPSelectedItem;
-                TimeLimitBar timeLimitBar = this;
                 DPSelectedItemEventArgs selectedItemEventArgs = new DPSelectedItemEventArgs();
                 selectedItemEventArgs.IDType = 1;
                 selectedItemEventArgs.MyBufferData = this.BindBufferData;
-                DPSelectedItemEventArgs e1 = selectedItemEventArgs;
-                dpSelectedItem(timeLimitBar, e1);
+                this.DPSelectedItem(this, selectedItemEventArgs);
             }
         }
         if (this.LeftSecs <= 0.0)
@@ -76,21 +73,13 @@ public class TimeLimitBar : UserControl
         {
             string format = Global.GetLang(Global.GetLang("剩余时间") + " {0}" + GameConstants.TIMESNODE_STRING_MIN + " {1}" +
                                GameConstants.TIMESNODE_STRING_SEC);
-            object[] args = new object[2];
-            args[0] = (int)(this.LeftSecs / 60.0);
-            args[1] = (int)(this.LeftSecs % 60.0);
-            this.TextLine1.Text = StringUtil.substitute(format, args);
+            this.TextLine1.Text = StringUtil.substitute(format, (int)(this.LeftSecs / 60.0), (int)(this.LeftSecs % 60.0));
         }
         else
         {
             double num1 = this.LeftSecs%3600.0;
-            GTextBlockOutLine textBlockOutLine1 = this.TextLine1;
-            string lang = Global.GetLang(Global.GetLang("剩余时间") + " {0}" + GameConstants.TIMESNODE_STRING_HOUR + " {1}" + GameConstants.TIMESNODE_STRING_MIN + " {2}" + GameConstants.TIMESNODE_STRING_SEC);
-            object[] objArray = new object[3];
-            objArray[0] = (int)(this.LeftSecs / 3600.0);
-            objArray[1] = (int)(num1 / 60.0);
-            objArray[2] = (int)(num1 % 60.0);
-            textBlockOutLine1.Text = StringUtil.substitute(lang, objArray);
+            string format = Global.GetLang(Global.GetLang("剩余时间") + " {0}" + GameConstants.TIMESNODE_STRING_HOUR + " {1}" + GameConstants.TIMESNODE_STRING_MIN + " {2}" + GameConstants.TIMESNODE_STRING_SEC);
+            this.TextLine1.Text = StringUtil.substitute(format, (int)(this.LeftSecs / 3600.0), (int)(num1 / 60.0), (int)(num1 % 60.0));
         }
     }
 

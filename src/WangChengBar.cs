@@ -96,17 +96,14 @@ public class WangChengBar : UserControl
         PanelImage.Height = Panel01.Height;
         PanelImage.Source = new ImageBrush(Super.GetCanvasImage(Panel01, PanelImage.Width, PanelImage.Height));
 
-        RoleData PropRoleData = Global.Data.roleData;
-
-        TotalLeftSecs = PropRoleData.PKPoint - Global.MinLeaveJailPKPoints;
+        TotalLeftSecs = Global.Data.roleData.PKPoint - Global.MinLeaveJailPKPoints;
 
         //记录开始
         StartTicks = Global.GetCorrectLocalTime();
 
         StartTimer();
         //获取行会沙城地图上的战斗信息数据
-        TCPGame Game = GameInstance.Game;
-        Game.SpriteGetHuangChengMapInfoData();
+        GameInstance.Game.SpriteGetHuangChengMapInfoData();
     }
 
     /// <summary>

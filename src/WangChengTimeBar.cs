@@ -143,8 +143,7 @@ public class WangChengTimeBar : UserControl
             {
                 if (MyWangChengMapInfoData.FightingState <= 0)
                 {
-                    dateTime = new DateTime();
-                    bool result = DateTime.TryParse(MyWangChengMapInfoData.NextBattleTime, out dateTime);
+                    DateTime.TryParse(MyWangChengMapInfoData.NextBattleTime, out dateTime);
                     long _tickms = dateTime.Ticks / 10000;
                     if (_tickms - DateTime.Now.Ticks / 10000 <= 1000 * 60 * 60 * 24)
                     {

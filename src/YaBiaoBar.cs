@@ -19,8 +19,6 @@ using Server.Tools;
 public class YaBiaoBar : UserControl
 {
     #region 私有变量区
-    private SpriteSL thisCtrl = null;
-
     private Canvas Panel = new Canvas();
 
     private GIcon ButtonIcon = null; //图标
@@ -33,8 +31,6 @@ public class YaBiaoBar : UserControl
 
     public YaBiaoBar()
     {
-        thisCtrl = this;
-
         Panel.Width = 210;
         Panel.Height = 58;
 
@@ -92,7 +88,7 @@ public class YaBiaoBar : UserControl
                 {
                     if (DPSelectedItem != null && (AldaRix.GameEngine.Logic.Global.Data.roleData.MyYaBiaoData.TouBao <= 0))
                     {
-                        DPSelectedItem(thisCtrl, new DPSelectedItemEventArgs() { ID = 1, IDType = 0 }); //完成押镖
+                        DPSelectedItem(this, new DPSelectedItemEventArgs() { ID = 1, IDType = 0 }); //完成押镖
                     }
                 }
                 else//重连
@@ -103,9 +99,7 @@ public class YaBiaoBar : UserControl
                     {
                         int nNPCID = AldaRix.GameEngine.Logic.Global.GetXElementAttributeInt(xmlYaBiao, GameConst.ATTR_TASK_NPCID);
                         NPCInfoVO npcInfo = ConfigNPCs.GetNPCVOByID(nNPCID);
-                        string nNPCName = npcInfo.SName;
                         int mapCode = Global.GetNPCOrMonsterMapCodeByID(npcInfo.MapCode);
-                        string mapName = ConfigSettings.GetMapNameByCode(mapCode);
 
                         Super.AutoFindRoad(mapCode, 3, nNPCID, 1/*NPC跳转是1*/);
                     }
