@@ -142,7 +142,7 @@ public class LingDiZhengduoTimeBar : UserControl
         }
         if (count > 0)
         {
-            UsedSecs.Text = StringUtil.substitute(Global.GetLang("至{0}结束 ({1}分{2}秒)"), new object[] { new DateTime(MyLingDiMapInfoData.FightingEndTime * 10000).ToString("yyyy/MM/dd HH:mm:ss"), Global.FormatStr("{0:D2}", count / 60), Global.FormatStr("{0:D2}", count % 60) });
+            UsedSecs.Text = StringUtil.substitute(Global.GetLang("至{0}结束 ({1}分{2}秒)"), new DateTime(MyLingDiMapInfoData.FightingEndTime * 10000).ToString("yyyy/MM/dd HH:mm:ss"), Global.FormatStr("{0:D2}", count / 60), Global.FormatStr("{0:D2}", count % 60));
             int num = 0;
             if (MyLingDiMapInfoData != null && MyLingDiMapInfoData.FightingStartTime > 0)
             {
@@ -150,7 +150,7 @@ public class LingDiZhengduoTimeBar : UserControl
             }
             if (num > 0)
             {
-                txtInfo.Text = StringUtil.substitute(Global.GetLang("占领种族:{0}分{1}秒"), new object[] { Global.FormatStr("{0:D2}", num / 60), Global.FormatStr("{0:D2}", num % 60) });
+                txtInfo.Text = StringUtil.substitute(Global.GetLang("占领种族:{0}分{1}秒"), Global.FormatStr("{0:D2}", num / 60), Global.FormatStr("{0:D2}", num % 60));
             }
         }
         PanelImage.Width = Panel.Width;
@@ -229,7 +229,7 @@ public class LingDiZhengduoTimeBar : UserControl
         }
         if (count <= 0)
         {
-            UsedSecs.Text = StringUtil.substitute(Global.GetLang("下一场将于{0}开始"), new object[] { Global.GetNextLingDiZhanDateTime() });
+            UsedSecs.Text = StringUtil.substitute(Global.GetLang("下一场将于{0}开始"), Global.GetNextLingDiZhanDateTime());
             txtInfo.Text = string.Empty;
         }
     }

@@ -75,13 +75,13 @@ public class WangChengTimeBar : UserControl
             time = Math.Max(0L, dateTime.Ticks / 10000 - Global.GetCorrectLocalTime());
             //剩余时间
             time = (int)(time / 1000);
-            UsedSecs.Text = StringUtil.substitute(Global.GetLang("王城争夺将在{0}小时{1}分钟{2}秒后开始（罗格兰时间：每周四、周六20：20开始，21：00结束）"), new object[] { (int)(time / 3600), (int)(time % 3600 / 60), (int)(time % 3600 % 60) });
+            UsedSecs.Text = StringUtil.substitute(Global.GetLang("王城争夺将在{0}小时{1}分钟{2}秒后开始（罗格兰时间：每周四、周六20：20开始，21：00结束）"), (int)(time / 3600), (int)(time % 3600 / 60), (int)(time % 3600 % 60));
         }
         else
         {
             time = Math.Max(0L, dateTime.Ticks / 10000 - Global.GetCorrectLocalTime());
             time = (int)(time / 1000);
-            UsedSecs.Text = StringUtil.substitute(Global.GetLang("王城争夺已经开始，剩余{0}小时{1}分钟{2}秒结束（罗格兰时间：每周四、周六20：20开始，21：00结束）"), new object[] { (int)(time / 3600), (int)(time % 3600 / 60), (int)(time % 3600 % 60) });
+            UsedSecs.Text = StringUtil.substitute(Global.GetLang("王城争夺已经开始，剩余{0}小时{1}分钟{2}秒结束（罗格兰时间：每周四、周六20：20开始，21：00结束）"), (int)(time / 3600), (int)(time % 3600 / 60), (int)(time % 3600 % 60));
         }
 
         if (time <= 0)
