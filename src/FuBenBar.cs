@@ -176,20 +176,20 @@ using Server.Tools;
             this.KilledNormalNum = killedNormalNum;
             this.TotalNormalNum = totalNormalNum;
             this.KilledBossNum = killedBossNum;
-            this.TotalBossNun = totalBossNum;
+            this.TotalBossNum = totalBossNum;
 
             this.NormalLeftNum.Text = StringUtil.substitute(AldaRix.GameEngine.Logic.Global.GetLang("剩余小怪数:{0}只"), this.TotalNormalNum - this.KilledNormalNum);
-            this.BossLeftNum.Text = StringUtil.substitute(AldaRix.GameEngine.Logic.Global.GetLang("剩余BOSS数量；{0}个"), this.TotalBossNun - this.KilledBossNum);
+            this.BossLeftNum.Text = StringUtil.substitute(AldaRix.GameEngine.Logic.Global.GetLang("剩余BOSS数量；{0}个"), this.TotalBossNum - this.KilledBossNum);
 
-            double totalSecsMinutes = AldaRix.GameEngine.Logic.Global.GetCurrentFuBenMapLimitTimeMinutes();
+            double limitMinutes = AldaRix.GameEngine.Logic.Global.GetCurrentFuBenMapLimitTimeMinutes();
 
-            if (totalSecsMinutes <= 0)
+            if (limitMinutes <= 0)
             {
                 this.TotalSecs.Text = StringUtil.substitute(AldaRix.GameEngine.Logic.Global.GetLang("场景无限定通关限制"));
             }
-            else if(totalSecsMinutes < 3600)
+            else if(limitMinutes < 3600)
             {
-                this.TotalSecs.Text = StringUtil.substitute(AldaRix.GameEngine.Logic.Global.GetLang("场景限定通关时间:{0}分钟"), totalSecsMinutes);                
+                this.TotalSecs.Text = StringUtil.substitute(AldaRix.GameEngine.Logic.Global.GetLang("场景限定通关时间:{0}分钟"), limitMinutes);                
             }
 
             if ((EndTicks >= StartTicks))
@@ -214,14 +214,14 @@ using Server.Tools;
             this.KilledNormalNum = killedNormalNum;
             this.TotalNormalNum = totalNormalNum;
             this.KilledBossNum = killedBossNum;
-            this.TotalBossNun = totalBossNum;
+            this.TotalBossNum = totalBossNum;
 
             this.NormalLeftNum.Text = StringUtil.substitute(AldaRix.GameEngine.Logic.Global.GetLang("剩余小怪数:{0}只"), this.TotalNormalNum - this.KilledNormalNum);
-            this.BossLeftNum.Text = StringUtil.substitute(AldaRix.GameEngine.Logic.Global.GetLang("剩余BOSS数量；{0}个"), this.TotalBossNun - this.KilledBossNum);
+            this.BossLeftNum.Text = StringUtil.substitute(AldaRix.GameEngine.Logic.Global.GetLang("剩余BOSS数量；{0}个"), this.TotalBossNum - this.KilledBossNum);
 
             if (killedNormalNum >= totalNormalNum)
             {
-                if (killedBossNum >= this.TotalBossNun)
+                if (killedBossNum >= this.TotalBossNum)
                 {
                     if (AldaRix.GameEngine.Logic.Global.CanGetFuBenMapAwards())
                     {
@@ -289,7 +289,7 @@ using Server.Tools;
         private int KilledNormalNum = 0;
         private int TotalNormalNum = 0;
         private int KilledBossNum = 0;
-        private int TotalBossNun = 0;
+        private int TotalBossNum = 0;
         private int LastHistUsedSecs = 0;
         #endregion
     }

@@ -44,7 +44,7 @@ public class FubenBox : UserControl
     private int KilledNormalNum = 0;
     private int TotalNormalNum = 0;
     private int KilledBossNum = 0;
-    private int TotalBossNun = 0;
+    private int TotalBossNum = 0;
     private int LastHistUsedSecs = 0;
 
     Rectangle rect = new Rectangle();
@@ -83,28 +83,28 @@ public class FubenBox : UserControl
         Canvas.SetTop(box, 10);
 
         #region 操作部分
-        GIcon okText = U3DUtils.NEW<GIcon>();
-        okText.Width = 175;
-        okText.Height = 25;
-        okText.BodySource = new ImageBrush(Super.ConvertBitmapDataByGrid9(Global.GetLoginResImage("img_label_icon.png"), 175, 25, 6, 2));
-        okText.NewSource = null;
-        okText.Text = Global.GetLang("副本进度");
-        okText.TextColor = new SolidColorBrush(0xA1E7DC);
-        Canvas.SetLeft(okText, 24);
-        Canvas.SetTop(okText, -25);
-        Container.Children.Add(okText);
+        GIcon titleText = U3DUtils.NEW<GIcon>();
+        titleText.Width = 175;
+        titleText.Height = 25;
+        titleText.BodySource = new ImageBrush(Super.ConvertBitmapDataByGrid9(Global.GetLoginResImage("img_label_icon.png"), 175, 25, 6, 2));
+        titleText.NewSource = null;
+        titleText.Text = Global.GetLang("副本进度");
+        titleText.TextColor = new SolidColorBrush(0xA1E7DC);
+        Canvas.SetLeft(titleText, 24);
+        Canvas.SetTop(titleText, -25);
+        Container.Children.Add(titleText);
 
-        GIcon closeImg = U3DUtils.NEW<GIcon>();
-        closeImg.Width = 25;
-        closeImg.Height = 25;
-        closeImg.BodySource = new ImageBrush(Super.ConvertBitmapDataByGrid9(Global.GetLoginResImage("main_chat_input_no_1.png"), 25, 25, 3, 2));
-        closeImg.NewSource = new ImageBrush(Super.ConvertBitmapDataByGrid9(Global.GetLoginResImage("main_chat_input_no_2.png"), 25, 25, 3, 2));
-        Canvas.SetLeft(closeImg, 0);
-        Canvas.SetTop(closeImg, -25);
-        Container.Children.Add(closeImg);
-        closeImg.addEventListener(MouseEvent.MOUSE_DOWN, startDragWindow);
-        closeImg.addEventListener(MouseEvent.MOUSE_UP, stopDragWindow);
-        closeImg.addEventListener(MouseEvent.MOUSE_MOVE, onMouseMove);
+        GIcon dragImg = U3DUtils.NEW<GIcon>();
+        dragImg.Width = 25;
+        dragImg.Height = 25;
+        dragImg.BodySource = new ImageBrush(Super.ConvertBitmapDataByGrid9(Global.GetLoginResImage("main_chat_input_no_1.png"), 25, 25, 3, 2));
+        dragImg.NewSource = new ImageBrush(Super.ConvertBitmapDataByGrid9(Global.GetLoginResImage("main_chat_input_no_2.png"), 25, 25, 3, 2));
+        Canvas.SetLeft(dragImg, 0);
+        Canvas.SetTop(dragImg, -25);
+        Container.Children.Add(dragImg);
+        dragImg.addEventListener(MouseEvent.MOUSE_DOWN, startDragWindow);
+        dragImg.addEventListener(MouseEvent.MOUSE_UP, stopDragWindow);
+        dragImg.addEventListener(MouseEvent.MOUSE_MOVE, onMouseMove);
 
         //DP按钮
         SwitchTaskBox = U3DUtils.NEW<SwitchControl>();
@@ -457,10 +457,10 @@ public class FubenBox : UserControl
         KilledNormalNum = killedNormalNum;
         TotalNormalNum = totalNormalNum;
         KilledBossNum = killedBossNum;
-        TotalBossNun = totalBossNum;
+        TotalBossNum = totalBossNum;
 
         NormalLeftNum.Text = StringUtil.substitute(Global.GetLang("还剩[0]个小怪"), TotalNormalNum - KilledNormalNum);
-        BossLeftNum.Text = StringUtil.substitute(Global.GetLang("还剩[0]个boss"), TotalBossNun - KilledBossNum);
+        BossLeftNum.Text = StringUtil.substitute(Global.GetLang("还剩[0]个boss"), TotalBossNum - KilledBossNum);
 
         double limitMinutes = Global.GetCurrentFuBenMapLimitTimeMinutes();
         if (limitMinutes <= 0)
@@ -484,7 +484,7 @@ public class FubenBox : UserControl
             }
         }
 
-        if ((TotalNormalNum - KilledNormalNum) <= 0 && (TotalBossNun - KilledBossNum) <= 0)
+        if ((TotalNormalNum - KilledNormalNum) <= 0 && (TotalBossNum - KilledBossNum) <= 0)
         {
             SetFubenBtn(fuBenID, 1);
         }
@@ -510,11 +510,11 @@ public class FubenBox : UserControl
         KilledNormalNum = killedNormalNum;
         TotalNormalNum = totalNormalNum;
         KilledBossNum = killedBossNum;
-        TotalBossNun = totalBossNum;
+        TotalBossNum = totalBossNum;
         NormalLeftNum.Text = StringUtil.substitute(Global.GetLang("还剩[0]个小怪"), TotalNormalNum - KilledNormalNum);
-        BossLeftNum.Text = StringUtil.substitute(Global.GetLang("还剩[0]个boss"), TotalBossNun - KilledBossNum);
+        BossLeftNum.Text = StringUtil.substitute(Global.GetLang("还剩[0]个boss"), TotalBossNum - KilledBossNum);
 
-        if (killedNormalNum >= totalNormalNum && killedBossNum >= TotalBossNun)
+        if (killedNormalNum >= totalNormalNum && killedBossNum >= TotalBossNum)
         {
             if (Global.CanGetFuBenMapAwards())
             {
