@@ -11,10 +11,10 @@ public class WangChengBar : UserControl
     private int TotalLeftSecs;
     private double StartTicks;
     private Canvas Root;
-    private Canvas Panel01 = new Canvas();
+    private Canvas Panel = new Canvas();
     private GTextBlockOutLine txtTitle = new GTextBlockOutLine(string.Empty);
     private GTextBlockOutLine UsedSecs = new GTextBlockOutLine(string.Empty);
-    private GTextBlockOutLine txtSheLiHave = new GTextBlockOutLine(string.Empty);
+    private GTextBlockOutLine txtChengZhu = new GTextBlockOutLine(string.Empty);
 
     private Image PanelImage = new Image();
 
@@ -26,8 +26,8 @@ public class WangChengBar : UserControl
     public WangChengBar()
     {
         //设置窗口
-        Panel01.Width = 200;
-        Panel01.Height = 161;
+        Panel.Width = 200;
+        Panel.Height = 161;
 
         //提示内容
         UsedSecs.TextColor = new SolidColorBrush(ColorSL.FromArgb(255, 0, 128, 0));
@@ -38,35 +38,35 @@ public class WangChengBar : UserControl
         txtTitle.TextColor = new SolidColorBrush(ColorSL.FromArgb(255, 255, 0, 0));
         txtTitle.TextSize = FontSizeMgr.LingDiUsedSecsFontSize;
 
-        txtSheLiHave.Text = StringUtil.substitute(Global.GetLang("沙城城主：{0}"));
-        txtSheLiHave.Text = string.Empty;
-        PanelImage.Width = Panel01.Width;
-        PanelImage.Height = Panel01.Height;
-        PanelImage.Source = new ImageBrush(Super.GetCanvasImage(Panel01, PanelImage.Width, PanelImage.Height));
+        txtChengZhu.Text = StringUtil.substitute(Global.GetLang("沙城城主：{0}"));
+        txtChengZhu.Text = string.Empty;
+        PanelImage.Width = Panel.Width;
+        PanelImage.Height = Panel.Height;
+        PanelImage.Source = new ImageBrush(Super.GetCanvasImage(Panel, PanelImage.Width, PanelImage.Height));
     }
 
     protected override void InitializeComponent()
     {
         #region 状态图
         Root = Container;
-        Panel01.Children.Add(txtTitle);
+        Panel.Children.Add(txtTitle);
         txtTitle.IsHitTestVisible = false;
         txtTitle.Height = 23;
         Canvas.SetLeft(txtTitle, 40);
         Canvas.SetTop(txtTitle, 0);
 
-        Panel01.Children.Add(UsedSecs);
+        Panel.Children.Add(UsedSecs);
         UsedSecs.IsHitTestVisible = false;
         UsedSecs.BodyWidth = 210;
         Canvas.SetLeft(UsedSecs, 0);
         Canvas.SetTop(UsedSecs, 27);
 
-        Panel01.Children.Add(txtSheLiHave);
-        txtSheLiHave.IsHitTestVisible = false;
-        txtSheLiHave.Height = 23;
-        Canvas.SetLeft(txtSheLiHave, 0);
-        Canvas.SetTop(txtSheLiHave, 47);
-        txtSheLiHave.TextColor = new SolidColorBrush(0x00FF00u);
+        Panel.Children.Add(txtChengZhu);
+        txtChengZhu.IsHitTestVisible = false;
+        txtChengZhu.Height = 23;
+        Canvas.SetLeft(txtChengZhu, 0);
+        Canvas.SetTop(txtChengZhu, 47);
+        txtChengZhu.TextColor = new SolidColorBrush(0x00FF00u);
         #endregion
 
         Root.Children.Add(PanelImage);
@@ -92,9 +92,9 @@ public class WangChengBar : UserControl
     public void Show()
     {
         Visibility = true;
-        PanelImage.Width = Panel01.Width;
-        PanelImage.Height = Panel01.Height;
-        PanelImage.Source = new ImageBrush(Super.GetCanvasImage(Panel01, PanelImage.Width, PanelImage.Height));
+        PanelImage.Width = Panel.Width;
+        PanelImage.Height = Panel.Height;
+        PanelImage.Source = new ImageBrush(Super.GetCanvasImage(Panel, PanelImage.Width, PanelImage.Height));
 
         TotalLeftSecs = Global.Data.roleData.PKPoint - Global.MinLeaveJailPKPoints;
 
@@ -122,18 +122,18 @@ public class WangChengBar : UserControl
     /// </summary>
     private void Timer_Tick(object sender, object e)
     {
-        int UsedSec = 0;
+        int leftSecs = 0;
         //显示当前画面
         if (MyWangChengMapInfoData != null)
         {
             if ( MyWangChengMapInfoData.FightingState > 0 ) {
-                UsedSec = (int)Math.Max(0L, MyWangChengMapInfoData.FightingEndTime - Global.GetCorrectLocalTime()) / 1000;
-                UsedSecs.Text = StringUtil.substitute(Global.GetLang("距离沙城战争结束还剩{0}分{1}秒"), Global.FormatStr("{0}", UsedSec / 60), Global.FormatStr("{0}", UsedSec % 60));
+                leftSecs = (int)Math.Max(0L, MyWangChengMapInfoData.FightingEndTime - Global.GetCorrectLocalTime()) / 1000;
+                UsedSecs.Text = StringUtil.substitute(Global.GetLang("距离沙城战争结束还剩{0}分{1}秒"), Global.FormatStr("{0}", leftSecs / 60), Global.FormatStr("{0}", leftSecs % 60));
             }
         }
-        PanelImage.Width = Panel01.Width;
-        PanelImage.Height = Panel01.Height;
-        PanelImage.Source = new ImageBrush(Super.GetCanvasImage(Panel01, PanelImage.Width, PanelImage.Height));
+        PanelImage.Width = Panel.Width;
+        PanelImage.Height = Panel.Height;
+        PanelImage.Source = new ImageBrush(Super.GetCanvasImage(Panel, PanelImage.Width, PanelImage.Height));
     }
 
     /// <summary>
@@ -179,15 +179,15 @@ public class WangChengBar : UserControl
         MyWangChengMapInfoData = wangChengMapInfoData;
         if (null == wangChengMapInfoData)
         {
-            txtSheLiHave.Text = StringUtil.substitute(Global.GetLang("沙城城主：{0}"));
+            txtChengZhu.Text = StringUtil.substitute(Global.GetLang("沙城城主：{0}"));
         }
         else if (wangChengMapInfoData.WangZuBHid > 0)
         {
-            txtSheLiHave.Text = StringUtil.substitute(Global.GetLang("沙城城主：<{0}>"), wangChengMapInfoData.WangZuBHName);
+            txtChengZhu.Text = StringUtil.substitute(Global.GetLang("沙城城主：<{0}>"), wangChengMapInfoData.WangZuBHName);
         }
         else
         {
-            txtSheLiHave.Text = StringUtil.substitute(Global.GetLang("沙城城主：{0}"));
+            txtChengZhu.Text = StringUtil.substitute(Global.GetLang("沙城城主：{0}"));
         }
 
         if (null != wangChengMapInfoData && wangChengMapInfoData.FightingState <= 0)

@@ -72,14 +72,14 @@ public class WangChengTimeBar : UserControl
         double time = 0;
         if (MyWangChengMapInfoData.FightingState <= 0)
         {
-            time = Math.Max(0L, dateTime.Ticks / 10000 - Global.GetCorrectLocalTime());
+            time = Math.Max(0L, CountdownEndTime.Ticks / 10000 - Global.GetCorrectLocalTime());
             //剩余时间
             time = (int)(time / 1000);
             UsedSecs.Text = StringUtil.substitute(Global.GetLang("王城争夺将在{0}小时{1}分钟{2}秒后开始（罗格兰时间：每周四、周六20：20开始，21：00结束）"), (int)(time / 3600), (int)(time % 3600 / 60), (int)(time % 3600 % 60));
         }
         else
         {
-            time = Math.Max(0L, dateTime.Ticks / 10000 - Global.GetCorrectLocalTime());
+            time = Math.Max(0L, CountdownEndTime.Ticks / 10000 - Global.GetCorrectLocalTime());
             time = (int)(time / 1000);
             UsedSecs.Text = StringUtil.substitute(Global.GetLang("王城争夺已经开始，剩余{0}小时{1}分钟{2}秒结束（罗格兰时间：每周四、周六20：20开始，21：00结束）"), (int)(time / 3600), (int)(time % 3600 / 60), (int)(time % 3600 % 60));
         }
@@ -121,19 +121,19 @@ public class WangChengTimeBar : UserControl
         Timer.Start();
     }
 
-    public void RefreshData(WangChengMapInfoData huangChengMapInfoData)
+    public void RefreshData(WangChengMapInfoData wangChengMapInfoData)
     {
-        MyWangChengMapInfoData = huangChengMapInfoData;
+        MyWangChengMapInfoData = wangChengMapInfoData;
         TryShow();
     }
 
-    DateTime dateTime;
+    DateTime CountdownEndTime;
 
     public void TryShow()
     {
-        int _Timer = U3DUtils.GetTimer();
-        if (_Timer - _LastTryShowTimer < 1000) return;
-        _LastTryShowTimer = _Timer;
+        int now = U3DUtils.GetTimer();
+        if (now - _LastTryShowTimer < 1000) return;
+        _LastTryShowTimer = now;
 
         if (MyWangChengMapInfoData == null) return;
 
@@ -143,20 +143,20 @@ public class WangChengTimeBar : UserControl
             {
                 if (MyWangChengMapInfoData.FightingState <= 0)
                 {
-                    DateTime.TryParse(MyWangChengMapInfoData.NextBattleTime, out dateTime);
-                    long _tickms = dateTime.Ticks / 10000;
-                    if (_tickms - DateTime.Now.Ticks / 10000 <= 1000 * 60 * 60 * 24)
+                    DateTime.TryParse(MyWangChengMapInfoData.NextBattleTime, out CountdownEndTime);
+                    long battleMSecs = CountdownEndTime.Ticks / 10000;
+                    if (battleMSecs - DateTime.Now.Ticks / 10000 <= 1000 * 60 * 60 * 24)
                     {
-                        if (_tickms - DateTime.Now.Ticks / 10000 > 0)
+                        if (battleMSecs - DateTime.Now.Ticks / 10000 > 0)
                         {
-                            dateTime = new DateTime(_tickms * 10000);
+                            CountdownEndTime = new DateTime(battleMSecs * 10000);
                             Show();
                         }
                     }
                 }
                 else
                 {
-                    dateTime = new DateTime(MyWangChengMapInfoData.FightingEndTime * 10000);
+                    CountdownEndTime = new DateTime(MyWangChengMapInfoData.FightingEndTime * 10000);
                     Show();
                 }
             }
