@@ -15,7 +15,7 @@ public class HuangLingTimeBar : UserControl
     String[] LingDiZhantimeFields;
     String[] HuangChengZhanfields;
     String[] HuangChengZhantimeFields;
-    DateTime dateTime;
+    DateTime BattleStartTime;
 
     Canvas Panel = new Canvas();
     GTextBlockOutLine UsedSecs = new GTextBlockOutLine(string.Empty);
@@ -68,13 +68,13 @@ public class HuangLingTimeBar : UserControl
         Double totalLeftSecs = 0;
         if (IsLingDiZhan)
         {
-            totalLeftSecs = Math.Max(0, dateTime.Ticks / TimeSpan.TicksPerMillisecond - Global.GetCorrectLocalTime());
+            totalLeftSecs = Math.Max(0, BattleStartTime.Ticks / TimeSpan.TicksPerMillisecond - Global.GetCorrectLocalTime());
             totalLeftSecs = (int)(totalLeftSecs / 1000);
             UsedSecs.Text = StringUtil.substitute(Global.GetLang("灵地占领赛将在{0}时{1}分{2}秒之后举行！"), (int)(totalLeftSecs / 3600), (int)(((totalLeftSecs) % 3600) / 60), (int)((totalLeftSecs % 3600) % 60));
         }
         else if (IsHuangChengZhan)
         {
-            totalLeftSecs = Math.Max(0, dateTime.Ticks / TimeSpan.TicksPerMillisecond - Global.GetCorrectLocalTime());
+            totalLeftSecs = Math.Max(0, BattleStartTime.Ticks / TimeSpan.TicksPerMillisecond - Global.GetCorrectLocalTime());
             totalLeftSecs = (int)(totalLeftSecs / 1000);
             UsedSecs.Text = StringUtil.substitute(Global.GetLang("皇城争夺赛将在{0}时{1}分{2}秒之后举行！"), (int)(totalLeftSecs / 3600), (int)(((totalLeftSecs) % 3600) / 60), (int)((totalLeftSecs % 3600) % 60));
         }
@@ -129,7 +129,7 @@ public class HuangLingTimeBar : UserControl
             if (Convert.ToInt32(LingDiZhantimeFields[0]) * 60 + Convert.ToInt32(LingDiZhantimeFields[1]) > systemHour * 60 + systemMin)
             {
                 this.IsLingDiZhan = true;
-                dateTime = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, Convert.ToInt32(LingDiZhantimeFields[0]), Convert.ToInt32(LingDiZhantimeFields[1]), 0, 0);
+                BattleStartTime = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, Convert.ToInt32(LingDiZhantimeFields[0]), Convert.ToInt32(LingDiZhantimeFields[1]), 0, 0);
                 this.Show();
                 return;
             }
@@ -139,7 +139,7 @@ public class HuangLingTimeBar : UserControl
             if (Convert.ToInt32(HuangChengZhantimeFields[0]) * 60 + Convert.ToInt32(HuangChengZhantimeFields[1]) > systemHour * 60 + systemMin)
             {
                 this.IsHuangChengZhan = true;
-                dateTime = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, Convert.ToInt32(HuangChengZhantimeFields[0]), Convert.ToInt32(HuangChengZhantimeFields[1]), 0, 0);
+                BattleStartTime = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, Convert.ToInt32(HuangChengZhantimeFields[0]), Convert.ToInt32(HuangChengZhantimeFields[1]), 0, 0);
                 this.Show();
             }
         }

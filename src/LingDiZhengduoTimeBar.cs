@@ -135,22 +135,22 @@ public class LingDiZhengduoTimeBar : UserControl
 
     private void Timer_Tick(object sender, object e)
     {
-        int count = 0;
+        int leftSecs = 0;
         if (MyLingDiMapInfoData != null && MyLingDiMapInfoData.FightingEndTime > 0)
         {
-            count = (int)(Math.Max(0L, MyLingDiMapInfoData.FightingEndTime - Global.GetCorrectLocalTime()) / 1000);
+            leftSecs = (int)(Math.Max(0L, MyLingDiMapInfoData.FightingEndTime - Global.GetCorrectLocalTime()) / 1000);
         }
-        if (count > 0)
+        if (leftSecs > 0)
         {
-            UsedSecs.Text = StringUtil.substitute(Global.GetLang("至{0}结束 ({1}分{2}秒)"), new DateTime(MyLingDiMapInfoData.FightingEndTime * 10000).ToString("yyyy/MM/dd HH:mm:ss"), Global.FormatStr("{0:D2}", count / 60), Global.FormatStr("{0:D2}", count % 60));
-            int num = 0;
+            UsedSecs.Text = StringUtil.substitute(Global.GetLang("至{0}结束 ({1}分{2}秒)"), new DateTime(MyLingDiMapInfoData.FightingEndTime * 10000).ToString("yyyy/MM/dd HH:mm:ss"), Global.FormatStr("{0:D2}", leftSecs / 60), Global.FormatStr("{0:D2}", leftSecs % 60));
+            int passedSecs = 0;
             if (MyLingDiMapInfoData != null && MyLingDiMapInfoData.FightingStartTime > 0)
             {
-                num = (int)(Math.Max(0L, Global.GetCorrectLocalTime() - MyLingDiMapInfoData.FightingStartTime) / 1000);
+                passedSecs = (int)(Math.Max(0L, Global.GetCorrectLocalTime() - MyLingDiMapInfoData.FightingStartTime) / 1000);
             }
-            if (num > 0)
+            if (passedSecs > 0)
             {
-                txtInfo.Text = StringUtil.substitute(Global.GetLang("占领种族:{0}分{1}秒"), Global.FormatStr("{0:D2}", num / 60), Global.FormatStr("{0:D2}", num % 60));
+                txtInfo.Text = StringUtil.substitute(Global.GetLang("占领种族:{0}分{1}秒"), Global.FormatStr("{0:D2}", passedSecs / 60), Global.FormatStr("{0:D2}", passedSecs % 60));
             }
         }
         PanelImage.Width = Panel.Width;
@@ -222,12 +222,12 @@ public class LingDiZhengduoTimeBar : UserControl
             txtTu.Text = Global.GetLang("土矿必获奖励:");
             txtInfo.Text = string.Empty;
         }
-        int count = 0;
+        int leftSecs = 0;
         if (MyLingDiMapInfoData != null && MyLingDiMapInfoData.FightingEndTime > 0)
         {
-            count = (int)(Math.Max(0L, MyLingDiMapInfoData.FightingEndTime - Global.GetCorrectLocalTime()) / 1000);
+            leftSecs = (int)(Math.Max(0L, MyLingDiMapInfoData.FightingEndTime - Global.GetCorrectLocalTime()) / 1000);
         }
-        if (count <= 0)
+        if (leftSecs <= 0)
         {
             UsedSecs.Text = StringUtil.substitute(Global.GetLang("下一场将于{0}开始"), Global.GetNextLingDiZhanDateTime());
             txtInfo.Text = string.Empty;

@@ -77,9 +77,9 @@ public class TimeLimitBar : UserControl
         }
         else
         {
-            double num1 = this.LeftSecs%3600.0;
+            double hourLeftSecs = this.LeftSecs%3600.0;
             string format = Global.GetLang(Global.GetLang("剩余时间") + " {0}" + GameConstants.TIMESNODE_STRING_HOUR + " {1}" + GameConstants.TIMESNODE_STRING_MIN + " {2}" + GameConstants.TIMESNODE_STRING_SEC);
-            this.TextLine1.Text = StringUtil.substitute(format, (int)(this.LeftSecs / 3600.0), (int)(num1 / 60.0), (int)(num1 % 60.0));
+            this.TextLine1.Text = StringUtil.substitute(format, (int)(this.LeftSecs / 3600.0), (int)(hourLeftSecs / 60.0), (int)(hourLeftSecs % 60.0));
         }
     }
 
