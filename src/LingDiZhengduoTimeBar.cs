@@ -142,7 +142,7 @@ public class LingDiZhengduoTimeBar : UserControl
         }
         if (leftSecs > 0)
         {
-            UsedSecs.Text = StringUtil.substitute(Global.GetLang("至{0}结束 ({1}分{2}秒)"), new DateTime(MyLingDiMapInfoData.FightingEndTime * 10000).ToString("yyyy/MM/dd HH:mm:ss"), Global.FormatStr("{0:D2}", leftSecs / 60), Global.FormatStr("{0:D2}", leftSecs % 60));
+            UsedSecs.Text = StringUtil.substitute(Global.GetLang("至{0}结束 ({1}分{2}秒)"), new DateTime(MyLingDiMapInfoData.FightingEndTime * TimeSpan.TicksPerMillisecond).ToString("yyyy/MM/dd HH:mm:ss"), Global.FormatStr("{0:D2}", leftSecs / 60), Global.FormatStr("{0:D2}", leftSecs % 60));
             int passedSecs = 0;
             if (MyLingDiMapInfoData != null && MyLingDiMapInfoData.FightingStartTime > 0)
             {

@@ -72,14 +72,14 @@ public class WangChengTimeBar : UserControl
         double time = 0;
         if (MyWangChengMapInfoData.FightingState <= 0)
         {
-            time = Math.Max(0L, CountdownEndTime.Ticks / 10000 - Global.GetCorrectLocalTime());
+            time = Math.Max(0L, CountdownEndTime.Ticks / TimeSpan.TicksPerMillisecond - Global.GetCorrectLocalTime());
             //剩余时间
             time = (int)(time / 1000);
             UsedSecs.Text = StringUtil.substitute(Global.GetLang("王城争夺将在{0}小时{1}分钟{2}秒后开始（罗格兰时间：每周四、周六20：20开始，21：00结束）"), (int)(time / 3600), (int)(time % 3600 / 60), (int)(time % 3600 % 60));
         }
         else
         {
-            time = Math.Max(0L, CountdownEndTime.Ticks / 10000 - Global.GetCorrectLocalTime());
+            time = Math.Max(0L, CountdownEndTime.Ticks / TimeSpan.TicksPerMillisecond - Global.GetCorrectLocalTime());
             time = (int)(time / 1000);
             UsedSecs.Text = StringUtil.substitute(Global.GetLang("王城争夺已经开始，剩余{0}小时{1}分钟{2}秒结束（罗格兰时间：每周四、周六20：20开始，21：00结束）"), (int)(time / 3600), (int)(time % 3600 / 60), (int)(time % 3600 % 60));
         }
@@ -144,19 +144,19 @@ public class WangChengTimeBar : UserControl
                 if (MyWangChengMapInfoData.FightingState <= 0)
                 {
                     DateTime.TryParse(MyWangChengMapInfoData.NextBattleTime, out CountdownEndTime);
-                    long battleMSecs = CountdownEndTime.Ticks / 10000;
-                    if (battleMSecs - DateTime.Now.Ticks / 10000 <= 1000 * 60 * 60 * 24)
+                    long battleMSecs = CountdownEndTime.Ticks / TimeSpan.TicksPerMillisecond;
+                    if (battleMSecs - DateTime.Now.Ticks / TimeSpan.TicksPerMillisecond <= 1000 * 60 * 60 * 24)
                     {
-                        if (battleMSecs - DateTime.Now.Ticks / 10000 > 0)
+                        if (battleMSecs - DateTime.Now.Ticks / TimeSpan.TicksPerMillisecond > 0)
                         {
-                            CountdownEndTime = new DateTime(battleMSecs * 10000);
+                            CountdownEndTime = new DateTime(battleMSecs * TimeSpan.TicksPerMillisecond);
                             Show();
                         }
                     }
                 }
                 else
                 {
-                    CountdownEndTime = new DateTime(MyWangChengMapInfoData.FightingEndTime * 10000);
+                    CountdownEndTime = new DateTime(MyWangChengMapInfoData.FightingEndTime * TimeSpan.TicksPerMillisecond);
                     Show();
                 }
             }
