@@ -38,10 +38,10 @@ public class GLianzhan : AldaRix.GameEngine.SilverLight.UserControl {
 	 public GLianzhan() : 
 			base()
 	{
-		this.bmp_progress = new AldaRix.GameEngine.SilverLight.BitmapData(165,61,true,4294967295);
-		this.bmp_progress_null = new AldaRix.GameEngine.SilverLight.BitmapData(165,61,true,4294967295);
-		this.bmp_progress_full = new AldaRix.GameEngine.SilverLight.BitmapData(165,61,true,4294967295);
-		this.bmp_num = new AldaRix.GameEngine.SilverLight.BitmapData(60,32,true,4294967295);
+		this.bmp_progress = new AldaRix.GameEngine.SilverLight.BitmapData(165,61,true,0xFFFFFFFF);
+		this.bmp_progress_null = new AldaRix.GameEngine.SilverLight.BitmapData(165,61,true,0xFFFFFFFF);
+		this.bmp_progress_full = new AldaRix.GameEngine.SilverLight.BitmapData(165,61,true,0xFFFFFFFF);
+		this.bmp_num = new AldaRix.GameEngine.SilverLight.BitmapData(60,32,true,0xFFFFFFFF);
 		this.img_progress = new AldaRix.GameEngine.SilverLight.Bitmap();
 		this.img_progress.Source = new AldaRix.GameEngine.SilverLight.ImageBrush(this.bmp_progress);
 		this.img_txt = new AldaRix.GameEngine.SilverLight.Bitmap();

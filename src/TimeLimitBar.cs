@@ -19,10 +19,10 @@ public class TimeLimitBar : UserControl
     {
         this.Panel.Width = 400.0;
         this.Panel.Height = 211.0;
-        this.BarName.TextColor = new SolidColorBrush(4294901760U);
+        this.BarName.TextColor = new SolidColorBrush(0xFFFF0000U);
         this.BarName.TextSize = FontSizeMgr.BattleBarNameFontSize;
         this.BarName.Text = string.Empty;
-        this.TextLine1.TextColor = new SolidColorBrush(4278222848U);
+        this.TextLine1.TextColor = new SolidColorBrush(0xFF008000U);
         this.TextLine1.TextSize = HSTextField.defaultFontSize;
         this.TextLine1.Text = Global.GetLang(string.Empty);
     }
