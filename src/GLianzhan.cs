@@ -51,7 +51,6 @@ public class GLianzhan : AldaRix.GameEngine.SilverLight.UserControl {
 		this.rg_null = new AldaRix.Drawing.Rectangle();
 		this.rg_full = new AldaRix.Drawing.Rectangle();
 		this.Init();
-		return;
 	}
 	
 	private static AldaRix.GameEngine.SilverLight.BitmapData GetHintBitmapImage(String name)
@@ -79,7 +78,6 @@ public class GLianzhan : AldaRix.GameEngine.SilverLight.UserControl {
 			this.RefreshTimer();
 			this.RefreshVar();
 			this.DrawProgressBar();
-			return;
 		}
 	}
 	
@@ -92,7 +90,6 @@ public class GLianzhan : AldaRix.GameEngine.SilverLight.UserControl {
 		set
 		{
 			this._Second = value;
-			return;
 		}
 	}
 	
@@ -112,7 +109,6 @@ public class GLianzhan : AldaRix.GameEngine.SilverLight.UserControl {
 		AldaRix.GameEngine.SilverLight.Canvas.SetTop(this.img_num,30);
 		this.timer = new AldaRix.GameEngine.SilverLight.Timer(1000);
 		this.timer.addEventListener(AldaRix.GameEngine.SilverLight.TimerEvent.TIMER,new AldaRix.GameEngine.SilverLight.Timer.TimerEventHnadler(this.Timer_Tick));
-		return;
 	}
 	
 	private void RefreshTimer()
@@ -124,7 +120,6 @@ public class GLianzhan : AldaRix.GameEngine.SilverLight.UserControl {
 			this.timer.stop();
 			this.timer.start();
 		}
-		return;
 	}
 	
 	private void RefreshVar()
@@ -135,7 +130,6 @@ public class GLianzhan : AldaRix.GameEngine.SilverLight.UserControl {
 		}
 		this._Progress = this._Counter * this._Speed;
 		this._Counter++;
-		return;
 	}
 	
 	private void Timer_Tick(System.EventArgs e)
@@ -150,18 +144,15 @@ public class GLianzhan : AldaRix.GameEngine.SilverLight.UserControl {
 		{
 			this.DrawProgressBar();
 		}
-		return;
 	}
 	
 	private void DrawProgressBar()
 	{
 		this.rg_null = new AldaRix.Drawing.Rectangle(0,0,(int)this.bmp_progress_null.width,(int)this.bmp_progress_null.height);
 		this.rg_full = new AldaRix.Drawing.Rectangle((int)this.bmp_progress_full.width - this._Progress,0,this._Progress,(int)this.bmp_progress_full.height);
-		return;
 	}
 	
 	private void DrawNum()
 	{
-		return;
 	}
 }
