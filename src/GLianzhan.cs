@@ -38,10 +38,10 @@ public class GLianzhan : AldaRix.GameEngine.SilverLight.UserControl {
 	 public GLianzhan() : 
 			base()
 	{
-		this.bmp_progress = new AldaRix.GameEngine.SilverLight.BitmapData(165,61,true,4294967295);
-		this.bmp_progress_null = new AldaRix.GameEngine.SilverLight.BitmapData(165,61,true,4294967295);
-		this.bmp_progress_full = new AldaRix.GameEngine.SilverLight.BitmapData(165,61,true,4294967295);
-		this.bmp_num = new AldaRix.GameEngine.SilverLight.BitmapData(60,32,true,4294967295);
+		this.bmp_progress = new AldaRix.GameEngine.SilverLight.BitmapData(165,61,true,0xFFFFFFFF);
+		this.bmp_progress_null = new AldaRix.GameEngine.SilverLight.BitmapData(165,61,true,0xFFFFFFFF);
+		this.bmp_progress_full = new AldaRix.GameEngine.SilverLight.BitmapData(165,61,true,0xFFFFFFFF);
+		this.bmp_num = new AldaRix.GameEngine.SilverLight.BitmapData(60,32,true,0xFFFFFFFF);
 		this.img_progress = new AldaRix.GameEngine.SilverLight.Bitmap();
 		this.img_progress.Source = new AldaRix.GameEngine.SilverLight.ImageBrush(this.bmp_progress);
 		this.img_txt = new AldaRix.GameEngine.SilverLight.Bitmap();
@@ -51,7 +51,6 @@ public class GLianzhan : AldaRix.GameEngine.SilverLight.UserControl {
 		this.rg_null = new AldaRix.Drawing.Rectangle();
 		this.rg_full = new AldaRix.Drawing.Rectangle();
 		this.Init();
-		return;
 	}
 	
 	private static AldaRix.GameEngine.SilverLight.BitmapData GetHintBitmapImage(String name)
@@ -79,7 +78,6 @@ public class GLianzhan : AldaRix.GameEngine.SilverLight.UserControl {
 			this.RefreshTimer();
 			this.RefreshVar();
 			this.DrawProgressBar();
-			return;
 		}
 	}
 	
@@ -92,7 +90,6 @@ public class GLianzhan : AldaRix.GameEngine.SilverLight.UserControl {
 		set
 		{
 			this._Second = value;
-			return;
 		}
 	}
 	
@@ -104,15 +101,14 @@ public class GLianzhan : AldaRix.GameEngine.SilverLight.UserControl {
 		Container.Children.Add(this.img_progress);
 		Container.Children.Add(this.img_txt);
 		Container.Children.Add(this.img_num);
-		AldaRix.GameEngine.SilverLight.Canvas.SetLeft(this.img_progress as UnityEngine.MonoBehaviour,33);
-		AldaRix.GameEngine.SilverLight.Canvas.SetTop(this.img_progress as UnityEngine.MonoBehaviour,39);
-		AldaRix.GameEngine.SilverLight.Canvas.SetLeft(this.img_txt as UnityEngine.MonoBehaviour,123);
-		AldaRix.GameEngine.SilverLight.Canvas.SetTop(this.img_txt as UnityEngine.MonoBehaviour,0);
-		AldaRix.GameEngine.SilverLight.Canvas.SetLeft(this.img_num as UnityEngine.MonoBehaviour,60);
-		AldaRix.GameEngine.SilverLight.Canvas.SetTop(this.img_num as UnityEngine.MonoBehaviour,30);
+		AldaRix.GameEngine.SilverLight.Canvas.SetLeft(this.img_progress,33);
+		AldaRix.GameEngine.SilverLight.Canvas.SetTop(this.img_progress,39);
+		AldaRix.GameEngine.SilverLight.Canvas.SetLeft(this.img_txt,123);
+		AldaRix.GameEngine.SilverLight.Canvas.SetTop(this.img_txt,0);
+		AldaRix.GameEngine.SilverLight.Canvas.SetLeft(this.img_num,60);
+		AldaRix.GameEngine.SilverLight.Canvas.SetTop(this.img_num,30);
 		this.timer = new AldaRix.GameEngine.SilverLight.Timer(1000);
 		this.timer.addEventListener(AldaRix.GameEngine.SilverLight.TimerEvent.TIMER,new AldaRix.GameEngine.SilverLight.Timer.TimerEventHnadler(this.Timer_Tick));
-		return;
 	}
 	
 	private void RefreshTimer()
@@ -124,7 +120,6 @@ public class GLianzhan : AldaRix.GameEngine.SilverLight.UserControl {
 			this.timer.stop();
 			this.timer.start();
 		}
-		return;
 	}
 	
 	private void RefreshVar()
@@ -135,7 +130,6 @@ public class GLianzhan : AldaRix.GameEngine.SilverLight.UserControl {
 		}
 		this._Progress = this._Counter * this._Speed;
 		this._Counter++;
-		return;
 	}
 	
 	private void Timer_Tick(System.EventArgs e)
@@ -150,18 +144,15 @@ public class GLianzhan : AldaRix.GameEngine.SilverLight.UserControl {
 		{
 			this.DrawProgressBar();
 		}
-		return;
 	}
 	
 	private void DrawProgressBar()
 	{
 		this.rg_null = new AldaRix.Drawing.Rectangle(0,0,(int)this.bmp_progress_null.width,(int)this.bmp_progress_null.height);
 		this.rg_full = new AldaRix.Drawing.Rectangle((int)this.bmp_progress_full.width - this._Progress,0,this._Progress,(int)this.bmp_progress_full.height);
-		return;
 	}
 	
 	private void DrawNum()
 	{
-		return;
 	}
 }

@@ -47,8 +47,7 @@ public class LingDiZhengduoTimeBar : UserControl
         txtInfo.Text = string.Empty;
         PanelImage.Width = Panel.Width;
         PanelImage.Height = Panel.Height;
-        BitmapData canvasImage = Super.GetCanvasImage(Panel, PanelImage.Width, PanelImage.Height);
-        PanelImage.Source = new ImageBrush(canvasImage);
+        PanelImage.Source = new ImageBrush(Super.GetCanvasImage(Panel, PanelImage.Width, PanelImage.Height));
     }
 
     protected override void InitializeComponent()
@@ -64,31 +63,31 @@ public class LingDiZhengduoTimeBar : UserControl
         txtJin.Height = 23.0;
         Canvas.SetLeft(txtJin, 15.0);
         Canvas.SetTop(txtJin, 37.0);
-        txtJin.TextColor = new SolidColorBrush(65280u);
+        txtJin.TextColor = new SolidColorBrush(0x00FF00u);
         Panel.Children.Add(txtMu);
         txtMu.IsHitTestVisible = false;
         txtMu.Height = 23.0;
         Canvas.SetLeft(txtMu, 15.0);
         Canvas.SetTop(txtMu, 57.0);
-        txtMu.TextColor = new SolidColorBrush(65280u);
+        txtMu.TextColor = new SolidColorBrush(0x00FF00u);
         Panel.Children.Add(txtShui);
         txtShui.IsHitTestVisible = false;
         txtShui.Height = 23.0;
         Canvas.SetLeft(txtShui, 15.0);
         Canvas.SetTop(txtShui, 77.0);
-        txtShui.TextColor = new SolidColorBrush(65280u);
+        txtShui.TextColor = new SolidColorBrush(0x00FF00u);
         Panel.Children.Add(txtHuo);
         txtHuo.IsHitTestVisible = false;
         txtHuo.Height = 23.0;
         Canvas.SetLeft(txtHuo, 15.0);
         Canvas.SetTop(txtHuo, 97.0);
-        txtHuo.TextColor = new SolidColorBrush(65280u);
+        txtHuo.TextColor = new SolidColorBrush(0x00FF00u);
         Panel.Children.Add(txtTu);
         txtTu.IsHitTestVisible = false;
         txtTu.Height = 23.0;
         Canvas.SetLeft(txtTu, 15.0);
         Canvas.SetTop(txtTu, 117.0);
-        txtTu.TextColor = new SolidColorBrush(65280u);
+        txtTu.TextColor = new SolidColorBrush(0x00FF00u);
         Panel.Children.Add(txtInfo);
         txtInfo.IsHitTestVisible = false;
         txtInfo.Height = 23.0;
@@ -96,7 +95,7 @@ public class LingDiZhengduoTimeBar : UserControl
         Canvas.SetTop(txtInfo, 137.0);
         txtInfo.Width = 198.0;
         txtInfo.TextWidth = 198.0;
-        txtInfo.TextColor = new SolidColorBrush(2925502u);
+        txtInfo.TextColor = new SolidColorBrush(0x2CA3BEu);
         base.Container.Children.Add(PanelImage);
         PanelImage.Stretch = StretchSL.None;
         PanelImage.IsHitTestVisible = false;
@@ -121,11 +120,8 @@ public class LingDiZhengduoTimeBar : UserControl
         txtInfo.Text = string.Empty;
         PanelImage.Width = Panel.Width;
         PanelImage.Height = Panel.Height;
-        AldaRix.GameEngine.SilverLight.Image panelImage = PanelImage;
-        BitmapData canvasImage = Super.GetCanvasImage(Panel, PanelImage.Width, PanelImage.Height);
-        panelImage.Source = new ImageBrush(canvasImage);
-        RoleData roleData = Global.Data.roleData;
-        TotalLeftSecs = roleData.PKPoint - Global.MinLeaveJailPKPoints;
+        PanelImage.Source = new ImageBrush(Super.GetCanvasImage(Panel, PanelImage.Width, PanelImage.Height));
+        TotalLeftSecs = Global.Data.roleData.PKPoint - Global.MinLeaveJailPKPoints;
         StartTicks = Global.GetCorrectLocalTime();
         StartTimer();
         GameInstance.Game.SpriteGetLingDiMapInfoData();
@@ -139,29 +135,27 @@ public class LingDiZhengduoTimeBar : UserControl
 
     private void Timer_Tick(object sender, object e)
     {
-        int count = 0;
+        int leftSecs = 0;
         if (MyLingDiMapInfoData != null && MyLingDiMapInfoData.FightingEndTime > 0)
         {
-            count = (int)(Math.Max(0L, MyLingDiMapInfoData.FightingEndTime - Global.GetCorrectLocalTime()) / 1000);
+            leftSecs = (int)(Math.Max(0L, MyLingDiMapInfoData.FightingEndTime - Global.GetCorrectLocalTime()) / 1000);
         }
-        if (count > 0)
+        if (leftSecs > 0)
         {
-            UsedSecs.Text = StringUtil.substitute(Global.GetLang("至{0}结束 ({1}分{2}秒)"), new object[] { new DateTime(MyLingDiMapInfoData.FightingEndTime * 10000).ToString("yyyy/MM/dd HH:mm:ss"), Global.FormatStr("{0:D2}", count / 60), Global.FormatStr("{0:D2}", count % 60) });
-            int num = 0;
+            UsedSecs.Text = StringUtil.substitute(Global.GetLang("至{0}结束 ({1}分{2}秒)"), new DateTime(MyLingDiMapInfoData.FightingEndTime * TimeSpan.TicksPerMillisecond).ToString("yyyy/MM/dd HH:mm:ss"), Global.FormatStr("{0:D2}", leftSecs / 60), Global.FormatStr("{0:D2}", leftSecs % 60));
+            int passedSecs = 0;
             if (MyLingDiMapInfoData != null && MyLingDiMapInfoData.FightingStartTime > 0)
             {
-                num = (int)(Math.Max(0L, Global.GetCorrectLocalTime() - MyLingDiMapInfoData.FightingStartTime) / 1000);
+                passedSecs = (int)(Math.Max(0L, Global.GetCorrectLocalTime() - MyLingDiMapInfoData.FightingStartTime) / 1000);
             }
-            if (num > 0)
+            if (passedSecs > 0)
             {
-                txtInfo.Text = StringUtil.substitute(Global.GetLang("占领种族:{0}分{1}秒"), new object[] { Global.FormatStr("{0:D2}", num / 60), Global.FormatStr("{0:D2}", num % 60) });
+                txtInfo.Text = StringUtil.substitute(Global.GetLang("占领种族:{0}分{1}秒"), Global.FormatStr("{0:D2}", passedSecs / 60), Global.FormatStr("{0:D2}", passedSecs % 60));
             }
         }
         PanelImage.Width = Panel.Width;
         PanelImage.Height = Panel.Height;
-        AldaRix.GameEngine.SilverLight.Image panelImage = PanelImage;
-        BitmapData canvasImage = Super.GetCanvasImage(Panel, PanelImage.Width, PanelImage.Height);
-        panelImage.Source = new ImageBrush(canvasImage);
+        PanelImage.Source = new ImageBrush(Super.GetCanvasImage(Panel, PanelImage.Width, PanelImage.Height));
     }
 
     private void StopTimer()
@@ -203,26 +197,20 @@ public class LingDiZhengduoTimeBar : UserControl
     public void RefreshData(LingDiMapInfoData lingDiMapInfoData)
     {
         MyLingDiMapInfoData = lingDiMapInfoData;
-        List<string> list2;
         if (lingDiMapInfoData != null && lingDiMapInfoData.BHNameDict != null)
         {
             List<string> list = new List<string>();
-            using (Dictionary<int, string>.Enumerator enumerator = lingDiMapInfoData.BHNameDict.GetEnumerator())
+            foreach (KeyValuePair<int, string> current in lingDiMapInfoData.BHNameDict)
             {
-                while (enumerator.MoveNext())
-                {
-                    KeyValuePair<int, string> current = enumerator.Current;
-                    list.Add(current.Value);
-                }
+                list.Add(current.Value);
             }
-            list2 = list;
-            if (list2 != null && list2.Count >= 5)
+            if (list.Count >= 5)
             {
-                txtJin.Text = StringUtil.substitute(Global.GetLang("金矿必获奖励:{0}"), new object[] { list2[0] });
-                txtMu.Text = StringUtil.substitute(Global.GetLang("木矿必获奖励:{0}"), new object[] { list2[1] });
-                txtShui.Text = StringUtil.substitute(Global.GetLang("水矿必获奖励:{0}"), new object[] { list2[2] });
-                txtHuo.Text = StringUtil.substitute(Global.GetLang("火矿必获奖励:{0}"), new object[] { list2[3] });
-                txtTu.Text = StringUtil.substitute(Global.GetLang("土矿必获奖励:{0}"), new object[] { list2[4] });
+                txtJin.Text = StringUtil.substitute(Global.GetLang("金矿必获奖励:{0}"), list[0]);
+                txtMu.Text = StringUtil.substitute(Global.GetLang("木矿必获奖励:{0}"), list[1]);
+                txtShui.Text = StringUtil.substitute(Global.GetLang("水矿必获奖励:{0}"), list[2]);
+                txtHuo.Text = StringUtil.substitute(Global.GetLang("火矿必获奖励:{0}"), list[3]);
+                txtTu.Text = StringUtil.substitute(Global.GetLang("土矿必获奖励:{0}"), list[4]);
             }
         }
         else
@@ -234,14 +222,14 @@ public class LingDiZhengduoTimeBar : UserControl
             txtTu.Text = Global.GetLang("土矿必获奖励:");
             txtInfo.Text = string.Empty;
         }
-        int count = 0;
+        int leftSecs = 0;
         if (MyLingDiMapInfoData != null && MyLingDiMapInfoData.FightingEndTime > 0)
         {
-            count = (int)(Math.Max(0L, MyLingDiMapInfoData.FightingEndTime - Global.GetCorrectLocalTime()) / 1000);
+            leftSecs = (int)(Math.Max(0L, MyLingDiMapInfoData.FightingEndTime - Global.GetCorrectLocalTime()) / 1000);
         }
-        if (count <= 0)
+        if (leftSecs <= 0)
         {
-            UsedSecs.Text = StringUtil.substitute(Global.GetLang("下一场将于{0}开始"), new object[] { Global.GetNextLingDiZhanDateTime() });
+            UsedSecs.Text = StringUtil.substitute(Global.GetLang("下一场将于{0}开始"), Global.GetNextLingDiZhanDateTime());
             txtInfo.Text = string.Empty;
         }
     }
