@@ -466,7 +466,7 @@ namespace AldaRix.GameEngine.Network
         /// <summary>Asks the player to confirm the teleport; on OK it goes to the server.</summary>
         public void SpriteTaskTransport(int toMapCode, int toPosX, int toPosY, int teleportId, int toBoss = 0)
         {
-            TeleportRequest request = new TeleportRequest { toMapCode = toMapCode, PosX = toPosX, posy = toPosY, teleportId = teleportId, toBoss = toBoss, Game = this };
+            TeleportRequest request = new TeleportRequest { toMapCode = toMapCode, toPosX = toPosX, toPosY = toPosY, teleportId = teleportId, toBoss = toBoss, Game = this };
             Super.ShowMessageBoxExConfirm(Global.GetLang("传送"),
                 StringUtil.substitute(Global.GetLang("是否传送到{0}？"), ConfigSettings.GetMapNameByCode(toMapCode, false)), request.OnItemSelected);
         }

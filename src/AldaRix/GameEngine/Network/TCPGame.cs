@@ -4,7 +4,6 @@ using AldaRix.GameEngine.Logic;
 using AldaRix.GameFramework.Logic;
 using Server.Data;
 using ProtoBuf;
-using AldaRix.GameEngine.Network;
 using Accessors;
 
 namespace AldaRix.GameEngine.Network
@@ -14,8 +13,8 @@ namespace AldaRix.GameEngine.Network
         private sealed class TeleportRequest
         {
             internal int toMapCode;
-            internal int PosX;
-            internal int posy;
+            internal int toPosX;
+            internal int toPosY;
             internal int teleportId;
             internal int toBoss;
             internal TCPGame Game;
@@ -29,13 +28,13 @@ namespace AldaRix.GameEngine.Network
                     string format = LangKeys.Get(62176);
                     object[] args = ObjectArrayFactory.CreateArray(5);
                     args[0] = toMapCode;
-                    args[1] = PosX;
-                    args[2] = posy;
+                    args[1] = toPosX;
+                    args[2] = toPosY;
                     args[3] = teleportId;
                     args[4] = toBoss;
                     string cmd = StringUtil.substitute(format, args);
 
-                    Game.tcpClient.SendData(TCPOutPacket.MakeTCPOutPacket(Game.tcpClient.OutPacketPool, cmd, 1132));
+                    Game.tcpClient.SendData(TCPOutPacket.MakeTCPOutPacket(Game.tcpClient.OutPacketPool, cmd, (int)TCPGameServerCmds.CMD_SPR_TELEPORT));
                 }
             }
         }
