@@ -28,9 +28,9 @@ namespace AldaRix.GameFramework.Logic
 				U3DUtils.ClearAll3DObjects(true, true);
 				ConnectToGameServerFailed = true;
 				GameInstance.Game.Disconnect();
-				TCPGame g = GameInstance.CreateNewTCPGame();
-				string b = Global.GetLoginMode();
-				if (b == LangKeys.Get(16432))
+				GameInstance.CreateNewTCPGame();
+				string loginMode = Global.GetLoginMode();
+				if (loginMode == LangKeys.Get(16432))
 				{
 					ShowUserLogin(root);
 				}
@@ -81,13 +81,13 @@ namespace AldaRix.GameFramework.Logic
 						return;
 					}
 
-					GoodsData a = icon.ItemObject as GoodsData;
-					if (Global.CanAddGoods(a.GoodsID, a.GCount, a.Binding, a.Endtime, false))
+					GoodsData goods = icon.ItemObject as GoodsData;
+					if (Global.CanAddGoods(goods.GoodsID, goods.GCount, goods.Binding, goods.Endtime, false))
 					{
-						if (a.Using == 1)
+						if (goods.Using == 1)
 						{
-							a.Using = 0;
-							GameInstance.Game.SpriteModGoods(2, a.Id, a.GoodsID, a.Using, a.Site, a.GCount, a.BagIndex, string.Empty);
+							goods.Using = 0;
+							GameInstance.Game.SpriteModGoods(2, goods.Id, goods.GoodsID, goods.Using, goods.Site, goods.GCount, goods.BagIndex, string.Empty);
 						}
 					}
 					else
@@ -97,12 +97,12 @@ namespace AldaRix.GameFramework.Logic
 				}
 				else if (ev.IDType == 16)
 				{
-					DPSelectedItemEventArgs b = new DPSelectedItemEventArgs();
-					b.ID = -10;
-					PartHolder.zhuangBeiPart.DPSelectedItem(PartHolder.zhuangBeiPart, b);
-					b = new DPSelectedItemEventArgs();
-					b.ID = 1330;
-					PlayZone.GlobalPlayZone.ProcessGuideRequest(b);
+					DPSelectedItemEventArgs args = new DPSelectedItemEventArgs();
+					args.ID = -10;
+					PartHolder.zhuangBeiPart.DPSelectedItem(PartHolder.zhuangBeiPart, args);
+					args = new DPSelectedItemEventArgs();
+					args.ID = 1330;
+					PlayZone.GlobalPlayZone.ProcessGuideRequest(args);
 				}
 			}
 
@@ -116,63 +116,63 @@ namespace AldaRix.GameFramework.Logic
 		{
 			internal GGoodIcon icon;
 
-			internal void ShowGoodsTip(MouseEvent s)
+			internal void ShowGoodsTip(MouseEvent e)
 			{
-				GGoodIcon a = U3DExt.SafeGetComponent<GGoodIcon>(s.target);
-				if (null == a)
+				GGoodIcon target = U3DExt.SafeGetComponent<GGoodIcon>(e.target);
+				if (null == target)
 				{
 					return;
 				}
 
-				GoodsData b = icon.ItemObject as GoodsData;
-				if (null == b)
+				GoodsData goods = icon.ItemObject as GoodsData;
+				if (null == goods)
 				{
 					return;
 				}
 
-				GoodsData c = b.Clone();
-				c.GCount = 1;
-				GTipServiceEx.ShowTip(icon, TipTypes.GoodsText, GoodsOwnerTypes.SysGifts, c);
+				GoodsData single = goods.Clone();
+				single.GCount = 1;
+				GTipServiceEx.ShowTip(icon, TipTypes.GoodsText, GoodsOwnerTypes.SysGifts, single);
 			}
 		}
 
 		private sealed class ChildWindowHandler
 		{
-			internal GChildWindow gw;
-			internal DPSelectedItemBoolEventHandler hander;
+			internal GChildWindow window;
+			internal DPSelectedItemBoolEventHandler handler;
 
 			internal void CloseWindow(GameObject e)
 			{
-				MainWindowRoot.Children.Remove(gw, true);
-				CloseChildWindow((SpriteSL)MainWindowRoot, gw);
+				MainWindowRoot.Children.Remove(window, true);
+				CloseChildWindow(MainWindowRoot, window);
 			}
 
 			internal bool CloseWindowAndCancel(object x, EventArgs e)
 			{
-				MainWindowRoot.Children.Remove(gw, true);
-				CloseChildWindow((SpriteSL)MainWindowRoot, gw);
+				MainWindowRoot.Children.Remove(window, true);
+				CloseChildWindow(MainWindowRoot, window);
 				return true;
 			}
 
-			internal bool ConfirmAndClose(object e, DPSelectedItemEventArgs s)
+			internal bool ConfirmAndClose(object s, DPSelectedItemEventArgs e)
 			{
-				if (s.ID == 0)
+				if (e.ID == 0)
 				{
-					if (hander != null)
+					if (handler != null)
 					{
-						hander(e, s);
+						handler(s, e);
 					}
 				}
-				else if (s.ID == 1)
+				else if (e.ID == 1)
 				{
-					if (hander != null)
+					if (handler != null)
 					{
-						hander(e, s);
+						handler(s, e);
 					}
 				}
 
-				MainWindowRoot.Children.Remove(gw, true);
-				CloseChildWindow((SpriteSL)MainWindowRoot, gw);
+				MainWindowRoot.Children.Remove(window, true);
+				CloseChildWindow(MainWindowRoot, window);
 				return true;
 			}
 		}

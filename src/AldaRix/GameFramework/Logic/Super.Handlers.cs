@@ -206,13 +206,13 @@ namespace AldaRix.GameFramework.Logic
 
         private sealed class MessageBoxExtHandler
         {
-            internal MessageBoxExtPart messageBoxtPart;
+            internal MessageBoxExtPart messageBoxPart;
             internal GChildWindow messageBoxWindow;
             internal DPSelectedItemEventHandler handler;
 
             internal void OnClosed(object s, EventArgs e)
             {
-                int result = messageBoxtPart.MyMessageBoxPartReturn;
+                int result = messageBoxPart.MyMessageBoxPartReturn;
                 messageBoxWindow.NotifyClose(result);
                 Super.CloseChildWindow(Super.GData.GlobalPlayZone.Children, messageBoxWindow);
                 handler(s, new DPSelectedItemEventArgs { ID = result });

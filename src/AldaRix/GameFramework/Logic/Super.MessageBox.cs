@@ -77,8 +77,8 @@ namespace AldaRix.GameFramework.Logic
         public static void ShowMessageBoxExt(string title, string text, float fontSize, DPSelectedItemEventHandler handler, string[] buttons)
         {
             MessageBoxExtHandler h = new MessageBoxExtHandler { handler = handler };
-            h.messageBoxWindow = NewMessageBox(PlayZoneRoot, title, text, buttons, out h.messageBoxtPart, null, (int)fontSize);
-            h.messageBoxtPart.MessageBoxClosed = h.OnClosed;
+            h.messageBoxWindow = NewMessageBox(PlayZoneRoot, title, text, buttons, out h.messageBoxPart, null, (int)fontSize);
+            h.messageBoxPart.MessageBoxClosed = h.OnClosed;
         }
 
         /// <summary>
