@@ -8,7 +8,6 @@ using Accessors;
 
 public class LeaderQuickBar : UserControl
 {
-    private SpriteSL thisCtrl;
     public DPSelectedItemEventHandler DPSelectedItem;
     bool ShowNaviBox;
     private static bool ShowHintSkillNavi = false;
@@ -18,7 +17,6 @@ public class LeaderQuickBar : UserControl
 
     public LeaderQuickBar()
     {
-        thisCtrl = this;
         ItemCollection = listBox.ItemsSource;
     }
 
@@ -56,7 +54,7 @@ public class LeaderQuickBar : UserControl
         gSkillIcon.Text = string.Empty;
         ItemCollection.Add(gSkillIcon);//绑定到listBox的ItemsSOurce中
 
-        gSkillIcon.MouseLeftButtonUp  = this.hks;
+        gSkillIcon.MouseLeftButtonUp  = this.OnIconClicked;
 
     }
 
@@ -95,14 +93,11 @@ public class LeaderQuickBar : UserControl
         {
             if (!ShowHintSkillNavi)
             {
-                bool exists = HavingAnyBeiDongSkill();
-                if (exists)
+                if (HavingAnyBeiDongSkill())
                 {
                     ShowHintSkillNavi = true;
                     ShowNaviBox = true;
-                    string NaviInfo = string.Format("Tutorial_JnLan");
-                    string NaviInfoLang = Global.GetLang(NaviInfo);
-                    SystemNaviBox m = Super.AddSystemNaviBoxByPos(Container, NaviInfoLang, 620001, 0, 1);
+                    Super.AddSystemNaviBoxByPos(Container, Global.GetLang("Tutorial_JnLan"), 620001, 0, 1);
                 }
             }
         }
@@ -113,24 +108,24 @@ public class LeaderQuickBar : UserControl
     {
         if (ShowNaviBox)
         {
-            bool b = Super.RemoveSystemNaviBox(this.Container, Global.GetLang("Tutorial_JnLan"), NaviBoxIds.KeyNavi);
+            Super.RemoveSystemNaviBox(this.Container, Global.GetLang("Tutorial_JnLan"), NaviBoxIds.KeyNavi);
         }
 
         Visibility = false;
     }
 
 
-    void hks(object s,MouseEvent e)
+    void OnIconClicked(object s,MouseEvent e)
     {
 
         if (ShowNaviBox)
         {
-            bool b = Super.RemoveSystemNaviBox(this.Container, Global.GetLang("Tutorial_JnLan"), NaviBoxIds.KeyNavi);
+            Super.RemoveSystemNaviBox(this.Container, Global.GetLang("Tutorial_JnLan"), NaviBoxIds.KeyNavi);
         }
 
         if (DPSelectedItem != null)
         {
-            DPSelectedItem(thisCtrl, new DPSelectedItemEventArgs() { ID = 1, IDType = 0 });
+            DPSelectedItem(this, new DPSelectedItemEventArgs() { ID = 1, IDType = 0 });
         }
        
     }
