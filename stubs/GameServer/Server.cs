@@ -407,7 +407,7 @@ namespace GameServer
         /// <summary>Now in milliseconds, as the client counts ticks.</summary>
         static long NowMs()
         {
-            return DateTime.Now.Ticks / 10000;
+            return DateTime.Now.Ticks / TimeSpan.TicksPerMillisecond;
         }
 
         static void Send(Stream stream, int cmd, string text)
