@@ -1,14 +1,14 @@
 namespace AldaRix.GameEngine.Logic
 {
-    /// <summary>
-    /// The player's system settings, saved in the player preferences.
-    /// </summary>
     /// <summary>Whether the player is told when the role can be reborn (ZhuanSheng).</summary>
     public class ZhuanShengPromptingSetting
     {
         public bool DontPromptingZhuanSheng;
     }
 
+    /// <summary>
+    /// The player's system settings, saved in the player preferences.
+    /// </summary>
     public class SystemSettings
     {
         public bool CloseGameMusic;
