@@ -1,6 +1,3 @@
-using System.Xml.Serialization;
-
-
 public enum ActivityErrorType
 {
     /// <summary>
