@@ -6,8 +6,8 @@ using AldaRix.GameEngine.SilverLight;
 using AldaRix.GameFramework.Logic;
 using UnityEngine;
 
-// The parts of the main screen's activity, stall, settings, marriage and relic windows (Assets/Scripts/PlayZone.cs,
-// PlayZone.2.cs): each shows its window and gives the player's choices to DPSelectedItem.
+// The parts of the main screen's activity, stall, settings, marriage and relic windows (PlayZone.ActivityIcons.cs,
+// PlayZone.ActivityHandlers.cs): each shows its window and gives the player's choices to DPSelectedItem.
 
 public class MeiriHaoliPart : SelectablePart { }
 public class JieriHuodongPart : SelectablePart { }

@@ -13,13 +13,3 @@ public class BasePlayZone : UserControl
         return StartCoroutine((System.Collections.IEnumerator)routine);
     }
 }
-
-namespace AldaRix.GameFramework.Logic
-{
-    /// <summary>
-    /// A part the system help (the guide) can point at.
-    /// </summary>
-    public interface ISystemHelpPart
-    {
-    }
-}

@@ -12,7 +12,7 @@ public enum MUVipWindowTypes
 
 /// <summary>
 /// The main screen's activity icons, its settings, stall, marriage and result windows, and the windows of
-/// PlayZone.2.cs (Assets/Scripts): each opens its part with the handler those files hold for it.
+/// PlayZone.ActivityHandlers.cs: each opens its part with the handler those files hold for it.
 /// </summary>
 public partial class PlayZone
 {

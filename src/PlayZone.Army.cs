@@ -19,8 +19,8 @@ public enum ChongShenLianLuTypes
 }
 
 /// <summary>
-/// The main screen's army, cross-server plunder, camp, rebirth, award and countdown windows (WoW_Scripts
-/// PlayZone.cs holds their handlers): each opens its part with its handler.
+/// The main screen's army, cross-server plunder, camp, rebirth, award and countdown windows
+/// (PlayZone.ArmyHandlers.cs holds their handlers): each opens its part with its handler.
 /// </summary>
 public partial class PlayZone
 {

@@ -28,7 +28,7 @@ public class SpriteNotifyEventArgs : EventArgs
 
 /// <summary>
 /// The GM (debug) panel: F1 opens it, and while it is open the main screen draws each of its actions every frame
-/// (OBVILIO, PlayData and EvbeMex PlayZone.cs hold them); the values typed into its fields are kept here.
+/// (PlayZone.DebugTests.cs then DebugTools.cs, in the order of their files, and DebugFilters.cs hold them); the values typed into its fields are kept here.
 /// </summary>
 public partial class PlayZone
 {
@@ -82,7 +82,7 @@ public partial class PlayZone
     public string GoodsCategory = "", GoodsNamePart = "";
     private string goodsOfCategory = "";
 
-    /// <summary>The goods table's goods of the category typed, and of the name part typed if any (EvbeMex's filters).</summary>
+    /// <summary>The goods table's goods of the category typed, and of the name part typed if any (PlayZone.DebugFilters.cs).</summary>
     private void DrawGoodsCategoryPanel()
     {
         GUILayout.BeginHorizontal();

@@ -20,7 +20,7 @@ public enum FluorescentOpenTypes
 
 /// <summary>
 /// The main screen's storages, server lines, market, dungeon hint, wedding, keyboard, results, goods and
-/// diamond windows, each with the handler PlayZone.2.cs holds for it.
+/// diamond windows, each with the handler PlayZone.DialogHandlers.cs holds for it.
 /// </summary>
 public partial class PlayZone
 {

@@ -5,7 +5,7 @@ using AldaRix.GameFramework.Logic;
 
 /// <summary>
 /// The main screen's forge, enhance, refine, get-thing, trading, mall, email, family and bag windows
-/// (SilverlightApp1 PlayZone.cs holds their handlers): each opens its part with its handler.
+/// (PlayZone.FamilyHandlers.cs holds their handlers): each opens its part with its handler.
 /// </summary>
 public partial class PlayZone
 {

@@ -12,7 +12,7 @@ public enum HuiShouType
 
 /// <summary>
 /// The main screen's team box, quick bar, function and shortcut menus, shop, VIP, chat and other role's windows
-/// (PlayzoneLogic.cs holds their handlers): each opens its part with the handler that file holds for it.
+/// (PlayZone.FunctionMenuHandlers.cs holds their handlers): each opens its part with the handler that file holds for it.
 /// </summary>
 public partial class PlayZone
 {

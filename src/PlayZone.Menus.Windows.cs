@@ -4,7 +4,7 @@ using Server.Tools;
 using UnityEngine;
 
 /// <summary>
-/// The windows the main screen's menus open (PlayZone_UI.cs): each shows its part as the other windows do.
+/// The windows the main screen's menus open (PlayZone.MenuHandlers.cs): each shows its part as the other windows do.
 /// </summary>
 public partial class PlayZone
 {

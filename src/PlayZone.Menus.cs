@@ -5,7 +5,7 @@ using AldaRix.GameFramework.Logic;
 
 /// <summary>
 /// The main screen's menus (system, main, quick, activity, role, climbing tower), its switches and the daily
-/// book, treasure book, refining, gathering and mask windows; PlayZone_UI.cs holds their handlers.
+/// book, treasure book, refining, gathering and mask windows; PlayZone.MenuHandlers.cs holds their handlers.
 /// </summary>
 public partial class PlayZone
 {

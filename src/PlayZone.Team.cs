@@ -5,8 +5,8 @@ using AldaRix.GameEngine.SilverLight;
 using AldaRix.GameFramework.Logic;
 
 /// <summary>
-/// The main screen's bag, role, team, battle, pop-up menus, exchange, prayer and gift windows (J2ME PlayZone.cs
-/// holds their handlers): each opens its part with its handler.
+/// The main screen's bag, role, team, battle, pop-up menus, exchange, prayer and gift windows
+/// (PlayZone.TeamHandlers.cs holds their handlers): each opens its part with its handler.
 /// </summary>
 public partial class PlayZone
 {

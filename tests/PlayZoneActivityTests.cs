@@ -3,7 +3,7 @@ using AldaRix.GameFramework.Logic;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The main screen's activity icons, settings, stall, marriage and relic windows (Assets/Scripts/PlayZone*.cs).</summary>
+/// <summary>The main screen's activity icons, settings, stall, marriage and relic windows (PlayZone.ActivityIcons.cs, PlayZone.ActivityHandlers.cs).</summary>
 public class PlayZoneActivityTests : GameTest
 {
     [Fact]

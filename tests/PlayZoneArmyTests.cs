@@ -3,7 +3,7 @@ using AldaRix.GameFramework.Logic;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The army, rebirth, award and recycle windows (WoW_Scripts PlayZone.cs).</summary>
+/// <summary>The army, rebirth, award and recycle windows (PlayZone.ArmyHandlers.cs).</summary>
 public class PlayZoneArmyTests : GameTest
 {
     [Fact]

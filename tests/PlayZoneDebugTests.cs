@@ -3,7 +3,7 @@ using Server.Data;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The GM panel's actions and the handlers of OBVILIO, PlayData and EvbeMex PlayZone.cs.</summary>
+/// <summary>The GM panel's actions and the handlers of PlayZone.DebugTests.cs, DebugTools.cs and DebugFilters.cs.</summary>
 public class PlayZoneDebugTests : GameTest
 {
     [Fact]

@@ -2,7 +2,7 @@ using System.Linq;
 using AldaRix.GameFramework.Logic;
 using Xunit;
 
-/// <summary>The friends, forge, email, get-thing, family, bag and mall windows (SilverlightApp1 PlayZone.cs).</summary>
+/// <summary>The friends, forge, email, get-thing, family, bag and mall windows (PlayZone.FamilyHandlers.cs).</summary>
 public class PlayZoneFamilyTests : GameTest
 {
     [Fact]

@@ -5,7 +5,7 @@ using Server.Data;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The main screen's bottom bar, function and shortcut menus, shop, VIP, chat and GM panel (PlayzoneLogic.cs, FenreRex PlayZone.cs).</summary>
+/// <summary>The main screen's bottom bar, function and shortcut menus, shop, VIP, chat and GM panel (PlayZone.FunctionMenuHandlers.cs, PlayZone.BottomMenuHandlers.cs).</summary>
 public class PlayZoneLogicTests : GameTest
 {
     [Fact]

@@ -1,7 +1,7 @@
 using AldaRix.GameFramework.Logic;
 using Xunit;
 
-/// <summary>The bag, team, battle, pop-up menu, prayer and award windows (J2ME PlayZone.cs).</summary>
+/// <summary>The bag, team, battle, pop-up menu, prayer and award windows (PlayZone.TeamHandlers.cs).</summary>
 public class PlayZoneTeamTests : GameTest
 {
     [Fact]
