@@ -134,15 +134,15 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
             string tabText = Accessors.BaseEventArgsCaster.AsBaseEventArgs(item).Text;
             if (tabText != null)
             {
-                if (null == PlayZone.jri)
+                if (null == PlayZone.serverLineTabIndex)
                 {
                     Dictionary<string, int> map = new Dictionary<string, int>(1);
                     map.Add(Accessors.LangKeys.GetText(300342), 0);
-                    PlayZone.jri = map;
+                    PlayZone.serverLineTabIndex = map;
                 }
 
                 int num;
-                if (PlayZone.jri.TryGetValue(tabText, out num))
+                if (PlayZone.serverLineTabIndex.TryGetValue(tabText, out num))
                 {
                     switch (num)
                     {
@@ -175,16 +175,16 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
             string tabText = Accessors.BaseEventArgsCaster.AsBaseEventArgs(item).Text;
             if (tabText != null)
             {
-                if (null == PlayZone.jrj)
+                if (null == PlayZone.marketTabIndex)
                 {
                     Dictionary<string, int> map = new Dictionary<string, int>(2);
                     map.Add(Accessors.LangKeys.GetText(300544), 0);
                     map.Add(Accessors.LangKeys.GetText(300553), 1);
-                    PlayZone.jrj = map;
+                    PlayZone.marketTabIndex = map;
                 }
 
                 int num;
-                if (PlayZone.jrj.TryGetValue(tabText, out num))
+                if (PlayZone.marketTabIndex.TryGetValue(tabText, out num))
                 {
                     switch (num)
                     {

@@ -24,8 +24,8 @@ public enum FluorescentOpenTypes
 /// </summary>
 public partial class PlayZone
 {
-    private static Dictionary<string, int> jri;
-    private static Dictionary<string, int> jrj;
+    private static Dictionary<string, int> serverLineTabIndex;
+    private static Dictionary<string, int> marketTabIndex;
     private QiFuPart qiFuPart;
     private JingLingZhaoHuanPart jingLingZhaoHuanPart;
     private MingXiangPart mingXiangPart;

@@ -17,9 +17,9 @@ using UnityEngine;
 public partial class PlayZone
 {
     private readonly Dictionary<Type, GChildWindow> partWindows = new Dictionary<Type, GChildWindow>();
-    private static Dictionary<string, int> SwitcHheadStringTokenDict;
-    private static Dictionary<string, int> SwitcHheadStringTokenDict2;
-    private static Dictionary<string, int> SwitcHheadStringTokenDict3;
+    private static Dictionary<string, int> taskManagerTabIndex;
+    private static Dictionary<string, int> giftBagsTabIndex;
+    private static Dictionary<string, int> personalInfoTabIndex;
 
     private GChildWindow m_BaodianGuideWindow;
     private GChildWindow skipWindow;

@@ -430,18 +430,18 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
 				return;
 			}
 
-			if (PlayZone.SwitcHheadStringTokenDict == null)
+			if (PlayZone.taskManagerTabIndex == null)
 			{
 				Dictionary<string, int> temp_dictionary = new Dictionary<string, int>(2)
 				{
 					{"可接任务", 0},
 					{"进行任务", 1}
 				};
-				PlayZone.SwitcHheadStringTokenDict = temp_dictionary;
+				PlayZone.taskManagerTabIndex = temp_dictionary;
 			}
 
 			int key1;
-			if (PlayZone.SwitcHheadStringTokenDict.TryGetValue(headerString, out key1))
+			if (PlayZone.taskManagerTabIndex.TryGetValue(headerString, out key1))
 			{
 				switch (key1)
 				{
@@ -483,7 +483,7 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
 				return;
 			}
 			
-			if (PlayZone.SwitcHheadStringTokenDict2 == null)
+			if (PlayZone.giftBagsTabIndex == null)
 			{
 				Dictionary<string, int> temp_dictionary = new Dictionary<string, int>(6)
 				{
@@ -494,11 +494,11 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
 					{"庆典礼包", 4 },
 					{"活动礼包", 5 }
 				};
-				PlayZone.SwitcHheadStringTokenDict2 = temp_dictionary;
+				PlayZone.giftBagsTabIndex = temp_dictionary;
 			}
 
 			int key1;
-			if (PlayZone.SwitcHheadStringTokenDict2.TryGetValue(headerString, out key1))
+			if (PlayZone.giftBagsTabIndex.TryGetValue(headerString, out key1))
 			{
 				switch (key1)
 				{
@@ -568,18 +568,18 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
 						return;
 					}
 
-					if (PlayZone.SwitcHheadStringTokenDict3 == null)
+					if (PlayZone.personalInfoTabIndex == null)
 					{
 						Dictionary<string, int> temp_dictionary = new Dictionary<string, int>(2)
 						{
 							{"个人页面", 0},
 							{"服务器公文", 1}
 						};
-						PlayZone.SwitcHheadStringTokenDict3 = temp_dictionary;
+						PlayZone.personalInfoTabIndex = temp_dictionary;
 					}
 
 					int key1;
-					if (PlayZone.SwitcHheadStringTokenDict3.TryGetValue(headerString, out key1))
+					if (PlayZone.personalInfoTabIndex.TryGetValue(headerString, out key1))
 					{
 						switch (key1)
 						{
