@@ -16,7 +16,7 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
 	{
 		internal void OnItemClick(object sender, MouseEvent e)
 		{
-			(((GIcon)sender)).EnableHint = false;
+			((GIcon)sender).EnableHint = false;
 			
 			Super.RemoveSystemNaviBoxByBtnName(Zone.BottomMenu, Global.GetLang("开始游戏"), ((GIcon)sender).Name);
 			
@@ -131,8 +131,8 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
 
 		internal void OnNpcDialogSelected(object m, DPSelectedItemEventArgs n)
 		{
-			this.npcID = (((LuaPublicDialogPart)m)).NpcID;
-			npcExenstionID = (((LuaPublicDialogPart)m)).NpcExtensionID;
+			this.npcID = ((LuaPublicDialogPart)m).NpcID;
+			npcExenstionID = ((LuaPublicDialogPart)m).NpcExtensionID;
 			Zone.CloseNPCLuaDialogWindow();
 		}
 	}
@@ -159,29 +159,29 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
 
 		internal void OnNpcOptionSelected(object m, DPSelectedItemEventArgs n)
 		{
-			this.npcID = (((NPCDialogPart)m)).NpcID;
-			npcExenstionID = (((NPCDialogPart)m)).NpcExtensionID;
+			this.npcID = ((NPCDialogPart)m).NpcID;
+			npcExenstionID = ((NPCDialogPart)m).NpcExtensionID;
 			Zone.CloseNPCDialogWindow();
 			if (n.IDType == 0)
 			{
 				var t_doingTaskData = Super.GetTaskDataByTaskID(n.ID);
 				if (t_doingTaskData != null)
 				{
-					int taskDataTypeOfType = Global.GetTaskClassByID(t_doingTaskData.DoingTaskID);
+					int taskClass = Global.GetTaskClassByID(t_doingTaskData.DoingTaskID);
 
-					if (taskDataTypeOfType == 0)
+					if (taskClass == 0)
 					{
 						Zone.ShowNPCDoingTaskWindow(npcID, n.ID, npcExenstionID, false, false);
 					}
-					else if (taskDataTypeOfType == 1)
+					else if (taskClass == 1)
 					{
 						Zone.ShowNPCDoingTaskWindow(npcID, n.ID, npcExenstionID, false, false);
 					}
-					else if (taskDataTypeOfType == 8)
+					else if (taskClass == 8)
 					{
 						Zone.ShowRiChangTaskPart(npcID, t_doingTaskData.DoingTaskID, npcExenstionID, this.mapCode, false);
 					}
-					else if (taskDataTypeOfType == 9)
+					else if (taskClass == 9)
 					{
 						Zone.ShowTaskPart(npcID, t_doingTaskData.DoingTaskID, npcExenstionID, mapCode, false, 3);
 					}
@@ -190,21 +190,21 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
 			}
 			else if (n.IDType == 1)
 			{
-				int taskDataTypeOfType = Global.GetTaskClassByID(n.ID);
-				if (taskDataTypeOfType == 0)
+				int taskClass = Global.GetTaskClassByID(n.ID);
+				if (taskClass == 0)
 				{
 					Zone.ShowNPCDoingTaskWindow(npcID, n.ID, npcExenstionID, caching, true);
 				}
-				else if (taskDataTypeOfType == 1)
+				else if (taskClass == 1)
 				{
 					Zone.ShowNPCDoingTaskWindow(npcID, n.ID, npcExenstionID, caching, true);
 				}
-				else if (taskDataTypeOfType == 8)
+				else if (taskClass == 8)
 				{
 					GameInstance.Game.SpriteNewTask(npcID, n.ID);
 					Zone.ShowRiChangTaskPart(npcID, n.ID, npcExenstionID, this.mapCode, true);
 				}
-				else if (taskDataTypeOfType == 9)
+				else if (taskClass == 9)
 				{
 					GameInstance.Game.SpriteNewTask(npcID, n.ID);
 					Zone.ShowTaskPart(npcID, n.ID, npcExenstionID, mapCode, true, 3);
@@ -421,9 +421,9 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
 
 		internal void OnTabSelected(object sender, object item)
 		{
-			GTabControl navigationTabControl = (((GTabControl)sender));
+			GTabControl navigationTabControl = (GTabControl)sender;
 
-			string headerString = AS3Ext.toChineseLang((((BaseEventArgs)item)).Text);
+			string headerString = AS3Ext.toChineseLang(((BaseEventArgs)item).Text);
 		
 			if (headerString == null)
 			{
@@ -432,18 +432,17 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
 
 			if (PlayZone.taskManagerTabIndex == null)
 			{
-				Dictionary<string, int> temp_dictionary = new Dictionary<string, int>(2)
+				PlayZone.taskManagerTabIndex = new Dictionary<string, int>(2)
 				{
 					{"可接任务", 0},
 					{"进行任务", 1}
 				};
-				PlayZone.taskManagerTabIndex = temp_dictionary;
 			}
 
-			int key1;
-			if (PlayZone.taskManagerTabIndex.TryGetValue(headerString, out key1))
+			int tabIndex;
+			if (PlayZone.taskManagerTabIndex.TryGetValue(headerString, out tabIndex))
 			{
-				switch (key1)
+				switch (tabIndex)
 				{
 	                       case 0:
 							TabControl.Container.BackgroundURL = new ImageURL(Global.GetGameResImageURL("00251-13034-0"),false);
@@ -476,8 +475,8 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
 
 		internal void OnGiftTabSelected(object sender, object item)
 		{
-			GTabControl navigationTabControl = (((GTabControl)sender));
-			string headerString = AS3Ext.toChineseLang((((BaseEventArgs)item)).Text);
+			GTabControl navigationTabControl = (GTabControl)sender;
+			string headerString = AS3Ext.toChineseLang(((BaseEventArgs)item).Text);
 			if (headerString == null)
 			{
 				return;
@@ -485,7 +484,7 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
 			
 			if (PlayZone.giftBagsTabIndex == null)
 			{
-				Dictionary<string, int> temp_dictionary = new Dictionary<string, int>(6)
+				PlayZone.giftBagsTabIndex = new Dictionary<string, int>(6)
 				{
 					{"等级礼包", 0 },
 					{"邀请奖励", 1 },
@@ -494,13 +493,12 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
 					{"庆典礼包", 4 },
 					{"活动礼包", 5 }
 				};
-				PlayZone.giftBagsTabIndex = temp_dictionary;
 			}
 
-			int key1;
-			if (PlayZone.giftBagsTabIndex.TryGetValue(headerString, out key1))
+			int tabIndex;
+			if (PlayZone.giftBagsTabIndex.TryGetValue(headerString, out tabIndex))
 			{
-				switch (key1)
+				switch (tabIndex)
 				{
 	                    case 0:
 							TabControl.Container.BackgroundURL = new ImageURL(Global.GetGameResImageURL("00251-13019-2"),false);
@@ -561,8 +559,8 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
 
 		internal void OnPersonalTabSelected(object sender, object item)
 		{
-					GTabControl navigationTabControl = (((GTabControl)sender));
-					string headerString = (((BaseEventArgs)item)).Text;
+					GTabControl navigationTabControl = (GTabControl)sender;
+					string headerString = ((BaseEventArgs)item).Text;
 					if (headerString == null)
 					{
 						return;
@@ -570,18 +568,17 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
 
 					if (PlayZone.personalInfoTabIndex == null)
 					{
-						Dictionary<string, int> temp_dictionary = new Dictionary<string, int>(2)
+						PlayZone.personalInfoTabIndex = new Dictionary<string, int>(2)
 						{
 							{"个人页面", 0},
 							{"服务器公文", 1}
 						};
-						PlayZone.personalInfoTabIndex = temp_dictionary;
 					}
 
-					int key1;
-					if (PlayZone.personalInfoTabIndex.TryGetValue(headerString, out key1))
+					int tabIndex;
+					if (PlayZone.personalInfoTabIndex.TryGetValue(headerString, out tabIndex))
 					{
-						switch (key1)
+						switch (tabIndex)
 						{
                    case 0:
 							TabControl.Container.BackgroundURL = new ImageURL(Global.GetGameResImageURL("00251-13032-0"),false);
