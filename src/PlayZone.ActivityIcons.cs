@@ -327,7 +327,7 @@ public partial class PlayZone
 	        {
                 if( Global.Data.roleData.MapCode != compiteraMuCompById.MapCode )
                 {
-                    Super.HintMainText( Global.GetLang( "处于副本地图或者战场状态不允许使用传送戒指" ), 10, 3 );
+                    Super.HintMainText( Global.GetLang( "处于副本地图或者战场状态不允许使用传送戒指" ), 10, (int)LMConstants.DarkTip );
                     return;
                 }    
             }
@@ -346,7 +346,7 @@ public partial class PlayZone
 	    }
 	    else
 	    {
-		    Super.HintMainText( Global.GetLang( "VIP2级或更换传送戒指拥有该功能!" ), 10, 3 );
+		    Super.HintMainText( Global.GetLang( "VIP2级或更换传送戒指拥有该功能!" ), 10, (int)LMConstants.DarkTip );
 	    }
     }
 

@@ -490,7 +490,7 @@ public partial class PlayZone :BasePlayZone, ISystemHelpPart
     {
         if(Global.IsInZhanMengLianSaiCompetetionMap())
         {
-            Super.HintMainText(Global.GetLang("138082"), 10, 3);
+            Super.HintMainText(Global.GetLang("138082"), 10, (int)LMConstants.DarkTip);
             return;
         }
         ShowAngelTempleGuWuPart();
@@ -544,7 +544,7 @@ public partial class PlayZone :BasePlayZone, ISystemHelpPart
                 case RebirthType.RebirthJinJie:
                     if(Global.Data.roleData.RebornCount >= ConfigRebirth.Instance.GetMaxRebornCount())
                     {
-                        Super.HintMainText(Global.GetLang("337587"), 10, 3);
+                        Super.HintMainText(Global.GetLang("337587"), 10, (int)LMConstants.DarkTip);
                         return;
                     }
                     ShowRebirthFirstPartWind();

@@ -182,7 +182,7 @@ partial class PlayZone : BasePlayZone, ISystemHelpPart
                         Owner.nSetToTaskID = -1;
                     }
                 }
-                AldaRix.GameFramework.Logic.Super.HintMainText("正在跳转任务编号" + handler.currentTask, 10, 3);
+                AldaRix.GameFramework.Logic.Super.HintMainText("正在跳转任务编号" + handler.currentTask, 10, (int)LMConstants.DarkTip);
             }
             Owner.SetToTaskID = GUILayout.TextField(Owner.SetToTaskID, 6);
             GUILayout.EndHorizontal();

@@ -25,7 +25,7 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
                 if (Global.IsKuaFuHuoDongMapSceneUIClass(Global.GetMapSceneUIClass())
                     || SceneUIClassesGO.IsTheScene(SceneUIClasses.RebornMap))
                 {
-                    Super.HintMainText(Global.GetLang("该地图无法请求圣物好友"), 10, 3);
+                    Super.HintMainText(Global.GetLang("该地图无法请求圣物好友"), 10, (int)LMConstants.DarkTip);
                 }
                 else
                 {
@@ -50,7 +50,7 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
                 if (Global.IsKuaFuHuoDongMapSceneUIClass(Global.GetMapSceneUIClass())
                 || SceneUIClassesGO.IsTheScene(SceneUIClasses.RebornMap))
                 {
-                    Super.HintMainText(Global.GetLang("该地图无法请求圣物好友"), 10, 3);
+                    Super.HintMainText(Global.GetLang("该地图无法请求圣物好友"), 10, (int)LMConstants.DarkTip);
                     return true;
                 }
 
@@ -79,7 +79,7 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
                         }
                         string msg = Global.GetLang("玩家{0}已经是您的{1}了");
                         msg = StringUtil.substitute(msg, fd.OtherRoleName, typename);
-                        Super.HintMainText(msg, 10, 3);
+                        Super.HintMainText(msg, 10, (int)LMConstants.DarkTip);
                     }
                 }
             }
@@ -89,11 +89,11 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
             if (Global.IsKuaFuHuoDongMapSceneUIClass(Global.GetMapSceneUIClass())
                 || SceneUIClassesGO.IsTheScene(SceneUIClasses.RebornMap))
             {
-                Super.HintMainText(Global.GetLang("该地图无法邀请"), 10, 3);
+                Super.HintMainText(Global.GetLang("该地图无法邀请"), 10, (int)LMConstants.DarkTip);
             }
             else if (Global.IsInShiLiZhengBaMap())
             {
-                Super.HintMainText(Global.GetLang("该地图无法邀请"), 10, 3);
+                Super.HintMainText(Global.GetLang("该地图无法邀请"), 10, (int)LMConstants.DarkTip);
             }
             else
             {

@@ -19,12 +19,12 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
             if (Global.IsKuaFuHuoDongMapSceneUIClass(Global.GetMapSceneUIClass()) 
                 || Global.GetMapSceneUIClass() == SceneUIClasses.LangHunLingYu)
             {
-                Super.HintMainText(Global.GetLang("挑战激活状态下，无法进行此操作。"), 10, 3);
+                Super.HintMainText(Global.GetLang("挑战激活状态下，无法进行此操作。"), 10, (int)LMConstants.DarkTip);
                 return;
             }
             else if (Global.IsInShiLiZhengBaMap())
             {
-                Super.HintMainText(Global.GetLang("势力争霸进行中，无法操作"), 10, 3);
+                Super.HintMainText(Global.GetLang("势力争霸进行中，无法操作"), 10, (int)LMConstants.DarkTip);
                 return;
             }
             ProcessTeamEvent();
@@ -493,7 +493,7 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
             {
                 if (Global.IsKuaFuHuoDongMapSceneUIClass(Global.GetMapSceneUIClass()) || SceneUIClassesGO.IsTheScene(SceneUIClasses.RebornMap))
                 {
-                    Super.HintMainText(Global.GetLang("挑战激活状态下，无法进行此操作。"), 10, 3);
+                    Super.HintMainText(Global.GetLang("挑战激活状态下，无法进行此操作。"), 10, (int)LMConstants.DarkTip);
                 }
                 else
                 {
@@ -517,7 +517,7 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
             {
                 if (Global.IsKuaFuHuoDongMapSceneUIClass(Global.GetMapSceneUIClass()) || SceneUIClassesGO.IsTheScene(SceneUIClasses.RebornMap))
                 {
-                    Super.HintMainText(Global.GetLang("挑战激活状态下，无法进行此操作。"), 10, 3);
+                    Super.HintMainText(Global.GetLang("挑战激活状态下，无法进行此操作。"), 10, (int)LMConstants.DarkTip);
                     return true;
                 }
                 int sendType = e.Type;
@@ -541,7 +541,7 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
                     {
                         jwContent = Global.GetLang("黑名单");
                     }
-                    Super.HintMainText(StringUtil.substitute(Global.GetLang("{0} 已在你的{1}中"), fd.OtherRoleName, jwContent), 10, 3);
+                    Super.HintMainText(StringUtil.substitute(Global.GetLang("{0} 已在你的{1}中"), fd.OtherRoleName, jwContent), 10, (int)LMConstants.DarkTip);
                 }
             }
         }
@@ -549,11 +549,11 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
         {
             if (Global.IsKuaFuHuoDongMapSceneUIClass(Global.GetMapSceneUIClass()) || SceneUIClassesGO.IsTheScene(SceneUIClasses.RebornMap))
             {
-                Super.HintMainText(Global.GetLang("挑战激活状态下，无法进行此操作。"), 10, 3);
+                Super.HintMainText(Global.GetLang("挑战激活状态下，无法进行此操作。"), 10, (int)LMConstants.DarkTip);
             }
             else if (Global.IsInShiLiZhengBaMap())
             {
-                Super.HintMainText(Global.GetLang("挑战激活状态下，无法进行此操作。"), 10, 3);
+                Super.HintMainText(Global.GetLang("挑战激活状态下，无法进行此操作。"), 10, (int)LMConstants.DarkTip);
             }
             else
             {

@@ -285,7 +285,7 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
 						Super.HintMainText(
 							Global.GetLang("[FA0000]我允许你停止修理，恶魔都无法再使用这件武器或铠甲。[kkkk:30%n]"),
 							10,
-							3
+							(int)LMConstants.DarkTip
 							);
 						return;
 					}
