@@ -128,40 +128,34 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart {
         [DebuggerNonUserCode]
         [DebuggerStepThrough]
         internal void DrawPackedGoodsPanel(string[] e) {
-            GUILayout.BeginHorizontal(new GUILayoutOption[0x0]);
-            if (GUILayout.Button("获取装备", new GUILayoutOption[0x0])) {
+            GUILayout.BeginHorizontal();
+            if (GUILayout.Button("获取装备")) {
                 Owner.GMGetPackedGoodsByIDs(TestGUIData.PackedGoodsID, TestGUIData.PackedGoodsCount.SafeToInt32(0),
                     TestGUIData.PackedGoodsLevel.SafeToInt32(0), TestGUIData.PackedGoodsAppLev.SafeToInt32(0),
                     TestGUIData.PackedGoodsLuck.SafeToInt32(0), TestGUIData.PackedGoodsExcelence.SafeToInt32(0),
                     TestGUIData.PackedGoodsOffset_X.SafeToInt32(0), TestGUIData.PackedGoodsOffset_Y.SafeToInt32(0));
             }
-            GUILayout.Label("偏移X", new GUILayoutOption[0x0]);
-            TestGUIData.PackedGoodsOffset_X = GUILayout.TextField(TestGUIData.PackedGoodsOffset_X, 4,
-                new GUILayoutOption[0x0]);
-            GUILayout.Label("偏移Y", new GUILayoutOption[0x0]);
-            TestGUIData.PackedGoodsOffset_Y = GUILayout.TextField(TestGUIData.PackedGoodsOffset_Y, 4,
-                new GUILayoutOption[0x0]);
+            GUILayout.Label("偏移X");
+            TestGUIData.PackedGoodsOffset_X = GUILayout.TextField(TestGUIData.PackedGoodsOffset_X, 4);
+            GUILayout.Label("偏移Y");
+            TestGUIData.PackedGoodsOffset_Y = GUILayout.TextField(TestGUIData.PackedGoodsOffset_Y, 4);
             GUILayout.EndHorizontal();
-            GUILayout.BeginHorizontal(new GUILayoutOption[0x0]);
-            TestGUIData.PackedGoodsID = GUILayout.TextField(TestGUIData.PackedGoodsID, 80, new GUILayoutOption[0x0]);
+            GUILayout.BeginHorizontal();
+            TestGUIData.PackedGoodsID = GUILayout.TextField(TestGUIData.PackedGoodsID, 80);
             GUILayout.EndHorizontal();
-            GUILayout.BeginHorizontal(new GUILayoutOption[0x0]);
-            TestGUIData.PackedGoodsCount = GUILayout.TextField(TestGUIData.PackedGoodsCount, 2,
-                new GUILayoutOption[0x0]);
-            TestGUIData.PackedGoodsLevel = GUILayout.TextField(TestGUIData.PackedGoodsLevel, 2,
-                new GUILayoutOption[0x0]);
-            TestGUIData.PackedGoodsAppLev = GUILayout.TextField(TestGUIData.PackedGoodsAppLev, 2,
-                new GUILayoutOption[0x0]);
-            TestGUIData.PackedGoodsLuck = GUILayout.TextField(TestGUIData.PackedGoodsLuck, 1, new GUILayoutOption[0x0]);
-            TestGUIData.PackedGoodsExcelence = GUILayout.TextField(TestGUIData.PackedGoodsExcelence, 11,
-                new GUILayoutOption[0x0]);
+            GUILayout.BeginHorizontal();
+            TestGUIData.PackedGoodsCount = GUILayout.TextField(TestGUIData.PackedGoodsCount, 2);
+            TestGUIData.PackedGoodsLevel = GUILayout.TextField(TestGUIData.PackedGoodsLevel, 2);
+            TestGUIData.PackedGoodsAppLev = GUILayout.TextField(TestGUIData.PackedGoodsAppLev, 2);
+            TestGUIData.PackedGoodsLuck = GUILayout.TextField(TestGUIData.PackedGoodsLuck, 1);
+            TestGUIData.PackedGoodsExcelence = GUILayout.TextField(TestGUIData.PackedGoodsExcelence, 11);
             GUILayout.EndHorizontal();
         }
 
         [DebuggerNonUserCode]
         [DebuggerStepThrough]
         internal void ShowBloodCastleEndTest(string[] e) {
-            if (GUILayout.Button("血色城堡", new GUILayoutOption[0x0])) {
+            if (GUILayout.Button("血色城堡")) {
                 this.Owner.ShowBloodCastleEndPart(true, 999, 5252525, 30000, "999", "猜的");
                 this.Owner.off();
             }
@@ -170,7 +164,7 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart {
         [DebuggerNonUserCode]
         [DebuggerStepThrough]
         internal void ShowDemonEndTest(string[] e) {
-            if (GUILayout.Button("恶魔广场", new GUILayoutOption[0x0])) {
+            if (GUILayout.Button("恶魔广场")) {
                 this.Owner.ShowDemonEndPart(false, 999, 5252525, 30000, "999", "猜的");
                 this.Owner.off();
             }
@@ -179,14 +173,14 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart {
         [DebuggerNonUserCode]
         [DebuggerStepThrough]
         internal void InitWizardWithGoodsTest(string[] e) {
-            if (GUILayout.Button("智慧面板", new GUILayoutOption[0x0])) {
+            if (GUILayout.Button("智慧面板")) {
                 var num2 = Global.GetGoodsDataByCatetoriy(Global.Data.roleData.GoodsDataList, 0, 0);
                 if (num2 == null) {
                     num2 = Global.GetGoodsDataByCatetoriy(Global.Data.roleData.GoodsDataList, 0, 1);
                 }
                 if (num2 != null) {
                     this.Owner._SystemWizardPart.GoodsDbID = num2.Id;
-                    if (this.Owner._SystemWizardPart.ZhanLiUp > 0xF4240) {
+                    if (this.Owner._SystemWizardPart.ZhanLiUp > 1000000) {
                         this.Owner._SystemWizardPart.ZhanLiUp = 0;
                     }
                     this.Owner._SystemWizardPart.ZhanLiUp = (this.Owner._SystemWizardPart.ZhanLiUp * 10) +
@@ -199,22 +193,22 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart {
         [DebuggerNonUserCode]
         [DebuggerStepThrough]
         internal void InitWizardWithAchievementTest(string[] e) {
-            if (GUILayout.Button("成就面板", new GUILayoutOption[0x0])) {
+            if (GUILayout.Button("成就面板")) {
                 this.Owner._SystemWizardPart.NewChengJiuName = "name";
                 this.Owner._SystemWizardPart.GoodsCount = 100;
-                this.Owner._SystemWizardPart.InitPartData(0x39);
+                this.Owner._SystemWizardPart.InitPartData(57);
             }
         }
 
         [DebuggerNonUserCode]
         [DebuggerStepThrough]
         internal void ToggleRoleModelTest(string[] e) {
-            if (GUILayout.Button("猜装备", new GUILayoutOption[0x0])) {
+            if (GUILayout.Button("猜装备")) {
                 if (this.Owner.RoleModal == null) {
                     this.Owner.RoleModal = U3DUtils.NEW<Modal3DShow>();
                     U3DUtils.AddChild(this.Owner.gameObject, this.Owner.RoleModal.gameObject, false);
                     this.Owner.RoleModal.transform.localPosition = new Vector3(100f, 0f, 0f);
-                    var equipmentRes = UIHelper.LoadRoleRes(this.Owner.RoleModal,
+                    UIHelper.LoadRoleRes(this.Owner.RoleModal,
                         Global.Data.roleData.SettingBitFlags, Global.Data.roleData.Occupation,
                         Global.Data.roleData.SubOccupation, Global.Data.RoleName,
                         Global.Data.roleData.GoodsDataList, null, Global.Data.roleData.MyWingData, 1f,
@@ -229,7 +223,7 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart {
         [DebuggerNonUserCode]
         [DebuggerStepThrough]
         internal void AddSkillTest(string[] e) {
-            if (GUILayout.Button("添加技能", new GUILayoutOption[0x0])) {
+            if (GUILayout.Button("添加技能")) {
                 var num = Global.Data.roleData.SkillDataList.Count;
                 if (num < 4) {
                     this.Owner.GameCtrlBar.AddTempSkill(num, 1);
@@ -242,28 +236,20 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart {
         [DebuggerStepThrough]
         [DebuggerNonUserCode]
         internal void ShowMessageBoxTest(string[] e) {
-            if (GUILayout.Button(LangKeys.GetString(335362), new GUILayoutOption[0x0])) {
+            if (GUILayout.Button(LangKeys.GetString(335362))) {
                 this.Owner.off();
-                var text = LangKeys.GetString(1581);
-                var text2 = LangKeys.GetString(338675);
-                var num = 12f;
                 var handler = new DPSelectedItemEventHandler(delegate(object s, DPSelectedItemEventArgs e0) {
-                    var strArray = new string[1];
-                    strArray[0] = LangKeys.GetString(339100) + e0.ID;
-                    MUDebug.Log(strArray);
+                    MUDebug.Log(LangKeys.GetString(339100) + e0.ID);
                 });
-                var buttons = new string[2];
-                buttons[0] = "确定";
-                buttons[1] = "取消";
-                Super.ShowMessageBoxExt(text, text2, num, handler, buttons);
+                Super.ShowMessageBoxExt(LangKeys.GetString(1581), LangKeys.GetString(338675), 12f, handler, new[] { "确定", "取消" });
             }
         }
 
         [DebuggerNonUserCode]
         [DebuggerStepThrough]
         internal void SendLianSaiEnterTest(string[] e) {
-            GUILayout.BeginHorizontal(new GUILayoutOption[0x0]);
-            if (GUILayout.Button(LangKeys.GetString(335382), new GUILayoutOption[0x0])) {
+            GUILayout.BeginHorizontal();
+            if (GUILayout.Button(LangKeys.GetString(335382))) {
                 this.Owner.off();
                 int num;
                 if (
@@ -276,20 +262,19 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart {
             {
                 TestGUIData.LianSaiGuanZhanBHID = Global.Data.roleData.Faction.ToString();
             }
-            TestGUIData.LianSaiGuanZhanBHID = GUILayout.TextField(TestGUIData.LianSaiGuanZhanBHID, 12,
-                new GUILayoutOption[0x0]);
+            TestGUIData.LianSaiGuanZhanBHID = GUILayout.TextField(TestGUIData.LianSaiGuanZhanBHID, 12);
             GUILayout.EndHorizontal();
         }
 
         [DebuggerNonUserCode]
         [DebuggerStepThrough]
         internal void ToggleWingsModelTest(string[] e) {
-            if (GUILayout.Button("猜坐骑", new GUILayoutOption[0x0])) {
+            if (GUILayout.Button("猜坐骑")) {
                 if (this.Owner.RoleModal == null) {
                     this.Owner.RoleModal = U3DUtils.NEW<Modal3DShow>();
                     U3DUtils.AddChild(this.Owner.gameObject, this.Owner.RoleModal.gameObject, false);
                     this.Owner.RoleModal.transform.localPosition = new Vector3(100f, 0f, 0f);
-                    var wingsRes = UIHelper.LoadGoodsRes(this.Owner.RoleModal, 1010801, 100f, 0.005f, 0,
+                    UIHelper.LoadGoodsRes(this.Owner.RoleModal, 1010801, 100f, 0.005f, 0,
                         "SpriteMount", true);
                 } else {
                     Object.Destroy(this.Owner.RoleModal.gameObject);
@@ -301,7 +286,7 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart {
         [DebuggerStepThrough]
         [DebuggerNonUserCode]
         internal void ShowFuBenTongGuanTest(string[] e) {
-            if (GUILayout.Button(LangKeys.GetString(335409), new GUILayoutOption[0x0])) {
+            if (GUILayout.Button(LangKeys.GetString(335409))) {
                 var passHandler = new FuBenPassHandler();
                 passHandler.Owner = this;
                 this.Owner.off();
@@ -329,7 +314,7 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart {
         [DebuggerNonUserCode]
         [DebuggerStepThrough]
         internal void ShowAngleTempleAwardTest(string[] e) {
-            if (GUILayout.Button("天庭寻宝", new GUILayoutOption[0x0])) {
+            if (GUILayout.Button("天庭寻宝")) {
                 this.Owner.off();
                 this.Owner.ShowAngleTempleAwardPart(1, 10000, 20000, "ddd", "ddd", true);
             }
@@ -338,7 +323,7 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart {
         [DebuggerNonUserCode]
         [DebuggerStepThrough]
         internal void ShowTaskTest(string[] e) {
-            if (GUILayout.Button("neiting", new GUILayoutOption[0x0])) {
+            if (GUILayout.Button("neiting")) {
                 this.Owner.off();
                 this.Owner.ShowTaskPart(0, 0, 0, 0, false, 0);
             }
@@ -347,7 +332,7 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart {
         [DebuggerNonUserCode]
         [DebuggerStepThrough]
         internal void BattleHandleTest(string[] e) {
-            if (GUILayout.Button("怪物攻击", new GUILayoutOption[0x0])) {
+            if (GUILayout.Button("怪物攻击")) {
                 if (this.Owner.roleSprite == null) {
                     this.Owner.roleSprite = Global.FindSprite("JingGui_Stand");
                 }
@@ -358,7 +343,7 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart {
         [DebuggerNonUserCode]
         [DebuggerStepThrough]
         internal void PlayNewTaskAnimTest(string[] e) {
-            if (GUILayout.Button("计时开始", new GUILayoutOption[0x0])) {
+            if (GUILayout.Button("计时开始")) {
                 this.Owner.GameTaskBoxMini.PlayNewTaskAnim();
             }
         }
@@ -366,7 +351,7 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart {
         [DebuggerNonUserCode]
         [DebuggerStepThrough]
         internal void AddRoleTest(string[] e) {
-            if (GUILayout.Button("随机增加角色", new GUILayoutOption[0x0])) {
+            if (GUILayout.Button("随机增加角色")) {
                 this.Owner.AddRole();
             }
         }
@@ -374,7 +359,7 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart {
         [DebuggerStepThrough]
         [DebuggerNonUserCode]
         internal void AddRoleByConfigTest(string[] e) {
-            if (GUILayout.Button(LangKeys.GetString(335512), new GUILayoutOption[0x0])) {
+            if (GUILayout.Button(LangKeys.GetString(335512))) {
                 this.Owner.AddRoleByConfig();
             }
         }
@@ -382,7 +367,7 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart {
         [DebuggerNonUserCode]
         [DebuggerStepThrough]
         internal void AddRoleByConfig13Test(string[] e) {
-            if (GUILayout.Button("指定NPCID增加角色", new GUILayoutOption[0x0])) {
+            if (GUILayout.Button("指定NPCID增加角色")) {
                 this.Owner.AddRoleByConfig13();
             }
         }
@@ -391,16 +376,16 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart {
         [DebuggerStepThrough]
         internal void DrawTestKeyButtons(string[] e) {
             if (Application.platform != RuntimePlatform.WindowsEditor) {
-                if (GUILayout.Button("后退", new GUILayoutOption[0x0])) {
+                if (GUILayout.Button("后退")) {
                     this.Owner.OnTestKey(KeyCode.F5);
                 }
-                if (GUILayout.Button("前进", new GUILayoutOption[0x0])) {
+                if (GUILayout.Button("前进")) {
                     this.Owner.OnTestKey(KeyCode.F6);
                 }
-                if (GUILayout.Button("向上", new GUILayoutOption[0x0])) {
+                if (GUILayout.Button("向上")) {
                     this.Owner.OnTestKey(KeyCode.F8);
                 }
-                if (GUILayout.Button("向下", new GUILayoutOption[0x0])) {
+                if (GUILayout.Button("向下")) {
                     this.Owner.OnTestKey(KeyCode.F9);
                 }
             }
