@@ -606,13 +606,13 @@ public partial class PlayZone : BasePlayZone, AldaRix.GameFramework.Logic.ISyste
     #endregion
 
     #region RidePetLieQu 坐骑、宠物猎取
-    private void OnJingLingCangKuItemSelected(object e, DPSelectedItemEventArgs s)
+    private void OnJingLingCangKuItemSelected(object s, DPSelectedItemEventArgs e)
     {
-        if (s.ID == 10)
+        if (e.ID == 10)
         {
             ShowJingLingCangKuWindow(false, false, BaoGuoMode.horseCangKu);
         }
-        else if (s.ID == 11)
+        else if (e.ID == 11)
         {
             GlobalPlayZone.ProcessGuideRequest(new DPSelectedItemEventArgs() { ID = 1536 });
         }
@@ -685,9 +685,9 @@ public partial class PlayZone : BasePlayZone, AldaRix.GameFramework.Logic.ISyste
     #endregion
 
     #region  视频播放界面
-    private void OnShiPinPartItemSelected(object e, DPSelectedItemEventArgs s)
+    private void OnShiPinPartItemSelected(object s, DPSelectedItemEventArgs e)
     {
-        if (s.IDType == 0)
+        if (e.IDType == 0)
         {
             CloseShiPinPart();
         }
@@ -695,17 +695,17 @@ public partial class PlayZone : BasePlayZone, AldaRix.GameFramework.Logic.ISyste
     #endregion
 
     #region  神器系统
-    private void OnShenQiSystemItemSelected(object e, DPSelectedItemEventArgs s)
+    private void OnShenQiSystemItemSelected(object s, DPSelectedItemEventArgs e)
     {
-        if (s.IDType == 0)
+        if (e.IDType == 0)
         {
             CloseShenQiSystemPart();
         }
     }
 
-    private void OnShenQiPropertyItemSelected(object e, DPSelectedItemEventArgs s)
+    private void OnShenQiPropertyItemSelected(object s, DPSelectedItemEventArgs e)
     {
-        if (s.IDType == 0)
+        if (e.IDType == 0)
         {
             CloseShenQiPropertyPart();
         }
@@ -713,9 +713,9 @@ public partial class PlayZone : BasePlayZone, AldaRix.GameFramework.Logic.ISyste
     #endregion
 
     #region  军团采集部分
-    private void OnArmyCaiJiItemSelected(object e, DPSelectedItemEventArgs s)
+    private void OnArmyCaiJiItemSelected(object s, DPSelectedItemEventArgs e)
     {
-        if (s.IDType == 0)
+        if (e.IDType == 0)
         {
             CloseArmyCaiJiPart();
         }
@@ -723,9 +723,9 @@ public partial class PlayZone : BasePlayZone, AldaRix.GameFramework.Logic.ISyste
     #endregion
 
     #region  军团红包发送部分
-    private void OnZhanMengHongBaoItemSelected(object e, DPSelectedItemEventArgs s)
+    private void OnZhanMengHongBaoItemSelected(object s, DPSelectedItemEventArgs e)
     {
-        if (s.IDType == 0)
+        if (e.IDType == 0)
         {
             CloseZhanMengHongBaoPart();
         }
@@ -733,9 +733,9 @@ public partial class PlayZone : BasePlayZone, AldaRix.GameFramework.Logic.ISyste
     #endregion
 
     #region  军团拆红包界面
-    private void OnChaiHongBaoItemSelected(object e, DPSelectedItemEventArgs s)
+    private void OnChaiHongBaoItemSelected(object s, DPSelectedItemEventArgs e)
     {
-        if (s.IDType == 0)
+        if (e.IDType == 0)
         {
             CloseChaiHongBaoPart();
         }
@@ -743,9 +743,9 @@ public partial class PlayZone : BasePlayZone, AldaRix.GameFramework.Logic.ISyste
     #endregion
 
     #region  战盟红包详情界面
-    private void OnHongBaoDetailsItemSelected(object e, DPSelectedItemEventArgs s)
+    private void OnHongBaoDetailsItemSelected(object s, DPSelectedItemEventArgs e)
     {
-        if (s.IDType == 0)
+        if (e.IDType == 0)
         {
             CloseHongBaoDetailsPart();
         }
@@ -753,9 +753,9 @@ public partial class PlayZone : BasePlayZone, AldaRix.GameFramework.Logic.ISyste
     #endregion
 
     #region   妖赛boss召唤界面
-    private void OnYaoSaiCallBossItemSelected(object e, DPSelectedItemEventArgs s)
+    private void OnYaoSaiCallBossItemSelected(object s, DPSelectedItemEventArgs e)
     {
-        if (s.IDType == 0)
+        if (e.IDType == 0)
         {
             CloseYaoSaiCallBossPart();
         }
@@ -763,9 +763,9 @@ public partial class PlayZone : BasePlayZone, AldaRix.GameFramework.Logic.ISyste
     #endregion
 
     #region  妖赛boss的排行信息的界面
-    private void OnYaoSaiBossInfoItemSelected(object e, DPSelectedItemEventArgs s)
+    private void OnYaoSaiBossInfoItemSelected(object s, DPSelectedItemEventArgs e)
     {
-        if (s.IDType == 0)
+        if (e.IDType == 0)
         {
             CloseYaoSaiBossInfoPart();
         }
@@ -773,9 +773,9 @@ public partial class PlayZone : BasePlayZone, AldaRix.GameFramework.Logic.ISyste
     #endregion
 
     #region  日常任务提示界面
-    private void OnDialyTaskAlertItemSelected(object e, DPSelectedItemEventArgs s)
+    private void OnDialyTaskAlertItemSelected(object s, DPSelectedItemEventArgs e)
     {
-        if (s.IDType == 0)
+        if (e.IDType == 0)
         {
             CloseDialyTaskAlertPart();
         }
@@ -783,22 +783,22 @@ public partial class PlayZone : BasePlayZone, AldaRix.GameFramework.Logic.ISyste
     #endregion
 
     #region  战盟设置的部分
-    private void OnArmyGroupCreatItemSelected(object e, DPSelectedItemEventArgs s)
+    private void OnArmyGroupCreatItemSelected(object s, DPSelectedItemEventArgs e)
     {
-        if (s.Index == 0)
+        if (e.Index == 0)
         {
             CloseArmyGroupCreatPart();
             return;
         } 
         
-        if (s.Index == 2)
+        if (e.Index == 2)
         {           
             ShowArmyGroupListPart(ArmyGropListPart.ArmyGroupListType.ArmyGroupList);
             return;
         }
-        if (s.Index == 10)
+        if (e.Index == 10)
         {
-            if (s.ID == 10)
+            if (e.ID == 10)
             {
                 CloseArmyGroupCreatPart();
                 ShowArmyGroupPart();
@@ -812,22 +812,22 @@ public partial class PlayZone : BasePlayZone, AldaRix.GameFramework.Logic.ISyste
 
 
     #region  战盟列表信息部分
-    private void OnArmyGroupListItemSelected(object e, DPSelectedItemEventArgs s)
+    private void OnArmyGroupListItemSelected(object s, DPSelectedItemEventArgs e)
     {
-        if (s.Index == 0)
+        if (e.Index == 0)
         {
-            if (s.Flag == 1)
+            if (e.Flag == 1)
             {
                 ShowArmyGroupCreatPart();
             }
             CloseArmyGroupListPart();
             return;
         }
-        else if (s.Index == 44)
+        else if (e.Index == 44)
         {
-            if (!string.IsNullOrEmpty(s.Title))
+            if (!string.IsNullOrEmpty(e.Title))
             {
-                ShowGameChatBoxWindow(4, s.Title);
+                ShowGameChatBoxWindow(4, e.Title);
             }
             
         }

@@ -9,33 +9,33 @@ using UnityEngine;
 
 public partial class PlayZone :BasePlayZone, ISystemHelpPart
 {
-    private void OnArmyGroupItemSelected(object e, DPSelectedItemEventArgs s)
+    private void OnArmyGroupItemSelected(object s, DPSelectedItemEventArgs e)
     {
-        if(s.Index == 0)
+        if(e.Index == 0)
         {
             CloseArmyGroupPart();
         }
-        else if(s.Index == 11)
+        else if(e.Index == 11)
         {
             ShowArmyGroupListPart(ArmyGropListPart.ArmyGroupListType.ArmyGroupJingYing);
         }
-        else if(s.Index == 12)
+        else if(e.Index == 12)
         {
             ShowArmyGroupListPart(ArmyGropListPart.ArmyGroupListType.ShenQingLst);
         }
-        else if(s.Index == 13)
+        else if(e.Index == 13)
         {
             ShowArmyGroupListPart(ArmyGropListPart.ArmyGroupListType.AllArmyGroupList);
         }
     }
 
-    private void OnArmyGroupRenWuItemSelected(object e, DPSelectedItemEventArgs s)
+    private void OnArmyGroupRenWuItemSelected(object s, DPSelectedItemEventArgs e)
     {
-        if(s.ID == 0)
+        if(e.ID == 0)
         {
             CloseArmyGroupRenWuPart();
         }
-        else if(s.ID == 1)
+        else if(e.ID == 1)
         {
             CloseArmyGroupRenWuPart();
             if(m_ArmyGroupPart != null)
@@ -183,7 +183,7 @@ public partial class PlayZone :BasePlayZone, ISystemHelpPart
         return;
     }
 
-    private void OnChangeableRuleClosed(object e, DPSelectedItemEventArgs s)
+    private void OnChangeableRuleClosed(object s, DPSelectedItemEventArgs e)
     {
         Super.CloseChildWindow(Children, mChangeableRulePartWind);
         if(mChangeableRulePart != null)
@@ -194,7 +194,7 @@ public partial class PlayZone :BasePlayZone, ISystemHelpPart
         mChangeableRulePart = null;
     }
 
-    private void OnJueXingShopClosed(object e, DPSelectedItemEventArgs s)
+    private void OnJueXingShopClosed(object s, DPSelectedItemEventArgs e)
     {
         Super.CloseChildWindow(Children, mJueXingShopPartWind);
         if(mJueXingShopPart != null)
@@ -205,7 +205,7 @@ public partial class PlayZone :BasePlayZone, ISystemHelpPart
         mJueXingShopPart = null;
     }
 
-    private void OnKuaFuPlunderChoseFightClosed(object e, DPSelectedItemEventArgs s)
+    private void OnKuaFuPlunderChoseFightClosed(object s, DPSelectedItemEventArgs e)
     {
         Super.CloseChildWindow(Children, mKuaFuPlunderChoseFightPartWind);
         if(mKuaFuPlunderChoseFightPart != null)
@@ -216,31 +216,31 @@ public partial class PlayZone :BasePlayZone, ISystemHelpPart
         mKuaFuPlunderChoseFightPart = null;
     }
 
-    private void OnKuaFuPlunderActionNumberClosed(object e, DPSelectedItemEventArgs s)
+    private void OnKuaFuPlunderActionNumberClosed(object s, DPSelectedItemEventArgs e)
     {
-        if(s.Type == 0)
+        if(e.Type == 0)
         {
             Super.CloseChildWindow(Children, mKuaFuPlunderActionNumberPartWind);
             mKuaFuPlunderActionNumberPartWind = null;
         }
     }
 
-    private void OnRecycleSelected(object e, DPSelectedItemEventArgs s)
+    private void OnRecycleSelected(object s, DPSelectedItemEventArgs e)
     {
-        if(s != null)
+        if(e != null)
         {
-            if(0 <= s.ID)
+            if(0 <= e.ID)
             {
                 int randomType = 101;
-                if(s.ID == 0)
+                if(e.ID == 0)
                 {
                     randomType = 10;
                 }
-                else if(s.ID == 1)
+                else if(e.ID == 1)
                 {
                     randomType = 11;
                 }
-                else if(s.ID == 2)
+                else if(e.ID == 2)
                 {
                     randomType = 102;
                 }
@@ -253,11 +253,11 @@ public partial class PlayZone :BasePlayZone, ISystemHelpPart
                     handler.Invoke(this, args);
                 }
             }
-            else if(s.ID == -1)
+            else if(e.ID == -1)
             {
                 Super._ParcelPart.Huishou(true);
             }
-            if(s.IDType == 0)
+            if(e.IDType == 0)
             {
                 CloseRecyclePartWind();
             }
@@ -276,73 +276,73 @@ public partial class PlayZone :BasePlayZone, ISystemHelpPart
         return;
     }
 
-    private void OnArmorClosed(object e, DPSelectedItemEventArgs s)
+    private void OnArmorClosed(object s, DPSelectedItemEventArgs e)
     {
-        if(s.Type == 0)
+        if(e.Type == 0)
         {
-            if(s.ID == 0)
+            if(e.ID == 0)
             {
                 CloseArmorPart();
             }
         }
     }
 
-    private void OnShiLiSelected(object e, DPSelectedItemEventArgs s)
+    private void OnShiLiSelected(object s, DPSelectedItemEventArgs e)
     {
-        if(s.Type == 0)
+        if(e.Type == 0)
         {
-            if(s.ID == 0)
+            if(e.ID == 0)
             {
                 CloseShiLiSelectPart();
             }
         }
-        else if(s.Type == 2)
+        else if(e.Type == 2)
         {
-            if(s.ID == 1)
+            if(e.ID == 1)
             {
                 ShiLiData.ShowShiLiZhengDuo();
             }
-            else if(s.ID == 2)
+            else if(e.ID == 2)
             {
                 ShowShiLiMiDongMainPart();
             }
-            if(s.ID != -1)
+            if(e.ID != -1)
             {
                 CloseShiLiSelectPart();
             }
         }
     }
 
-    private void OnShiLiMiDongMainSelected(object e, DPSelectedItemEventArgs s)
+    private void OnShiLiMiDongMainSelected(object s, DPSelectedItemEventArgs e)
     {
-        if(s.Type == 0)
+        if(e.Type == 0)
         {
             CloseShiLiMiDongMainPart();
         }
-        else if(s.Type == 2)
+        else if(e.Type == 2)
         {
-            if(s.ID == 1)
+            if(e.ID == 1)
             {
                 OnOpenRewardWindow();
             }
-            else if(s.ID == 2)
+            else if(e.ID == 2)
             {
                 ShowShiLiMiDongChoseFightPart();
             }
         }
     }
 
-    private void OnShiLiMiDongChoseFightSelected(object e, DPSelectedItemEventArgs s)
+    private void OnShiLiMiDongChoseFightSelected(object s, DPSelectedItemEventArgs e)
     {
-        if(s.Type == 0)
+        if(e.Type == 0)
         {
             ClosemShiLiMiDongChoseFightPartt();
         }
-        else if(s.Type == 1)
+        else if(e.Type == 1)
         {
             ClosemShiLiMiDongChoseFightPartt();
         }
-        else if(s.Type == 2)
+        else if(e.Type == 2)
         {
             CloseShiLiMiDongMainPart();
             ClosemShiLiMiDongChoseFightPartt();
@@ -392,9 +392,9 @@ public partial class PlayZone :BasePlayZone, ISystemHelpPart
     {
     }
 
-    private static void OnZhanMengLianSaiEnterSelected(object x, DPSelectedItemEventArgs s)
+    private static void OnZhanMengLianSaiEnterSelected(object s, DPSelectedItemEventArgs e)
     {
-        if(s.ID == 0)
+        if(e.ID == 0)
         {
             GameInstance.Game.SendZhanMengLianSaiCompetitionEnter(0);
         }

@@ -379,9 +379,9 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
         }
     }
 
-    private void OnArmyTeQuanItemSelected(object e, DPSelectedItemEventArgs s)
+    private void OnArmyTeQuanItemSelected(object s, DPSelectedItemEventArgs e)
     {
-        if (s.IDType == 0)
+        if (e.IDType == 0)
         {
             CloseArmyTeQuanpart();
         }
