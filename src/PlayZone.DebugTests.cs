@@ -16,9 +16,9 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart {
         [DebuggerNonUserCode]
         [DebuggerStepThrough]
         internal bool OnExchangeConfirmed(object s1, EventArgs e1) {
-            var num = messageBoxWindow.MessageBoxReturn;
+            var choice = messageBoxWindow.MessageBoxReturn;
             Super.CloseMessageBox(this.Zone.Container, this.messageBoxWindow);
-            if (num == 0) {
+            if (choice == 0) {
                 Global.Data.ExchangeID = this.Request.ret;
                 GameInstance.Game.SpriteGoodsExchange(this.Request.roleID, 3, this.Request.ret);
             } else {
@@ -36,9 +36,9 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart {
         [DebuggerNonUserCode]
         [DebuggerStepThrough]
         internal bool OnEnterDialogConfirmed(object s1, EventArgs e1) {
-            var num = (s1 as NoTitleWindow).DialogBoxReturn;
+            var choice = (s1 as NoTitleWindow).DialogBoxReturn;
             Super.CloseDialogBox(this.Zone.Root, s1 as NoTitleWindow);
-            if (num == 0) {
+            if (choice == 0) {
                 GameInstance.Game.SpriteNotifyEnterFuBen(this.fuBenID, this.fuBenSeqID);
             }
             return true;
@@ -52,8 +52,7 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart {
         [DebuggerNonUserCode]
         [DebuggerStepThrough]
         internal void OnFuBenSelected(object s, DPSelectedItemEventArgs e) {
-            var num = e.ID;
-            if (num == 0) {
+            if (e.ID == 0) {
                 GameInstance.Game.SpriteNotifyEnterFuBen(this.fuBenID, this.fuBenSeqID);
             }
         }
@@ -68,9 +67,9 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart {
         [DebuggerNonUserCode]
         [DebuggerStepThrough]
         internal bool OnAddHuangFeiConfirmed(object s1, EventArgs e1) {
-            var num = (s1 as NoTitleWindow).DialogBoxReturn;
+            var choice = (s1 as NoTitleWindow).DialogBoxReturn;
             Super.CloseDialogBox(this.Zone.Root, s1 as NoTitleWindow);
-            if (num == 0) {
+            if (choice == 0) {
                 GameInstance.Game.SpriteAgreeAddHuangFei(this.huangDiRoleID, this.huangDiRoleName, this.randNum, 1);
             } else {
                 GameInstance.Game.SpriteAgreeAddHuangFei(this.huangDiRoleID, this.huangDiRoleName, this.randNum, 0);
@@ -174,12 +173,12 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart {
         [DebuggerStepThrough]
         internal void InitWizardWithGoodsTest(string[] e) {
             if (GUILayout.Button("智慧面板")) {
-                var num2 = Global.GetGoodsDataByCatetoriy(Global.Data.roleData.GoodsDataList, 0, 0);
-                if (num2 == null) {
-                    num2 = Global.GetGoodsDataByCatetoriy(Global.Data.roleData.GoodsDataList, 0, 1);
+                var goods = Global.GetGoodsDataByCatetoriy(Global.Data.roleData.GoodsDataList, 0, 0);
+                if (goods == null) {
+                    goods = Global.GetGoodsDataByCatetoriy(Global.Data.roleData.GoodsDataList, 0, 1);
                 }
-                if (num2 != null) {
-                    this.Owner._SystemWizardPart.GoodsDbID = num2.Id;
+                if (goods != null) {
+                    this.Owner._SystemWizardPart.GoodsDbID = goods.Id;
                     if (this.Owner._SystemWizardPart.ZhanLiUp > 1000000) {
                         this.Owner._SystemWizardPart.ZhanLiUp = 0;
                     }
@@ -224,9 +223,9 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart {
         [DebuggerStepThrough]
         internal void AddSkillTest(string[] e) {
             if (GUILayout.Button("添加技能")) {
-                var num = Global.Data.roleData.SkillDataList.Count;
-                if (num < 4) {
-                    this.Owner.GameCtrlBar.AddTempSkill(num, 1);
+                var skillCount = Global.Data.roleData.SkillDataList.Count;
+                if (skillCount < 4) {
+                    this.Owner.GameCtrlBar.AddTempSkill(skillCount, 1);
                 } else {
                     this.Owner.GameCtrlBar.ResetSkillBar();
                 }
@@ -251,11 +250,11 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart {
             GUILayout.BeginHorizontal();
             if (GUILayout.Button(LangKeys.GetString(335382))) {
                 this.Owner.off();
-                int num;
+                int bhID;
                 if (
-                    int.TryParse(TestGUIData.LianSaiGuanZhanBHID, out num))
+                    int.TryParse(TestGUIData.LianSaiGuanZhanBHID, out bhID))
                 {
-                    GameInstance.Game.SendZhanMengLianSaiCompetitionEnter(num);
+                    GameInstance.Game.SendZhanMengLianSaiCompetitionEnter(bhID);
                 }
             }
             if (string.IsNullOrEmpty(TestGUIData.LianSaiGuanZhanBHID))

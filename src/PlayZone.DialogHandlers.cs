@@ -130,7 +130,7 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
 
         internal void HandleServerLineTabChanged(object sender, object item)
         {
-            GTabControl obj = Accessors.GTabControlCaster.AsGTabControl(sender);
+            GTabControl navigationTabControl = Accessors.GTabControlCaster.AsGTabControl(sender);
             string tabText = Accessors.BaseEventArgsCaster.AsBaseEventArgs(item).Text;
             if (tabText != null)
             {
@@ -141,15 +141,15 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
                     PlayZone.serverLineTabIndex = map;
                 }
 
-                int num;
-                if (PlayZone.serverLineTabIndex.TryGetValue(tabText, out num))
+                int tabIndex;
+                if (PlayZone.serverLineTabIndex.TryGetValue(tabText, out tabIndex))
                 {
-                    switch (num)
+                    switch (tabIndex)
                     {
                         case 0:
                             TabControl.Container.BackgroundURL =
                                 new ImageURL(Global.GetGameResImageURL(Accessors.LangKeys.GetText(300351)), false, 0);
-                            obj.SetBody(Owner.changeServerLinePart);
+                            navigationTabControl.SetBody(Owner.changeServerLinePart);
                             Owner.changeServerLinePart.GetNewData();
                             break;
                     }
@@ -171,7 +171,7 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
 
         internal void HandleMarketTabChanged(object sender, object item)
         {
-            GTabControl obj = Accessors.GTabControlCaster.AsGTabControl(sender);
+            GTabControl navigationTabControl = Accessors.GTabControlCaster.AsGTabControl(sender);
             string tabText = Accessors.BaseEventArgsCaster.AsBaseEventArgs(item).Text;
             if (tabText != null)
             {
@@ -183,22 +183,22 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
                     PlayZone.marketTabIndex = map;
                 }
 
-                int num;
-                if (PlayZone.marketTabIndex.TryGetValue(tabText, out num))
+                int tabIndex;
+                if (PlayZone.marketTabIndex.TryGetValue(tabText, out tabIndex))
                 {
-                    switch (num)
+                    switch (tabIndex)
                     {
                         case 0:
                             TabControl.Container.BackgroundURL =
                                 new ImageURL(Global.GetGameResImageURL(Accessors.LangKeys.GetText(300413)), false, 0);
-                            obj.SetBody(Owner.markStallListPart);
+                            navigationTabControl.SetBody(Owner.markStallListPart);
                             Owner.markStallListPart.GetNewData(0, string.Empty);
                             break;
 
                         case 1:
                             TabControl.Container.BackgroundURL =
                                 new ImageURL(Global.GetGameResImageURL(Accessors.LangKeys.GetText(300474)), false, 0);
-                            obj.SetBody(Owner.markItemListPart);
+                            navigationTabControl.SetBody(Owner.markItemListPart);
                             Owner.markItemListPart.GetNewData(-1);
                             break;
                     }

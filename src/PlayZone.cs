@@ -606,9 +606,9 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
 
 		internal bool OnMessageBoxClosed(object s1, EventArgs e1)
 		{
-			int num = messageBoxWindow.MessageBoxReturn;
+			int choice = messageBoxWindow.MessageBoxReturn;
 			Super.CloseMessageBox(Zone.Root, messageBoxWindow);
-			if (num == 0)
+			if (choice == 0)
 			{
 				GameInstance.Game.SpriteOpenYangGongBK(false);
 			}
