@@ -633,7 +633,7 @@ public partial class PlayZone : BasePlayZone, AldaRix.GameFramework.Logic.ISyste
                 if(goodsdata != null)
                 {
                     GTipServiceEx.ShowTip(goodIcon, TipTypes.GoodsText, GoodsOwnerTypes.SysGifts, goodsdata);
-                    GTipServiceEx.CloseHander = OnRidePetItemSelected2;
+                    GTipServiceEx.CloseHander = OnRidePetGoodsTipClosed;
 
                     //运动特效
                     m_RidePetLieQuPart.ActiveAnimation(false);

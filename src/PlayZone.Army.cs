@@ -84,7 +84,7 @@ public partial class PlayZone
     public void CloseShiLiMiDongMainPart() { ClosePartWindow<ShiLiMiDongMainPart>(); }
     public void OnOpenRewardWindow() { ShowPart<ShiLiMiDongRewardPart>("秘洞奖励", null); }
     public void ShowShiLiMiDongChoseFightPart() { ShowPart<ShiLiMiDongChoseFightPart>("秘洞出战", OnShiLiMiDongChoseFightSelected); }
-    public void ClosemShiLiMiDongChoseFightPartt() { ClosePartWindow<ShiLiMiDongChoseFightPart>(); }
+    public void CloseShiLiMiDongChoseFightPart() { ClosePartWindow<ShiLiMiDongChoseFightPart>(); }
 
     /// <summary>Asks whether to be told again when the role can be reborn (ZhuanSheng).</summary>
     public void ShowZhuanShengPromptWindow()

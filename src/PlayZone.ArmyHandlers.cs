@@ -231,24 +231,24 @@ public partial class PlayZone :BasePlayZone, ISystemHelpPart
         {
             if(0 <= e.ID)
             {
-                int randomType = 101;
+                int recycleType = 101;
                 if(e.ID == 0)
                 {
-                    randomType = 10;
+                    recycleType = 10;
                 }
                 else if(e.ID == 1)
                 {
-                    randomType = 11;
+                    recycleType = 11;
                 }
                 else if(e.ID == 2)
                 {
-                    randomType = 102;
+                    recycleType = 102;
                 }
                 if(Super._ParcelPart.DPSelectedItem != null)
                 {
                     DPSelectedItemBoolEventHandler handler = Super._ParcelPart.DPSelectedItem;
                     DPSelectedItemEventArgs args = new DPSelectedItemEventArgs();
-                    args.ID = randomType;
+                    args.ID = recycleType;
                     args.IDType = 0;
                     handler.Invoke(this, args);
                 }
@@ -336,16 +336,16 @@ public partial class PlayZone :BasePlayZone, ISystemHelpPart
     {
         if(e.Type == 0)
         {
-            ClosemShiLiMiDongChoseFightPartt();
+            CloseShiLiMiDongChoseFightPart();
         }
         else if(e.Type == 1)
         {
-            ClosemShiLiMiDongChoseFightPartt();
+            CloseShiLiMiDongChoseFightPart();
         }
         else if(e.Type == 2)
         {
             CloseShiLiMiDongMainPart();
-            ClosemShiLiMiDongChoseFightPartt();
+            CloseShiLiMiDongChoseFightPart();
         }
     }
 
@@ -427,7 +427,7 @@ public partial class PlayZone :BasePlayZone, ISystemHelpPart
         {
             GameHintQueueIcon.OnLevelChanged();
         }
-        Super.CloseChildWindow((SpriteSL)Root, ZhuanShengWindow);
+        Super.CloseChildWindow(Root, ZhuanShengWindow);
         zhuanShengPart = null;
         ZhuanShengWindow = null;
     }

@@ -42,7 +42,7 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
         GUILayout.EndHorizontal();
     }
 
-    private void OnRidePetItemSelected2(object target, DPSelectedItemEventArgs opt)
+    private void OnRidePetGoodsTipClosed(object target, DPSelectedItemEventArgs opt)
     {
         if (opt != null)
         {
@@ -259,7 +259,7 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
             }
             else
             {
-                Point pos = new MousePosition(e).GetPosition((SpriteSL)Zone.Root);
+                Point pos = new MousePosition(e).GetPosition(Zone.Root);
                 Zone.ShowPVPMenuWindow(pos.X, pos.Y);
             }
             e.stopPropagation();
