@@ -322,10 +322,10 @@ public partial class PlayZone
     {
         if( Global.IsInShiLiZhengBaMap() )
         {
-            XMLCreater.MUComp compiteraMuCompById = ShiLiData.GetMUCompById( ShiLiData.GetSelfCompType() );
-	        if( compiteraMuCompById != null )
+            XMLCreater.MUComp selfComp = ShiLiData.GetMUCompById( ShiLiData.GetSelfCompType() );
+	        if( selfComp != null )
 	        {
-                if( Global.Data.roleData.MapCode != compiteraMuCompById.MapCode )
+                if( Global.Data.roleData.MapCode != selfComp.MapCode )
                 {
                     Super.HintMainText( Global.GetLang( "处于副本地图或者战场状态不允许使用传送戒指" ), 10, (int)LMConstants.DarkTip );
                     return;
@@ -398,8 +398,8 @@ public partial class PlayZone
         /*以下代码为响应ID为201~306的回调事件该ID所属的是用于设定Icon改变的事件*/
         if (e.ID == 201)
         {
-            GCheckBox CheckMusic = ( GCheckBox )( s );
-            if( CheckMusic.Check) 
+            GCheckBox checkBox = ( GCheckBox )( s );
+            if( checkBox.Check) 
             {
                 Global.Data.SysSetting.CloseGameMusic = true;
                 Global.BackgroundAudio43D.StopPlay();//为true时关掉背景音乐
@@ -412,34 +412,34 @@ public partial class PlayZone
         }
         if (e.ID == 202)
         {
-            GCheckBox CheckMusic = ( GCheckBox )( s );
-            Global.Data.SysSetting.CloseGameAudio = CheckMusic.Check;
+            GCheckBox checkBox = ( GCheckBox )( s );
+            Global.Data.SysSetting.CloseGameAudio = checkBox.Check;
         }
         if (e.ID == 203)
         {
-            GCheckBox CheckMusic = ( GCheckBox )( s );
-            Global.Data.SysSetting.AutoAcceptTeamApply = !CheckMusic.Check;
+            GCheckBox checkBox = ( GCheckBox )( s );
+            Global.Data.SysSetting.AutoAcceptTeamApply = !checkBox.Check;
         }
         if (e.ID == 204)
         {
-            GCheckBox CheckMusic = ( GCheckBox )( s );
-            Global.Data.SysSetting.RefuseExchangeRequest = CheckMusic.Check;
+            GCheckBox checkBox = ( GCheckBox )( s );
+            Global.Data.SysSetting.RefuseExchangeRequest = checkBox.Check;
 
         }
         if (e.ID == 205)
         {
-            GCheckBox CheckMusic = ( GCheckBox )( s );
-            Global.Data.SysSetting.RefusePrivateChat = CheckMusic.Check;
+            GCheckBox checkBox = ( GCheckBox )( s );
+            Global.Data.SysSetting.RefusePrivateChat = checkBox.Check;
         }
         if (e.ID == 206)
         {
-            GCheckBox CheckMusic = ( GCheckBox )( s );
-            Global.Data.SysSetting.HideChatPopupWin = CheckMusic.Check;
+            GCheckBox checkBox = ( GCheckBox )( s );
+            Global.Data.SysSetting.HideChatPopupWin = checkBox.Check;
         }
         if (e.ID == 207)
         {
-            GCheckBox CheckMusic = ( GCheckBox )( s );
-            Global.Data.SysSetting.HideOtherRoles = CheckMusic.Check;
+            GCheckBox checkBox = ( GCheckBox )( s );
+            Global.Data.SysSetting.HideOtherRoles = checkBox.Check;
 
             if( RadarMap != null )
             {
@@ -450,8 +450,8 @@ public partial class PlayZone
         }
         if (e.ID == 208)
         {
-            GCheckBox CheckMusic = ( GCheckBox )( s );
-            if (CheckMusic.Check )
+            GCheckBox checkBox = ( GCheckBox )( s );
+            if (checkBox.Check )
             {
                 Global.Data.SysSetting.HideGameEffect = true;
             }
@@ -462,8 +462,8 @@ public partial class PlayZone
         }
         if (e.ID == 301)
         {
-            GCheckBox CheckMusic = ( GCheckBox )( s );
-            if (CheckMusic.Check)
+            GCheckBox checkBox = ( GCheckBox )( s );
+            if (checkBox.Check)
             {
                 Global.Data.SysSetting.GraphicsQuality = true;
                 PerformanceCtrl.PerformanceType = PerformanceTypes.HiUsage;
@@ -471,8 +471,8 @@ public partial class PlayZone
         }
         if (e.ID == 302)
         {
-            GCheckBox CheckMusic = ( GCheckBox )( s );
-            if (CheckMusic.Check)
+            GCheckBox checkBox = ( GCheckBox )( s );
+            if (checkBox.Check)
             {
                 Global.Data.SysSetting.GraphicsQuality = false;
                 PerformanceCtrl.PerformanceType = PerformanceTypes.LowUsage;
@@ -480,8 +480,8 @@ public partial class PlayZone
         }
         if (e.ID == 303)
         {
-            GCheckBox CheckMusic = (GCheckBox)(s);
-            if (CheckMusic.Check)
+            GCheckBox checkBox = (GCheckBox)(s);
+            if (checkBox.Check)
             {
                 Global.Data.SysSetting.ScreenLockSize = true;
             }
@@ -493,8 +493,8 @@ public partial class PlayZone
 
         if( e.ID == 305 )
         {
-            GCheckBox CheckMusic = ( GCheckBox )( s );
-            if( CheckMusic.Check )
+            GCheckBox checkBox = ( GCheckBox )( s );
+            if( checkBox.Check )
             {
                 //如果勾选全部隐藏，发现隐藏别人勾选了，发送消息取消
                 if( Global.Data.SysSetting.HideChiBang == true )
@@ -506,15 +506,15 @@ public partial class PlayZone
                     }
                 }
             }
-            Global.Data.SysSetting.HideOtherRolesStatus = CheckMusic.Check;
-            Global.Data.SysSetting.HideOtherRolesChiBangStatus = !(CheckMusic.Check);
+            Global.Data.SysSetting.HideOtherRolesStatus = checkBox.Check;
+            Global.Data.SysSetting.HideOtherRolesChiBangStatus = !(checkBox.Check);
             Global.SaveSystemSettings();
         }
 
         if( e.ID == 306)
         {
-            GCheckBox CheckMusic = ( GCheckBox )( s );
-            if( CheckMusic.Check )
+            GCheckBox checkBox = ( GCheckBox )( s );
+            if( checkBox.Check )
             {
                 //如果勾选隐藏别人翅膀，发现隐藏全部勾选了，发送消息取消
                 if( Global.Data.SysSetting.HideOtherRoles == true )
@@ -526,8 +526,8 @@ public partial class PlayZone
                     }
                 }
             }
-            Global.Data.SysSetting.HideOtherRolesChiBangStatus = CheckMusic.Check;
-            Global.Data.SysSetting.HideOtherRolesStatus = !(CheckMusic.Check);
+            Global.Data.SysSetting.HideOtherRolesChiBangStatus = checkBox.Check;
+            Global.Data.SysSetting.HideOtherRolesStatus = !(checkBox.Check);
             Global.SaveSystemSettings();
         }
 
