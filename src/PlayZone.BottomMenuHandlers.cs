@@ -130,11 +130,11 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
 
 
     }
-    private IEnumerator OnTask(DPSelectedItemEventHandler Hander)
+    private IEnumerator InvokeAtEndOfFrame(DPSelectedItemEventHandler handler)
     {
         yield return new WaitForEndOfFrame();
-        if(Hander != null)
-            Hander(null, null);
+        if(handler != null)
+            handler(null, null);
     }
     private IEnumerator ReLoadGame(int nType)
     {
@@ -154,7 +154,7 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
     /// 15秒进行一次时间同步
     /// </summary>
     /// <returns></returns>
-    IEnumerator TimeSynTime()
+    IEnumerator DelayedTimeSync()
     {
         yield return new WaitForSeconds(15.0f);
         GameInstance.Game.TimeSynchronizationByClient();

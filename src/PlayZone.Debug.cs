@@ -91,7 +91,7 @@ public partial class PlayZone
         GoodsNamePart = GUILayout.TextField(GoodsNamePart, 20);
         if (GUILayout.Button(Global.GetLang("查找物品")))
         {
-            CategoryNameFilter filter = new CategoryNameFilter { Category = Global.SafeConvertToInt32(GoodsCategory), NameCapture = new NameCapture { str = GoodsNamePart } };
+            CategoryNameFilter filter = new CategoryNameFilter { Category = Global.SafeConvertToInt32(GoodsCategory), NameCapture = new NameCapture { NamePart = GoodsNamePart } };
             Func<KeyValuePair<int, GoodVO>, bool> matches = GoodsNamePart == "" ? new CategoryFilter { Category = filter.Category }.MatchesCategory : (Func<KeyValuePair<int, GoodVO>, bool>)filter.MatchesCategoryAndName;
             goodsOfCategory = string.Join(",", ConfigGoods.GetAllGoods().Where(matches).Select(g => g.Value.ResName).ToArray());
         }

@@ -75,7 +75,7 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
 
 	private sealed class NameCapture
 	{
-		internal string str;
+		internal string NamePart;
 	}
 
 	private sealed class CategoryFilter
@@ -114,14 +114,14 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
 		[DebuggerNonUserCode]
 		internal bool MatchesCategoryAndName(KeyValuePair<int, GoodVO> s)
 		{
-			return s.Value.Categoriy == Category && s.Value.ResName.Contains(NameCapture.str);
+			return s.Value.Categoriy == Category && s.Value.ResName.Contains(NameCapture.NamePart);
 		}
 
 		[DebuggerNonUserCode]
 		[DebuggerStepThrough]
 		internal bool MatchesCategoryAndNameAlt(KeyValuePair<int, GoodVO> s)
 		{
-			return s.Value.Categoriy == Category && s.Value.ResName.Contains(NameCapture.str);
+			return s.Value.Categoriy == Category && s.Value.ResName.Contains(NameCapture.NamePart);
 		}
 	}
 

@@ -43,7 +43,7 @@ public partial class PlayZone
         BottomMenu.Add(MainQuickBar);
         AddMenuButton("功能菜单", () => ShowMenu("功能菜单", FunctionMenu, OnFunctionMenuWindowSelected));
         AddMenuButton("快捷", () => ShowMenu("快捷", ShortcutMenu, (s, e) => OnShortcutMenuItemSelected(s, e)));
-        StartCoroutine(TimeSynTime());
+        StartCoroutine(DelayedTimeSync());
         InitHintQueue();
         AddMenuButton("物品菜单", ShowQuickItemMenu);
         RoleNameText.MouseLeftButtonUp = (s, e) => ShowLeaderPopupMenu();

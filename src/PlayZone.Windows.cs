@@ -83,7 +83,7 @@ public partial class PlayZone
     /// <summary>Waits for the end of the frame, then calls the handler.</summary>
     private IEnumerator<bool> WaitForEndOfFrameEX(DPSelectedItemEventHandler handler)
     {
-        StartCoroutine(OnTask(handler));
+        StartCoroutine(InvokeAtEndOfFrame(handler));
         yield break;
     }
 
