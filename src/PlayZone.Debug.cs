@@ -218,7 +218,7 @@ public partial class PlayZone
     /// <summary>Another role asks to exchange goods: agreeing or refusing goes to the server.</summary>
     public void ShowExchangeConfirm(int roleID, string roleName, int exchangeID)
     {
-        ExchangeConfirmHandler h = new ExchangeConfirmHandler { Zone = this, Request = new ExchangeRequest { roleID = roleID, ret = exchangeID } };
+        ExchangeConfirmHandler h = new ExchangeConfirmHandler { Zone = this, Request = new ExchangeRequest { roleID = roleID, exchangeID = exchangeID } };
         h.messageBoxWindow = Super.ShowMessageBoxConfirm(Container, Global.GetLang("交易"), roleName + Global.GetLang("请求与你交易"), h.OnExchangeConfirmed);
     }
 
@@ -261,7 +261,7 @@ public partial class PlayZone
     private sealed class ExchangeRequest
     {
         internal int roleID;
-        internal int ret;
+        internal int exchangeID;
     }
 
     private sealed partial class ExchangeConfirmHandler

@@ -19,10 +19,10 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart {
             var choice = messageBoxWindow.MessageBoxReturn;
             Super.CloseMessageBox(this.Zone.Container, this.messageBoxWindow);
             if (choice == 0) {
-                Global.Data.ExchangeID = this.Request.ret;
-                GameInstance.Game.SpriteGoodsExchange(this.Request.roleID, 3, this.Request.ret);
+                Global.Data.ExchangeID = this.Request.exchangeID;
+                GameInstance.Game.SpriteGoodsExchange(this.Request.roleID, 3, this.Request.exchangeID);
             } else {
-                GameInstance.Game.SpriteGoodsExchange(this.Request.roleID, 2, this.Request.ret);
+                GameInstance.Game.SpriteGoodsExchange(this.Request.roleID, 2, this.Request.exchangeID);
             }
             return true;
         }
