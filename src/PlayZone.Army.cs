@@ -19,8 +19,8 @@ public enum ChongShenLianLuTypes
 }
 
 /// <summary>
-/// The main screen's army, cross-server plunder, camp, rebirth, award and countdown windows (WoW_Scripts
-/// PlayZone.cs holds their handlers): each opens its part with its handler.
+/// The main screen's army, cross-server plunder, camp, rebirth, award and countdown windows
+/// (PlayZone.ArmyHandlers.cs holds their handlers): each opens its part with its handler.
 /// </summary>
 public partial class PlayZone
 {
@@ -84,7 +84,7 @@ public partial class PlayZone
     public void CloseShiLiMiDongMainPart() { ClosePartWindow<ShiLiMiDongMainPart>(); }
     public void OnOpenRewardWindow() { ShowPart<ShiLiMiDongRewardPart>("秘洞奖励", null); }
     public void ShowShiLiMiDongChoseFightPart() { ShowPart<ShiLiMiDongChoseFightPart>("秘洞出战", OnShiLiMiDongChoseFightSelected); }
-    public void ClosemShiLiMiDongChoseFightPartt() { ClosePartWindow<ShiLiMiDongChoseFightPart>(); }
+    public void CloseShiLiMiDongChoseFightPart() { ClosePartWindow<ShiLiMiDongChoseFightPart>(); }
 
     /// <summary>Asks whether to be told again when the role can be reborn (ZhuanSheng).</summary>
     public void ShowZhuanShengPromptWindow()

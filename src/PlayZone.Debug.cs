@@ -28,7 +28,7 @@ public class SpriteNotifyEventArgs : EventArgs
 
 /// <summary>
 /// The GM (debug) panel: F1 opens it, and while it is open the main screen draws each of its actions every frame
-/// (OBVILIO, PlayData and EvbeMex PlayZone.cs hold them); the values typed into its fields are kept here.
+/// (PlayZone.DebugTests.cs then DebugTools.cs, in the order of their files, and DebugFilters.cs hold them); the values typed into its fields are kept here.
 /// </summary>
 public partial class PlayZone
 {
@@ -82,7 +82,7 @@ public partial class PlayZone
     public string GoodsCategory = "", GoodsNamePart = "";
     private string goodsOfCategory = "";
 
-    /// <summary>The goods table's goods of the category typed, and of the name part typed if any (EvbeMex's filters).</summary>
+    /// <summary>The goods table's goods of the category typed, and of the name part typed if any (PlayZone.DebugFilters.cs).</summary>
     private void DrawGoodsCategoryPanel()
     {
         GUILayout.BeginHorizontal();
@@ -91,7 +91,7 @@ public partial class PlayZone
         GoodsNamePart = GUILayout.TextField(GoodsNamePart, 20);
         if (GUILayout.Button(Global.GetLang("查找物品")))
         {
-            CategoryNameFilter filter = new CategoryNameFilter { Category = Global.SafeConvertToInt32(GoodsCategory), NameCapture = new NameCapture { str = GoodsNamePart } };
+            CategoryNameFilter filter = new CategoryNameFilter { Category = Global.SafeConvertToInt32(GoodsCategory), NameCapture = new NameCapture { NamePart = GoodsNamePart } };
             Func<KeyValuePair<int, GoodVO>, bool> matches = GoodsNamePart == "" ? new CategoryFilter { Category = filter.Category }.MatchesCategory : (Func<KeyValuePair<int, GoodVO>, bool>)filter.MatchesCategoryAndName;
             goodsOfCategory = string.Join(",", ConfigGoods.GetAllGoods().Where(matches).Select(g => g.Value.ResName).ToArray());
         }
@@ -218,7 +218,7 @@ public partial class PlayZone
     /// <summary>Another role asks to exchange goods: agreeing or refusing goes to the server.</summary>
     public void ShowExchangeConfirm(int roleID, string roleName, int exchangeID)
     {
-        ExchangeConfirmHandler h = new ExchangeConfirmHandler { Zone = this, Request = new ExchangeRequest { roleID = roleID, ret = exchangeID } };
+        ExchangeConfirmHandler h = new ExchangeConfirmHandler { Zone = this, Request = new ExchangeRequest { roleID = roleID, exchangeID = exchangeID } };
         h.messageBoxWindow = Super.ShowMessageBoxConfirm(Container, Global.GetLang("交易"), roleName + Global.GetLang("请求与你交易"), h.OnExchangeConfirmed);
     }
 
@@ -261,7 +261,7 @@ public partial class PlayZone
     private sealed class ExchangeRequest
     {
         internal int roleID;
-        internal int ret;
+        internal int exchangeID;
     }
 
     private sealed partial class ExchangeConfirmHandler

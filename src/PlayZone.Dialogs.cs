@@ -20,12 +20,12 @@ public enum FluorescentOpenTypes
 
 /// <summary>
 /// The main screen's storages, server lines, market, dungeon hint, wedding, keyboard, results, goods and
-/// diamond windows, each with the handler PlayZone.2.cs holds for it.
+/// diamond windows, each with the handler PlayZone.DialogHandlers.cs holds for it.
 /// </summary>
 public partial class PlayZone
 {
-    private static Dictionary<string, int> jri;
-    private static Dictionary<string, int> jrj;
+    private static Dictionary<string, int> serverLineTabIndex;
+    private static Dictionary<string, int> marketTabIndex;
     private QiFuPart qiFuPart;
     private JingLingZhaoHuanPart jingLingZhaoHuanPart;
     private MingXiangPart mingXiangPart;

@@ -12,7 +12,7 @@ public enum HuiShouType
 
 /// <summary>
 /// The main screen's team box, quick bar, function and shortcut menus, shop, VIP, chat and other role's windows
-/// (PlayzoneLogic.cs holds their handlers): each opens its part with the handler that file holds for it.
+/// (PlayZone.FunctionMenuHandlers.cs holds their handlers): each opens its part with the handler that file holds for it.
 /// </summary>
 public partial class PlayZone
 {
@@ -43,7 +43,7 @@ public partial class PlayZone
         BottomMenu.Add(MainQuickBar);
         AddMenuButton("功能菜单", () => ShowMenu("功能菜单", FunctionMenu, OnFunctionMenuWindowSelected));
         AddMenuButton("快捷", () => ShowMenu("快捷", ShortcutMenu, (s, e) => OnShortcutMenuItemSelected(s, e)));
-        StartCoroutine(TimeSynTime());
+        StartCoroutine(DelayedTimeSync());
         InitHintQueue();
         AddMenuButton("物品菜单", ShowQuickItemMenu);
         RoleNameText.MouseLeftButtonUp = (s, e) => ShowLeaderPopupMenu();

@@ -130,26 +130,26 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
 
         internal void HandleServerLineTabChanged(object sender, object item)
         {
-            GTabControl obj = Accessors.GTabControlCaster.AsGTabControl(sender);
+            GTabControl navigationTabControl = Accessors.GTabControlCaster.AsGTabControl(sender);
             string tabText = Accessors.BaseEventArgsCaster.AsBaseEventArgs(item).Text;
             if (tabText != null)
             {
-                if (null == PlayZone.jri)
+                if (null == PlayZone.serverLineTabIndex)
                 {
                     Dictionary<string, int> map = new Dictionary<string, int>(1);
                     map.Add(Accessors.LangKeys.GetText(300342), 0);
-                    PlayZone.jri = map;
+                    PlayZone.serverLineTabIndex = map;
                 }
 
-                int num;
-                if (PlayZone.jri.TryGetValue(tabText, out num))
+                int tabIndex;
+                if (PlayZone.serverLineTabIndex.TryGetValue(tabText, out tabIndex))
                 {
-                    switch (num)
+                    switch (tabIndex)
                     {
                         case 0:
                             TabControl.Container.BackgroundURL =
                                 new ImageURL(Global.GetGameResImageURL(Accessors.LangKeys.GetText(300351)), false, 0);
-                            obj.SetBody(Owner.changeServerLinePart);
+                            navigationTabControl.SetBody(Owner.changeServerLinePart);
                             Owner.changeServerLinePart.GetNewData();
                             break;
                     }
@@ -171,34 +171,34 @@ public partial class PlayZone : BasePlayZone, ISystemHelpPart
 
         internal void HandleMarketTabChanged(object sender, object item)
         {
-            GTabControl obj = Accessors.GTabControlCaster.AsGTabControl(sender);
+            GTabControl navigationTabControl = Accessors.GTabControlCaster.AsGTabControl(sender);
             string tabText = Accessors.BaseEventArgsCaster.AsBaseEventArgs(item).Text;
             if (tabText != null)
             {
-                if (null == PlayZone.jrj)
+                if (null == PlayZone.marketTabIndex)
                 {
                     Dictionary<string, int> map = new Dictionary<string, int>(2);
                     map.Add(Accessors.LangKeys.GetText(300544), 0);
                     map.Add(Accessors.LangKeys.GetText(300553), 1);
-                    PlayZone.jrj = map;
+                    PlayZone.marketTabIndex = map;
                 }
 
-                int num;
-                if (PlayZone.jrj.TryGetValue(tabText, out num))
+                int tabIndex;
+                if (PlayZone.marketTabIndex.TryGetValue(tabText, out tabIndex))
                 {
-                    switch (num)
+                    switch (tabIndex)
                     {
                         case 0:
                             TabControl.Container.BackgroundURL =
                                 new ImageURL(Global.GetGameResImageURL(Accessors.LangKeys.GetText(300413)), false, 0);
-                            obj.SetBody(Owner.markStallListPart);
+                            navigationTabControl.SetBody(Owner.markStallListPart);
                             Owner.markStallListPart.GetNewData(0, string.Empty);
                             break;
 
                         case 1:
                             TabControl.Container.BackgroundURL =
                                 new ImageURL(Global.GetGameResImageURL(Accessors.LangKeys.GetText(300474)), false, 0);
-                            obj.SetBody(Owner.markItemListPart);
+                            navigationTabControl.SetBody(Owner.markItemListPart);
                             Owner.markItemListPart.GetNewData(-1);
                             break;
                     }
