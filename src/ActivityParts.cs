@@ -540,15 +540,6 @@ public class FamilyLingdiPart : SelectablePart
     public bool DelayShowFlagUpdateWindow;
 }
 
-namespace Server.Data
-{
-    /// <summary>The family's details.</summary>
-    public class BangHuiDetailData
-    {
-        public int QiLevel;
-    }
-}
-
 public class FuBenSelectPart : SelectablePart { }
 
 /// <summary>A dungeon cleared: its scores.</summary>
