@@ -76,7 +76,7 @@ public partial class TaskBox : UserControl
         Canvas.SetLeft(item, 24);//偏移
         Canvas.SetTop(item, -25);
         this.Container.Children.Add(item);
-        item.MouseLeftButtonUp = new MouseLeftButtonUpEventHandler(UI);//左击后响应  
+        item.MouseLeftButtonUp = new MouseLeftButtonUpEventHandler(TaskIconClick);//左击后响应  
         //------------------------------
         //可拖动
         item = U3DUtils.NEW<GIcon>();
@@ -174,10 +174,10 @@ public partial class TaskBox : UserControl
                     int taskClass = taskDBItem.TaskClass;//任务分类
                     if (taskClass >= 0 && taskClass <= 7)//任务是主线或日常
                     {
-                        string doingTaskTitle2 = taskDBItem.Title;
+                        string taskTitle = taskDBItem.Title;
                         if (taskClass == 3 || taskClass == 4 || taskClass == 5 || taskClass == 6 || taskClass == 7) //如果是日常,则加特殊处理
                         {
-                            doingTaskTitle2 = Global.GetPaoHuanTaskTitle(taskDBItem, doingTaskTitle2);
+                            taskTitle = Global.GetPaoHuanTaskTitle(taskDBItem, taskTitle);
                         }
 
                         string destNPCName = StringHolder.Value;//接任务
@@ -200,7 +200,7 @@ public partial class TaskBox : UserControl
 
                         TaskBoxItem item = U3DUtils.NEW<TaskBoxItem>();//建立任务项目框
                         string taskTypeName =this.GetTaskClassName(taskClass);
-                        item.TaskDescText = StringUtil.substitute(Global.GetLang("[{0}]{1}"), taskTypeName, doingTaskTitle2);//[主线]**
+                        item.TaskDescText = StringUtil.substitute(Global.GetLang("[{0}]{1}"), taskTypeName, taskTitle);//[主线]**
                         item.TaskDescSetSpecialText(Global.GetLang("接任务"), new SolidColorBrush(ColorSL.FromArgb(255, 204, 204, 0)), false);//[主线]**
 
                         item.TaskTarget1.TextClick = new UIEventEventHandler(TextClick);//注册项目的target的单击事件
@@ -489,46 +489,46 @@ public partial class TaskBox : UserControl
         {
             if (taskClass == 3)
             {
-                int mapCode = 2;
-                int npcID = 3;
-                int SourceNpcID = 207;
-                string gotoFlag = StringUtil.substitute("SP{0}[{1},{2},{3},{4}]", npcID, -1, SourceNpcID, mapCode);
+                int gotoMapCode = 2;
+                int gotoObjType = 3;
+                int gotoID = 207;
+                string gotoFlag = StringUtil.substitute("SP{0}[{1},{2},{3},{4}]", gotoObjType, -1, gotoID, gotoMapCode);
                 item.TaskTarget1SetSpecialText(Global.GetLang("我是新兵"), new SolidColorBrush(ColorSL.FromArgb(255, 0, 255, 0)), true, gotoFlag);
                 item.TaskTarget1IconTag = gotoFlag;
             }
             else if (taskClass == 4)
             {
-                int mapCode = 2;
-                int npcID = 3;
-                int SourceNpcID = 204;
-                string gotoFlag = StringUtil.substitute("SP{0}[{1},{2},{3},{4}]", npcID, -1, SourceNpcID, mapCode);
+                int gotoMapCode = 2;
+                int gotoObjType = 3;
+                int gotoID = 204;
+                string gotoFlag = StringUtil.substitute("SP{0}[{1},{2},{3},{4}]", gotoObjType, -1, gotoID, gotoMapCode);
                 item.TaskTarget1SetSpecialText(Global.GetLang("队友规划"), new SolidColorBrush(ColorSL.FromArgb(255, 0, 255, 0)), true, gotoFlag);
                 item.TaskTarget1IconTag = gotoFlag;
             }
             else if (taskClass == 5)
             {
-                int mapCode = 2;
-                int npcID = 3;
-                int SourceNpcID = 225;
-                string gotoFlag = StringUtil.substitute("SP{0}[{1},{2},{3},{4}]", npcID, -1, SourceNpcID, mapCode);
+                int gotoMapCode = 2;
+                int gotoObjType = 3;
+                int gotoID = 225;
+                string gotoFlag = StringUtil.substitute("SP{0}[{1},{2},{3},{4}]", gotoObjType, -1, gotoID, gotoMapCode);
                 item.TaskTarget1SetSpecialText(Global.GetLang("杀戮时刻"), new SolidColorBrush(ColorSL.FromArgb(255, 0, 255, 0)), true, gotoFlag);
                 item.TaskTarget1IconTag = gotoFlag;
             }
             else if (taskClass == 6)
             {
-                int mapCode = 2;
-                int npcID = 3;
-                int SourceNpcID = 205;
-                string gotoFlag = StringUtil.substitute("SP{0}[{1},{2},{3},{4}]", npcID, -1, SourceNpcID, mapCode);
+                int gotoMapCode = 2;
+                int gotoObjType = 3;
+                int gotoID = 205;
+                string gotoFlag = StringUtil.substitute("SP{0}[{1},{2},{3},{4}]", gotoObjType, -1, gotoID, gotoMapCode);
                 item.TaskTarget1SetSpecialText(Global.GetLang("荆棘关卡"), new SolidColorBrush(ColorSL.FromArgb(255, 0, 255, 0)), true, gotoFlag);
                 item.TaskTarget1IconTag = gotoFlag;
             }
             else if (taskClass == 7)
             {
-                int mapCode = 2;
-                int npcID = 3;
-                int SourceNpcID = 236;
-                string gotoFlag = StringUtil.substitute("SP{0}[{1},{2},{3},{4}]", npcID, -1, SourceNpcID, mapCode);
+                int gotoMapCode = 2;
+                int gotoObjType = 3;
+                int gotoID = 236;
+                string gotoFlag = StringUtil.substitute("SP{0}[{1},{2},{3},{4}]", gotoObjType, -1, gotoID, gotoMapCode);
                 item.TaskTarget1SetSpecialText(Global.GetLang("烽火击鞠"), new SolidColorBrush(ColorSL.FromArgb(255, 0, 255, 0)), true, gotoFlag);
                 item.TaskTarget1IconTag = gotoFlag;
             }
@@ -589,13 +589,13 @@ public partial class TaskBox : UserControl
         item.TaskTarget1.TextClick = new UIEventEventHandler(TextClick);
         item.TaskTarget1.TextMouseEnter = new UIEventEventHandler(TextMouseEnter);
         item.TaskTarget1.TextMouseLeave = new UIEventEventHandler(TextMouseLeave);
-        string n = Global.GetYaBiaoName(Global.Data.roleData.MyYaBiaoData.YaBiaoID);
+        string yaBiaoName = Global.GetYaBiaoName(Global.Data.roleData.MyYaBiaoData.YaBiaoID);
         item.TaskTarget1IconTag = StringHolder.Value;
-        item.TaskTarget1Text = StringUtil.substitute(Global.GetLang("镖车状态:{0}"), n);
+        item.TaskTarget1Text = StringUtil.substitute(Global.GetLang("镖车状态:{0}"), yaBiaoName);
         if (item.TaskTarget1Text.Length > 0)//自动跳转任务
         {
             string gotoFlag = StringUtil.substitute("SP{0}[{1},{2},{3},{4}]", 10001, -1, -1, -1);//表示列表
-            item.TaskTarget1SetSpecialText(n, new SolidColorBrush(ColorSL.FromArgb(255, 0, 255, 0)), true, isNeedEndYaBiao ? gotoFlag : null);
+            item.TaskTarget1SetSpecialText(yaBiaoName, new SolidColorBrush(ColorSL.FromArgb(255, 0, 255, 0)), true, isNeedEndYaBiao ? gotoFlag : null);
         }
 
         item.TaskTarget2.TextClick = new UIEventEventHandler(TextClick);
@@ -683,8 +683,8 @@ public partial class TaskBox : UserControl
         {
             int gotoMapCode = 2;
             int gotoObjType = 3;
-            int gotoColID = 211;
-            string gotoFlag = StringUtil.substitute("SP{0}[{1},{2},{3},{4}]", gotoObjType, -1, gotoColID, gotoMapCode);
+            int gotoID = 211;
+            string gotoFlag = StringUtil.substitute("SP{0}[{1},{2},{3},{4}]", gotoObjType, -1, gotoID, gotoMapCode);
             item.TaskTarget1SetSpecialText(Global.GetLang("我是天下无敌"), new SolidColorBrush(ColorSL.FromArgb(255, 0, 255, 0)), true, gotoFlag);
             item.TaskTarget1IconTag = gotoFlag;
         }
@@ -715,8 +715,8 @@ public partial class TaskBox : UserControl
         {
             int gotoMapCode = 2;
             int gotoObjType = 3;
-            int gotoColID = 209;
-            string gotoFlag = StringUtil.substitute("SP{0}[{1},{2},{3},{4}]", gotoObjType, -1, gotoColID, gotoMapCode);
+            int gotoID = 209;
+            string gotoFlag = StringUtil.substitute("SP{0}[{1},{2},{3},{4}]", gotoObjType, -1, gotoID, gotoMapCode);
             item.TaskTarget1SetSpecialText(Global.GetLang("烽火战场"), new SolidColorBrush(ColorSL.FromArgb(255, 0, 255, 0)), true, gotoFlag);
             item.TaskTarget1IconTag = gotoFlag;
         }
@@ -747,8 +747,8 @@ public partial class TaskBox : UserControl
         {
             int gotoMapCode = 2;
             int gotoObjType = 3;
-            int gotoColID = 215;
-            string gotoFlag = StringUtil.substitute("SP{0}[{1},{2},{3},{4}]", gotoObjType, -1, gotoColID, gotoMapCode);
+            int gotoID = 215;
+            string gotoFlag = StringUtil.substitute("SP{0}[{1},{2},{3},{4}]", gotoObjType, -1, gotoID, gotoMapCode);
             item.TaskTarget1SetSpecialText(Global.GetLang("古墓迷窟"), new SolidColorBrush(ColorSL.FromArgb(255, 0, 255, 0)), true, gotoFlag);
             item.TaskTarget1IconTag = gotoFlag;
         }
@@ -779,8 +779,8 @@ public partial class TaskBox : UserControl
         {
             int gotoMapCode = 2;
             int gotoObjType = 3;
-            int gotoColID = 233;
-            string gotoFlag = StringUtil.substitute("SP{0}[{1},{2},{3},{4}]", gotoObjType, -1, gotoColID, gotoMapCode);
+            int gotoID = 233;
+            string gotoFlag = StringUtil.substitute("SP{0}[{1},{2},{3},{4}]", gotoObjType, -1, gotoID, gotoMapCode);
             item.TaskTarget1SetSpecialText(Global.GetLang("矿洞先锋"), new SolidColorBrush(ColorSL.FromArgb(255, 0, 255, 0)), true, gotoFlag);
             item.TaskTarget1IconTag = gotoFlag;
         }
@@ -811,8 +811,8 @@ public partial class TaskBox : UserControl
         {
             int gotoMapCode = 0;
             int gotoObjType = 10002;
-            int gotoColID = 0;
-            string gotoFlag = StringUtil.substitute("SP{0}[{1},{2},{3},{4}]", gotoObjType, -1, gotoColID, gotoMapCode);
+            int gotoID = 0;
+            string gotoFlag = StringUtil.substitute("SP{0}[{1},{2},{3},{4}]", gotoObjType, -1, gotoID, gotoMapCode);
             item.TaskTarget1SetSpecialText(Global.GetLang("妹子要用堡伞(魅儿)"), new SolidColorBrush(ColorSL.FromArgb(255, 0, 255, 0)), true, gotoFlag);
             item.TaskTarget1IconTag = gotoFlag;
         }
@@ -876,9 +876,9 @@ public partial class TaskBox : UserControl
 
     private int ItemsList_Sort(TaskData a, TaskData b)
     {
-        int item1 = Global.GetTaskClassByID(a.DoingTaskID);
-        int item2 = Global.GetTaskClassByID(b.DoingTaskID);
-        return item1 - item2;
+        int classA = Global.GetTaskClassByID(a.DoingTaskID);
+        int classB = Global.GetTaskClassByID(b.DoingTaskID);
+        return classA - classB;
     }
 
     private bool FindHavingMainTask()
@@ -941,8 +941,8 @@ public partial class TaskBox : UserControl
         }
 
         //有任务数据
-        bool tobeDeleted = FindHavingMainTask();
-        if (tobeDeleted == false)//如果本来没有主线任务
+        bool foundMainTask = FindHavingMainTask();
+        if (foundMainTask == false)//如果本来没有主线任务
         {
             realHeight = AddWaitingMainTask(realHeight);
         }
@@ -963,7 +963,7 @@ public partial class TaskBox : UserControl
             int taskClass = taskDBItem.TaskClass;//获取类型
             if (taskClass == (int)DoingTaskTypes.Major)//主线任务
             {
-                tobeDeleted = true;//主线则标记
+                foundMainTask = true;//主线则标记
             }
             if (taskClass == (int)DoingTaskTypes.PaoHuan1)
             {
@@ -1400,7 +1400,7 @@ public partial class TaskBox : UserControl
         this.Visibility = false;
     }
 
-    private void UI(object s, MouseEvent e)
+    private void TaskIconClick(object s, MouseEvent e)
     {
         //消息分发
         if (this.DPSelectedItem != null)
