@@ -43,7 +43,7 @@ public partial class TaskBox : UserControl
     {
         this.view = new Canvas();
         this.accessPanel = new Canvas();
-        this.box = new global::GScrollView(216, 182, 0);//滚动板
+        this.box = new GScrollView(216, 182, 0);//滚动板
         this.box.VerticalScrollBarVisibility = ScrollBarVisibility.Auto;
         this.box.HorizontalAlignment = Layout.Left;
         this.box.HorizontalScrollBarVisibility = ScrollBarVisibility.Disabled;
@@ -80,8 +80,8 @@ public partial class TaskBox : UserControl
         //------------------------------
         //可拖动
         item = U3DUtils.NEW<GIcon>();
-        item.Width = (double)25;//宽
-        item.Height = (double)25;//高
+        item.Width = 25;//宽
+        item.Height = 25;//高
         item.BodySource = new ImageBrush(Super.ConvertBitmapDataByGrid9(Global.GetLoginResImage(LangKeys.Get(183403)), 25 * 1d, 25 * 1d, 3d, 2d));
         item.NewSource = new ImageBrush(Super.ConvertBitmapDataByGrid9(Global.GetLoginResImage(LangKeys.Get(183468)), 25 * 1d, 25 * 1d, 3d, 2d));
         Canvas.SetLeft(item, 0);//偏移
@@ -215,7 +215,7 @@ public partial class TaskBox : UserControl
                             {
                                 int gotoType = -1;
                                 int gotoID = -1, gotoMapCode = -1;
-                                bool gotoObjIsNPC = Super.GetTaskSourceNPCID(taskDBItem, out gotoType, out gotoID, out gotoMapCode);
+                                Super.GetTaskSourceNPCID(taskDBItem, out gotoType, out gotoID, out gotoMapCode);
                                 string gotoFlag = StringUtil.substitute("SP{0}[{1},{2},{3},{4}]", gotoType, taskID, gotoID, gotoMapCode);
                                 item.TaskTarget1SetSpecialText(gotoName, new SolidColorBrush(ColorSL.FromArgb(255, 0, 255, 0)), true, gotoFlag);
                                 if (doingTaskFocus <= 0)
@@ -391,7 +391,7 @@ public partial class TaskBox : UserControl
             {
                 int gotoType = -1;
                 int gotoID = -1, gotoMapCode = -1;
-                bool gotoObjIsNPC = Super.GetTaskSourceNPCID(taskDBItem, out gotoType, out gotoID, out gotoMapCode);
+                Super.GetTaskSourceNPCID(taskDBItem, out gotoType, out gotoID, out gotoMapCode);
                 string gotoFlag = StringUtil.substitute("SP{0}[{1},{2},{3},{4}]", gotoType, NextTaskID, gotoID, gotoMapCode);
                 item.TaskTarget1SetSpecialText(gotoName, new SolidColorBrush(ColorSL.FromArgb(255, 0, 255, 0)), true, gotoFlag);
                 item.TaskTarget1IconTag = gotoFlag;
@@ -859,7 +859,7 @@ public partial class TaskBox : UserControl
             {
                 int gotoType = -1;
                 int gotoID = -1, gotoMapCode = -1;
-                bool gotoObjIsNPC = Super.GetTaskSourceNPCID(taskDBItem, out gotoType, out gotoID, out gotoMapCode);
+                Super.GetTaskSourceNPCID(taskDBItem, out gotoType, out gotoID, out gotoMapCode);
                 string gotoFlag = StringUtil.substitute("SP{0}[{1},{2},{3},{4}]", gotoType, taskID, gotoID, gotoMapCode);
                 item.TaskTarget1SetSpecialText(gotoName, new SolidColorBrush(ColorSL.FromArgb(255, 0, 255, 0)), true, gotoFlag);
                 item.TaskTarget1IconTag = gotoFlag;
@@ -1117,7 +1117,7 @@ public partial class TaskBox : UserControl
                         int gotoSourceID;
                         int gotoSourceMapCode = -1;
                         int endNPCChatID = -1;
-                        bool gotoObjIsNPC = Super.GetTaskTargetID(taskDBItem, 1, out gotoSourceType, out gotoType, out gotoID, out gotoMapCode, out gotoSourceID, false, out gotoSourceMapCode, out endNPCChatID);
+                        Super.GetTaskTargetID(taskDBItem, 1, out gotoSourceType, out gotoType, out gotoID, out gotoMapCode, out gotoSourceID, false, out gotoSourceMapCode, out endNPCChatID);
                         string gotoFlag = StringUtil.substitute("SP{0}[{1},{2},{3},{4}]", gotoType, taskData.DoingTaskID, gotoID, gotoMapCode);
                         item.TaskTarget1SetSpecialText(gotoName, new SolidColorBrush(ColorSL.FromArgb(255, 0, 255, 0)), true, gotoFlag);
                         if (item.TaskTarget1Text.IndexOf(gotoName) >= 0)
@@ -1136,7 +1136,6 @@ public partial class TaskBox : UserControl
 
                     if (taskDBItem.TargetMapCode1 >= 0)
                     {
-                        int moveType = taskDBItem.TargetType1;
                         string moveToType = taskDBItem.TargetMapCode1.ToString();
                         string moveToPos = taskDBItem.TargetPos1;
                         if (moveToPos != string.Empty)
@@ -1187,7 +1186,7 @@ public partial class TaskBox : UserControl
                         int gotoSourceID;
                         int gotoSourceMapCode = -1;
                         int endNPCChatID = -1;
-                        bool gotoObjIsNPC = Super.GetTaskTargetID(taskDBItem, 2, out gotoSourceType, out gotoType, out gotoID, out gotoMapCode, out gotoSourceID, false, out gotoSourceMapCode, out endNPCChatID);
+                        Super.GetTaskTargetID(taskDBItem, 2, out gotoSourceType, out gotoType, out gotoID, out gotoMapCode, out gotoSourceID, false, out gotoSourceMapCode, out endNPCChatID);
                         string gotoFlag = StringUtil.substitute("SP{0}[{1},{2},{3},{4}]", gotoType, taskData.DoingTaskID, gotoID, gotoMapCode);
                         item.TaskTarget2SetSpecialText(gotoName, new SolidColorBrush(ColorSL.FromArgb(255, 0, 255, 0)), true, gotoFlag);
                         if (item.TaskTarget2Text.IndexOf(gotoName) >= 0)
@@ -1206,9 +1205,8 @@ public partial class TaskBox : UserControl
 
                     if (taskDBItem.TargetMapCode2 >= 0)
                     {
-                        int moveType = taskDBItem.TargetType2;
                         string moveToType = taskDBItem.TargetMapCode2.ToString();
-                        string moveToPos = taskDBItem.TargetPos2.ToString();
+                        string moveToPos = taskDBItem.TargetPos2;
                         if (moveToPos != string.Empty)
                         {
                             string gotoFlag = StringUtil.substitute("SP{0}[{1},{2},{3},{4},{5}]", 10000, -1, -1, moveToType, moveToPos);
@@ -1234,7 +1232,7 @@ public partial class TaskBox : UserControl
                         int gotoMapCode = -1;
                         int gotoType = -1;
                         int gotoID = -1;
-                        bool gotoObjIsNPC = Super.GetTaskDestNPCID(taskDBItem, ref gotoMapCode, ref gotoType, ref gotoID);
+                        Super.GetTaskDestNPCID(taskDBItem, ref gotoMapCode, ref gotoType, ref gotoID);
                         string gotoFlag = StringUtil.substitute("SP{0}[{1},{2},{3},{4}]", gotoType, taskData.DoingTaskID, gotoID, gotoMapCode);
                         item.TaskTarget1SetSpecialText(gotoName, new SolidColorBrush(ColorSL.FromArgb(255, 0, 255, 0)), true, gotoFlag);
                         if (doingTaskFocus <= 0)
@@ -1329,7 +1327,7 @@ public partial class TaskBox : UserControl
         {
             if (Global.Data.GameCursorImageID < 100)
             {
-                this.Cursor = global::AldaRix.GameEngine.SilverLight.Cursors.Auto;
+                this.Cursor = Cursors.Auto;
             }
             GTextBlockExAccessor.AsGTextBlockExItem(sender).Unlink();
         }
@@ -1353,14 +1351,7 @@ public partial class TaskBox : UserControl
     #region 边界矩形
     public Rect GetBoundsRect()
     {
-        float minWidth = 0f;
-        float minHeight = 0f;
-        double d = Width;
-        float maxWidth = (float)d;
-        d = Height;
-        float maxHeight = (float)d;
-        Rect bounds2 = new Rect(minWidth, minHeight, maxWidth, maxHeight);
-        return bounds2;
+        return new Rect(0f, 0f, (float)Width, (float)Height);
     }
     #endregion
 
