@@ -1422,44 +1422,27 @@ public partial class TaskBox : UserControl
 
     private void TaskChange(object sender, object item)
     {
-        GTabControl sender2 = sender as GTabControl;
         string text = AS3Ext.toChineseLang(BaseEventArgsCaster.AsBaseEventArgs(item).Text);
-        if (text != null)
+        switch (text)
         {
-            Dictionary<string, int> dictionary;
-            if (TaskBox.tabTextIndex == null)
-            {
-                dictionary = new Dictionary<string, int>(2);
-                dictionary.Add("自动", 0);
-                dictionary.Add("指定", 1);
-                TaskBox.tabTextIndex = dictionary;
-            }
-            int num;
-            if (TaskBox.tabTextIndex.TryGetValue(text, out num))
-            {
-                switch (num)
-                {
-                    case 0:
-                        PageNum = 1;//改变任务页面状态
-                        this.view.Clear();//view防止自动导引任务，accessPanel防止指定任务
-                        view.Add(ListPanel);//
-                        return;
-                    case 1:
-                        break;
-                    default:
-                        return;
-                }
-                this.PageNum = 2;
-                if (this.isNewTaskChange == false)
-                {
-                    this.sendNewTaskData();
-                }
-                this.view.Clear();
-                view.Add(accessPanel);
-            }
+            case "自动":
+                PageNum = 1;//改变任务页面状态
+                this.view.Clear();//view防止自动导引任务，accessPanel防止指定任务
+                view.Add(ListPanel);//
+                return;
+            case "指定":
+                break;
+            default:
+                return;
         }
+        this.PageNum = 2;
+        if (this.isNewTaskChange == false)
+        {
+            this.sendNewTaskData();
+        }
+        this.view.Clear();
+        view.Add(accessPanel);
     }
     private bool isNewTaskChange;
-    private static Dictionary<string, int> tabTextIndex; //切换任务选项
     #endregion
 }
