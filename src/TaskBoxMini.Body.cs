@@ -35,7 +35,7 @@ public partial class TaskBoxMini
         GoIcon.MouseLeftButtonUp = TaskTextImg_MouseClick;
         Container.Children.Add(GoIcon);
         GIcon openFuBen = new GIcon { Name = "TaskBoxMiniFuBen" };
-        openFuBen.MouseLeftButtonUp = DpenBtnImg_MouseClick;
+        openFuBen.MouseLeftButtonUp = OpenBtnImg_MouseClick;
         Container.Children.Add(openFuBen);
         AnimTaskHand = new Image { Name = "AnimTaskHand" };
         Container.Children.Add(AnimTaskHand);

@@ -10,12 +10,12 @@ public partial class TaskBoxMini : UserControl
     private void SwitchIcon_OnClick(GameObject s)
     {
         BodyVisible = !BodyVisible;
-        Transform PlayZoneFubenBoxMiniTransform = SwitchIcon1.transform;
+        Transform switchIconTransform = SwitchIcon1.transform;
         this.m_OtherSceneTaskBtnIsShow = BodyVisible;
         if (!BodyVisible)
         {
             this.SwitchIconTrans1.localRotation = Quaternion.Euler(new Vector3(0, 0, -180));
-            PlayZoneFubenBoxMiniTransform.localPosition = new Vector3(0, PlayZoneFubenBoxMiniTransform.localPosition.y, PlayZoneFubenBoxMiniTransform.localPosition.z);
+            switchIconTransform.localPosition = new Vector3(0, switchIconTransform.localPosition.y, switchIconTransform.localPosition.z);
              
         }
         else
@@ -58,7 +58,7 @@ public partial class TaskBoxMini : UserControl
             {
                 pos = 300f;
             }
-            PlayZoneFubenBoxMiniTransform.localPosition = new Vector3(pos, PlayZoneFubenBoxMiniTransform.localPosition.y, PlayZoneFubenBoxMiniTransform.localPosition.z);
+            switchIconTransform.localPosition = new Vector3(pos, switchIconTransform.localPosition.y, switchIconTransform.localPosition.z);
            
             
         }
@@ -87,10 +87,10 @@ public partial class TaskBoxMini : UserControl
     }
     #endregion
 
-    /// <summary> Handles the MouseClick event of the DpenBtnImg control. </summary>
+    /// <summary> Handles the MouseClick event of the OpenBtnImg control. </summary>
     /// <param name="sender"> The source of the event. </param>
     /// <param name="e"> The <see cref="GameEngine.SilverLight.MouseEvent"/> instance containing the event data. </param>
-    private static void DpenBtnImg_MouseClick(object sender, GameEngine.SilverLight.MouseEvent e)
+    private static void OpenBtnImg_MouseClick(object sender, GameEngine.SilverLight.MouseEvent e)
     {
         if (PlayZone.GlobalPlayZone.GameFubenBoxMini != null)
         {
