@@ -74,27 +74,26 @@ public class NewRoleGiftBox : UserControl
         GiftIcon.EnableIcon = false;
         //获取玩家数据
         RoleData role = Global.Data.roleData;
-        int setp = role.NewStep;
+        int step = role.NewStep;
         //获取配置
-        String strName = "roleinit.xml";
-        XElement TempXml = Global.GetIsolateResXml(strName);
-        if (null == TempXml)
+        XElement roleInitXml = Global.GetIsolateResXml("roleinit.xml");
+        if (null == roleInitXml)
         {
             Visibility = false;
             return false;
         }
         if (totalStepNum == -1)
         {
-            List<XElement> xmlList = Global.GetXElementList(TempXml, "NewStep");
+            List<XElement> xmlList = Global.GetXElementList(roleInitXml, "NewStep");
             totalStepNum = xmlList.Count;
         }
 
-        if (setp + 1 > totalStepNum)
+        if (step + 1 > totalStepNum)
         {
             Visibility = false;
             return false;
         }
-        XElement xe = Global.GetXElement(TempXml, "NewStep", "id", "" + (setp + 1));
+        XElement xe = Global.GetXElement(roleInitXml, "NewStep", "id", "" + (step + 1));
         if (null == xe)
         {
             Visibility = false;
@@ -120,16 +119,15 @@ public class NewRoleGiftBox : UserControl
         {
             return;
         }
-        long ticks = Global.GetCorrectLocalTime();
-        double currentTicksD = ticks;
-        if (currentTicksD - LastStepTimeTicks < 1000)
+        double nowTicks = Global.GetCorrectLocalTime();
+        if (nowTicks - LastStepTimeTicks < 1000)
         {
             return;
         }
-        LastStepTimeTicks = currentTicksD;
+        LastStepTimeTicks = nowTicks;
         //时间过长需要取整数再计算
-        int currentTicks = (int)((currentTicksD - Global.Data.roleData.StepTime) / 1000);
-        if (currentTicks >= ThisStepTime)
+        int secs = (int)((nowTicks - Global.Data.roleData.StepTime) / 1000);
+        if (secs >= ThisStepTime)
         {
             //先发消息
             if (GiftIcon.EnableIcon == false)
@@ -137,7 +135,7 @@ public class NewRoleGiftBox : UserControl
                 GiftIcon.HintDecoType = 4;
                 GiftIcon.EnableIcon = true;
                 GiftIcon.BodySource = heziKai;
-                GiftTimeHint.Text = StringUtil.substitute(Global.GetLang("Global_0136"), new object[] { });
+                GiftTimeHint.Text = StringUtil.substitute(Global.GetLang("Global_0136"));
                 if (DPSelectedItem != null)
                 {
                     DPSelectedItem.Invoke(this, new DPSelectedItemEventArgs { ID = 1, IDType = 1, Tag = "NewRole_PassWaiting_First" });
@@ -159,10 +157,10 @@ public class NewRoleGiftBox : UserControl
             }
             return;
         }
-        currentTicks = ThisStepTime - currentTicks;
-        if (currentTicks >= 0)
+        secs = ThisStepTime - secs;
+        if (secs >= 0)
         {
-            GiftTimeHint.Text = StringUtil.substitute(Global.GetLang("Global_0060"), new object[] { Global.FormatStr("MM:SS", currentTicks / 60), Global.FormatStr("MM:SS", currentTicks % 60) });
+            GiftTimeHint.Text = StringUtil.substitute(Global.GetLang("Global_0060"), Global.FormatStr("MM:SS", secs / 60), Global.FormatStr("MM:SS", secs % 60));
         }
     }
 
