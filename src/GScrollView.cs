@@ -3,7 +3,7 @@ using AldaRix.GameEngine.SilverLight;
 
 public class GScrollView : AldaRix.GameEngine.SilverLight.UserControl, AldaRix.GameEngine.SilverLight.ISilverLight
 {
-   public GScrollView(int x = 0, int y = 0, int z = 0) { Width = x; Height = y; }
+   public GScrollView(int width = 0, int height = 0, int z = 0) { Width = width; Height = height; }
 
    public void ResetScrollView() {}
 

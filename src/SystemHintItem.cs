@@ -8,7 +8,7 @@ public class SystemHintItem : UserControl
 
     public SystemHintItem()
     {
-        this.BakPanel.Background = new SolidColorBrush(ColorSL.FromArgb(150, (byte)0, (byte)0, (byte)0));
+        this.BakPanel.Background = new SolidColorBrush(ColorSL.FromArgb(150, 0, 0, 0));
     }
 
     protected override void InitializeComponent()
