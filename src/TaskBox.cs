@@ -172,10 +172,10 @@ public partial class TaskBox : UserControl
                 {
                     int doingTaskFocus = 0;
                     int taskClass = taskDBItem.TaskClass;//任务分类
-                    if (taskClass >= 0 && taskClass <= 7)//任务是主线或日常
+                    if (taskClass >= (int)DoingTaskTypes.Major && taskClass <= (int)DoingTaskTypes.PaoHuan5)//任务是主线或日常
                     {
                         string taskTitle = taskDBItem.Title;
-                        if (taskClass == 3 || taskClass == 4 || taskClass == 5 || taskClass == 6 || taskClass == 7) //如果是日常,则加特殊处理
+                        if (taskClass == (int)DoingTaskTypes.PaoHuan1 || taskClass == (int)DoingTaskTypes.PaoHuan2 || taskClass == (int)DoingTaskTypes.PaoHuan3 || taskClass == (int)DoingTaskTypes.PaoHuan4 || taskClass == (int)DoingTaskTypes.PaoHuan5) //如果是日常,则加特殊处理
                         {
                             taskTitle = Global.GetPaoHuanTaskTitle(taskDBItem, taskTitle);
                         }
@@ -276,7 +276,7 @@ public partial class TaskBox : UserControl
 
     private string GetTaskClassName(int taskClass)
     {
-        if (taskClass == 0)
+        if (taskClass == (int)DoingTaskTypes.Major)
         {
             return Global.GetLang("主线");//主线
         }
@@ -284,27 +284,27 @@ public partial class TaskBox : UserControl
         {
             return Global.GetLang("皇城");//皇城
         }
-        if (taskClass == 2)
+        if (taskClass == (int)DoingTaskTypes.Daily)
         {
             return Global.GetLang("悬赏");//悬赏
         }
-        if (taskClass == 3)
+        if (taskClass == (int)DoingTaskTypes.PaoHuan1)
         {
             return Global.GetLang("新兵");//新兵
         }
-        if (taskClass == 4)
+        if (taskClass == (int)DoingTaskTypes.PaoHuan2)
         {
             return Global.GetLang("国运");//国运
         }
-        if (taskClass == 5)
+        if (taskClass == (int)DoingTaskTypes.PaoHuan3)
         {
             return Global.GetLang("清匪");//清匪
         }
-        if (taskClass == 6)
+        if (taskClass == (int)DoingTaskTypes.PaoHuan4)
         {
             return Global.GetLang("夺宝");//夺宝
         }
-        if (taskClass == 7)
+        if (taskClass == (int)DoingTaskTypes.PaoHuan5)
         {
             return Global.GetLang("烽火");//烽火
         }
@@ -408,23 +408,23 @@ public partial class TaskBox : UserControl
 
     public double AddWaitingDailyPaoHuanTask(double realHeight, int taskClass)
     {
-        if (taskClass == 3 && Global.Data.roleData.Level < 30)
+        if (taskClass == (int)DoingTaskTypes.PaoHuan1 && Global.Data.roleData.Level < 30)
         {
             return realHeight;
         }
-        if (taskClass == 4 && Global.Data.roleData.Level < 40)
+        if (taskClass == (int)DoingTaskTypes.PaoHuan2 && Global.Data.roleData.Level < 40)
         {
             return realHeight;
         }
-        if (taskClass == 5 && Global.Data.roleData.Level < 35)
+        if (taskClass == (int)DoingTaskTypes.PaoHuan3 && Global.Data.roleData.Level < 35)
         {
             return realHeight;
         }
-        if (taskClass == 6 && Global.Data.roleData.Level < 40)
+        if (taskClass == (int)DoingTaskTypes.PaoHuan4 && Global.Data.roleData.Level < 40)
         {
             return realHeight;
         }
-        if (taskClass == 7 && Global.Data.roleData.Level < 50)
+        if (taskClass == (int)DoingTaskTypes.PaoHuan5 && Global.Data.roleData.Level < 50)
         {
             return realHeight;
         }
@@ -435,23 +435,23 @@ public partial class TaskBox : UserControl
             return realHeight;
         }
         TaskBoxItem item = U3DUtils.NEW<TaskBoxItem>();//建立一个新的任务ITEM
-        if (taskClass == 3)
+        if (taskClass == (int)DoingTaskTypes.PaoHuan1)
         {
             item.TaskDescText = StringUtil.substitute(Global.GetLang("[新兵]讨伐二(炊事兵)(点击传送)"));//显示信息
         }
-        else if (taskClass == 4)
+        else if (taskClass == (int)DoingTaskTypes.PaoHuan2)
         {
             item.TaskDescText = StringUtil.substitute(Global.GetLang("[国运]讨伐三(自制土炸药)(点击传送)"));//显示信息
         }
-        else if (taskClass == 5)
+        else if (taskClass == (int)DoingTaskTypes.PaoHuan3)
         {
             item.TaskDescText = StringUtil.substitute(Global.GetLang("[清匪]讨伐四(土匪的走狗)(点击传送)"));//显示信息
         }
-        else if (taskClass == 6)
+        else if (taskClass == (int)DoingTaskTypes.PaoHuan4)
         {
             item.TaskDescText = StringUtil.substitute(Global.GetLang("[夺宝]讨伐五(陆路先锋)(点击传送)"));//显示信息
         }
-        else if (taskClass == 7)
+        else if (taskClass == (int)DoingTaskTypes.PaoHuan5)
         {
             item.TaskDescText = StringUtil.substitute(Global.GetLang("[烽火]讨伐六(烽火击鞠赛)(点击传送)"));//显示信息
         }
@@ -464,30 +464,30 @@ public partial class TaskBox : UserControl
         item.TaskTarget1.TextMouseEnter = new UIEventEventHandler(TextMouseEnter);
         item.TaskTarget1.TextMouseLeave = new UIEventEventHandler(TextMouseLeave);
         item.TaskTarget1IconTag = StringHolder.Value;
-        if (taskClass == 3)
+        if (taskClass == (int)DoingTaskTypes.PaoHuan1)
         {
             item.TaskTarget1Text = Global.GetLang("我是新兵(马永)");//显示信息
         }
-        else if (taskClass == 4)
+        else if (taskClass == (int)DoingTaskTypes.PaoHuan2)
         {
             item.TaskTarget1Text = Global.GetLang("点击传送(马永)");//显示信息
         }
-        else if (taskClass == 5)
+        else if (taskClass == (int)DoingTaskTypes.PaoHuan3)
         {
             item.TaskTarget1Text = Global.GetLang("点击传送(马永)");//显示信息
         }
-        else if (taskClass == 6)
+        else if (taskClass == (int)DoingTaskTypes.PaoHuan4)
         {
             item.TaskTarget1Text = Global.GetLang("点击传送(马永)");//显示信息
         }
-        else if (taskClass == 7)
+        else if (taskClass == (int)DoingTaskTypes.PaoHuan5)
         {
             item.TaskTarget1Text = Global.GetLang("点击传送(马永)");//显示信息
         }
 
         if (item.TaskTarget1Text.Length > 0)//自动跳转任务
         {
-            if (taskClass == 3)
+            if (taskClass == (int)DoingTaskTypes.PaoHuan1)
             {
                 int gotoMapCode = 2;
                 int gotoObjType = 3;
@@ -496,7 +496,7 @@ public partial class TaskBox : UserControl
                 item.TaskTarget1SetSpecialText(Global.GetLang("我是新兵"), new SolidColorBrush(ColorSL.FromArgb(255, 0, 255, 0)), true, gotoFlag);
                 item.TaskTarget1IconTag = gotoFlag;
             }
-            else if (taskClass == 4)
+            else if (taskClass == (int)DoingTaskTypes.PaoHuan2)
             {
                 int gotoMapCode = 2;
                 int gotoObjType = 3;
@@ -505,7 +505,7 @@ public partial class TaskBox : UserControl
                 item.TaskTarget1SetSpecialText(Global.GetLang("队友规划"), new SolidColorBrush(ColorSL.FromArgb(255, 0, 255, 0)), true, gotoFlag);
                 item.TaskTarget1IconTag = gotoFlag;
             }
-            else if (taskClass == 5)
+            else if (taskClass == (int)DoingTaskTypes.PaoHuan3)
             {
                 int gotoMapCode = 2;
                 int gotoObjType = 3;
@@ -514,7 +514,7 @@ public partial class TaskBox : UserControl
                 item.TaskTarget1SetSpecialText(Global.GetLang("杀戮时刻"), new SolidColorBrush(ColorSL.FromArgb(255, 0, 255, 0)), true, gotoFlag);
                 item.TaskTarget1IconTag = gotoFlag;
             }
-            else if (taskClass == 6)
+            else if (taskClass == (int)DoingTaskTypes.PaoHuan4)
             {
                 int gotoMapCode = 2;
                 int gotoObjType = 3;
@@ -523,7 +523,7 @@ public partial class TaskBox : UserControl
                 item.TaskTarget1SetSpecialText(Global.GetLang("荆棘关卡"), new SolidColorBrush(ColorSL.FromArgb(255, 0, 255, 0)), true, gotoFlag);
                 item.TaskTarget1IconTag = gotoFlag;
             }
-            else if (taskClass == 7)
+            else if (taskClass == (int)DoingTaskTypes.PaoHuan5)
             {
                 int gotoMapCode = 2;
                 int gotoObjType = 3;
@@ -927,13 +927,13 @@ public partial class TaskBox : UserControl
         if (Global.Data.roleData.TaskDataList == null)
         {
             realHeight = AddWaitingMainTask(realHeight);//加入等待领取的主线任务，此任务完成后还会出现提示
-            realHeight = AddWaitingDailyPaoHuanTask(realHeight, 3);//增加特殊任务
-            realHeight = AddWaitingDailyPaoHuanTask(realHeight, 4);//增加特殊任务
-            realHeight = AddWaitingDailyPaoHuanTask(realHeight, 5);//增加特殊任务
+            realHeight = AddWaitingDailyPaoHuanTask(realHeight, (int)DoingTaskTypes.PaoHuan1);//增加特殊任务
+            realHeight = AddWaitingDailyPaoHuanTask(realHeight, (int)DoingTaskTypes.PaoHuan2);//增加特殊任务
+            realHeight = AddWaitingDailyPaoHuanTask(realHeight, (int)DoingTaskTypes.PaoHuan3);//增加特殊任务
             realHeight = AddFuBenHintTask(realHeight);//强制增加三界副本
             realHeight = AddBossFuBenHintTask(realHeight);//强制增加boos副本
-            realHeight = AddWaitingDailyPaoHuanTask(realHeight, 6);//增加特殊任务
-            realHeight = AddWaitingDailyPaoHuanTask(realHeight, 7);//增加特殊任务
+            realHeight = AddWaitingDailyPaoHuanTask(realHeight, (int)DoingTaskTypes.PaoHuan4);//增加特殊任务
+            realHeight = AddWaitingDailyPaoHuanTask(realHeight, (int)DoingTaskTypes.PaoHuan5);//增加特殊任务
             realHeight = AddKuangDongHintTask(realHeight);//强制增加矿洞
             realHeight = AddGuMuHintTask(realHeight);//强制增加古墓迷雏
             realHeight = AddBaoDianHintTask(realHeight);//强制增加堡殿保卫战
@@ -1263,25 +1263,25 @@ public partial class TaskBox : UserControl
 
         if (foundNaiWenPaoHuanTask == false)//如果本来没有国运守关任务
         {
-            realHeight = AddWaitingDailyPaoHuanTask(realHeight, 3);
+            realHeight = AddWaitingDailyPaoHuanTask(realHeight, (int)DoingTaskTypes.PaoHuan1);
         }
         if (foundQingFeiPaoHuanTask == false)
         {
-            realHeight = AddWaitingDailyPaoHuanTask(realHeight, 4);
+            realHeight = AddWaitingDailyPaoHuanTask(realHeight, (int)DoingTaskTypes.PaoHuan2);
         }
         if (foundDuoBaoPaoHuanTask == false)
         {
-            realHeight = AddWaitingDailyPaoHuanTask(realHeight, 5);
+            realHeight = AddWaitingDailyPaoHuanTask(realHeight, (int)DoingTaskTypes.PaoHuan3);
         }
         realHeight = AddFuBenHintTask(realHeight);//强制增加副本任务
         realHeight = AddBossFuBenHintTask(realHeight);//强制增加副本任务
         if (foundLuZhongTask == false) //新增炉中，2012-06-30
         {
-            realHeight = AddWaitingDailyPaoHuanTask(realHeight, 6);
+            realHeight = AddWaitingDailyPaoHuanTask(realHeight, (int)DoingTaskTypes.PaoHuan4);
         }
         if (foundFengHuoTask == false)
         {
-            realHeight = AddWaitingDailyPaoHuanTask(realHeight, 7);
+            realHeight = AddWaitingDailyPaoHuanTask(realHeight, (int)DoingTaskTypes.PaoHuan5);
         }
         realHeight = AddKuangDongHintTask(realHeight);//强制增加矿洞
         realHeight = AddGuMuHintTask(realHeight);//强制增加古墓迷雏
