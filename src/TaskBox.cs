@@ -43,7 +43,7 @@ public partial class TaskBox : UserControl
     {
         this.view = new Canvas();
         this.accessPanel = new Canvas();
-        this.box = new global::GScrollView(216, 182, 0);//滚动板
+        this.box = new GScrollView(216, 182, 0);//滚动板
         this.box.VerticalScrollBarVisibility = ScrollBarVisibility.Auto;
         this.box.HorizontalAlignment = Layout.Left;
         this.box.HorizontalScrollBarVisibility = ScrollBarVisibility.Disabled;
@@ -76,12 +76,12 @@ public partial class TaskBox : UserControl
         Canvas.SetLeft(item, 24);//偏移
         Canvas.SetTop(item, -25);
         this.Container.Children.Add(item);
-        item.MouseLeftButtonUp = new MouseLeftButtonUpEventHandler(UI);//左击后响应  
+        item.MouseLeftButtonUp = new MouseLeftButtonUpEventHandler(TaskIconClick);//左击后响应  
         //------------------------------
         //可拖动
         item = U3DUtils.NEW<GIcon>();
-        item.Width = (double)25;//宽
-        item.Height = (double)25;//高
+        item.Width = 25;//宽
+        item.Height = 25;//高
         item.BodySource = new ImageBrush(Super.ConvertBitmapDataByGrid9(Global.GetLoginResImage(LangKeys.Get(183403)), 25 * 1d, 25 * 1d, 3d, 2d));
         item.NewSource = new ImageBrush(Super.ConvertBitmapDataByGrid9(Global.GetLoginResImage(LangKeys.Get(183468)), 25 * 1d, 25 * 1d, 3d, 2d));
         Canvas.SetLeft(item, 0);//偏移
@@ -172,12 +172,12 @@ public partial class TaskBox : UserControl
                 {
                     int doingTaskFocus = 0;
                     int taskClass = taskDBItem.TaskClass;//任务分类
-                    if (taskClass >= 0 && taskClass <= 7)//任务是主线或日常
+                    if (taskClass >= (int)DoingTaskTypes.Major && taskClass <= (int)DoingTaskTypes.PaoHuan5)//任务是主线或日常
                     {
-                        string doingTaskTitle2 = taskDBItem.Title;
-                        if (taskClass == 3 || taskClass == 4 || taskClass == 5 || taskClass == 6 || taskClass == 7) //如果是日常,则加特殊处理
+                        string taskTitle = taskDBItem.Title;
+                        if (taskClass == (int)DoingTaskTypes.PaoHuan1 || taskClass == (int)DoingTaskTypes.PaoHuan2 || taskClass == (int)DoingTaskTypes.PaoHuan3 || taskClass == (int)DoingTaskTypes.PaoHuan4 || taskClass == (int)DoingTaskTypes.PaoHuan5) //如果是日常,则加特殊处理
                         {
-                            doingTaskTitle2 = Global.GetPaoHuanTaskTitle(taskDBItem, doingTaskTitle2);
+                            taskTitle = Global.GetPaoHuanTaskTitle(taskDBItem, taskTitle);
                         }
 
                         string destNPCName = StringHolder.Value;//接任务
@@ -200,7 +200,7 @@ public partial class TaskBox : UserControl
 
                         TaskBoxItem item = U3DUtils.NEW<TaskBoxItem>();//建立任务项目框
                         string taskTypeName =this.GetTaskClassName(taskClass);
-                        item.TaskDescText = StringUtil.substitute(Global.GetLang("[{0}]{1}"), taskTypeName, doingTaskTitle2);//[主线]**
+                        item.TaskDescText = StringUtil.substitute(Global.GetLang("[{0}]{1}"), taskTypeName, taskTitle);//[主线]**
                         item.TaskDescSetSpecialText(Global.GetLang("接任务"), new SolidColorBrush(ColorSL.FromArgb(255, 204, 204, 0)), false);//[主线]**
 
                         item.TaskTarget1.TextClick = new UIEventEventHandler(TextClick);//注册项目的target的单击事件
@@ -215,7 +215,7 @@ public partial class TaskBox : UserControl
                             {
                                 int gotoType = -1;
                                 int gotoID = -1, gotoMapCode = -1;
-                                bool gotoObjIsNPC = Super.GetTaskSourceNPCID(taskDBItem, out gotoType, out gotoID, out gotoMapCode);
+                                Super.GetTaskSourceNPCID(taskDBItem, out gotoType, out gotoID, out gotoMapCode);
                                 string gotoFlag = StringUtil.substitute("SP{0}[{1},{2},{3},{4}]", gotoType, taskID, gotoID, gotoMapCode);
                                 item.TaskTarget1SetSpecialText(gotoName, new SolidColorBrush(ColorSL.FromArgb(255, 0, 255, 0)), true, gotoFlag);
                                 if (doingTaskFocus <= 0)
@@ -276,7 +276,7 @@ public partial class TaskBox : UserControl
 
     private string GetTaskClassName(int taskClass)
     {
-        if (taskClass == 0)
+        if (taskClass == (int)DoingTaskTypes.Major)
         {
             return Global.GetLang("主线");//主线
         }
@@ -284,27 +284,27 @@ public partial class TaskBox : UserControl
         {
             return Global.GetLang("皇城");//皇城
         }
-        if (taskClass == 2)
+        if (taskClass == (int)DoingTaskTypes.Daily)
         {
             return Global.GetLang("悬赏");//悬赏
         }
-        if (taskClass == 3)
+        if (taskClass == (int)DoingTaskTypes.PaoHuan1)
         {
             return Global.GetLang("新兵");//新兵
         }
-        if (taskClass == 4)
+        if (taskClass == (int)DoingTaskTypes.PaoHuan2)
         {
             return Global.GetLang("国运");//国运
         }
-        if (taskClass == 5)
+        if (taskClass == (int)DoingTaskTypes.PaoHuan3)
         {
             return Global.GetLang("清匪");//清匪
         }
-        if (taskClass == 6)
+        if (taskClass == (int)DoingTaskTypes.PaoHuan4)
         {
             return Global.GetLang("夺宝");//夺宝
         }
-        if (taskClass == 7)
+        if (taskClass == (int)DoingTaskTypes.PaoHuan5)
         {
             return Global.GetLang("烽火");//烽火
         }
@@ -391,7 +391,7 @@ public partial class TaskBox : UserControl
             {
                 int gotoType = -1;
                 int gotoID = -1, gotoMapCode = -1;
-                bool gotoObjIsNPC = Super.GetTaskSourceNPCID(taskDBItem, out gotoType, out gotoID, out gotoMapCode);
+                Super.GetTaskSourceNPCID(taskDBItem, out gotoType, out gotoID, out gotoMapCode);
                 string gotoFlag = StringUtil.substitute("SP{0}[{1},{2},{3},{4}]", gotoType, NextTaskID, gotoID, gotoMapCode);
                 item.TaskTarget1SetSpecialText(gotoName, new SolidColorBrush(ColorSL.FromArgb(255, 0, 255, 0)), true, gotoFlag);
                 item.TaskTarget1IconTag = gotoFlag;
@@ -408,23 +408,23 @@ public partial class TaskBox : UserControl
 
     public double AddWaitingDailyPaoHuanTask(double realHeight, int taskClass)
     {
-        if (taskClass == 3 && Global.Data.roleData.Level < 30)
+        if (taskClass == (int)DoingTaskTypes.PaoHuan1 && Global.Data.roleData.Level < 30)
         {
             return realHeight;
         }
-        if (taskClass == 4 && Global.Data.roleData.Level < 40)
+        if (taskClass == (int)DoingTaskTypes.PaoHuan2 && Global.Data.roleData.Level < 40)
         {
             return realHeight;
         }
-        if (taskClass == 5 && Global.Data.roleData.Level < 35)
+        if (taskClass == (int)DoingTaskTypes.PaoHuan3 && Global.Data.roleData.Level < 35)
         {
             return realHeight;
         }
-        if (taskClass == 6 && Global.Data.roleData.Level < 40)
+        if (taskClass == (int)DoingTaskTypes.PaoHuan4 && Global.Data.roleData.Level < 40)
         {
             return realHeight;
         }
-        if (taskClass == 7 && Global.Data.roleData.Level < 50)
+        if (taskClass == (int)DoingTaskTypes.PaoHuan5 && Global.Data.roleData.Level < 50)
         {
             return realHeight;
         }
@@ -435,23 +435,23 @@ public partial class TaskBox : UserControl
             return realHeight;
         }
         TaskBoxItem item = U3DUtils.NEW<TaskBoxItem>();//建立一个新的任务ITEM
-        if (taskClass == 3)
+        if (taskClass == (int)DoingTaskTypes.PaoHuan1)
         {
             item.TaskDescText = StringUtil.substitute(Global.GetLang("[新兵]讨伐二(炊事兵)(点击传送)"));//显示信息
         }
-        else if (taskClass == 4)
+        else if (taskClass == (int)DoingTaskTypes.PaoHuan2)
         {
             item.TaskDescText = StringUtil.substitute(Global.GetLang("[国运]讨伐三(自制土炸药)(点击传送)"));//显示信息
         }
-        else if (taskClass == 5)
+        else if (taskClass == (int)DoingTaskTypes.PaoHuan3)
         {
             item.TaskDescText = StringUtil.substitute(Global.GetLang("[清匪]讨伐四(土匪的走狗)(点击传送)"));//显示信息
         }
-        else if (taskClass == 6)
+        else if (taskClass == (int)DoingTaskTypes.PaoHuan4)
         {
             item.TaskDescText = StringUtil.substitute(Global.GetLang("[夺宝]讨伐五(陆路先锋)(点击传送)"));//显示信息
         }
-        else if (taskClass == 7)
+        else if (taskClass == (int)DoingTaskTypes.PaoHuan5)
         {
             item.TaskDescText = StringUtil.substitute(Global.GetLang("[烽火]讨伐六(烽火击鞠赛)(点击传送)"));//显示信息
         }
@@ -464,71 +464,71 @@ public partial class TaskBox : UserControl
         item.TaskTarget1.TextMouseEnter = new UIEventEventHandler(TextMouseEnter);
         item.TaskTarget1.TextMouseLeave = new UIEventEventHandler(TextMouseLeave);
         item.TaskTarget1IconTag = StringHolder.Value;
-        if (taskClass == 3)
+        if (taskClass == (int)DoingTaskTypes.PaoHuan1)
         {
             item.TaskTarget1Text = Global.GetLang("我是新兵(马永)");//显示信息
         }
-        else if (taskClass == 4)
+        else if (taskClass == (int)DoingTaskTypes.PaoHuan2)
         {
             item.TaskTarget1Text = Global.GetLang("点击传送(马永)");//显示信息
         }
-        else if (taskClass == 5)
+        else if (taskClass == (int)DoingTaskTypes.PaoHuan3)
         {
             item.TaskTarget1Text = Global.GetLang("点击传送(马永)");//显示信息
         }
-        else if (taskClass == 6)
+        else if (taskClass == (int)DoingTaskTypes.PaoHuan4)
         {
             item.TaskTarget1Text = Global.GetLang("点击传送(马永)");//显示信息
         }
-        else if (taskClass == 7)
+        else if (taskClass == (int)DoingTaskTypes.PaoHuan5)
         {
             item.TaskTarget1Text = Global.GetLang("点击传送(马永)");//显示信息
         }
 
         if (item.TaskTarget1Text.Length > 0)//自动跳转任务
         {
-            if (taskClass == 3)
+            if (taskClass == (int)DoingTaskTypes.PaoHuan1)
             {
-                int mapCode = 2;
-                int npcID = 3;
-                int SourceNpcID = 207;
-                string gotoFlag = StringUtil.substitute("SP{0}[{1},{2},{3},{4}]", npcID, -1, SourceNpcID, mapCode);
+                int gotoMapCode = 2;
+                int gotoObjType = 3;
+                int gotoID = 207;
+                string gotoFlag = StringUtil.substitute("SP{0}[{1},{2},{3},{4}]", gotoObjType, -1, gotoID, gotoMapCode);
                 item.TaskTarget1SetSpecialText(Global.GetLang("我是新兵"), new SolidColorBrush(ColorSL.FromArgb(255, 0, 255, 0)), true, gotoFlag);
                 item.TaskTarget1IconTag = gotoFlag;
             }
-            else if (taskClass == 4)
+            else if (taskClass == (int)DoingTaskTypes.PaoHuan2)
             {
-                int mapCode = 2;
-                int npcID = 3;
-                int SourceNpcID = 204;
-                string gotoFlag = StringUtil.substitute("SP{0}[{1},{2},{3},{4}]", npcID, -1, SourceNpcID, mapCode);
+                int gotoMapCode = 2;
+                int gotoObjType = 3;
+                int gotoID = 204;
+                string gotoFlag = StringUtil.substitute("SP{0}[{1},{2},{3},{4}]", gotoObjType, -1, gotoID, gotoMapCode);
                 item.TaskTarget1SetSpecialText(Global.GetLang("队友规划"), new SolidColorBrush(ColorSL.FromArgb(255, 0, 255, 0)), true, gotoFlag);
                 item.TaskTarget1IconTag = gotoFlag;
             }
-            else if (taskClass == 5)
+            else if (taskClass == (int)DoingTaskTypes.PaoHuan3)
             {
-                int mapCode = 2;
-                int npcID = 3;
-                int SourceNpcID = 225;
-                string gotoFlag = StringUtil.substitute("SP{0}[{1},{2},{3},{4}]", npcID, -1, SourceNpcID, mapCode);
+                int gotoMapCode = 2;
+                int gotoObjType = 3;
+                int gotoID = 225;
+                string gotoFlag = StringUtil.substitute("SP{0}[{1},{2},{3},{4}]", gotoObjType, -1, gotoID, gotoMapCode);
                 item.TaskTarget1SetSpecialText(Global.GetLang("杀戮时刻"), new SolidColorBrush(ColorSL.FromArgb(255, 0, 255, 0)), true, gotoFlag);
                 item.TaskTarget1IconTag = gotoFlag;
             }
-            else if (taskClass == 6)
+            else if (taskClass == (int)DoingTaskTypes.PaoHuan4)
             {
-                int mapCode = 2;
-                int npcID = 3;
-                int SourceNpcID = 205;
-                string gotoFlag = StringUtil.substitute("SP{0}[{1},{2},{3},{4}]", npcID, -1, SourceNpcID, mapCode);
+                int gotoMapCode = 2;
+                int gotoObjType = 3;
+                int gotoID = 205;
+                string gotoFlag = StringUtil.substitute("SP{0}[{1},{2},{3},{4}]", gotoObjType, -1, gotoID, gotoMapCode);
                 item.TaskTarget1SetSpecialText(Global.GetLang("荆棘关卡"), new SolidColorBrush(ColorSL.FromArgb(255, 0, 255, 0)), true, gotoFlag);
                 item.TaskTarget1IconTag = gotoFlag;
             }
-            else if (taskClass == 7)
+            else if (taskClass == (int)DoingTaskTypes.PaoHuan5)
             {
-                int mapCode = 2;
-                int npcID = 3;
-                int SourceNpcID = 236;
-                string gotoFlag = StringUtil.substitute("SP{0}[{1},{2},{3},{4}]", npcID, -1, SourceNpcID, mapCode);
+                int gotoMapCode = 2;
+                int gotoObjType = 3;
+                int gotoID = 236;
+                string gotoFlag = StringUtil.substitute("SP{0}[{1},{2},{3},{4}]", gotoObjType, -1, gotoID, gotoMapCode);
                 item.TaskTarget1SetSpecialText(Global.GetLang("烽火击鞠"), new SolidColorBrush(ColorSL.FromArgb(255, 0, 255, 0)), true, gotoFlag);
                 item.TaskTarget1IconTag = gotoFlag;
             }
@@ -589,13 +589,13 @@ public partial class TaskBox : UserControl
         item.TaskTarget1.TextClick = new UIEventEventHandler(TextClick);
         item.TaskTarget1.TextMouseEnter = new UIEventEventHandler(TextMouseEnter);
         item.TaskTarget1.TextMouseLeave = new UIEventEventHandler(TextMouseLeave);
-        string n = Global.GetYaBiaoName(Global.Data.roleData.MyYaBiaoData.YaBiaoID);
+        string yaBiaoName = Global.GetYaBiaoName(Global.Data.roleData.MyYaBiaoData.YaBiaoID);
         item.TaskTarget1IconTag = StringHolder.Value;
-        item.TaskTarget1Text = StringUtil.substitute(Global.GetLang("镖车状态:{0}"), n);
+        item.TaskTarget1Text = StringUtil.substitute(Global.GetLang("镖车状态:{0}"), yaBiaoName);
         if (item.TaskTarget1Text.Length > 0)//自动跳转任务
         {
             string gotoFlag = StringUtil.substitute("SP{0}[{1},{2},{3},{4}]", 10001, -1, -1, -1);//表示列表
-            item.TaskTarget1SetSpecialText(n, new SolidColorBrush(ColorSL.FromArgb(255, 0, 255, 0)), true, isNeedEndYaBiao ? gotoFlag : null);
+            item.TaskTarget1SetSpecialText(yaBiaoName, new SolidColorBrush(ColorSL.FromArgb(255, 0, 255, 0)), true, isNeedEndYaBiao ? gotoFlag : null);
         }
 
         item.TaskTarget2.TextClick = new UIEventEventHandler(TextClick);
@@ -683,8 +683,8 @@ public partial class TaskBox : UserControl
         {
             int gotoMapCode = 2;
             int gotoObjType = 3;
-            int gotoColID = 211;
-            string gotoFlag = StringUtil.substitute("SP{0}[{1},{2},{3},{4}]", gotoObjType, -1, gotoColID, gotoMapCode);
+            int gotoID = 211;
+            string gotoFlag = StringUtil.substitute("SP{0}[{1},{2},{3},{4}]", gotoObjType, -1, gotoID, gotoMapCode);
             item.TaskTarget1SetSpecialText(Global.GetLang("我是天下无敌"), new SolidColorBrush(ColorSL.FromArgb(255, 0, 255, 0)), true, gotoFlag);
             item.TaskTarget1IconTag = gotoFlag;
         }
@@ -715,8 +715,8 @@ public partial class TaskBox : UserControl
         {
             int gotoMapCode = 2;
             int gotoObjType = 3;
-            int gotoColID = 209;
-            string gotoFlag = StringUtil.substitute("SP{0}[{1},{2},{3},{4}]", gotoObjType, -1, gotoColID, gotoMapCode);
+            int gotoID = 209;
+            string gotoFlag = StringUtil.substitute("SP{0}[{1},{2},{3},{4}]", gotoObjType, -1, gotoID, gotoMapCode);
             item.TaskTarget1SetSpecialText(Global.GetLang("烽火战场"), new SolidColorBrush(ColorSL.FromArgb(255, 0, 255, 0)), true, gotoFlag);
             item.TaskTarget1IconTag = gotoFlag;
         }
@@ -747,8 +747,8 @@ public partial class TaskBox : UserControl
         {
             int gotoMapCode = 2;
             int gotoObjType = 3;
-            int gotoColID = 215;
-            string gotoFlag = StringUtil.substitute("SP{0}[{1},{2},{3},{4}]", gotoObjType, -1, gotoColID, gotoMapCode);
+            int gotoID = 215;
+            string gotoFlag = StringUtil.substitute("SP{0}[{1},{2},{3},{4}]", gotoObjType, -1, gotoID, gotoMapCode);
             item.TaskTarget1SetSpecialText(Global.GetLang("古墓迷窟"), new SolidColorBrush(ColorSL.FromArgb(255, 0, 255, 0)), true, gotoFlag);
             item.TaskTarget1IconTag = gotoFlag;
         }
@@ -779,8 +779,8 @@ public partial class TaskBox : UserControl
         {
             int gotoMapCode = 2;
             int gotoObjType = 3;
-            int gotoColID = 233;
-            string gotoFlag = StringUtil.substitute("SP{0}[{1},{2},{3},{4}]", gotoObjType, -1, gotoColID, gotoMapCode);
+            int gotoID = 233;
+            string gotoFlag = StringUtil.substitute("SP{0}[{1},{2},{3},{4}]", gotoObjType, -1, gotoID, gotoMapCode);
             item.TaskTarget1SetSpecialText(Global.GetLang("矿洞先锋"), new SolidColorBrush(ColorSL.FromArgb(255, 0, 255, 0)), true, gotoFlag);
             item.TaskTarget1IconTag = gotoFlag;
         }
@@ -811,8 +811,8 @@ public partial class TaskBox : UserControl
         {
             int gotoMapCode = 0;
             int gotoObjType = 10002;
-            int gotoColID = 0;
-            string gotoFlag = StringUtil.substitute("SP{0}[{1},{2},{3},{4}]", gotoObjType, -1, gotoColID, gotoMapCode);
+            int gotoID = 0;
+            string gotoFlag = StringUtil.substitute("SP{0}[{1},{2},{3},{4}]", gotoObjType, -1, gotoID, gotoMapCode);
             item.TaskTarget1SetSpecialText(Global.GetLang("妹子要用堡伞(魅儿)"), new SolidColorBrush(ColorSL.FromArgb(255, 0, 255, 0)), true, gotoFlag);
             item.TaskTarget1IconTag = gotoFlag;
         }
@@ -859,7 +859,7 @@ public partial class TaskBox : UserControl
             {
                 int gotoType = -1;
                 int gotoID = -1, gotoMapCode = -1;
-                bool gotoObjIsNPC = Super.GetTaskSourceNPCID(taskDBItem, out gotoType, out gotoID, out gotoMapCode);
+                Super.GetTaskSourceNPCID(taskDBItem, out gotoType, out gotoID, out gotoMapCode);
                 string gotoFlag = StringUtil.substitute("SP{0}[{1},{2},{3},{4}]", gotoType, taskID, gotoID, gotoMapCode);
                 item.TaskTarget1SetSpecialText(gotoName, new SolidColorBrush(ColorSL.FromArgb(255, 0, 255, 0)), true, gotoFlag);
                 item.TaskTarget1IconTag = gotoFlag;
@@ -876,9 +876,9 @@ public partial class TaskBox : UserControl
 
     private int ItemsList_Sort(TaskData a, TaskData b)
     {
-        int item1 = Global.GetTaskClassByID(a.DoingTaskID);
-        int item2 = Global.GetTaskClassByID(b.DoingTaskID);
-        return item1 - item2;
+        int classA = Global.GetTaskClassByID(a.DoingTaskID);
+        int classB = Global.GetTaskClassByID(b.DoingTaskID);
+        return classA - classB;
     }
 
     private bool FindHavingMainTask()
@@ -927,13 +927,13 @@ public partial class TaskBox : UserControl
         if (Global.Data.roleData.TaskDataList == null)
         {
             realHeight = AddWaitingMainTask(realHeight);//加入等待领取的主线任务，此任务完成后还会出现提示
-            realHeight = AddWaitingDailyPaoHuanTask(realHeight, 3);//增加特殊任务
-            realHeight = AddWaitingDailyPaoHuanTask(realHeight, 4);//增加特殊任务
-            realHeight = AddWaitingDailyPaoHuanTask(realHeight, 5);//增加特殊任务
+            realHeight = AddWaitingDailyPaoHuanTask(realHeight, (int)DoingTaskTypes.PaoHuan1);//增加特殊任务
+            realHeight = AddWaitingDailyPaoHuanTask(realHeight, (int)DoingTaskTypes.PaoHuan2);//增加特殊任务
+            realHeight = AddWaitingDailyPaoHuanTask(realHeight, (int)DoingTaskTypes.PaoHuan3);//增加特殊任务
             realHeight = AddFuBenHintTask(realHeight);//强制增加三界副本
             realHeight = AddBossFuBenHintTask(realHeight);//强制增加boos副本
-            realHeight = AddWaitingDailyPaoHuanTask(realHeight, 6);//增加特殊任务
-            realHeight = AddWaitingDailyPaoHuanTask(realHeight, 7);//增加特殊任务
+            realHeight = AddWaitingDailyPaoHuanTask(realHeight, (int)DoingTaskTypes.PaoHuan4);//增加特殊任务
+            realHeight = AddWaitingDailyPaoHuanTask(realHeight, (int)DoingTaskTypes.PaoHuan5);//增加特殊任务
             realHeight = AddKuangDongHintTask(realHeight);//强制增加矿洞
             realHeight = AddGuMuHintTask(realHeight);//强制增加古墓迷雏
             realHeight = AddBaoDianHintTask(realHeight);//强制增加堡殿保卫战
@@ -941,8 +941,8 @@ public partial class TaskBox : UserControl
         }
 
         //有任务数据
-        bool tobeDeleted = FindHavingMainTask();
-        if (tobeDeleted == false)//如果本来没有主线任务
+        bool foundMainTask = FindHavingMainTask();
+        if (foundMainTask == false)//如果本来没有主线任务
         {
             realHeight = AddWaitingMainTask(realHeight);
         }
@@ -963,7 +963,7 @@ public partial class TaskBox : UserControl
             int taskClass = taskDBItem.TaskClass;//获取类型
             if (taskClass == (int)DoingTaskTypes.Major)//主线任务
             {
-                tobeDeleted = true;//主线则标记
+                foundMainTask = true;//主线则标记
             }
             if (taskClass == (int)DoingTaskTypes.PaoHuan1)
             {
@@ -1117,7 +1117,7 @@ public partial class TaskBox : UserControl
                         int gotoSourceID;
                         int gotoSourceMapCode = -1;
                         int endNPCChatID = -1;
-                        bool gotoObjIsNPC = Super.GetTaskTargetID(taskDBItem, 1, out gotoSourceType, out gotoType, out gotoID, out gotoMapCode, out gotoSourceID, false, out gotoSourceMapCode, out endNPCChatID);
+                        Super.GetTaskTargetID(taskDBItem, 1, out gotoSourceType, out gotoType, out gotoID, out gotoMapCode, out gotoSourceID, false, out gotoSourceMapCode, out endNPCChatID);
                         string gotoFlag = StringUtil.substitute("SP{0}[{1},{2},{3},{4}]", gotoType, taskData.DoingTaskID, gotoID, gotoMapCode);
                         item.TaskTarget1SetSpecialText(gotoName, new SolidColorBrush(ColorSL.FromArgb(255, 0, 255, 0)), true, gotoFlag);
                         if (item.TaskTarget1Text.IndexOf(gotoName) >= 0)
@@ -1136,7 +1136,6 @@ public partial class TaskBox : UserControl
 
                     if (taskDBItem.TargetMapCode1 >= 0)
                     {
-                        int moveType = taskDBItem.TargetType1;
                         string moveToType = taskDBItem.TargetMapCode1.ToString();
                         string moveToPos = taskDBItem.TargetPos1;
                         if (moveToPos != string.Empty)
@@ -1187,7 +1186,7 @@ public partial class TaskBox : UserControl
                         int gotoSourceID;
                         int gotoSourceMapCode = -1;
                         int endNPCChatID = -1;
-                        bool gotoObjIsNPC = Super.GetTaskTargetID(taskDBItem, 2, out gotoSourceType, out gotoType, out gotoID, out gotoMapCode, out gotoSourceID, false, out gotoSourceMapCode, out endNPCChatID);
+                        Super.GetTaskTargetID(taskDBItem, 2, out gotoSourceType, out gotoType, out gotoID, out gotoMapCode, out gotoSourceID, false, out gotoSourceMapCode, out endNPCChatID);
                         string gotoFlag = StringUtil.substitute("SP{0}[{1},{2},{3},{4}]", gotoType, taskData.DoingTaskID, gotoID, gotoMapCode);
                         item.TaskTarget2SetSpecialText(gotoName, new SolidColorBrush(ColorSL.FromArgb(255, 0, 255, 0)), true, gotoFlag);
                         if (item.TaskTarget2Text.IndexOf(gotoName) >= 0)
@@ -1206,9 +1205,8 @@ public partial class TaskBox : UserControl
 
                     if (taskDBItem.TargetMapCode2 >= 0)
                     {
-                        int moveType = taskDBItem.TargetType2;
                         string moveToType = taskDBItem.TargetMapCode2.ToString();
-                        string moveToPos = taskDBItem.TargetPos2.ToString();
+                        string moveToPos = taskDBItem.TargetPos2;
                         if (moveToPos != string.Empty)
                         {
                             string gotoFlag = StringUtil.substitute("SP{0}[{1},{2},{3},{4},{5}]", 10000, -1, -1, moveToType, moveToPos);
@@ -1234,7 +1232,7 @@ public partial class TaskBox : UserControl
                         int gotoMapCode = -1;
                         int gotoType = -1;
                         int gotoID = -1;
-                        bool gotoObjIsNPC = Super.GetTaskDestNPCID(taskDBItem, ref gotoMapCode, ref gotoType, ref gotoID);
+                        Super.GetTaskDestNPCID(taskDBItem, ref gotoMapCode, ref gotoType, ref gotoID);
                         string gotoFlag = StringUtil.substitute("SP{0}[{1},{2},{3},{4}]", gotoType, taskData.DoingTaskID, gotoID, gotoMapCode);
                         item.TaskTarget1SetSpecialText(gotoName, new SolidColorBrush(ColorSL.FromArgb(255, 0, 255, 0)), true, gotoFlag);
                         if (doingTaskFocus <= 0)
@@ -1265,25 +1263,25 @@ public partial class TaskBox : UserControl
 
         if (foundNaiWenPaoHuanTask == false)//如果本来没有国运守关任务
         {
-            realHeight = AddWaitingDailyPaoHuanTask(realHeight, 3);
+            realHeight = AddWaitingDailyPaoHuanTask(realHeight, (int)DoingTaskTypes.PaoHuan1);
         }
         if (foundQingFeiPaoHuanTask == false)
         {
-            realHeight = AddWaitingDailyPaoHuanTask(realHeight, 4);
+            realHeight = AddWaitingDailyPaoHuanTask(realHeight, (int)DoingTaskTypes.PaoHuan2);
         }
         if (foundDuoBaoPaoHuanTask == false)
         {
-            realHeight = AddWaitingDailyPaoHuanTask(realHeight, 5);
+            realHeight = AddWaitingDailyPaoHuanTask(realHeight, (int)DoingTaskTypes.PaoHuan3);
         }
         realHeight = AddFuBenHintTask(realHeight);//强制增加副本任务
         realHeight = AddBossFuBenHintTask(realHeight);//强制增加副本任务
         if (foundLuZhongTask == false) //新增炉中，2012-06-30
         {
-            realHeight = AddWaitingDailyPaoHuanTask(realHeight, 6);
+            realHeight = AddWaitingDailyPaoHuanTask(realHeight, (int)DoingTaskTypes.PaoHuan4);
         }
         if (foundFengHuoTask == false)
         {
-            realHeight = AddWaitingDailyPaoHuanTask(realHeight, 7);
+            realHeight = AddWaitingDailyPaoHuanTask(realHeight, (int)DoingTaskTypes.PaoHuan5);
         }
         realHeight = AddKuangDongHintTask(realHeight);//强制增加矿洞
         realHeight = AddGuMuHintTask(realHeight);//强制增加古墓迷雏
@@ -1329,7 +1327,7 @@ public partial class TaskBox : UserControl
         {
             if (Global.Data.GameCursorImageID < 100)
             {
-                this.Cursor = global::AldaRix.GameEngine.SilverLight.Cursors.Auto;
+                this.Cursor = Cursors.Auto;
             }
             GTextBlockExAccessor.AsGTextBlockExItem(sender).Unlink();
         }
@@ -1353,14 +1351,7 @@ public partial class TaskBox : UserControl
     #region 边界矩形
     public Rect GetBoundsRect()
     {
-        float minWidth = 0f;
-        float minHeight = 0f;
-        double d = Width;
-        float maxWidth = (float)d;
-        d = Height;
-        float maxHeight = (float)d;
-        Rect bounds2 = new Rect(minWidth, minHeight, maxWidth, maxHeight);
-        return bounds2;
+        return new Rect(0f, 0f, (float)Width, (float)Height);
     }
     #endregion
 
@@ -1400,7 +1391,7 @@ public partial class TaskBox : UserControl
         this.Visibility = false;
     }
 
-    private void UI(object s, MouseEvent e)
+    private void TaskIconClick(object s, MouseEvent e)
     {
         //消息分发
         if (this.DPSelectedItem != null)
@@ -1431,44 +1422,27 @@ public partial class TaskBox : UserControl
 
     private void TaskChange(object sender, object item)
     {
-        GTabControl sender2 = sender as GTabControl;
         string text = AS3Ext.toChineseLang(BaseEventArgsCaster.AsBaseEventArgs(item).Text);
-        if (text != null)
+        switch (text)
         {
-            Dictionary<string, int> dictionary;
-            if (TaskBox.tabTextIndex == null)
-            {
-                dictionary = new Dictionary<string, int>(2);
-                dictionary.Add("自动", 0);
-                dictionary.Add("指定", 1);
-                TaskBox.tabTextIndex = dictionary;
-            }
-            int num;
-            if (TaskBox.tabTextIndex.TryGetValue(text, out num))
-            {
-                switch (num)
-                {
-                    case 0:
-                        PageNum = 1;//改变任务页面状态
-                        this.view.Clear();//view防止自动导引任务，accessPanel防止指定任务
-                        view.Add(ListPanel);//
-                        return;
-                    case 1:
-                        break;
-                    default:
-                        return;
-                }
-                this.PageNum = 2;
-                if (this.isNewTaskChange == false)
-                {
-                    this.sendNewTaskData();
-                }
-                this.view.Clear();
-                view.Add(accessPanel);
-            }
+            case "自动":
+                PageNum = 1;//改变任务页面状态
+                this.view.Clear();//view防止自动导引任务，accessPanel防止指定任务
+                view.Add(ListPanel);//
+                return;
+            case "指定":
+                break;
+            default:
+                return;
         }
+        this.PageNum = 2;
+        if (this.isNewTaskChange == false)
+        {
+            this.sendNewTaskData();
+        }
+        this.view.Clear();
+        view.Add(accessPanel);
     }
     private bool isNewTaskChange;
-    private static Dictionary<string, int> tabTextIndex; //切换任务选项
     #endregion
 }
